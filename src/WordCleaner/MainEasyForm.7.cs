@@ -1,0 +1,304 @@
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using DevComponents.DotNetBar.Metro;
+using DevComponents.DotNetBar.SuperGrid;
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Management;
+using System.Media;
+using System.Web;
+using System.Windows.Forms;
+
+namespace WordCleaner
+{
+public partial class MainEasyForm : MetroAppForm {
+
+/// <summary>
+/// Sums the working-area widths of all screens; if the menu's right extent would pass that total,
+/// it is pulled left by the overflow, otherwise the menu location is reset.
+/// </summary>
+private void PositionRadialMenu(object sender, DevComponents.DotNetBar.Events.CancelableEventSourceArgs e)
+{
+DevComponents.DotNetBar.RadialMenu oRD = (DevComponents.DotNetBar.RadialMenu)sender;
+Point oPoint;
+
+Screen[] oScreens = Screen.AllScreens;
+int totalWidth = ConstantTables.GetInt(0);
+for (int i = ConstantTables.GetInt(0); i < oScreens.Length; i = i + ConstantTables.GetInt(1))
+{
+Screen oScreen = oScreens[i];
+totalWidth = totalWidth + oScreen.WorkingArea.Width;
+}
+
+Screen oScreenLocation = Screen.FromControl(oRD);
+
+oPoint = oRD.PointToScreen(oRD.Location);
+
+// Worked example: total width 3840 and X 3800 give an overflow of 3800 + offset - 3840, which is
+// subtracted along with the fixed shift.
+if ((oPoint.X + ConstantTables.GetInt(96) > totalWidth))
+{
+oRD.MenuLocation = new Point(oPoint.X - ConstantTables.GetInt(83) - (oPoint.X + ConstantTables.GetInt(96) - totalWidth), oPoint.Y - ConstantTables.GetInt(97));
+}
+else
+{
+oRD.MenuLocation = new Point(ConstantTables.GetInt(0), ConstantTables.GetInt(0));
+}
+}
+
+private void OpenMarkupLink(object sender, DevComponents.DotNetBar.MarkupLinkClickEventArgs e)
+{
+// Sample link handler that launches browser 
+Process.Start(e.HRef);
+}
+
+private void OnFirstModeClicked(object sender, EventArgs e)
+{
+WordDialog.OpenFileDialogWord(this);
+
+// Each mode records a different usage code after its dialog closes.
+UsageRecorder.UpdateRecordUse(SettingsProvider.GetCurrent(), (byte)ConstantTables.GetInt(0));
+}
+
+private void OnSecondModeClicked(object sender, EventArgs e)
+{
+CellDialog.OpenFileDialogCell(this);
+
+UsageRecorder.UpdateRecordUse(SettingsProvider.GetCurrent(), (byte)ConstantTables.GetInt(1));
+}
+
+private void OnThirdModeClicked(object sender, EventArgs e)
+{
+PptDialog.OpenFileDialogPPT(this);
+
+UsageRecorder.UpdateRecordUse(SettingsProvider.GetCurrent(), (byte)ConstantTables.GetInt(2));
+}
+
+private void OnFormMouseDown(object sender, MouseEventArgs e)
+{
+HelpLauncher.HandleMouseDown(this);
+}
+
+private void OnMergeOptionsConfirmed(object sender, EventArgs e)
+{
+// The merge runs only for one dialog result; any other result leaves the list untouched.
+if ((int)mergeOptionsForm.ShowDialog() == ConstantTables.GetInt(1))
+OutputWriter.Merge(this, MergeOutputTypeReader.Read(mergeOptionsForm), MergeFileNameReader.Read(mergeOptionsForm), MergeComplianceReader.Read(mergeOptionsForm), MergeJpgFlagReader.Read(mergeOptionsForm), MergeQualityReader.Read(mergeOptionsForm));
+}
+
+public bool MergeFiles(OutputType outputType, string outputFileName, PdfCompliance pdfCompliance = PdfCompliance.PDFA1A, bool isPdfJpg = false, int jpgQuality = 90)
+{
+if (_settings.FileList.Count == 0)
+{
+ErrorNotifier.Show(ResourceLookup.GetResourceString(30908), MessageCaptions.DefaultValue);
+return false;
+}
+this.statusLabel.Text = "";
+// Lets the cleared status label repaint before the long merge blocks the UI thread.
+Application.DoEvents();
+this.Cursor = Cursors.WaitCursor;
+this.FileGrid.Cursor = Cursors.WaitCursor;
+try
+{
+HasConverted = ConstantTables.GetInt(0) != 0;
+if (ShowLog)
+conversionLogForm.Show();
+FileGrid.ArrangeGrid();
+FileGrid.PrimaryGrid.SelectAll();
+// Row indices taken from this selection index FileList directly, so grid order must match list
+// order.
+ArrayList al = InstanceHolder26.GetSelectionRows(this);
+if (al.Count <= ConstantTables.GetInt(0))
+{
+this.Cursor = Cursors.Default;
+return HasConverted;
+}
+
+
+progressBar.Value = ConstantTables.GetInt(0);
+progressBar.Maximum = al.Count;
+int d = al.Count;
+// In license mode 0 only the first d selected rows are merged; the rest are skipped without a
+// per-file message.
+if ((int)_settings.LicenseMode == 0 && d > ConstantTables.GetInt(5))
+{
+InstanceHolder32.ShowMessage(this, ResourceLookup.GetResourceString(31075), MessageCaptions.DefaultValue);
+d = ConstantTables.GetInt(5);
+}
+
+DateTime start = DateTime.Now;
+DocumentConverter3 converterOption = ConverterFactory.Create();
+converterOption.PdfComplianceLevel = pdfCompliance;
+converterOption.ImageFormat = (ImageType)ConstantTables.GetInt(0);
+converterOption.OutputFormat = outputType;
+
+if (isPdfJpg)
+{
+converterOption.ImageFormat = (ImageType)ConstantTables.GetInt(39);
+converterOption.ImageResolution = jpgQuality;
+}
+
+//get the output path & file name
+string outPath
+= Path.GetDirectoryName(_settings.PathList[ConstantTables.GetInt(0)].ToString()) + Path.DirectorySeparatorChar;
+if (string.IsNullOrEmpty(outputFileName))
+{
+outPath += Path.GetFileNameWithoutExtension(_settings.PathList[ConstantTables.GetInt(0)].ToString()) + ResourceLookup.GetResourceString(31181);
+}
+else
+{
+string output = Path.GetFileNameWithoutExtension(outputFileName);
+if (outputFileName.Length == 0)
+output = Path.GetFileNameWithoutExtension(_settings.PathList[ConstantTables.GetInt(0)].ToString()) + ResourceLookup.GetResourceString(31181);
+// A rooted name keeps its own folder; a relative name is placed in the default folder.
+if (Path.IsPathRooted(outputFileName))
+{
+outPath
+= Path.GetDirectoryName(outputFileName) + Path.DirectorySeparatorChar + output;
+}
+else
+{
+outPath += output;
+}
+}
+
+// The extension follows the output type; any type not listed gets the last extension.
+if ((int)outputType == ConstantTables.GetInt(5))
+{
+outPath += ResourceLookup.GetResourceString(31189);
+}
+else if ((int)outputType == ConstantTables.GetInt(19))
+{
+outPath += ResourceLookup.GetResourceString(31198);
+}
+else if ((int)outputType == ConstantTables.GetInt(3))
+{
+outPath += ResourceLookup.GetResourceString(31195);
+}
+else
+{
+outPath += ResourceLookup.GetResourceString(31204);
+}
+try
+{
+ArrayList pl = new ArrayList();
+
+for (int i = ConstantTables.GetInt(0); i < d; i = i + ConstantTables.GetInt(1))
+{
+int rowIndex = (int)al[i];
+
+string f = _settings.FileList[rowIndex].ToString();
+// Lowercased here, so the extensions compared against must be lowercase to match.
+string fileExtension = Path.GetExtension(f).ToLower();
+
+if (fileExtension != ResourceLookup.GetResourceString(31204) && fileExtension != ResourceLookup.GetResourceString(31189)
+&& fileExtension != ResourceLookup.GetResourceString(31195) && fileExtension != ResourceLookup.GetResourceString(31214)
+&& fileExtension != ResourceLookup.GetResourceString(31211) && fileExtension != ResourceLookup.GetResourceString(31221))
+{
+InstanceHolder40.ReportMessage(this, Path.GetFileName(f) + ResourceLookup.GetResourceString(31230));
+InstanceHolder38.LogConversion(this, ResourceLookup.GetResourceString(31285), start, rowIndex);
+continue;
+}
+pl.Add(f);
+}
+
+// When every selected file is unsupported, nothing is written and false is returned.
+if (pl.Count == 0)
+{
+ErrorNotifier.Show(ResourceLookup.GetResourceString(31295), MessageCaptions.DefaultValue);
+return ConstantTables.GetInt(0) != 0;
+}
+
+MergeDocuments.Merge(pl, outPath, converterOption, SettingsMapper.Map(_settings));
+// With SuppressUi the sound and alerts are skipped, but the result is still marked converted.
+if (!SuppressUi)
+{
+SystemSounds.Beep.Play();
+StatusNotifier.Show(this, pl.Count + ResourceLookup.GetResourceString(31368), ConstantTables.GetInt(0) != 0);
+InstanceHolder38.LogConversion(this, ResourceLookup.GetResourceString(31398) + outPath, start, ConstantTables.GetInt(0));
+
+DesktopAlert.Show(ResourceLookup.GetResourceString(31398) + outPath, ResourceLookup.GetResourceString(31413), (eSymbolSet)ConstantTables.GetInt(0), Color.Empty, (eDesktopAlertColor)ConstantTables.GetInt(5), (eAlertPosition)ConstantTables.GetInt(2), ConstantTables.GetInt(5), (long)ConstantTables.GetInt(0), null);
+}
+HasConverted = ConstantTables.GetInt(1) != 0;
+}
+catch (Exception oEx)
+{
+ErrorLogger.CatchInfo(oEx.ToString());
+InstanceHolder40.ReportMessage(this, oEx.Message);
+
+if (InstanceHolder41.IsReportAllowed(SettingsProvider.GetCurrent()))
+{
+ExceptionLogger.SendReport(oEx.Message, oEx.ToString());
+}
+}
+finally
+{
+this.Cursor = Cursors.Default;
+this.FileGrid.Cursor = Cursors.Default;
+}
+}
+catch (CacheException ex)
+{
+this.Cursor = Cursors.Default;
+InstanceHolder40.ReportMessage(this, ex.Message);
+if (InstanceHolder41.IsReportAllowed(SettingsProvider.GetCurrent()))
+{
+InstanceHolder32.ShowMessage(this, ex.Message, ResourceLookup.GetResourceString(31285));
+}
+}
+catch (Exception oEx)
+{
+this.Cursor = Cursors.Default;
+InstanceHolder40.ReportMessage(this, oEx.Message);
+ErrorLogger.CatchInfo(oEx.ToString());
+if (InstanceHolder41.IsReportAllowed(SettingsProvider.GetCurrent()))
+{
+ExceptionLogger.SendReport(oEx.Message, oEx.ToString());
+}
+}
+this.Cursor = Cursors.Default;
+return HasConverted;
+}
+
+private void OnGridRowMoved(object sender, GridRowMovedEventArgs e)
+{
+}
+
+/// <summary>
+/// PathList and FileList are parallel lists, so both are moved the same way; index i must name the
+/// same file in each, because MergeFiles reads paths from one and names from the other.
+/// </summary>
+private void OnGridRowMoving(object sender, GridRowMovingEventArgs e)
+{
+object oPathName;
+oPathName = _settings.PathList[e.SrcIndex];
+_settings.PathList.Remove(oPathName);
+_settings.PathList.Insert(e.DestIndex, oPathName);
+
+object oFileName;
+oFileName = _settings.FileList[e.SrcIndex];
+_settings.FileList.Remove(oFileName);
+_settings.FileList.Insert(e.DestIndex, oFileName);
+}
+
+/// <summary> 
+/// Clean up any resources being used.
+/// </summary>
+/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+protected override void Dispose( bool disposing )
+{
+if( disposing )
+{
+if (components != null) 
+{
+components.Dispose();
+}
+}
+base.Dispose( disposing );
+}
+}
+}

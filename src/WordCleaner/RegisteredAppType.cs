@@ -1,0 +1,15 @@
+namespace WordCleaner
+{
+	/// <summary>
+	/// SERVER is 5, and default(RegisteredAppType) yields TRIAL, value zero.
+	/// </summary>
+	public enum RegisteredAppType
+	{
+		TRIAL,
+		LITE,
+		PERSONAL,
+		BUSINESS,
+		TRIAL_SERVER,
+		SERVER
+	}
+}

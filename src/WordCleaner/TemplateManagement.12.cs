@@ -1,0 +1,49 @@
+using System;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using DevComponents.DotNetBar.SuperGrid;
+using HtmlAgilityPack;
+using DevComponents.DotNetBar.SuperGrid.Style;
+using DevComponents.Editors;
+using Aspose.Words;
+using iTextSharp.text.pdf;
+using System.Data.OleDb;
+using System.Xml.Schema;
+namespace WordCleaner
+{
+	public partial class TemplateManagement : Office2007Form
+	{
+		#region Methods (3) 
+
+		// Private Methods (2) 
+
+		private void HandleTemplateLoad(object sender, System.EventArgs e)
+		{
+			IncludePatternTextBox.Text = ResourceLookup.GetResourceString(39941);
+			OptionApplier2.gkm(this, PreviewCheckBoxFiftySix.Checked);
+			// The preview tab is shown only when configured entry 1 is nonzero.
+			PreviewTabSix.Visible = ConstantTables.GetInt(1) != 0;
+		}
+
+		private void OnEnableCheckChanged(object sender, System.EventArgs e)
+		{
+			PreviewDoubleInputSix.Enabled = PreviewCheckBoxSixtyThree.Checked;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				// Components can be null when the form holds none, so check before disposing.
+				if (Components != null)
+				{
+					Components.Dispose();
+				}
+			}
+			// Base cleanup runs whether or not disposing is true.
+			base.Dispose(disposing);
+		}
+		#endregion Methods 
+	}
+}

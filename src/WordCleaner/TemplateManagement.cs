@@ -1,0 +1,315 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using ScintillaNET;
+
+namespace WordCleaner
+{
+    public partial class TemplateManagement : Office2007Form
+    {
+        private static MessageCatalog templateRepository;
+        string PlaceholderText = ResourceLookup.GetResourceString(47403);
+        string CurrentFilePath = "";
+        string currentTitle = "";
+        string currentKey = "";
+        ArrayList categoryItems = new ArrayList();
+        ArrayList pendingOptions = new ArrayList();
+        ArrayList entryItems = new ArrayList();
+        ArrayList excludeList = new ArrayList();
+        ArrayList colorEntries = new ArrayList();
+        ArrayList pathItems = new ArrayList();
+        ArrayList fieldItems = new ArrayList();
+        ArrayList linkItems = new ArrayList();
+        ArrayList optionItems = new ArrayList();
+        ArrayList resultItems = new ArrayList();
+        int selectedIndex = -1;
+        AppSettings converterOptions = SettingsFactory.Create();
+        DocumentConverter3 Settings = ConverterFactory.Create();
+        ArrayList OpenedFiles = new ArrayList();
+        string CurrentOutputPath = string.Empty;
+        SaveTemplateWarningForm SaveWarningForm = WordCleaner.SaveTemplateWarningForm.getInstance();
+        string lastSavedName = "";
+        string lastSavedPath = "";
+        ProfileInfo activeProfile = SnippetLoader.Load();
+
+        public TemplateManagement(ref AppSettings wcSettings)
+        {
+            InitializeComponent();
+            int i, j;
+            this.converterOptions = wcSettings;
+            LanguageComboBox.Items.Clear();
+            for (i = 0; i < OutputFolder.LocalizedTextGrid.GetLength(0); i++)
+            {
+                LanguageComboBox.Items.Add(OutputFolder.LocalizedTextGrid[i, 0]);
+            }
+            // The box opens showing placeholder text rather than a selected language.
+            LanguageComboBox.Text = PlaceholderText;
+
+            QuoteStyleComboBox.Items.Clear();
+            // Adds values from the start bound to the end bound inclusive, stepping by a fixed
+            // amount, as strings.
+            for (j = ConstantTables.GetInt(5); j <= ConstantTables.GetInt(97); j = j + ConstantTables.GetInt(5))
+            {
+                QuoteStyleComboBox.Items.Add(j.ToString());
+            }
+            Utils.setLanguages(this);
+            InitializeEditors();
+            InitializeLists();
+
+            PageEditor.Margins[0].Width = ConstantTables.GetInt(73);
+            PageEditor.LineWrapping.Mode = (LineWrappingMode)ConstantTables.GetInt(2);
+            PageEditor.LineWrapping.VisualFlags = (LineWrappingVisualFlags)ConstantTables.GetInt(3);
+
+            FooterEditor.Margins[0].Width = ConstantTables.GetInt(73);
+            FooterEditor.LineWrapping.Mode = (LineWrappingMode)ConstantTables.GetInt(2);
+            FooterEditor.LineWrapping.VisualFlags = (LineWrappingVisualFlags)ConstantTables.GetInt(3);
+
+            PreviewEditorTwo.Margins[0].Width = ConstantTables.GetInt(73);
+            PreviewEditorTwo.LineWrapping.Mode = (LineWrappingMode)ConstantTables.GetInt(2);
+            PreviewEditorTwo.LineWrapping.VisualFlags = (LineWrappingVisualFlags)ConstantTables.GetInt(3);
+
+            PreviewComboBoxThree.Items.Clear();
+            foreach (object crrLocale in DCPWebServiceWrapper.Library.getSupportedLocales())
+            {
+                PreviewComboBoxThree.Items.Add(crrLocale);
+            }
+        }
+
+        ~TemplateManagement()
+        {
+            if (PageEditor != null)
+                PageEditor.Dispose();
+
+            if (FooterEditorScintilla != null)
+                FooterEditorScintilla.Dispose();
+
+            if (PreviewEditorTwo != null)
+                PreviewEditorTwo.Dispose();
+
+        }
+
+        /// <summary>
+        /// One key table fills five boxes. Only the template type box is sorted; the others keep
+        /// table order.
+        /// </summary>
+        private void FillTemplateLists()
+        {
+            int tableIndex;
+            TemplateTypeComboBox.Items.Clear();
+            TemplateTypeComboBox.Sorted = true;
+            ListStyleComboBox.Items.Clear();
+            ListBulletComboBox.Items.Clear();
+            ExportFormatComboBox.Items.Clear();
+            PreviewComboBoxTwo.Items.Clear();
+
+            for (tableIndex = 0; tableIndex < OutputFolder.ReplacementKeys.Length; tableIndex++)
+            {
+                TemplateTypeComboBox.Items.Add(OutputFolder.ReplacementKeys[tableIndex]);
+                ListStyleComboBox.Items.Add(OutputFolder.ReplacementKeys[tableIndex]);
+                ListBulletComboBox.Items.Add(OutputFolder.ReplacementKeys[tableIndex]);
+                ExportFormatComboBox.Items.Add(OutputFolder.ReplacementKeys[tableIndex]);
+                PreviewComboBoxTwo.Items.Add(OutputFolder.ReplacementKeys[tableIndex]);
+            }
+        }
+
+        private void FillLanguageList()
+        {
+            int tableIndex;
+            SnippetTypeComboBox.Items.Clear();
+            SnippetTypeComboBox.Sorted = true;
+            for (tableIndex = 0; tableIndex < OutputFolder.ReplacementValues.Length; tableIndex++)
+                SnippetTypeComboBox.Items.Add(OutputFolder.ReplacementValues[tableIndex]);
+        }
+
+        /// <summary>
+        /// This and FillPresetList both refill CategoryComboBox, so calling either one replaces the
+        /// other's items and prompt text.
+        /// </summary>
+        private void FillFileTypeList()
+        {
+            int tableIndex;
+            CategoryComboBox.Items.Clear();
+            CategoryComboBox.Sorted = true;
+            for (tableIndex = 0; tableIndex < OutputFolder.LocalizedTextList.Length; tableIndex++)
+                CategoryComboBox.Items.Add(OutputFolder.LocalizedTextList[tableIndex]);
+
+            CategoryComboBox.Text = ResourceLookup.GetResourceString(47568);
+        }
+
+        private void FillPresetList()
+        {
+            int tableIndex;
+            CategoryComboBox.Items.Clear();
+            CategoryComboBox.Sorted = true;
+            for (tableIndex = 0; tableIndex < TextCleaner.ActionNames.Length; tableIndex++)
+                CategoryComboBox.Items.Add(TextCleaner.ActionNames[tableIndex]);
+
+            CategoryComboBox.Text = ResourceLookup.GetResourceString(47597);
+        }
+
+        private void LoadFile(string fileName)
+        {
+            // Switch to the first tab before loading so the loaded template is shown in the main
+            // editor.
+            MainTabControl.SelectedTabIndex = 0;
+            TextCleaner cleaner = ConverterBuilderFactory.Create(ref converterOptions);
+            // The encoding is detected from the file itself; the text is then converted to UTF-8
+            // and the editor is set to UTF-8, so the editor reads the text in the encoding it now
+            // holds.
+            Encoding encoding = cleaner.GetFileEncoding(CurrentFilePath);
+            string content = ConvertEncoding(File.ReadAllText(CurrentFilePath, encoding), encoding, Encoding.UTF8);
+            PageEditor.Encoding = Encoding.UTF8;
+            PageEditor.Text = content;
+            ApplyContent(content);
+            UpdateEditorState();
+        }
+
+        private void ClearModifiedFlags()
+        {
+            PageEditor.Modified = false;
+            FooterEditorScintillaTwo.Modified = false;
+            footerEditor.Modified = false;
+            FooterEditor.Modified = false;
+            PreviewEditorTwo.Modified = false;
+        }
+
+        private void SaveTemplate(string content)
+        {
+            currentTitle = GetTemplateTitle(content);
+            // The key depends on both the content and the application version, so the same text
+            // gives a different key under another version.
+            currentKey = ComputeKey(content, VersionInfoSource.GetVersion());
+            // An invalid title shows a message, reloads Settings from the store, rebuilds the
+            // title and returns without saving. Both paths end with selectedIndex at 0.
+            if (!IsValidTitle(currentTitle))
+            {
+                MessageBoxEx.Show(ResourceLookup.GetResourceString(47612), MessageCaptions.TertiaryValue);
+                Settings = (DocumentConverter3)InstanceHolder22.Copy(TemplateDataStore);
+                currentTitle = BuildTitle(Settings);
+                RefreshTemplateList();
+                ApplySettings(Settings);
+                selectedIndex = 0;
+                return;
+            }
+
+            Settings = (DocumentConverter3)InstanceHolder22.Copy(TemplateDataStore);
+            // Set after the reload so the prefix applies to the Settings object that the cleaner
+            // receives.
+            Settings.TempFolderPrefix = CurrentFilePath;
+            AppSettings options = SettingsFactory.Create();
+            TextCleaner cleaner = InstanceHolder23.Create(ref Settings, ref options);
+            cleaner.Save(currentTitle);
+            ApplySettings(Settings);
+            SelectTemplate(currentTitle);
+            FormCloser.CloseForm(this);
+            selectedIndex = 0;
+        }
+
+        /// <summary>
+        /// The key is taken from the current editor text, so it tracks unsaved edits.
+        /// </summary>
+        private void RefreshCurrentKey()
+        {
+            currentKey = ComputeKey(PageEditor.Text, VersionInfoSource.GetVersion());
+            currentTitle = GetCurrentTitle();
+            RefreshTemplateList();
+        }
+
+        private void ApplyTemplateSettings(string content)
+        {
+            // Cleared first so nothing from an earlier template remains in it.
+            categoryItems.Clear();
+            ReadCheckBox(content, (TemplateKind)ConstantTables.GetInt(0), ref ShowStatusBarCheckBox);
+            ReadCheckBox(content, (TemplateKind)ConstantTables.GetInt(1), ref CompressBackupCheckBox);
+            ReadCheckBox(content, (TemplateKind)ConstantTables.GetInt(2), ref BackupOnExitCheckBox);
+            ReadGeneralSection(content);
+            ReadCleanupSection(content);
+            ReadTagSection(content);
+            ReadAttributeSection(content);
+            ExcludePatternTextBox.Text = ReadExcludePattern(content);
+            ReadStyleSection(content);
+            FooterEditor.Text = ReadSectionText(content, (TemplateKind)ConstantTables.GetInt(89));
+            ReadCheckBox(content, (TemplateKind)ConstantTables.GetInt(0), ref ShowStatusBarCheckBox);
+            ReadFontSection(content);
+            ReadEditorSection(content, (TemplateKind)ConstantTables.GetInt(19), ref FooterEditorScintillaTwo);
+            ReadEditorSection(content, (TemplateKind)ConstantTables.GetInt(88), ref footerEditor);
+            ReadLinkSection(content);
+        }
+
+        private void ParseTemplateLines(string content)
+        {
+            int tableIndex;
+            resultItems.Clear();
+            PreviewListView.Items.Clear();
+
+            // When the section is absent this returns after both lists were cleared above, so an
+            // earlier template's rules never remain on screen.
+            SectionBlock section = TemplateLoader2.Load(templateRepository, content, (TemplateKind)ConstantTables.GetInt(36));
+            if (section == null)
+                return;
+
+            string text = TemplateReader.Read(section);
+            string[] lines = text.Split((char)ConstantTables.GetInt(19));
+            for (tableIndex = 0; tableIndex < lines.Length; tableIndex++)
+            {
+                string line = lines[tableIndex];
+                string trimmed = line.Trim();
+                // The lower-cased copy is used only for prefix matching; the trimmed original is
+                // what gets stored, so its casing is kept.
+                string lower = line.Trim().ToLower();
+
+                // Lines at or below the minimum length are skipped before any prefix test.
+                if (lower.Length <= ConstantTables.GetInt(5))
+                    continue;
+
+                // This prefix is tested before the rule prefixes, so a line starting with it is
+                // never added, even if it also starts with a rule prefix.
+                if (lower.StartsWith(ResourceLookup.GetResourceString(47877)))
+                    continue;
+
+                // The first matching prefix decides the kind. A line matching none is dropped
+                // without logging.
+                if (lower.StartsWith(ResourceLookup.GetResourceString(47872)))
+                    AddResultItem(trimmed, (SearchKind)ConstantTables.GetInt(0));
+                else if (lower.StartsWith(ResourceLookup.GetResourceString(47906)))
+                    AddResultItem(trimmed, (SearchKind)ConstantTables.GetInt(1));
+                else if (lower.StartsWith(ResourceLookup.GetResourceString(48071)))
+                    AddResultItem(trimmed, (SearchKind)ConstantTables.GetInt(2));
+                else if (lower.StartsWith(ResourceLookup.GetResourceString(48089)))
+                    AddResultItem(trimmed, (SearchKind)ConstantTables.GetInt(3));
+            }
+        }
+
+        private void AddResultItem(string text, SearchKind kind)
+        {
+            // Replace before splitting so the alternate separator form counts toward the part
+            // total.
+            text = text.Replace(ResourceLookup.GetResourceString(48122), ResourceLookup.GetResourceString(48121));
+            string[] parts = text.Split((char)ConstantTables.GetInt(286));
+            // A line with the wrong number of parts is logged and goes into neither list.
+            if (parts.Length != ConstantTables.GetInt(5))
+            {
+                ConsoleLogger.Log(ResourceLookup.GetResourceString(48015) + text);
+                return;
+            }
+
+            // The leading part, which holds the prefix, is not used. Note that the record
+            // constructor takes the value before the name.
+            string name = TemplateValueParser.Parse(parts[1]);
+            string value = TemplateValueParser.Parse(parts[ConstantTables.GetInt(3)]);
+            TaskRecord record = new TaskRecord(value, name, kind);
+            // In this method the record and its list view row are always added together, and both
+            // lists are cleared together above. A row index therefore matches the record at the
+            // same index in resultItems.
+            resultItems.Add(record);
+
+            ListViewItem item = new ListViewItem();
+            item.Text = FormatRecord(record);
+            item.ToolTipText = item.Text;
+            PreviewListView.Items.Add(item);
+        }
+    }
+}
