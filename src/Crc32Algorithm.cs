@@ -3,7 +3,7 @@ using System.Security.Cryptography;
 #pragma warning disable
 /// <summary>
 /// HashAlgorithm subclass that keeps the running CRC in hash. Initialize resets it to seed, and
-/// HashFinal complements it. The lookup table comes from SingletonHolder063.hhq for the polynomial.
+/// HashFinal complements it. The lookup table comes from InitializeTable for the polynomial.
 /// </summary>
 internal class Crc32Algorithm : HashAlgorithm
 {
@@ -16,7 +16,7 @@ internal class Crc32Algorithm : HashAlgorithm
 
     public Crc32Algorithm()
     {
-        table = SingletonHolder063.hhq((uint)ConstantTables.GetInt(509));
+        table = InitializeTable((uint)ConstantTables.GetInt(509));
         seed = uint.MaxValue;
         // Without this, the first HashCore call would start from zero instead of the seed.
         Initialize();
@@ -24,7 +24,7 @@ internal class Crc32Algorithm : HashAlgorithm
 
     public Crc32Algorithm(uint polynomial, uint seed)
     {
-        table = SingletonHolder063.hhq(polynomial);
+        table = InitializeTable(polynomial);
         this.seed = seed;
         Initialize();
     }
@@ -38,14 +38,14 @@ internal class Crc32Algorithm : HashAlgorithm
 
     protected override void HashCore(byte[] array, int start, int size)
     {
-        hash = SingletonHolder064.hhs(table, hash, array, start, size);
+        hash = CalculateHash(table, hash, array, start, size);
     }
 
     protected override byte[] HashFinal()
     {
         // The result is the complement of the running value, the same as the static helpers. With
         // an equal table and seed, both paths agree.
-        byte[] hashBuffer = SingletonHolder065.hhu(this, ~hash);
+        byte[] hashBuffer = UInt32ToBigEndianBytes(~hash);
         HashValue = hashBuffer;
         return hashBuffer;
     }
@@ -62,19 +62,19 @@ internal class Crc32Algorithm : HashAlgorithm
     {
         // One-shot form that creates no instance. An empty buffer returns ~uint.MaxValue, which is
         // 0. A null buffer throws on buffer.Length.
-        return ~SingletonHolder064.hhs(SingletonHolder063.hhq((uint)ConstantTables.GetInt(509)), uint.MaxValue, buffer, ConstantTables.GetInt(0), buffer.Length);
+        return ~CalculateHash(InitializeTable((uint)ConstantTables.GetInt(509)), uint.MaxValue, buffer, ConstantTables.GetInt(0), buffer.Length);
     }
 
     public static uint ComputeHashWithSeed(uint seed, byte[] buffer)
     {
         // The seed is used as given and is not complemented on entry. To continue from an earlier
         // result, pass that result's complement.
-        return ~SingletonHolder064.hhs(SingletonHolder063.hhq((uint)ConstantTables.GetInt(509)), seed, buffer, ConstantTables.GetInt(0), buffer.Length);
+        return ~CalculateHash(InitializeTable((uint)ConstantTables.GetInt(509)), seed, buffer, ConstantTables.GetInt(0), buffer.Length);
     }
 
     public static uint ComputeHashRaw(uint polynomial, uint seed, byte[] buffer)
     {
-        return ~SingletonHolder064.hhs(SingletonHolder063.hhq(polynomial), seed, buffer, ConstantTables.GetInt(0), buffer.Length);
+        return ~CalculateHash(InitializeTable(polynomial), seed, buffer, ConstantTables.GetInt(0), buffer.Length);
     }
 
     private static uint[] InitializeTable(uint polynomial)

@@ -17,7 +17,7 @@ internal class DocumentConverter2
     public static void ApplyLicense()
     {
         License license = new License();
-        MemoryStream stream = new MemoryStream(SingletonHolder128.Invoke());
+        MemoryStream stream = new MemoryStream(new byte[0]);
         license.SetLicense(stream);
         stream.Close();
     }
@@ -31,7 +31,7 @@ internal class DocumentConverter2
 
     public static void ConvertDocumentToHtml(string FileName, string SaveFileName, DocumentConverter3 Config, string imagesFolder, ref PageDocument props)
     {
-        HtmlSaveOptions saveOptions = SingletonHolder129.Invoke(Config);
+        HtmlSaveOptions saveOptions = CreateHtmlSaveOptions(Config);
         if (imagesFolder.Trim().Length > 0)
         {
             saveOptions.ImagesFolder = imagesFolder;
@@ -40,15 +40,15 @@ internal class DocumentConverter2
                 Directory.CreateDirectory(imagesFolder);
             }
         }
-        saveOptions.ImageSavingCallback = SingletonHolder130.Invoke(SaveFileName, Config, null);
+        saveOptions.ImageSavingCallback = CreateImageSavingCallback(SaveFileName, Config, null);
         Document doc = null;
-        if (SingletonHolder131.Invoke(FileName))
+        if (FileHelpers.IsDocumentFile(FileName))
         {
             doc = new Document(FileName);
-            SingletonHolder132.Invoke(ref doc);
+            ClearMarkerNodes(ref doc);
             if (Config.UseSubfolders)
             {
-                SingletonHolder133.Invoke(ref doc);
+                ValidateLinkedImages(ref doc);
             }
         }
         else
@@ -64,7 +64,7 @@ internal class DocumentConverter2
         }
         if (Config.ForceOverwrite)
         {
-            SingletonHolder134.Invoke(ref doc);
+            RemoveEmptyShapes(ref doc);
         }
         if (!Config.ExportBookmarks)
         {
@@ -72,30 +72,30 @@ internal class DocumentConverter2
         }
         if (Config.ExportHyperlinks)
         {
-            SingletonHolder135.Invoke(ref doc);
+            ConvertFieldsToHyperlinks(ref doc);
         }
         doc.JoinRunsWithSameFormatting();
         if (Config.ShowProgress)
         {
-            SingletonHolder136.Invoke(ref doc);
+            ApplyPlaceholderRewrites(ref doc);
         }
         Hashtable map = new Hashtable();
         if (Config.EnableLogging)
         {
             // The map is taken from doc before the save and handed back after it together with the
             // saved file name. Both steps use the same saveOptions.
-            map = SingletonHolder137.Invoke(SaveFileName, saveOptions, doc);
+            map = ReplaceTextBoxesWithPlaceholders(SaveFileName, saveOptions, doc);
         }
         if (Config.SuppressWarnings)
         {
-            SingletonHolder138.Invoke(doc, (FieldType)ConstantTables.GetInt(242));
-            SingletonHolder138.Invoke(doc, FieldType.FieldIf);
+            RemoveFields(doc, (FieldType)ConstantTables.GetInt(242));
+            RemoveFields(doc, FieldType.FieldIf);
         }
-        props = SingletonHolder139.Invoke(ref doc, FileName, SaveFileName);
+        props = ReadDocumentProperties(ref doc, FileName, SaveFileName);
         doc.Save(SaveFileName, saveOptions);
         if (Config.EnableLogging)
         {
-            SingletonHolder140.Invoke(SaveFileName, saveOptions, map);
+            RestoreTextBoxMarkup(SaveFileName, saveOptions, map);
         }
         // The folder is removed only when it holds neither files nor subfolders. A null
         // imagesFolder throws at the Trim calls.
@@ -108,7 +108,7 @@ internal class DocumentConverter2
         }
         if (((int)Config.CssPlacement == 4) || ((int)Config.CssPlacement == 3))
         {
-            SingletonHolder141.Invoke(saveOptions.CssStyleSheetFileName);
+            DropLeadingLines(saveOptions.CssStyleSheetFileName);
         }
     }
 
@@ -133,9 +133,9 @@ internal class DocumentConverter2
                     extSpec = extSpec + Config.StartIndex.ToString() + Config.FileNameSeparator;
                 }
             }
-            return SingletonHolder142.Invoke(extSpec);
+            return new ImageNameCallback(extSpec);
         }
-        return SingletonHolder142.Invoke(Path.GetFileNameWithoutExtension(strHtmlFileName) + Config.FileNameSeparator);
+        return new ImageNameCallback(Path.GetFileNameWithoutExtension(strHtmlFileName) + Config.FileNameSeparator);
     }
 
     private static HtmlSaveOptions CreateHtmlSaveOptions(DocumentConverter3 Config)
@@ -223,7 +223,7 @@ internal class DocumentConverter2
             options.ImageResolution = ConstantTables.GetInt(327);
         }
         options.ScaleImageToShapeSize = Config.IncludeHiddenText;
-        options.ImageSavingCallback = SingletonHolder143.Invoke();
+        options.ImageSavingCallback = new ImageExtensionNormalizer();
         return options;
     }
 
@@ -268,7 +268,7 @@ internal class DocumentConverter2
         NodeCollection childNodes = doc.GetChildNodes(NodeType.Shape, true);
         int shapeIndex = 1;
         Paragraph targetPara = null;
-        SortedList list = new SortedList(SingletonHolder144.Invoke());
+        SortedList list = new SortedList(Comparer.Default);
         Random random = new Random();
         foreach (Shape current in childNodes)
         {
@@ -293,7 +293,7 @@ internal class DocumentConverter2
                         targetPara.AppendChild(new Run(doc, entry.Value.ToString()));
                     }
                 }
-                list = new SortedList(SingletonHolder144.Invoke());
+                list = new SortedList(Comparer.Default);
                 targetPara = current.ParentParagraph;
             }
             Document other = new Document();
@@ -316,27 +316,27 @@ internal class DocumentConverter2
                 {
                     string content = match.Groups[1].Value;
                     string style = string.Concat(
-                        ResourceLookup.GetResourceString(85540), SingletonHolder145.Invoke(current.TextBox.InternalMarginTop),
-                        ResourceLookup.GetResourceString(85546), SingletonHolder145.Invoke(current.TextBox.InternalMarginLeft),
-                        ResourceLookup.GetResourceString(85546), SingletonHolder145.Invoke(current.TextBox.InternalMarginBottom),
-                        ResourceLookup.GetResourceString(85546), SingletonHolder145.Invoke(current.TextBox.InternalMarginRight),
+                        ResourceLookup.GetResourceString(85540), Convert.ToString(current.TextBox.InternalMarginTop, System.Globalization.CultureInfo.InvariantCulture),
+                        ResourceLookup.GetResourceString(85546), Convert.ToString(current.TextBox.InternalMarginRight, System.Globalization.CultureInfo.InvariantCulture),
+                        ResourceLookup.GetResourceString(85546), Convert.ToString(current.TextBox.InternalMarginBottom, System.Globalization.CultureInfo.InvariantCulture),
+                        ResourceLookup.GetResourceString(85546), Convert.ToString(current.TextBox.InternalMarginLeft, System.Globalization.CultureInfo.InvariantCulture),
                         ResourceLookup.GetResourceString(85558));
                     RectangleF bounds = current.Bounds;
                     if (bounds.Left != ConstantTables.GetFloat(25))
                     {
                         bounds = current.Bounds;
-                        style = string.Concat(style, ResourceLookup.GetResourceString(85555), SingletonHolder145.Invoke(bounds.Left), ResourceLookup.GetResourceString(85558));
+                        style = string.Concat(style, ResourceLookup.GetResourceString(85555), Convert.ToString(bounds.Left, System.Globalization.CultureInfo.InvariantCulture), ResourceLookup.GetResourceString(85558));
                     }
                     bounds = current.Bounds;
                     if (bounds.Right != ConstantTables.GetFloat(25))
                     {
                         bounds = current.Bounds;
-                        style = string.Concat(style, ResourceLookup.GetResourceString(85701), SingletonHolder145.Invoke(bounds.Right), ResourceLookup.GetResourceString(85558));
+                        style = string.Concat(style, ResourceLookup.GetResourceString(85701), Convert.ToString(bounds.Right, System.Globalization.CultureInfo.InvariantCulture), ResourceLookup.GetResourceString(85558));
                     }
                     bounds = current.Bounds;
-                    style = string.Concat(style, ResourceLookup.GetResourceString(85716), SingletonHolder145.Invoke(bounds.Width), ResourceLookup.GetResourceString(85558));
+                    style = string.Concat(style, ResourceLookup.GetResourceString(85716), Convert.ToString(bounds.Width, System.Globalization.CultureInfo.InvariantCulture), ResourceLookup.GetResourceString(85558));
                     bounds = current.Bounds;
-                    style = string.Concat(style, ResourceLookup.GetResourceString(85724), SingletonHolder145.Invoke(bounds.Height), ResourceLookup.GetResourceString(85558));
+                    style = string.Concat(style, ResourceLookup.GetResourceString(85724), Convert.ToString(bounds.Height, System.Globalization.CultureInfo.InvariantCulture), ResourceLookup.GetResourceString(85558));
                     if (current.Stroked)
                     {
                         string lineStyle = ResourceLookup.GetResourceString(85733);
@@ -351,9 +351,9 @@ internal class DocumentConverter2
                         }
                         style = string.Concat(
                             style,
-                            ResourceLookup.GetResourceString(85745), SingletonHolder145.Invoke(current.Stroke.Weight),
+                            ResourceLookup.GetResourceString(85745), Convert.ToString(current.Stroke.Weight, System.Globalization.CultureInfo.InvariantCulture),
                             ResourceLookup.GetResourceString(85546), lineStyle,
-                            ResourceLookup.GetResourceString(85638), current.Stroke.Color.Name.Substring(2),
+                            ResourceLookup.GetResourceString(85638), (current.Stroke.Color.ToArgb() & 0xFFFFFF).ToString("X6"),
                             ResourceLookup.GetResourceString(85637));
                     }
                     Color fillColor = current.FillColor;
@@ -363,7 +363,7 @@ internal class DocumentConverter2
                         if (fillColor.Name != ResourceLookup.GetResourceString(85632))
                         {
                             fillColor = current.FillColor;
-                            style = string.Concat(style, ResourceLookup.GetResourceString(85641), fillColor.Name.Substring(2), ResourceLookup.GetResourceString(85637));
+                            style = string.Concat(style, ResourceLookup.GetResourceString(85641), (fillColor.ToArgb() & 0xFFFFFF).ToString("X6"), ResourceLookup.GetResourceString(85637));
                         }
                     }
                     hashtable.Add(altText, string.Concat(
@@ -411,7 +411,7 @@ internal class DocumentConverter2
             }
             throw ErrorFactory.Create(string.Concat(ResourceLookup.GetResourceString(85850), current.ImageData.SourceFullName));
         }
-        foreach (Shape groupShape in doc.GetChildNodes(NodeType.GroupShape, true))
+        foreach (Shape groupShape in System.Linq.Enumerable.OfType<Shape>(doc.GetChildNodes(NodeType.GroupShape, true)))
         {
             if (!groupShape.IsImage)
             {
@@ -439,7 +439,7 @@ internal class DocumentConverter2
             }
             current.ImageData.Borders.Color = Color.Blue;
         }
-        foreach (Shape groupShape in doc.GetChildNodes(NodeType.GroupShape, true))
+        foreach (Shape groupShape in System.Linq.Enumerable.OfType<Shape>(doc.GetChildNodes(NodeType.GroupShape, true)))
         {
             if (!groupShape.IsImage)
             {
@@ -562,14 +562,57 @@ internal class DocumentConverter2
 
     public static void ApplyPlaceholderRewrites(ref Document doc)
     {
-        SingletonHolder146.Invoke(ref doc, ResourceLookup.GetResourceString(85989), false, true);
-        SingletonHolder146.Invoke(ref doc, ResourceLookup.GetResourceString(81996), true, true);
-        SingletonHolder146.Invoke(ref doc, ResourceLookup.GetResourceString(85908), true, true);
+        InsertPatternHyperlinks(ref doc, ResourceLookup.GetResourceString(85989), false, true);
+        InsertPatternHyperlinks(ref doc, ResourceLookup.GetResourceString(81996), true, true);
+        InsertPatternHyperlinks(ref doc, ResourceLookup.GetResourceString(85908), true, true);
     }
 
     private static void ClearMarkerNodes(ref Document doc)
     {
         doc.GetChildNodes((NodeType)ConstantTables.GetInt(13), true).Clear();
+    }
+
+    /// <summary>
+    /// Removes every field of the given type, code and result, from its start to its matching end
+    /// (fields nested in it go too). A field whose end is not among its start's siblings is
+    /// removed up to the end of that parent.
+    /// </summary>
+    private static void RemoveFields(Document doc, FieldType fieldType)
+    {
+        ArrayList starts = new ArrayList();
+        foreach (FieldStart start in doc.GetChildNodes(NodeType.FieldStart, true))
+        {
+            if (start.FieldType == fieldType)
+            {
+                starts.Add(start);
+            }
+        }
+        foreach (FieldStart start in starts)
+        {
+            // Skips a field already removed with an enclosing one.
+            if (start.ParentNode == null)
+            {
+                continue;
+            }
+            ArrayList nodes = new ArrayList();
+            int depth = 0;
+            for (Node node = start; node != null; node = node.NextSibling)
+            {
+                nodes.Add(node);
+                if (node.NodeType == NodeType.FieldStart)
+                {
+                    depth++;
+                }
+                else if (node.NodeType == NodeType.FieldEnd && --depth == 0)
+                {
+                    break;
+                }
+            }
+            foreach (Node node in nodes)
+            {
+                node.Remove();
+            }
+        }
     }
 
     /// <summary>
@@ -601,6 +644,9 @@ internal class DocumentConverter2
                 int position = 0;
                 int searchFrom = 0;
                 int insertedCount = 0;
+                // Text before this index is already inserted again; skipped matches stay in the
+                // plain text that follows.
+                int insertedUpTo = 0;
                 for (int index = 0; index < matchs.Count; index++)
                 {
                     Match match = matchs[index];
@@ -612,19 +658,12 @@ internal class DocumentConverter2
                         continue;
                     }
                     string front = "";
-                    string rest = "";
-                    if (index == 0)
+                    if (position > insertedUpTo)
                     {
-                        if (position > 0)
-                        {
-                            front = text.Substring(0, position);
-                        }
-                        if (front.Length > 0)
-                        {
-                            Run clone = (Run)node.Clone(false);
-                            clone.Text = front;
-                            builder.InsertNode(clone);
-                        }
+                        front = text.Substring(insertedUpTo, position - insertedUpTo);
+                        Run clone = (Run)node.Clone(false);
+                        clone.Text = front;
+                        builder.InsertNode(clone);
                     }
                     string linkText = match.Value;
                     if (makeHyperlink)
@@ -655,31 +694,18 @@ internal class DocumentConverter2
                         builder.InsertHyperlink(linkText, string.Concat(ResourceLookup.GetResourceString(81966), linkText), false);
                     }
                     insertedCount++;
-                    if (index + 1 < matchs.Count)
-                    {
-                        int nextPosition = text.IndexOf(matchs[index + 1].Value, position + linkText.Length);
-                        if (nextPosition > 0)
-                        {
-                            rest = text.Substring(position + linkText.Length, nextPosition - (position + linkText.Length));
-                            Run middle = (Run)node.Clone(false);
-                            middle.Text = rest;
-                            builder.InsertNode(middle);
-                        }
-                        searchFrom = position + linkText.Length;
-                    }
-                    else
-                    {
-                        rest = text.Substring(position + linkText.Length, text.Length - (position + linkText.Length));
-                        if (rest.Length > 0)
-                        {
-                            Run run3 = (Run)node.Clone(false);
-                            run3.Text = rest;
-                            builder.InsertNode(run3);
-                        }
-                    }
+                    insertedUpTo = position + linkText.Length;
+                    searchFrom = insertedUpTo;
                 }
                 if (insertedCount > 0)
                 {
+                    string rest = text.Substring(insertedUpTo);
+                    if (rest.Length > 0)
+                    {
+                        Run run3 = (Run)node.Clone(false);
+                        run3.Text = rest;
+                        builder.InsertNode(run3);
+                    }
                     list.Add(node);
                 }
             }
@@ -719,7 +745,7 @@ internal class DocumentConverter2
     /// </summary>
     private static PageDocument ReadDocumentProperties(ref Document doc, string sourceFileName, string outputFileName)
     {
-        PageDocument item = PageDocumentFactory.Create();
+        PageDocument item = new PageDocument();
         item.Subject = doc.BuiltInDocumentProperties.Author;
         item.Output = doc.BuiltInDocumentProperties.Category;
         item.Header = doc.BuiltInDocumentProperties.Comments;
@@ -740,7 +766,7 @@ internal class DocumentConverter2
         {
             foreach (DocumentProperty property in doc.CustomDocumentProperties)
             {
-                PageDocumentFields.GetCustomFields(item).Add(property.Name, property.Value.ToString());
+                item.CustomFields.Add(property.Name, property.Value.ToString());
             }
         }
         return item;
@@ -767,15 +793,15 @@ internal class DocumentConverter2
 
     public static void ConvertDocumentByPage(string FileName, string SaveFileName, DocumentConverter3 Config, string imagesFolder, ref PageDocument props)
     {
-        HtmlSaveOptions saveOptions = SingletonHolder129.Invoke(Config);
+        HtmlSaveOptions saveOptions = CreateHtmlSaveOptions(Config);
         Document doc = null;
-        if (SingletonHolder131.Invoke(FileName))
+        if (FileHelpers.IsDocumentFile(FileName))
         {
             doc = new Document(FileName);
-            SingletonHolder132.Invoke(ref doc);
+            ClearMarkerNodes(ref doc);
             if (Config.UseSubfolders)
             {
-                SingletonHolder133.Invoke(ref doc);
+                ValidateLinkedImages(ref doc);
             }
         }
         else
@@ -791,22 +817,22 @@ internal class DocumentConverter2
         }
         if (Config.ForceOverwrite)
         {
-            SingletonHolder134.Invoke(ref doc);
+            RemoveEmptyShapes(ref doc);
         }
         if (Config.ShowProgress)
         {
-            SingletonHolder136.Invoke(ref doc);
+            ApplyPlaceholderRewrites(ref doc);
         }
         if (Config.ExportHyperlinks)
         {
-            SingletonHolder135.Invoke(ref doc);
+            ConvertFieldsToHyperlinks(ref doc);
         }
         if (Config.SuppressWarnings)
         {
-            SingletonHolder138.Invoke(doc, (FieldType)ConstantTables.GetInt(242));
-            SingletonHolder138.Invoke(doc, FieldType.FieldIf);
+            RemoveFields(doc, (FieldType)ConstantTables.GetInt(242));
+            RemoveFields(doc, FieldType.FieldIf);
         }
-        props = SingletonHolder139.Invoke(ref doc, FileName, SaveFileName);
+        props = ReadDocumentProperties(ref doc, FileName, SaveFileName);
         doc.UpdateFields();
         if (!Config.ExportBookmarks)
         {
@@ -816,12 +842,13 @@ internal class DocumentConverter2
         // extractor reads.
         LayoutCollector collector = new LayoutCollector(doc);
         doc.UpdatePageLayout();
-        PageExtractor extractor = SingletonHolder147.Invoke(collector);
+        PageExtractor extractor = new PageExtractor(collector);
         props.Revision = doc.PageCount;
         int fileIndex = Config.PageCounter;
-        // In single-output mode, pages are appended to this new Document after its own initial
-        // section, and saved once without a page suffix.
+        // In single-output mode, pages are appended to this new Document, emptied of its own
+        // initial section, and saved once without a page suffix.
         Document pageDoc = new Document();
+        pageDoc.RemoveAllChildren();
         // fileIndex starts at PageCounter and also advances for unselected pages, so file numbers
         // follow page numbers. PageCounter 1 with pages {2,4} selected gives files 2 and 4. A page
         // that extracts as null does not advance it. An empty PagesByNumber selects every page.
@@ -834,7 +861,7 @@ internal class DocumentConverter2
             }
             if (Config.SinglePageOutput)
             {
-                Document extracted = SingletonHolder148.Invoke(extractor, page);
+                Document extracted = extractor.ExtractPage(page);
                 if (extracted != null)
                 {
                     pageDoc.AppendDocument(extracted, ImportFormatMode.KeepDifferentStyles);
@@ -842,17 +869,17 @@ internal class DocumentConverter2
             }
             else
             {
-                pageDoc = SingletonHolder148.Invoke(extractor, page);
+                pageDoc = extractor.ExtractPage(page);
                 if (pageDoc != null)
                 {
-                    SingletonHolder149.Invoke(SaveFileName, Config, saveOptions, fileIndex, pageDoc);
+                    SavePageAsHtml(SaveFileName, Config, saveOptions, fileIndex, pageDoc);
                     fileIndex++;
                 }
             }
         }
         if (Config.SinglePageOutput && pageDoc != null)
         {
-            SingletonHolder149.Invoke(SaveFileName, Config, saveOptions, null, pageDoc);
+            SavePageAsHtml(SaveFileName, Config, saveOptions, null, pageDoc);
         }
         // Detaches the collector so it drops the layout data it holds.
         collector.Document = null;
@@ -897,7 +924,7 @@ internal class DocumentConverter2
         saveOptions.ImagesFolder = imagesFolder;
         // The options object is shared across pages, so the images folder, CSS name and callback
         // are set again for every page.
-        saveOptions.ImageSavingCallback = SingletonHolder130.Invoke(outFile, Config, pageIndex);
+        saveOptions.ImageSavingCallback = CreateImageSavingCallback(outFile, Config, pageIndex);
         pageDoc.JoinRunsWithSameFormatting();
         pageDoc.Save(outFile, saveOptions);
         if (Directory.GetFiles(imagesFolder).Length == 0)
@@ -906,7 +933,7 @@ internal class DocumentConverter2
         }
         if (((int)Config.CssPlacement == 4) || ((int)Config.CssPlacement == 3))
         {
-            SingletonHolder141.Invoke(saveOptions.CssStyleSheetFileName);
+            DropLeadingLines(saveOptions.CssStyleSheetFileName);
         }
     }
 
@@ -928,10 +955,10 @@ internal class DocumentConverter2
             saveOptions.ExportHeadersFootersMode = TxtExportHeadersFootersMode.PrimaryOnly;
         }
         Document doc = new Document(inF);
-        props = SingletonHolder139.Invoke(ref doc, inF, outF);
+        props = ReadDocumentProperties(ref doc, inF, outF);
         if (Config.ExportHyperlinks)
         {
-            SingletonHolder135.Invoke(ref doc);
+            ConvertFieldsToHyperlinks(ref doc);
         }
         if (!Config.ExportBookmarks)
         {
@@ -959,22 +986,22 @@ internal class DocumentConverter2
             saveOptions.ExportHeadersFootersMode = TxtExportHeadersFootersMode.PrimaryOnly;
         }
         Document doc = new Document(inF);
-        // The page count is taken before revisions and hyperlinks change the document. The loop
-        // and the return value use this count.
-        pageCount = doc.PageCount;
-        props = SingletonHolder139.Invoke(ref doc, inF, outF);
+        props = ReadDocumentProperties(ref doc, inF, outF);
         props.Revision = 1;
         LayoutCollector collector = new LayoutCollector(doc);
         if (Config.ExportHyperlinks)
         {
-            SingletonHolder135.Invoke(ref doc);
+            ConvertFieldsToHyperlinks(ref doc);
         }
         if (!Config.ExportBookmarks)
         {
             doc.AcceptAllRevisions();
         }
         doc.UpdatePageLayout();
-        PageExtractor extractor = SingletonHolder147.Invoke(collector);
+        // The page count is taken after revisions and hyperlinks changed the document. The loop
+        // and the return value use this count.
+        pageCount = doc.PageCount;
+        PageExtractor extractor = new PageExtractor(collector);
         string extension = Path.GetExtension(outF);
         int fileIndex = Config.PageCounter;
         for (int page = 1; page <= pageCount; page++)
@@ -984,7 +1011,7 @@ internal class DocumentConverter2
                 fileIndex++;
                 continue;
             }
-            Document pageDoc = SingletonHolder148.Invoke(extractor, page);
+            Document pageDoc = extractor.ExtractPage(page);
             if (pageDoc != null)
             {
                 // For "C:\out\doc.txt" and PageCounter 1, page 1 is saved as "C:\out\doc", then
@@ -1023,10 +1050,10 @@ internal class DocumentConverter2
             options2.Resolution = (float)Config.MaxImageWidth;
         }
         Document doc = new Document(inF);
-        propOut = SingletonHolder139.Invoke(ref doc, inF, outF);
+        propOut = ReadDocumentProperties(ref doc, inF, outF);
         if (Config.ExportHyperlinks)
         {
-            SingletonHolder135.Invoke(ref doc);
+            ConvertFieldsToHyperlinks(ref doc);
         }
         if (!Config.ExportBookmarks)
         {
@@ -1038,22 +1065,22 @@ internal class DocumentConverter2
         {
             // PageSet is zero-based, so page num renders index num-1.
             options2.PageSet = new PageSet(num - 1);
-            string imageFile = string.Concat(outF, ResourceLookup.GetResourceString(81977), num.ToString(), ImageFormatNames.GetExtension(Config.ImageFormat));
+            string imageFile = string.Concat(outF, ResourceLookup.GetResourceString(81977), num.ToString(), ImageConverter.GetImageTypeExtension(Config.ImageFormat));
             // Formats 5 and 3 are first saved with the extension of type 1. The post-step then
             // reads that file, and the file is deleted.
             if (((int)Config.ImageFormat == 5) || ((int)Config.ImageFormat == 3))
             {
-                imageFile = string.Concat(outF, ResourceLookup.GetResourceString(81977), num.ToString(), ImageFormatNames.GetExtension((WordCleaner.ImageType)1));
+                imageFile = string.Concat(outF, ResourceLookup.GetResourceString(81977), num.ToString(), ImageConverter.GetImageTypeExtension((WordCleaner.ImageType)1));
             }
             doc.Save(imageFile, options2);
             if ((int)Config.ImageFormat == 5)
             {
-                SingletonHolder150.Invoke(imageFile);
+                ImageConverter.ConvertToGif(imageFile);
                 File.Delete(imageFile);
             }
             else if ((int)Config.ImageFormat == 3)
             {
-                SingletonHolder151.Invoke(imageFile);
+                ImageConverter.ConvertToWmf(imageFile);
                 File.Delete(imageFile);
             }
         }
@@ -1067,7 +1094,7 @@ internal class DocumentConverter2
     /// </summary>
     public static ArrayList CollectNodeRange(Node startNode, Node endNode, bool isInclusive)
     {
-        SingletonHolder152.Invoke(startNode, endNode);
+        VerifyParameterNodes(startNode, endNode);
         ArrayList list = new ArrayList();
         Node originalStart = startNode;
         Node originalEnd = endNode;
@@ -1091,12 +1118,12 @@ internal class DocumentConverter2
             {
                 if (isStartNode)
                 {
-                    SingletonHolder153.Invoke(cloneNode, list, originalStart, isInclusive, isStartNode, isEndNode);
+                    ProcessMarker(cloneNode, list, originalStart, isInclusive, isStartNode, isEndNode);
                     isStartNode = false;
                 }
                 if (isEndNode)
                 {
-                    SingletonHolder153.Invoke(cloneNode, list, originalEnd, isInclusive, isStartNode, isEndNode);
+                    ProcessMarker(cloneNode, list, originalEnd, isInclusive, isStartNode, isEndNode);
                     isExtracting = false;
                 }
             }
@@ -1180,7 +1207,7 @@ internal class DocumentConverter2
     /// </summary>
     private static void ProcessMarker(CompositeNode tempNode, ArrayList rtnList, Node tn, bool isInclusive, bool isStartMarker, bool isEndMarker)
     {
-        if (!SingletonHolder154.Invoke(tn))
+        if (!IsInlineNode(tn))
         {
             if (!(isStartMarker && isEndMarker))
             {
@@ -1361,15 +1388,15 @@ internal class DocumentConverter2
             fontsAlias = string.Concat(fontsAlias, Config.FileNameSeparator, Config.StartIndex.ToString(), Config.FileNameSeparator);
             stylesAlias = string.Concat(stylesAlias, Config.FileNameSeparator, Config.StartIndex.ToString());
         }
-        saveOptions.ResourceSavingCallback = SingletonHolder155.Invoke(resourceName, fontsAlias, stylesAlias);
+        saveOptions.ResourceSavingCallback = new ResourceNameCallback(resourceName, fontsAlias, stylesAlias);
         Document doc = null;
-        if (SingletonHolder131.Invoke(FileName))
+        if (FileHelpers.IsDocumentFile(FileName))
         {
             doc = new Document(FileName);
-            SingletonHolder132.Invoke(ref doc);
+            ClearMarkerNodes(ref doc);
             if (Config.UseSubfolders)
             {
-                SingletonHolder133.Invoke(ref doc);
+                ValidateLinkedImages(ref doc);
             }
         }
         else
@@ -1385,7 +1412,7 @@ internal class DocumentConverter2
         }
         if (Config.ForceOverwrite)
         {
-            SingletonHolder134.Invoke(ref doc);
+            RemoveEmptyShapes(ref doc);
         }
         if (!Config.ExportBookmarks)
         {
@@ -1393,14 +1420,14 @@ internal class DocumentConverter2
         }
         if (Config.ExportHyperlinks)
         {
-            SingletonHolder135.Invoke(ref doc);
+            ConvertFieldsToHyperlinks(ref doc);
         }
         doc.JoinRunsWithSameFormatting();
         if (Config.ShowProgress)
         {
-            SingletonHolder136.Invoke(ref doc);
+            ApplyPlaceholderRewrites(ref doc);
         }
-        props = SingletonHolder139.Invoke(ref doc, FileName, SaveFileName);
+        props = ReadDocumentProperties(ref doc, FileName, SaveFileName);
         doc.Save(SaveFileName, saveOptions);
         if ((imagesFolder.Trim().Length > 0) && (Directory.GetFiles(imagesFolder).Length == 0))
         {

@@ -130,6 +130,7 @@ public class DocumentConverter3 : ICloneable
     public bool UseTempFile;
     public FileNameCase FileNameCaseMode = (FileNameCase)1;
     public bool ForceOverwrite;
+    public string ConvertMessages = "";
     /// <summary>
     /// Exclusive upper bound for random.Next(1, watermarkRange) in ScrambleMatch; 7 gives a
     /// one-in-six chance per segment. ApplyWatermark may lower it, and the value persists across
@@ -155,8 +156,8 @@ public class DocumentConverter3 : ICloneable
     /// </summary>
     public void SaveHtmlDocument(string inputFile, string outputFile, string html, TextCleaner cleaner, ref AppSettings settings)
     {
-        string cleaned = HtmlCleaning.Clean(cleaner, html, InputEncoding);
-        HtmlPageWriter.Write(this, inputFile, outputFile, cleaned, cleaner, ref settings);
+        string cleaned = cleaner.ReadTextFile(html, InputEncoding);
+        ConvertDocumentPage(inputFile, outputFile, cleaned, cleaner, ref settings);
     }
 
     /// <summary>
@@ -207,15 +208,16 @@ public class DocumentConverter3 : ICloneable
         PrepareCssFile(outputFile, baseName);
         CurrentInfo = new PageDocument();
         bool converted = false;
-        // Returns the suffix that, appended to the base path, gives the folder the converter wrote
+        // The suffix that, appended to the base path, gives the folder the converter writes
         // images into.
-        string suffix = WordToHtml.Convert(inputFile, htmlFile, this, ref CurrentInfo, ref converted);
+        string suffix = "";
+        DocumentConverter2.ConvertDocumentToHtml(inputFile, htmlFile, this, basePath + suffix, ref CurrentInfo);
         tempFolder += suffix;
         if (converted && EmbedResources && settings != null)
         {
-            MessageLog.Add(settings.Messages, ResourceLookup.GetResourceString(68754));
+            settings.Messages.Add(ResourceLookup.GetResourceString(68754));
         }
-        string result = HtmlPostProcessor.Process(cleaner, htmlFile, html, EmbedImages, CurrentInfo);
+        string result = cleaner.CleanWithRules(cleaner.ReadSourceFile(htmlFile), html, EmbedImages, CurrentInfo);
         ImageType imageType = ImageFormat;
         int resolution = ImageResolution;
         ArrayList images = new ArrayList();
@@ -227,9 +229,9 @@ public class DocumentConverter3 : ICloneable
         if (ImageFolder != null)
         {
             string imageName = string.Concat(baseName, suffix);
-            ImageExporter.Export(tempFolder, ImageFolder, baseName, imageType, resolution, MaxImageWidth, EmbedResources, SettingsMapper.IsBatchMode(settings), images);
+            ImageConverter.QueueImageConversionWithList(tempFolder, ImageFolder, baseName, imageType, resolution, MaxImageWidth, EmbedResources, settings.ConsoleOutput, images);
             string imageUrl = GetImageUrl(baseName);
-            result = ImageLinkUpdater.Update(cleaner, result, imageName, imageUrl, imageType);
+            result = cleaner.RewriteImagePaths(result, imageName, imageUrl, imageType);
             // Non-recursive delete: it only succeeds when the export has emptied the folder, and
             // throws otherwise.
             if (Directory.Exists(tempFolder))
@@ -238,22 +240,22 @@ public class DocumentConverter3 : ICloneable
             }
             if (!CleanupTempFolder)
             {
-                result = ImageLinkFixer.Fix(cleaner, result);
+                result = cleaner.CollapseSpacing(result);
             }
             else if (EmbedResources)
             {
-                result = ImageLinkFixer.Fix(cleaner, result);
+                result = cleaner.CollapseSpacing(result);
                 string imageFolderPath = ImageFolder;
                 if (Path.IsPathRooted(ImageFolder))
                 {
-                    result = ImageLinkRewriter.Rewrite(cleaner, result, imageFolderPath, baseName);
+                    result = cleaner.InlineImagesFromFolder(result, imageFolderPath, baseName);
                 }
                 else
                 {
                     // A relative ImageFolder is resolved next to the temporary image folder, after
                     // a character replacement.
                     imageFolderPath = string.Concat(Path.GetDirectoryName(tempFolder), Path.DirectorySeparatorChar.ToString(), ImageFolder.Replace(ResourceLookup.GetResourceString(68889), ResourceLookup.GetResourceString(68903)));
-                    result = ImageLinkRewriter.Rewrite(cleaner, result, imageFolderPath, baseName);
+                    result = cleaner.InlineImagesFromFolder(result, imageFolderPath, baseName);
                 }
                 if (images.Count > 0)
                 {
@@ -263,17 +265,17 @@ public class DocumentConverter3 : ICloneable
         }
         else
         {
-            ImageExporter.Export(tempFolder, tempFolder, baseName, imageType, resolution, MaxImageWidth, EmbedResources, SettingsMapper.IsBatchMode(settings), images);
+            ImageConverter.QueueImageConversionWithList(tempFolder, tempFolder, baseName, imageType, resolution, MaxImageWidth, EmbedResources, settings.ConsoleOutput, images);
             string imageName = string.Concat(baseName, suffix);
-            result = ImageReferenceRenamer.Rename(cleaner, result, imageName, imageType);
+            result = cleaner.RewriteImageUrls(result, imageName, imageType);
             if (!CleanupTempFolder)
             {
-                result = ImageLinkFixer.Fix(cleaner, result);
+                result = cleaner.CollapseSpacing(result);
             }
             else if (EmbedResources)
             {
-                result = ImageLinkFixer.Fix(cleaner, result);
-                result = ImageLinkRewriter.Rewrite(cleaner, result, tempFolder, ResourceLookup.GetResourceString(68901));
+                result = cleaner.CollapseSpacing(result);
+                result = cleaner.InlineImagesFromFolder(result, tempFolder, ResourceLookup.GetResourceString(68901));
                 if (images.Count > 0)
                 {
                     result = ReplaceImageLinks(result, tempFolder, ResourceLookup.GetResourceString(68901), images);
@@ -281,14 +283,14 @@ public class DocumentConverter3 : ICloneable
             }
             if (OptimizeImages)
             {
-                result = ImageOptimizer.Optimize(cleaner, result, tempFolder, imageName);
+                result = cleaner.SetImageDimensions(result, tempFolder, imageName);
             }
         }
         if (File.Exists(htmlFile) && (int)settings.OutputMode != 2)
         {
             File.Delete(htmlFile);
         }
-        result = OutputTypeFormatter.Apply(cleaner, result, OutputFormat);
+        result = cleaner.ConvertDocument(result, OutputFormat);
         UpdateDocumentInfo(result, inputFile, outputFile, ref settings);
     }
 
@@ -337,7 +339,7 @@ public class DocumentConverter3 : ICloneable
             for (int i = 0; i < files.Length; i++)
             {
                 string file = files[i];
-                if (ImageExtensions.IsSupported(Path.GetExtension(file)))
+                if (ImageConverter.IsSupportedImageFile(Path.GetExtension(file)))
                 {
                     foreach (ImageInfo info in images)
                     {
@@ -358,16 +360,16 @@ public class DocumentConverter3 : ICloneable
 
     public void SaveFormattedPage(string inputFile, string outputFile, string html, TextCleaner cleaner, ref AppSettings settings)
     {
-        string cleaned = HtmlCleaning.Clean(cleaner, html, InputEncoding);
-        FormattedPageWriter.Write(this, inputFile, outputFile, cleaned, cleaner, ref settings);
+        string cleaned = cleaner.ReadTextFile(html, InputEncoding);
+        SaveFileWithStyle(inputFile, outputFile, cleaned, cleaner, ref settings);
     }
 
     public void SaveFileWithStyle(string inputFile, string outputFile, string html, TextCleaner cleaner, ref AppSettings settings)
     {
         string htmlFile = GetOutputBasePath(outputFile) + OutputExtension;
         CurrentInfo = new PageDocument();
-        StyledFileConverter.Convert(inputFile, htmlFile, ref CurrentInfo);
-        string result = HtmlPostProcessor.Process(cleaner, htmlFile, html, EmbedImages, CurrentInfo);
+        DocumentConverter2.ConvertDocumentToHtml(inputFile, htmlFile, this, "", ref CurrentInfo);
+        string result = cleaner.CleanWithRules(cleaner.ReadSourceFile(htmlFile), html, EmbedImages, CurrentInfo);
         if (File.Exists(htmlFile) && (int)settings.OutputMode != 2)
         {
             File.Delete(htmlFile);
@@ -377,38 +379,46 @@ public class DocumentConverter3 : ICloneable
 
     public void SaveSinglePage(string inputFile, string outputFile, string html, TextCleaner cleaner, ref AppSettings settings)
     {
-        string cleaned = HtmlCleaning.Clean(cleaner, html, InputEncoding);
-        SinglePageWriter.Write(this, inputFile, outputFile, cleaned, cleaner, ref settings);
+        string cleaned = cleaner.ReadTextFile(html, InputEncoding);
+        ExportSections(inputFile, outputFile, cleaned, cleaner, ref settings);
     }
 
     public void ExportPlainText(string inputFile, string outputFile, bool option)
     {
-        PlainTextExporter.Export(inputFile, outputFile, option, this);
+        SaveByExtension(inputFile, outputFile, option);
     }
 
     public void ExportMarkdown(string inputFile, string outputFile, bool option)
     {
-        MarkdownExporter.Export(inputFile, outputFile, option, this);
+        SaveByExtension(inputFile, outputFile, option);
     }
 
     public void ExportXml(string inputFile, string outputFile, bool option)
     {
-        XmlExporter.Export(inputFile, outputFile, option, this);
+        SaveByExtension(inputFile, outputFile, option);
     }
 
     public void ExportRichText(string inputFile, string outputFile, bool option)
     {
-        RichTextExporter.Export(inputFile, outputFile, option, this);
+        SaveByExtension(inputFile, outputFile, option);
     }
 
     public void ExportEpub(string inputFile, string outputFile, bool option)
     {
-        EpubExporter.Export(inputFile, outputFile, option, this);
+        SaveByExtension(inputFile, outputFile, option);
     }
 
     public void ExportChm(string inputFile, string outputFile, bool option)
     {
-        ChmExporter.Export(inputFile, outputFile, option, this);
+        SaveByExtension(inputFile, outputFile, option);
+    }
+
+    /// <summary>
+    /// Filter of the open-file dialog: the document types the converters read, then all files.
+    /// </summary>
+    public static string GetDialogFilters()
+    {
+        return "Documents|*.doc;*.docx;*.docm;*.dot;*.dotx;*.dotm;*.rtf;*.odt;*.txt;*.htm;*.html;*.xml;*.wpd;*.pdf|All files|*.*";
     }
 
     /// <summary>
@@ -472,7 +482,7 @@ public class DocumentConverter3 : ICloneable
         string result = FinalizeHtml(content, InputEncoding, OutputEncoding);
         if (FileNameTemplate != null && FileNameTemplate.Length > 0)
         {
-            if ((int)LicenseStatusSource.GetStatus() != 2)
+            if ((int)LicenseStatusSource.GetAppType() != 2)
             {
                 AppendToCsv(result);
                 return;
@@ -501,7 +511,7 @@ public class DocumentConverter3 : ICloneable
     {
         string record = BuildCsvRecord(content);
         // BuildCsvRecord resolves the same path to decide whether a header is needed.
-        string csvPath = LineFormatter.ResolvePath(FileNameTemplate);
+        string csvPath = Path.GetFullPath(FileNameTemplate);
         if (OutputEncoding.CodePage != Encoding.UTF8.CodePage)
         {
             File.AppendAllText(csvPath, record, OutputEncoding);
@@ -566,7 +576,7 @@ public class DocumentConverter3 : ICloneable
                 string format = "";
                 if (parts.Length >= 3)
                 {
-                    format = ValueFormatter.Unquote(parts[2]);
+                    format = parts[2].Trim().Trim('"', '\'');
                 }
                 if (field.Trim().ToUpper() == ResourceLookup.GetResourceString(69604))
                 {
@@ -583,7 +593,7 @@ public class DocumentConverter3 : ICloneable
                     }
                     else
                     {
-                        record += FormatCsvValue(ValueFormatter.Unquote(field), format);
+                        record += FormatCsvValue(field.Trim().Trim('"', '\''), format);
                     }
                 }
             }
@@ -591,7 +601,7 @@ public class DocumentConverter3 : ICloneable
         record += Environment.NewLine;
         // The header line is added only when the CSV file does not exist yet and
         // ReplaceIllegalChars is set, so later records append below the first header.
-        if (!File.Exists(LineFormatter.ResolvePath(FileNameTemplate)) && ReplaceIllegalChars)
+        if (!File.Exists(Path.GetFullPath(FileNameTemplate)) && ReplaceIllegalChars)
         {
             record = header + record;
         }
@@ -660,16 +670,16 @@ public class DocumentConverter3 : ICloneable
         {
             if (templateCache.Contains(format) && !DisableCache)
             {
-                value = TemplateRenderer.Render(templateCache[format], value);
+                value = DynamicCode.InvokeStringMethod(templateCache[format], value);
             }
             else
             {
-                object template = EncodingResolver.Load(format);
+                object template = DynamicCode.CreateInstanceByName(format);
                 if (!DisableCache)
                 {
                     templateCache.Add(format, template);
                 }
-                value = TemplateRenderer.Render(template, value);
+                value = DynamicCode.InvokeStringMethod(template, value);
             }
         }
         // Regex.Escape keeps CodeMarker and QuoteMark literal, whatever characters they hold. The
@@ -689,7 +699,7 @@ public class DocumentConverter3 : ICloneable
         // Output format 3 is never content-minified.
         if (MinifyContent && (int)OutputFormat != 3)
         {
-            html = ContentMinifier.Minify(html);
+            html = ExtractBodyContent(html);
         }
         // SkipMinify strips two patterns, and only for output formats 0, 1 and the one from the
         // constant table.
@@ -723,11 +733,11 @@ public class DocumentConverter3 : ICloneable
             HtmlEntityEncoder encoder = new HtmlEntityEncoder();
             if ((int)EntityEncoding == 1)
             {
-                html = EntityConverter.Convert(encoder, html, (HtmlEntityEncoder.ENTITY_TYPE)1);
+                html = encoder.ConvertWithEntityType(html, (HtmlEntityEncoder.ENTITY_TYPE)1);
             }
             if ((int)EntityEncoding == 2)
             {
-                html = EntityConverter.Convert(encoder, html, (HtmlEntityEncoder.ENTITY_TYPE)2);
+                html = encoder.ConvertWithEntityType(html, (HtmlEntityEncoder.ENTITY_TYPE)2);
             }
         }
         if ((int)LineEndingStyle == 1)
@@ -796,6 +806,18 @@ public class DocumentConverter3 : ICloneable
             html = result.Code;
         }
         return html;
+    }
+
+    /// <summary>
+    /// Keeps only the content of the body element, so the output is a fragment. Text without a
+    /// body element is returned unchanged.
+    /// </summary>
+    private static string ExtractBodyContent(string html)
+    {
+        HtmlAgilityPack.HtmlDocument document = new HtmlAgilityPack.HtmlDocument();
+        document.LoadHtml(html);
+        HtmlAgilityPack.HtmlNode body = document.DocumentNode.SelectSingleNode("//body");
+        return body == null ? html : body.InnerHtml;
     }
 
     /// <summary>
@@ -1137,7 +1159,7 @@ public class DocumentConverter3 : ICloneable
         }
         // Outside batch mode the comment is placed twice: once after the opening marker (or at the
         // very start) and once before the closing marker (or at the very end).
-        if (!SettingsMapper.IsBatchMode(settings))
+        if (!settings.ConsoleOutput)
         {
             if (Regex.IsMatch(html, ResourceLookup.GetResourceString(66828), RegexOptions.IgnoreCase))
             {
@@ -1284,7 +1306,7 @@ public class DocumentConverter3 : ICloneable
                         // without a title always get a numbered name, counting from PageCounter.
                         if (shortTitle.Length > 0 && !UseCustomFileNames)
                         {
-                            pagePath = string.Concat(Path.GetDirectoryName(outputFile), Path.DirectorySeparatorChar.ToString(), Path.GetFileNameWithoutExtension(outputFile), ResourceLookup.GetResourceString(67156), PageFileNames.FromTitle(this, shortTitle), OutputExtension);
+                            pagePath = string.Concat(Path.GetDirectoryName(outputFile), Path.DirectorySeparatorChar.ToString(), Path.GetFileNameWithoutExtension(outputFile), ResourceLookup.GetResourceString(67156), ReplaceInvalidFileNameChars(shortTitle, FileNameSeparator), OutputExtension);
                             // An existing file at the title-based path is passed through
                             // ComputeOutputPath, which applies the file-name rules and, when
                             // UseTempFile is set, picks a numbered free name.
@@ -1434,9 +1456,9 @@ public class DocumentConverter3 : ICloneable
         {
             if (template == null || DisableCache)
             {
-                template = EncodingResolver.Load(SourceRoot);
+                template = DynamicCode.CreateInstanceByName(SourceRoot);
             }
-            html = TemplateRenderer.Render(template, html);
+            html = DynamicCode.InvokeStringMethod(template, html);
         }
     }
 
@@ -1572,7 +1594,7 @@ public class DocumentConverter3 : ICloneable
 
     private string EscapeUrl(string path)
     {
-        return Uri.EscapeUriString(UrlPaths.Normalize(path));
+        return Uri.EscapeUriString(path.Replace(Path.DirectorySeparatorChar, '/'));
     }
 
     /// <summary>
@@ -1602,7 +1624,7 @@ public class DocumentConverter3 : ICloneable
             if (sourceRoot != "")
             {
                 string inputFolder = Path.GetDirectoryName(inputFile);
-                if (inputFolder.Contains(sourceRoot))
+                if (inputFolder.StartsWith(sourceRoot) && (inputFolder.Length == sourceRoot.Length || inputFolder[sourceRoot.Length] == Path.DirectorySeparatorChar || sourceRoot.EndsWith(Path.DirectorySeparatorChar.ToString())))
                 {
                     if (sourceRoot != inputFolder)
                     {
@@ -1644,7 +1666,7 @@ public class DocumentConverter3 : ICloneable
     {
         if (ApplyFileNameFilter)
         {
-            fileName = FileNameFilter.Apply(fileName, FileNameSeparator);
+            fileName = ReplaceInvalidFileNameChars(fileName, FileNameSeparator);
         }
         if ((int)FileNameCaseMode != 0)
         {
@@ -1661,6 +1683,18 @@ public class DocumentConverter3 : ICloneable
     }
 
     /// <summary>
+    /// Replaces each character that a file name cannot hold with the separator.
+    /// </summary>
+    private static string ReplaceInvalidFileNameChars(string name, string separator)
+    {
+        foreach (char c in Path.GetInvalidFileNameChars())
+        {
+            name = name.Replace(c.ToString(), separator);
+        }
+        return name;
+    }
+
+    /// <summary>
     /// Tries the input stem plus a fixed suffix and a counter from 1 until a path is free on disk,
     /// not reserved in settings and without a lock file. It only reads ReservedPaths and never adds
     /// to it.
@@ -1672,14 +1706,7 @@ public class DocumentConverter3 : ICloneable
         {
             fileName = Path.GetFileNameWithoutExtension(inputFile) + ResourceLookup.GetResourceString(67420) + counter.ToString() + OutputExtension;
             fileName = ApplyFileNameRules(fileName);
-            if (OutputFolder != null)
-            {
-                outputPath = string.Concat(Path.GetFullPath(OutputFolder), Path.DirectorySeparatorChar.ToString(), fileName);
-            }
-            else
-            {
-                outputPath = string.Concat(Path.GetDirectoryName(inputFile), Path.DirectorySeparatorChar.ToString(), fileName);
-            }
+            outputPath = string.Concat(Path.GetDirectoryName(outputPath), Path.DirectorySeparatorChar.ToString(), fileName);
             counter++;
         }
         return outputPath;
@@ -1761,8 +1788,8 @@ public class DocumentConverter3 : ICloneable
 
     public void ExportWithFormatting(string inputFile, string outputFile, string html, TextCleaner cleaner, ref AppSettings settings)
     {
-        string cleaned = HtmlCleaning.Clean(cleaner, html, InputEncoding);
-        FormattedExporter.Export(this, inputFile, outputFile, cleaned, cleaner, ref settings);
+        string cleaned = cleaner.ReadTextFile(html, InputEncoding);
+        ConvertImageDocument(inputFile, outputFile, cleaned, cleaner, ref settings);
     }
 
     /// <summary>
@@ -1808,26 +1835,27 @@ public class DocumentConverter3 : ICloneable
         CurrentInfo = new PageDocument();
         if (Path.GetExtension(inputFile).ToLower() != ResourceLookup.GetResourceString(67434) && !UseDirectLinks)
         {
-            DirectImageConverter.Convert(inputFile, htmlFile, this, imagesFolder, ref CurrentInfo);
+            DocumentConverter2.ConvertDocumentToHtml(inputFile, htmlFile, this, imagesFolder, ref CurrentInfo);
         }
         else
         {
             // Without an image folder, images go to a folder named after baseName when
             // OutputFolder is set and is not a root folder.
-            if (OutputFolder != null && !OutputFolderRules.IsRootFolder(OutputFolder) && ImageFolder == null)
+            if (OutputFolder != null && Path.GetDirectoryName(Path.GetFullPath(OutputFolder)) != null && ImageFolder == null)
             {
                 imagesFolder = baseName;
             }
-            ImageDocumentConverter.Convert(inputFile, htmlFile, this, imagesFolder, baseName, ref CurrentInfo);
+            DocumentConverter2.ConvertDocumentToHtml(inputFile, htmlFile, this, imagesFolder, ref CurrentInfo);
             // Changes the cleaner passed in, so later documents that use this cleaner are
             // affected.
             cleaner.IsConservative = true;
         }
-        string result = HtmlPostProcessor.Process(cleaner, htmlFile, html, EmbedImages, CurrentInfo);
+        string result = cleaner.CleanWithRules(cleaner.ReadSourceFile(htmlFile), html, EmbedImages, CurrentInfo);
         ImageType imageType = ImageFormat;
         int resolution = ImageResolution;
-        // The default is stored in the field, so later calls on this instance reuse the first
-        // document's name.
+        // The default is stored in the field only for this document; the configured value is put
+        // back before the output is written.
+        string configuredName = OutputFileName;
         if (OutputFileName == null)
         {
             OutputFileName = baseName;
@@ -1837,14 +1865,14 @@ public class DocumentConverter3 : ICloneable
             string imageUrl = GetImageUrl(OutputFileName);
             if (Path.GetExtension(inputFile).ToLower() != ResourceLookup.GetResourceString(67434))
             {
-                ImageFileExporter.Export(imagesFolder, ImageFolder, OutputFileName, imageType, resolution, MaxImageWidth, EmbedResources, SettingsMapper.IsBatchMode(settings));
-                result = ImageSourceRewriter.Rewrite(cleaner, result, (int)OutputFormat == 0 ? UrlEncoding.Encode(OutputFileName) : PathEncoding.Encode(OutputFileName), imageUrl, imageType, FileNameSeparator);
+                ImageConverter.QueueImageConversion(imagesFolder, ImageFolder, OutputFileName, imageType, resolution, MaxImageWidth, EmbedResources, settings.ConsoleOutput);
+                result = cleaner.RewriteHyperlinks(result, EncodeImageName(OutputFileName), imageUrl, imageType, FileNameSeparator);
             }
             else
             {
                 // Resources are never embedded for this input type.
-                ImageFileExporter.Export(imagesFolder, ImageFolder, OutputFileName, imageType, resolution, MaxImageWidth, false, SettingsMapper.IsBatchMode(settings));
-                result = ImageSourceLinker.Link(cleaner, result, OutputFileName, imageUrl, imageType, FileNameSeparator);
+                ImageConverter.QueueImageConversion(imagesFolder, ImageFolder, OutputFileName, imageType, resolution, MaxImageWidth, false, settings.ConsoleOutput);
+                result = cleaner.RewriteFileLinks(result, OutputFileName, imageUrl, imageType, FileNameSeparator);
             }
             if (Directory.Exists(imagesFolder))
             {
@@ -1852,31 +1880,32 @@ public class DocumentConverter3 : ICloneable
             }
             if (!CleanupTempFolder)
             {
-                result = ImageLinkFixer.Fix(cleaner, result);
+                result = cleaner.CollapseSpacing(result);
             }
         }
         else
         {
-            string encodedName = UrlEncoding.Encode(baseName);
+            string encodedName = HttpUtility.UrlPathEncode(baseName);
             if (Path.GetExtension(inputFile).ToLower() != ResourceLookup.GetResourceString(67434))
             {
-                ImageFileExporter.Export(imagesFolder, imagesFolder, OutputFileName, imageType, resolution, MaxImageWidth, EmbedResources, SettingsMapper.IsBatchMode(settings));
-                result = ImageSourceMapper.Map(cleaner, result, OutputFileName, encodedName, imageType, FileNameSeparator, OutputFormat);
+                ImageConverter.QueueImageConversion(imagesFolder, imagesFolder, OutputFileName, imageType, resolution, MaxImageWidth, EmbedResources, settings.ConsoleOutput);
+                result = cleaner.RewriteDocumentLinks(result, OutputFileName, encodedName, imageType, FileNameSeparator, OutputFormat);
             }
             else
             {
-                ImageFileExporter.Export(imagesFolder, imagesFolder, OutputFileName, imageType, resolution, MaxImageWidth, false, SettingsMapper.IsBatchMode(settings));
-                result = ImageSourceLinker.Link(cleaner, result, OutputFileName, string.Concat(encodedName, ResourceLookup.GetResourceString(67447), OutputFileName), imageType, FileNameSeparator);
+                ImageConverter.QueueImageConversion(imagesFolder, imagesFolder, OutputFileName, imageType, resolution, MaxImageWidth, false, settings.ConsoleOutput);
+                result = cleaner.RewriteFileLinks(result, OutputFileName, string.Concat(encodedName, ResourceLookup.GetResourceString(67447), OutputFileName), imageType, FileNameSeparator);
             }
             if (!CleanupTempFolder)
             {
-                result = ImageLinkFixer.Fix(cleaner, result);
+                result = cleaner.CollapseSpacing(result);
             }
             if (OptimizeImages)
             {
-                result = ImageCompactor.Compact(cleaner, result, imagesFolder, baseName, baseName, OutputFormat);
+                result = cleaner.CleanupFolder(result, imagesFolder, baseName, baseName, OutputFormat);
             }
         }
+        OutputFileName = configuredName;
         if (File.Exists(htmlFile) && (int)settings.OutputMode != 2)
         {
             File.Delete(htmlFile);
@@ -1892,7 +1921,7 @@ public class DocumentConverter3 : ICloneable
         string result = name;
         if ((int)OutputFormat == 0)
         {
-            result = UrlEncoding.Encode(result);
+            result = HttpUtility.UrlPathEncode(result);
         }
         else
         {
@@ -1903,8 +1932,8 @@ public class DocumentConverter3 : ICloneable
 
     public void ExportAsWebPage(string inputFile, string outputFile, string html, TextCleaner cleaner, ref AppSettings settings)
     {
-        string cleaned = HtmlCleaning.Clean(cleaner, html, InputEncoding);
-        WebPageExporter.Export(this, inputFile, outputFile, cleaned, cleaner, ref settings);
+        string cleaned = cleaner.ReadTextFile(html, InputEncoding);
+        ExportWithTemplate(inputFile, outputFile, cleaned, cleaner, ref settings);
     }
 
     public void ExportWithTemplate(string inputFile, string outputFile, string html, TextCleaner cleaner, ref AppSettings settings)
@@ -1929,30 +1958,32 @@ public class DocumentConverter3 : ICloneable
         CurrentInfo = new PageDocument();
         if (Path.GetExtension(inputFile).ToLower() != ResourceLookup.GetResourceString(67390) && !UseDirectLinks)
         {
-            DirectTemplateConverter.Convert(inputFile, htmlFile, this, imagesFolder, ref CurrentInfo);
+            DocumentConverter2.ConvertDocumentToFixedHtml(inputFile, htmlFile, this, imagesFolder, ref CurrentInfo);
         }
         else
         {
-            if (OutputFolder != null && !OutputFolderRules.IsRootFolder(OutputFolder) && ImageFolder == null)
+            if (OutputFolder != null && Path.GetDirectoryName(Path.GetFullPath(OutputFolder)) != null && ImageFolder == null)
             {
                 imagesFolder = baseName;
             }
-            TemplateDocumentConverter.Convert(inputFile, htmlFile, this, imagesFolder, baseName, ref CurrentInfo);
+            DocumentConverter2.ConvertDocumentToFixedHtml(inputFile, htmlFile, this, imagesFolder, ref CurrentInfo);
             cleaner.IsConservative = true;
         }
-        string result = HtmlPostProcessor.Process(cleaner, htmlFile, html, false, CurrentInfo);
+        string result = cleaner.CleanWithRules(cleaner.ReadSourceFile(htmlFile), html, false, CurrentInfo);
+        string configuredName = OutputFileName;
         if (OutputFileName == null)
         {
             OutputFileName = baseName;
         }
         // Images are always exported with image type 0 here, whatever ImageFormat says.
-        ImageFileExporter.Export(imagesFolder, imagesFolder, OutputFileName, (ImageType)0, ImageResolution, MaxImageWidth, EmbedResources, SettingsMapper.IsBatchMode(settings));
-        result = ResourcePathFixer.Fix(cleaner, result, string.Concat(Path.GetDirectoryName(imagesFolder), Path.DirectorySeparatorChar.ToString()));
+        ImageConverter.QueueImageConversion(imagesFolder, imagesFolder, OutputFileName, (ImageType)0, ImageResolution, MaxImageWidth, EmbedResources, settings.ConsoleOutput);
+        result = cleaner.ReplaceWithEvaluator(result, string.Concat(Path.GetDirectoryName(imagesFolder), Path.DirectorySeparatorChar.ToString()));
         // MinifyCssOption gates the ImageCompactor pass.
         if (MinifyCssOption)
         {
-            result = ImageCompactor.Compact(cleaner, result, imagesFolder, baseName, OutputFileName, OutputFormat);
+            result = cleaner.CleanupFolder(result, imagesFolder, baseName, OutputFileName, OutputFormat);
         }
+        OutputFileName = configuredName;
         if (File.Exists(htmlFile) && (int)settings.OutputMode != 2)
         {
             File.Delete(htmlFile);
@@ -1967,8 +1998,8 @@ public class DocumentConverter3 : ICloneable
         {
             throw ErrorFactory.Create(ResourceLookup.GetResourceString(67524));
         }
-        string cleaned = HtmlCleaning.Clean(cleaner, html, InputEncoding);
-        ArchiveExporter.Export(this, inputFile, outputFile, cleaned, cleaner, ref settings);
+        string cleaned = cleaner.ReadTextFile(html, InputEncoding);
+        ExportPages(inputFile, outputFile, cleaned, cleaner, ref settings);
     }
 
     /// <summary>
@@ -1982,7 +2013,7 @@ public class DocumentConverter3 : ICloneable
         string imagesFolder = basePath;
         CurrentInfo = new PageDocument();
         CurrentInfo.Category = Path.GetFileNameWithoutExtension(inputFile);
-        PageSplitter.Convert(inputFile, htmlFile, this, imagesFolder, ref CurrentInfo);
+        DocumentConverter2.ConvertDocumentByPage(inputFile, htmlFile, this, imagesFolder, ref CurrentInfo);
         string index = "";
         for (int page = 1; page <= CurrentInfo.Revision; page++)
         {
@@ -2008,11 +2039,10 @@ public class DocumentConverter3 : ICloneable
             {
                 index = string.Concat(index, ResourceLookup.GetResourceString(67470), Path.GetFileName(pageFile), ResourceLookup.GetResourceString(67476), pageName, ResourceLookup.GetResourceString(67475));
             }
-            string result = HtmlPostProcessor.Process(cleaner, pageFile, html, EmbedImages, CurrentInfo);
+            string result = cleaner.CleanWithRules(cleaner.ReadSourceFile(pageFile), html, EmbedImages, CurrentInfo);
             ImageType imageType = ImageFormat;
             int resolution = ImageResolution;
             imagesFolder = string.Concat(basePath, pageSuffix);
-            PageImageFolder.Prepare(this, pageName);
             string imageName = pageName;
             if (OutputFileName != null)
             {
@@ -2020,30 +2050,30 @@ public class DocumentConverter3 : ICloneable
             }
             if (ImageFolder != null)
             {
-                ImageFileExporter.Export(imagesFolder, ImageFolder, imageName, imageType, resolution, MaxImageWidth, EmbedResources, SettingsMapper.IsBatchMode(settings));
+                ImageConverter.QueueImageConversion(imagesFolder, ImageFolder, imageName, imageType, resolution, MaxImageWidth, EmbedResources, settings.ConsoleOutput);
                 string imageUrl = GetImageUrl(imageName);
-                result = ImageSourceRewriter.Rewrite(cleaner, result, (int)OutputFormat == 0 ? UrlEncoding.Encode(imageName) : PathEncoding.Encode(imageName), imageUrl, imageType, FileNameSeparator);
+                result = cleaner.RewriteHyperlinks(result, EncodeImageName(imageName), imageUrl, imageType, FileNameSeparator);
                 if (Directory.Exists(imagesFolder))
                 {
                     Directory.Delete(imagesFolder, false);
                 }
                 if (!CleanupTempFolder)
                 {
-                    result = ImageLinkFixer.Fix(cleaner, result);
+                    result = cleaner.CollapseSpacing(result);
                 }
             }
             else
             {
-                ImageFileExporter.Export(imagesFolder, imagesFolder, imageName, imageType, resolution, MaxImageWidth, EmbedResources, SettingsMapper.IsBatchMode(settings));
-                string encodedName = UrlEncoding.Encode(pageName);
-                result = ImageSourceMapper.Map(cleaner, result, imageName, encodedName, imageType, FileNameSeparator, OutputFormat);
+                ImageConverter.QueueImageConversion(imagesFolder, imagesFolder, imageName, imageType, resolution, MaxImageWidth, EmbedResources, settings.ConsoleOutput);
+                string encodedName = HttpUtility.UrlPathEncode(pageName);
+                result = cleaner.RewriteDocumentLinks(result, imageName, encodedName, imageType, FileNameSeparator, OutputFormat);
                 if (!CleanupTempFolder)
                 {
-                    result = ImageLinkFixer.Fix(cleaner, result);
+                    result = cleaner.CollapseSpacing(result);
                 }
                 if (OptimizeImages)
                 {
-                    result = ImageCompactor.Compact(cleaner, result, imagesFolder, pageName, pageName, OutputFormat);
+                    result = cleaner.CleanupFolder(result, imagesFolder, pageName, pageName, OutputFormat);
                 }
             }
             // Each page goes through UpdateDocumentInfo, which can split it further.
@@ -2071,16 +2101,16 @@ public class DocumentConverter3 : ICloneable
 
     public void ExportCompressed(string inputFile, string outputFile, string html, TextCleaner cleaner, ref AppSettings settings)
     {
-        string cleaned = HtmlCleaning.Clean(cleaner, html, InputEncoding);
-        CompressedExporter.Export(this, inputFile, outputFile, cleaned, cleaner, ref settings);
+        string cleaned = cleaner.ReadTextFile(html, InputEncoding);
+        SaveTextFile(inputFile, outputFile, cleaned, cleaner, ref settings);
     }
 
     public void SaveTextFile(string inputFile, string outputFile, string html, TextCleaner cleaner, ref AppSettings settings)
     {
         string htmlFile = GetOutputBasePath(outputFile) + OutputExtension;
         CurrentInfo = new PageDocument();
-        TextFileConverter.Convert(inputFile, htmlFile, ref CurrentInfo, this);
-        string result = HtmlPostProcessor.Process(cleaner, htmlFile, html, EmbedImages, CurrentInfo);
+        DocumentConverter2.ConvertDocumentToText(inputFile, htmlFile, ref CurrentInfo, this);
+        string result = cleaner.CleanWithRules(cleaner.ReadSourceFile(htmlFile), html, EmbedImages, CurrentInfo);
         if (File.Exists(htmlFile) && (int)settings.OutputMode != 2)
         {
             File.Delete(htmlFile);
@@ -2096,7 +2126,7 @@ public class DocumentConverter3 : ICloneable
         string basePath = GetOutputBasePath(outputFile);
         string htmlFile = string.Concat(basePath, OutputExtension);
         CurrentInfo = new PageDocument();
-        int sectionCount = SectionSplitter.Split(inputFile, htmlFile, ref CurrentInfo, this);
+        int sectionCount = DocumentConverter2.ConvertDocumentToTextWithPages(inputFile, htmlFile, ref CurrentInfo, this);
         string index = "";
         for (int section = 1; section <= sectionCount; section++)
         {
@@ -2111,7 +2141,7 @@ public class DocumentConverter3 : ICloneable
             {
                 index = string.Concat(index, Path.GetFileName(sectionFile), ResourceLookup.GetResourceString(67512));
             }
-            string result = TemplateBuilder.BuildSection(cleaner, sectionFile, html, false);
+            string result = cleaner.CleanWithRules(cleaner.ReadSourceFile(sectionFile), html, false, CurrentInfo);
             UpdateDocumentInfo(result, inputFile, sectionFile, ref settings);
         }
         if (CreateSupportFiles)
@@ -2167,11 +2197,11 @@ public class DocumentConverter3 : ICloneable
         CurrentInfo = new PageDocument();
         if (Path.GetExtension(inputFile).ToLower() == ResourceLookup.GetResourceString(96429))
         {
-            ImageFolderExporter.Export(inputFile, imagePath, this, SettingsMapper.IsBatchMode(settings));
+            DocumentConverter2.ExportDocumentToImages(inputFile, imagePath, ref CurrentInfo, this);
         }
         else
         {
-            PageImageRenderer.Render(inputFile, imagePath, ref CurrentInfo, this);
+            DocumentConverter2.ExportDocumentToImages(inputFile, imagePath, ref CurrentInfo, this);
         }
         // ImageSaveMode 1 writes one page listing every image, and 2 writes one file per image
         // with a numbered title. Any other value writes no HTML.
@@ -2211,16 +2241,16 @@ public class DocumentConverter3 : ICloneable
     /// </summary>
     private string BuildPageImagePath(string baseName, string folder, string imagePath, int number)
     {
-        string path = string.Concat(baseName, ResourceLookup.GetResourceString(96625), baseName, ResourceLookup.GetResourceString(96639), number.ToString(), ImageExtension.For(ImageFormat));
+        string path = string.Concat(baseName, ResourceLookup.GetResourceString(96625), baseName, ResourceLookup.GetResourceString(96639), number.ToString(), ImageConverter.GetImageTypeExtension(ImageFormat));
         if (ImageFolder != null)
         {
             if (Path.IsPathRooted(ImageFolder))
             {
-                path = string.Concat(ResourceLookup.GetResourceString(96637), imagePath, ResourceLookup.GetResourceString(96639), number.ToString(), ImageExtension.For(ImageFormat));
+                path = string.Concat(ResourceLookup.GetResourceString(96637), imagePath, ResourceLookup.GetResourceString(96639), number.ToString(), ImageConverter.GetImageTypeExtension(ImageFormat));
             }
             else
             {
-                path = string.Concat(ImageFolder, Path.DirectorySeparatorChar.ToString(), baseName, ResourceLookup.GetResourceString(96639), number.ToString(), ImageExtension.For(ImageFormat));
+                path = string.Concat(ImageFolder, Path.DirectorySeparatorChar.ToString(), baseName, ResourceLookup.GetResourceString(96639), number.ToString(), ImageConverter.GetImageTypeExtension(ImageFormat));
             }
         }
         return path.Replace(Path.DirectorySeparatorChar, (char)ConstantTables.GetInt(273));
@@ -2231,7 +2261,7 @@ public class DocumentConverter3 : ICloneable
         // The non-short-circuit | evaluates both sides; neither has side effects.
         if (Path.GetExtension(inputFile).ToLower() == ResourceLookup.GetResourceString(96517) | useNativeConverter)
         {
-            PdfFileSaver.Save(inputFile, outputFile, this, isFullVersion);
+            SaveByExtension(inputFile, outputFile, isFullVersion);
             return;
         }
         Aspose.Words.Saving.PdfSaveOptions options = new Aspose.Words.Saving.PdfSaveOptions();
@@ -2293,7 +2323,7 @@ public class DocumentConverter3 : ICloneable
     private Aspose.Words.Document LoadDocument(string path)
     {
         Aspose.Words.Document document;
-        if (FileTypeChecker.IsImage(path))
+        if (FileHelpers.IsImageFile(path))
         {
             document = CreateDocumentFromImage(path);
         }
@@ -2442,7 +2472,7 @@ public class DocumentConverter3 : ICloneable
         // Output format 7 selects a different save format.
         if ((int)OutputFormat == 7)
         {
-            options.SaveFormat = (Aspose.Words.SaveFormat)ConstantTables.GetInt(88);
+            options.SaveFormat = Aspose.Words.SaveFormat.Dotx;
         }
         else
         {
@@ -2465,12 +2495,12 @@ public class DocumentConverter3 : ICloneable
                     source.Save(tempFile, options);
                     try
                     {
-                        DocxConverter.Convert(tempFile, outputFile, this, isFullVersion);
+                        SaveByExtension(tempFile, outputFile, isFullVersion);
                         return;
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        throw ex;
+                        throw;
                     }
                     finally
                     {
@@ -2481,7 +2511,7 @@ public class DocumentConverter3 : ICloneable
                     }
                 }
             }
-            DocxConverter.Convert(inputFile, outputFile, this, isFullVersion);
+            SaveByExtension(inputFile, outputFile, isFullVersion);
             return;
         }
         Aspose.Words.Document document = LoadDocument(inputFile);
@@ -2524,12 +2554,12 @@ public class DocumentConverter3 : ICloneable
                     source.Save(tempFile);
                     try
                     {
-                        RtfConverter.Convert(tempFile, outputFile, this, isFullVersion);
+                        SaveByExtension(tempFile, outputFile, isFullVersion);
                         return;
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        throw ex;
+                        throw;
                     }
                     finally
                     {
@@ -2540,7 +2570,7 @@ public class DocumentConverter3 : ICloneable
                     }
                 }
             }
-            RtfConverter.Convert(inputFile, outputFile, this, isFullVersion);
+            SaveByExtension(inputFile, outputFile, isFullVersion);
             return;
         }
         Aspose.Words.Saving.RtfSaveOptions options = new Aspose.Words.Saving.RtfSaveOptions();
@@ -2567,5 +2597,20 @@ public class DocumentConverter3 : ICloneable
             ProtectDocument(ref document);
         }
         document.Save(outputFile, options);
+    }
+
+    /// <summary>
+    /// Saves in the format given by the output file's extension, with the same page setup and, when
+    /// isFullVersion is false, the same watermark and protection as the other binary outputs.
+    /// </summary>
+    private void SaveByExtension(string inputFile, string outputFile, bool isFullVersion)
+    {
+        Aspose.Words.Document document = LoadDocument(inputFile);
+        ApplyPageSetup(ref document);
+        if (!isFullVersion)
+        {
+            ProtectDocument(ref document);
+        }
+        document.Save(outputFile);
     }
 }

@@ -71,7 +71,7 @@ internal class DynamicCode
     /// </summary>
     public static string TransformText(string text, string key)
     {
-        return TemplateRenderer.Render(EncodingResolver.Resolve(key), text);
+        return DynamicCode.InvokeStringMethod(DynamicCode.CreateInstanceByName(key), text);
     }
 
     /// <summary>
@@ -82,7 +82,7 @@ internal class DynamicCode
     public static object CreateInstanceByName(string fileContents)
     {
         // Create the instance of the class from the assembly
-        object instance = AssemblyLoader.FindAssembly(fileContents).CreateInstance(ResourceLookup.GetResourceString(72990));
+        object instance = CompileAssembly(fileContents).CreateInstance(ResourceLookup.GetResourceString(72990));
 
         // Check if there was an error compiling the assemblies.
         if (instance == null)

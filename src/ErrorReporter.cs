@@ -23,7 +23,7 @@ internal class ErrorReporter
 		}
 		if (af != null && af.MessageTarget != null)
 		{
-			SingletonHolder157.ShowMessage(af.MessageTarget, c);
+			af.MessageTarget(c);
 		}
 		else
 		{

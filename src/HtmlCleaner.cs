@@ -65,7 +65,7 @@ class HtmlCleaner
             }
             catch (Exception exc)
             {
-                ErrorLogger.ffc(exc.Message + "\rLike here: " + errors_string);
+                ErrorLogger.LogToFile(exc.Message + "\rLike here: " + errors_string);
             }
         }
         ProcessStartInfo psi = new ProcessStartInfo(errors_string, configValue);

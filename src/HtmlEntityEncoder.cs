@@ -1129,18 +1129,18 @@ public class HtmlEntityEncoder
 
     /// <summary>
     /// Regex.Replace substitutes this return value for the whole match. Only the group chosen by
-    /// ConstantTables.GetInt(1) is kept, passed through TextEscaper3.goq with this instance and
-    /// wrapped. Any text in the match outside that group is dropped. goq receives this instance, so
+    /// ConstantTables.GetInt(1) is kept, passed through EncodeText and
+    /// wrapped. Any text in the match outside that group is dropped. EncodeText runs on this instance, so
     /// it sees the entity type set by ConvertWithEntityType.
     /// </summary>
-    public string WrapFirstGroup(Match c) => ResourceLookup.GetResourceString(68646) + TextEscaper3.goq(this, c.Groups[ConstantTables.GetInt(1)].Value) + ResourceLookup.GetResourceString(68644);
+    public string WrapFirstGroup(Match c) => ResourceLookup.GetResourceString(68646) + EncodeText(c.Groups[ConstantTables.GetInt(1)].Value) + ResourceLookup.GetResourceString(68644);
 
     /// <summary>
     /// The group chosen by ConstantTables.GetInt(1) is kept unchanged. The group chosen by
-    /// ConstantTables.GetInt(2) goes through TextEscaper3.goq and is wrapped in two resource
+    /// ConstantTables.GetInt(2) goes through EncodeText and is wrapped in two resource
     /// strings. Text in the match outside these two groups is not in the replacement.
     /// </summary>
-    public string FormatSecondGroup(Match c) => c.Groups[ConstantTables.GetInt(1)].Value + ResourceLookup.GetResourceString(68642) + TextEscaper3.goq(this, c.Groups[ConstantTables.GetInt(2)].Value) + ResourceLookup.GetResourceString(68641);
+    public string FormatSecondGroup(Match c) => c.Groups[ConstantTables.GetInt(1)].Value + ResourceLookup.GetResourceString(68642) + EncodeText(c.Groups[ConstantTables.GetInt(2)].Value) + ResourceLookup.GetResourceString(68641);
 
     /// <summary>
     /// Used only for the extra pass in ConvertWithEntityType. A group value found in ExtendedMap is

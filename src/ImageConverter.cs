@@ -13,25 +13,25 @@ internal class ImageConverter
         text = text.Trim().ToUpper();
         if (text == ResourceLookup.GetResourceString(84404))
         {
-            return ImageType.FILEFORMAT_SAME;
+            return ImageType.AUTO;
         }
         if (text == ResourceLookup.GetResourceString(84401))
         {
-            return ImageType.FILEFORMAT_GIF;
+            return ImageType.GIF;
         }
         if (text == ResourceLookup.GetResourceString(84413))
         {
-            return ImageType.FILEFORMAT_PNG;
+            return ImageType.PNG;
         }
         if (text == ResourceLookup.GetResourceString(84409))
         {
-            return ImageType.FILEFORMAT_WMF;
+            return ImageType.WMF;
         }
         if (text == ResourceLookup.GetResourceString(84549))
         {
-            return ImageType.FILEFORMAT_BMP;
+            return ImageType.BMP;
         }
-        return ImageType.FILEFORMAT_JPEG;
+        return ImageType.JPG;
     }
 
     public static bool IsSupportedImageFile(string fileName)
@@ -47,23 +47,23 @@ internal class ImageConverter
 
     public static string GetImageTypeLabel(ImageType imageType)
     {
-        if (imageType == ImageType.FILEFORMAT_SAME)
+        if (imageType == ImageType.AUTO)
         {
             return ResourceLookup.GetResourceString(84576);
         }
-        if (imageType == ImageType.FILEFORMAT_GIF)
+        if (imageType == ImageType.GIF)
         {
             return ResourceLookup.GetResourceString(84589);
         }
-        if (imageType == ImageType.FILEFORMAT_PNG)
+        if (imageType == ImageType.PNG)
         {
             return ResourceLookup.GetResourceString(84585);
         }
-        if (imageType == ImageType.FILEFORMAT_BMP)
+        if (imageType == ImageType.BMP)
         {
             return ResourceLookup.GetResourceString(84597);
         }
-        if (imageType == ImageType.FILEFORMAT_WMF)
+        if (imageType == ImageType.WMF)
         {
             return ResourceLookup.GetResourceString(84593);
         }
@@ -73,23 +73,23 @@ internal class ImageConverter
 
     public static string GetImageTypeExtension(ImageType imageType)
     {
-        if (imageType == ImageType.FILEFORMAT_GIF)
+        if (imageType == ImageType.GIF)
         {
             return ResourceLookup.GetResourceString(84601);
         }
-        if (imageType == ImageType.FILEFORMAT_JPEG)
+        if (imageType == ImageType.JPG)
         {
             return ResourceLookup.GetResourceString(84482);
         }
-        if (imageType == ImageType.FILEFORMAT_BMP)
+        if (imageType == ImageType.BMP)
         {
             return ResourceLookup.GetResourceString(84495);
         }
-        if (imageType == ImageType.FILEFORMAT_WMF)
+        if (imageType == ImageType.WMF)
         {
             return ResourceLookup.GetResourceString(84488);
         }
-        // PNG, FILEFORMAT_SAME and any other value all get this extension.
+        // PNG, AUTO and any other value all get this extension.
         return ResourceLookup.GetResourceString(84501);
     }
 
@@ -169,12 +169,12 @@ internal class ImageConverter
                 using (System.IO.FileStream fileStream = new System.IO.FileStream(path, System.IO.FileMode.Open))
                 {
                     Bitmap bitmap = (Bitmap)System.Drawing.Image.FromStream(fileStream);
-                    System.Drawing.Image image = SingletonHolder088.hjo(bitmap, new System.Drawing.Size(imageInfo.Height, imageInfo.Width));
+                    System.Drawing.Image image = ResizeImage(bitmap, new System.Drawing.Size(imageInfo.Width, imageInfo.Height));
                     if (imageInfo.Format == ImageFormat.Jpeg)
                     {
                         EncoderParameters encoderParameters = new EncoderParameters(1);
                         encoderParameters.Param[0] = new EncoderParameter(Encoder.Quality, (long)quality);
-                        ImageCodecInfo encoder = SingletonHolder089.hjq(ImageFormat.Jpeg);
+                        ImageCodecInfo encoder = GetImageCodec(ImageFormat.Jpeg);
                         image.Save(value, encoder, encoderParameters);
                     }
                     else
@@ -187,7 +187,7 @@ internal class ImageConverter
             }
             catch (System.Exception ex)
             {
-                ErrorLogger.ffc(ex.Message + ResourceLookup.GetResourceString(84535) + path);
+                ErrorLogger.LogToFile(ex.Message + ResourceLookup.GetResourceString(84535) + path);
                 // If resizing fails, the original is copied to the temporary name so the second
                 // pass still has a file to move back. An existing partial output is left as it is.
                 if (!System.IO.File.Exists(value) && System.IO.File.Exists(path))
@@ -197,14 +197,14 @@ internal class ImageConverter
             }
         }
 
-        // Second pass: delete each original, then rename its temporary copy into its place. An
-        // entry with no temporary copy ends up with its original deleted.
+        // Second pass: delete each original that has a temporary copy, then rename the copy into
+        // its place. An entry with no temporary copy keeps its original.
         for (int i = 0; i < images.Count; i++)
         {
             ImageInfo imageInfo2 = (ImageInfo)images[i];
             string value2 = folder + System.IO.Path.DirectorySeparatorChar + System.IO.Path.GetFileNameWithoutExtension(imageInfo2.Name) + ResourceLookup.GetResourceString(84522) + System.IO.Path.GetExtension(imageInfo2.Name);
             string path2 = folder + System.IO.Path.DirectorySeparatorChar + imageInfo2.Name;
-            if (System.IO.File.Exists(path2))
+            if (System.IO.File.Exists(path2) && System.IO.File.Exists(value2))
             {
                 System.IO.File.Delete(path2);
             }
@@ -267,13 +267,92 @@ internal class ImageConverter
     {
         // Numbered output: the name is built from baseName and a fixed suffix, and no image list
         // is passed.
-        SingletonHolder090.hjs(sourcePath, targetFolder, baseName, imageType, quality, maxSize, resize, baseName + ResourceLookup.GetResourceString(84542), ExportSettings.NUMBERING, overwrite, null);
+        ExportImages(sourcePath, targetFolder, baseName, imageType, quality, maxSize, resize, baseName + ResourceLookup.GetResourceString(84542), ExportSettings.NUMBERING, overwrite, null);
     }
 
     public static void QueueImageConversionWithList(string sourcePath, string targetFolder, string baseName, ImageType imageType, int quality, int maxSize, bool resize, bool overwrite, ArrayList images)
     {
         // Named output: uses the caller's image list with a fixed name string.
-        SingletonHolder090.hjs(sourcePath, targetFolder, baseName, imageType, quality, maxSize, resize, ResourceLookup.GetResourceString(84538), ExportSettings.NAMING, overwrite, images);
+        ExportImages(sourcePath, targetFolder, baseName, imageType, quality, maxSize, resize, ResourceLookup.GetResourceString(84538), ExportSettings.NAMING, overwrite, images);
+    }
+
+    /// <summary>
+    /// Moves every image of sourceFolder into targetFolder in the chosen format: NUMBERING names
+    /// them prefix plus a running number from 1, NAMING keeps each image's own name. Images wider
+    /// than maxSize are scaled down; with resize, the listed images are then brought to their
+    /// recorded size. An existing target is only replaced when overwrite is set.
+    /// </summary>
+    private static void ExportImages(string sourceFolder, string targetFolder, string baseName, ImageType imageType, int quality, int maxSize, bool resize, string prefix, ExportSettings mode, bool overwrite, ArrayList images)
+    {
+        if (!System.IO.Directory.Exists(sourceFolder))
+        {
+            return;
+        }
+        System.IO.Directory.CreateDirectory(targetFolder);
+        ArrayList listed = new ArrayList();
+        string[] files = System.IO.Directory.GetFiles(sourceFolder);
+        for (int num = 0; num < files.Length; num++)
+        {
+            string file = files[num];
+            string name = mode == ExportSettings.NUMBERING ? prefix + (num + 1).ToString() : System.IO.Path.GetFileNameWithoutExtension(file);
+            string extension = imageType == ImageType.AUTO ? System.IO.Path.GetExtension(file) : GetImageTypeExtension(imageType);
+            string target = targetFolder + System.IO.Path.DirectorySeparatorChar + name + extension.ToLower();
+            bool sameFile = string.Equals(System.IO.Path.GetFullPath(target), System.IO.Path.GetFullPath(file), StringComparison.OrdinalIgnoreCase);
+            if (System.IO.File.Exists(target) && !sameFile && !overwrite)
+            {
+                continue;
+            }
+            Bitmap bitmap;
+            using (System.Drawing.Image source = System.Drawing.Image.FromFile(file))
+            {
+                bitmap = new Bitmap(source);
+            }
+            bool scale = maxSize > 0 && bitmap.Width > maxSize;
+            if (imageType == ImageType.AUTO && !scale)
+            {
+                bitmap.Dispose();
+                if (!sameFile)
+                {
+                    System.IO.File.Copy(file, target, true);
+                }
+            }
+            else
+            {
+                if (scale)
+                {
+                    Bitmap scaled = (Bitmap)ResizeImage(bitmap, new System.Drawing.Size(maxSize, bitmap.Height * maxSize / bitmap.Width));
+                    bitmap.Dispose();
+                    bitmap = scaled;
+                }
+                // Formats without transparency get a white background instead of black.
+                if (imageType == ImageType.JPG || imageType == ImageType.BMP)
+                {
+                    Bitmap flat = FlattenOnWhiteBackground(bitmap);
+                    bitmap.Dispose();
+                    bitmap = flat;
+                }
+                SaveImage(imageType, quality, extension, target, true, bitmap, false);
+                bitmap.Dispose();
+            }
+            if (!sameFile)
+            {
+                System.IO.File.Delete(file);
+            }
+            if (resize && images != null && HasImageWithPrefix(System.IO.Path.GetFileNameWithoutExtension(file), images))
+            {
+                ImageInfo info = FindImageByPrefix(System.IO.Path.GetFileNameWithoutExtension(file), images);
+                info.Name = System.IO.Path.GetFileName(target);
+                using (System.Drawing.Image saved = System.Drawing.Image.FromFile(target))
+                {
+                    info.Format = saved.RawFormat;
+                }
+                listed.Add(info);
+            }
+        }
+        if (listed.Count > 0)
+        {
+            ResizeAndSaveImages(targetFolder, listed, quality);
+        }
     }
 
     private static bool HasImageWithPrefix(string prefix, ArrayList images)
@@ -308,9 +387,9 @@ internal class ImageConverter
         char directorySeparatorChar = System.IO.Path.DirectorySeparatorChar;
         string fileNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(path);
         string text = directoryName + directorySeparatorChar + fileNameWithoutExtension;
-        // The output path keeps the source directory and base name. With FILEFORMAT_SAME,
+        // The output path keeps the source directory and base name. With AUTO,
         // "Pic.PNG" becomes "Pic.png". Otherwise the given extension is appended in lower case.
-        if (imageType == ImageType.FILEFORMAT_SAME)
+        if (imageType == ImageType.AUTO)
         {
             text += System.IO.Path.GetExtension(path).ToLower();
         }
@@ -318,36 +397,36 @@ internal class ImageConverter
         {
             text += extension.ToLower();
         }
-        if (imageType == ImageType.FILEFORMAT_GIF)
+        if (imageType == ImageType.GIF)
         {
             bitmap.Save(text, ImageFormat.Gif);
             return;
         }
-        if (imageType == ImageType.FILEFORMAT_JPEG)
+        if (imageType == ImageType.JPG)
         {
             EncoderParameters encoderParameters = new EncoderParameters(1);
             // The encoder quality is passed as a long, which the JPEG encoder parameter requires.
             encoderParameters.Param[0] = new EncoderParameter(Encoder.Quality, (long)quality);
-            ImageCodecInfo encoder = SingletonHolder089.hjq(ImageFormat.Jpeg);
+            ImageCodecInfo encoder = GetImageCodec(ImageFormat.Jpeg);
             bitmap.Save(text, encoder, encoderParameters);
             return;
         }
-        if (imageType == ImageType.FILEFORMAT_WMF)
+        if (imageType == ImageType.WMF)
         {
             bitmap.Save(text, ImageFormat.Wmf);
             return;
         }
-        if (imageType == ImageType.FILEFORMAT_BMP)
+        if (imageType == ImageType.BMP)
         {
             bitmap.Save(text, ImageFormat.Bmp);
             return;
         }
-        if (imageType == ImageType.FILEFORMAT_PNG)
+        if (imageType == ImageType.PNG)
         {
             bitmap.Save(text, ImageFormat.Png);
             return;
         }
-        // FILEFORMAT_SAME, or any unlisted type, reaches this point. If neither flag is set,
+        // AUTO, or any unlisted type, reaches this point. If neither flag is set,
         // nothing is written. compressAsJpeg wins over keepFormat.
         if (keepFormat | compressAsJpeg)
         {
@@ -355,7 +434,7 @@ internal class ImageConverter
             {
                 EncoderParameters encoderParameters = new EncoderParameters(1);
                 encoderParameters.Param[0] = new EncoderParameter(Encoder.Quality, (long)quality);
-                ImageCodecInfo encoder = SingletonHolder089.hjq(ImageFormat.Jpeg);
+                ImageCodecInfo encoder = GetImageCodec(ImageFormat.Jpeg);
                 bitmap.Save(text, encoder, encoderParameters);
             }
             else

@@ -29,7 +29,7 @@ public partial class TextCleaner
                 {
                     if ( opt_low.StartsWith( ResourceLookup.GetResourceString( 92743 ) ) )
                     {
-                        SingletonHolder004.Apply( this, opt_stripped );
+                        ParseArgument( opt_stripped );
                     }
                     else if ( opt_low.StartsWith( ResourceLookup.GetResourceString( 92737 ) ) )
                     {
@@ -55,7 +55,7 @@ public partial class TextCleaner
         // Nothing is shown when there are no pending messages.
         if ( PendingChanges.Count > 0 )
         {
-            MessageDisplay.Show( JoinMessages(), ResourceLookup.GetResourceString( 92778 ), owner );
+            ErrorReporter.ShowErrorMessage( JoinMessages(), ResourceLookup.GetResourceString( 92778 ), owner );
         }
     }
 
@@ -155,7 +155,7 @@ public partial class TextCleaner
                     }
                     catch ( ArgumentException ex )
                     {
-                        MessageDisplay.Show( ResourceLookup.GetResourceString( 92877 ) + charset + ResourceLookup.GetResourceString( 92909 ) + ex.Message,
+                        ErrorReporter.ShowErrorMessage( ResourceLookup.GetResourceString( 92877 ) + charset + ResourceLookup.GetResourceString( 92909 ) + ex.Message,
                             MessageCaptions.PrimaryValue, owner );
                     }
                     // An unknown charset name makes GetEncoding throw ArgumentException. The
@@ -186,7 +186,7 @@ public partial class TextCleaner
         // The notice is suppressed when owner.ShowMessages is off.
         if ( owner.ShowMessages )
         {
-            MessageDisplay.Show( ResourceLookup.GetResourceString( 92905 ), MessageCaptions.TertiaryValue, owner );
+            ErrorReporter.ShowErrorMessage( ResourceLookup.GetResourceString( 92905 ), MessageCaptions.TertiaryValue, owner );
         }
     }
 
@@ -197,7 +197,7 @@ public partial class TextCleaner
         if ( match.Success &&
              match.Groups.Count > 1 )
         {
-            return SingletonHolder008.Normalize( match.Groups[ 1 ].Value );
+            return HttpUtility.UrlDecode( match.Groups[ 1 ].Value );
         }
         // If there is no match, the path is returned unchanged rather than normalized.
         return filepath;
@@ -208,13 +208,13 @@ public partial class TextCleaner
         string newHTML = "";
         string cleaned;
 
-        if ( convert_to_type == OutputType.ConvertToHTML )
+        if ( convert_to_type == OutputType.HTML5 )
         {
-            cleaned = SingletonHolder009.Clean( html, settings, HtmlCleaner.DocTypeMode.HTML, ref newHTML );
+            cleaned = HtmlCleaner.BuildHtmlDocument( html, settings, HtmlCleaner.DocTypeMode.Html5, ref newHTML );
         }
         else
         {
-            cleaned = SingletonHolder009.Clean( html, settings, HtmlCleaner.DocTypeMode.plain, ref newHTML );
+            cleaned = HtmlCleaner.BuildHtmlDocument( html, settings, HtmlCleaner.DocTypeMode.Auto, ref newHTML );
         }
 
         // Earlier messages are discarded here, so only the notice from this Clean call is shown
@@ -225,7 +225,7 @@ public partial class TextCleaner
         if ( newHTML.Trim().Length > 0 )
         {
             PendingChanges.Add( newHTML );
-            MessageDisplay.Show( JoinMessages(), MessageCaptions.PrimaryValue, owner );
+            ErrorReporter.ShowErrorMessage( JoinMessages(), MessageCaptions.PrimaryValue, owner );
         }
 
         return cleaned;
@@ -237,13 +237,13 @@ public partial class TextCleaner
         // URL in the rewritten references.
         string encoded_folder_name = HttpUtility.UrlPathEncode( subfolder_name );
 
-        if ( imgType == ImageType.FILEPATH )
+        if ( imgType == ImageType.AUTO )
         {
             output_string = Regex.Replace(
                     output_string,
                     ResourceLookup.GetResourceString( 92959 ),
                     ResourceLookup.GetResourceString( 92986 ) + encoded_folder_name + ResourceLookup.GetResourceString( 93124 ),
-                    RegexOptionsProvider.GetOptions( this )
+                    GetRegexFlags()
                 );
         }
         else
@@ -252,7 +252,7 @@ public partial class TextCleaner
                     output_string,
                     ResourceLookup.GetResourceString( 93120 ),
                     ResourceLookup.GetResourceString( 92986 ) + encoded_folder_name + ResourceLookup.GetResourceString( 93124 ) +
-                    imgType.ToString().ToLower(), RegexOptionsProvider.GetOptions( this )
+                    imgType.ToString().ToLower(), GetRegexFlags()
                 );
         }
 
@@ -261,17 +261,17 @@ public partial class TextCleaner
 
     public string RewriteDocumentLinks( string html, string img_name, string sub_folder_in_root, ImageType imgType, string rel_up_to_root_folder, OutputType outputType )
     {
-        string NEWword = FileNameFormatter.Format( img_name );
-        string OLDword = FileNameNormalizer.Normalize( img_name );
+        string NEWword = HttpUtility.UrlPathEncode( img_name );
+        string OLDword = img_name;
 
-        if ( outputType == OutputType.ConvertToHTML )
+        if ( outputType == OutputType.HTML5 )
         {
             // For HTML output the name searched for is formatted the same way as the new name. For
             // other output the searched name is the normalized form.
-            OLDword = FileNameFormatter.Format( img_name );
+            OLDword = HttpUtility.UrlPathEncode( img_name );
         }
 
-        if ( imgType == ImageType.FILEPATH )
+        if ( imgType == ImageType.AUTO )
         {
             string[] input =
             {
@@ -291,7 +291,7 @@ public partial class TextCleaner
                 ResourceLookup.GetResourceString( 93108 )
             };
             string replacement = string.Concat( strArray2 );
-            html = Regex.Replace( html, pattern, replacement, RegexOptionsProvider.GetOptions( this ) );
+            html = Regex.Replace( html, pattern, replacement, GetRegexFlags() );
         }
         else
         {
@@ -314,7 +314,7 @@ public partial class TextCleaner
                 imgType.ToString().ToLower()
             };
             string replacement = string.Concat( strArray2 );
-            html = Regex.Replace( html, pattern, replacement, RegexOptionsProvider.GetOptions( this ) );
+            html = Regex.Replace( html, pattern, replacement, GetRegexFlags() );
         }
 
         return html;
@@ -322,7 +322,7 @@ public partial class TextCleaner
 
     public string RewriteHyperlinks( string html, string link_name, string sub_folder_in_root, ImageType imgType, string rel_up_to_root_folder )
     {
-        if ( imgType == ImageType.FILEPATH )
+        if ( imgType == ImageType.AUTO )
         {
             string[] input =
             {
@@ -336,7 +336,7 @@ public partial class TextCleaner
                     html,
                     string.Concat( input ),
                     ResourceLookup.GetResourceString( 93307 ) + sub_folder_in_root + ResourceLookup.GetResourceString( 93184 ),
-                    RegexOptionsProvider.GetOptions( this )
+                    GetRegexFlags()
                 );
         }
         else
@@ -354,7 +354,7 @@ public partial class TextCleaner
                     string.Concat( input ),
                     ResourceLookup.GetResourceString( 93307 ) + sub_folder_in_root + ResourceLookup.GetResourceString( 93184 ) +
                     imgType.ToString().ToLower(),
-                    RegexOptionsProvider.GetOptions( this )
+                    GetRegexFlags()
                 );
         }
 
@@ -367,13 +367,13 @@ public partial class TextCleaner
                 html,
                 ResourceLookup.GetResourceString( 93222 ) + Regex.Escape( name ),
                 ResourceLookup.GetResourceString( 93247 ),
-                RegexOptionsProvider.GetOptions( this )
+                GetRegexFlags()
             );
 
         MatchEvaluator evaluator = new MatchEvaluator( ReplaceCharsInMatch );
         // The second pass runs over the text produced by the first and swaps one character for
         // another only inside each match.
-        html = Regex.Replace( html, ResourceLookup.GetResourceString( 93381 ), evaluator, RegexOptionsProvider.GetOptions( this ) );
+        html = Regex.Replace( html, ResourceLookup.GetResourceString( 93381 ), evaluator, GetRegexFlags() );
 
         return html;
     }
@@ -387,9 +387,9 @@ public partial class TextCleaner
 
     public string RewriteFileLinks( string html, string link_name, string sub_folder_in_root, ImageType imgType, string rel_up_to_root_folder )
     {
-        string encoded_folder = SingletonHolder010.Encode( sub_folder_in_root );
+        string encoded_folder = HttpUtility.UrlEncode( sub_folder_in_root );
 
-        if ( imgType == ImageType.FILEPATH )
+        if ( imgType == ImageType.AUTO )
         {
             string[] input =
             {
@@ -403,7 +403,7 @@ public partial class TextCleaner
                     html,
                     string.Concat( input ),
                     ResourceLookup.GetResourceString( 93328 ) + encoded_folder + ResourceLookup.GetResourceString( 93337 ),
-                    RegexOptionsProvider.GetOptions( this )
+                    GetRegexFlags()
                 );
         }
         else
@@ -421,7 +421,7 @@ public partial class TextCleaner
                     string.Concat( input ),
                     ResourceLookup.GetResourceString( 93328 ) + encoded_folder + ResourceLookup.GetResourceString( 93337 ) +
                     imgType.ToString().ToLower(),
-                    RegexOptionsProvider.GetOptions( this )
+                    GetRegexFlags()
                 );
         }
 
@@ -442,7 +442,7 @@ public partial class TextCleaner
             {
                 string file = files[ i ];
 
-                if ( ImageFileTypes.IsImage( Path.GetExtension( file ) ) )
+                if ( ImageConverter.IsSupportedImageFile( Path.GetExtension( file ) ) )
                 {
                     string extension = Path.GetExtension( file );
                     // This drops the leading dot and lower-cases the rest, for example ".PNG"
@@ -456,7 +456,7 @@ public partial class TextCleaner
                             html,
                             string.Concat( ResourceLookup.GetResourceString( 93509 ), Regex.Escape( Path.GetFileName( file ) ) ),
                             string.Concat( ResourceLookup.GetResourceString( 93527 ), extension, ResourceLookup.GetResourceString( 93540 ), base64 ),
-                            RegexOptionsProvider.GetOptions( this )
+                            GetRegexFlags()
                         );
                 }
             }
@@ -485,14 +485,14 @@ public partial class TextCleaner
             {
                 string file = files[ i ];
 
-                if ( ImageFileTypes.IsImage( Path.GetExtension( file ) ) )
+                if ( ImageConverter.IsSupportedImageFile( Path.GetExtension( file ) ) )
                 {
                     string extension = Path.GetExtension( file );
                     extension = extension.Substring( 1, extension.Length - 1 ).ToLower();
                     base64 = Convert.ToBase64String( File.ReadAllBytes( file ) );
                     // The disk name is formatted before escaping so that it matches the form in
                     // which the markup refers to it.
-                    file_name = FileNameFormatter.Format( Path.GetFileName( file ) );
+                    file_name = HttpUtility.UrlPathEncode( Path.GetFileName( file ) );
                     pattern = string.Concat( ResourceLookup.GetResourceString( 93545 ), Regex.Escape( file_name ), ResourceLookup.GetResourceString( 93563 ) );
 
                     string[] replacement =
@@ -503,7 +503,7 @@ public partial class TextCleaner
                         base64,
                         ResourceLookup.GetResourceString( 93563 )
                     };
-                    html = Regex.Replace( html, pattern, string.Concat( replacement ), RegexOptionsProvider.GetOptions( this ) );
+                    html = Regex.Replace( html, pattern, string.Concat( replacement ), GetRegexFlags() );
 
                     // Each image is deleted right after it is embedded. A later run on the same
                     // folder will not find it again.
@@ -536,7 +536,7 @@ public partial class TextCleaner
             {
                 string file = files[ i ];
 
-                if ( ImageFileTypes.IsImage( Path.GetExtension( file ) ) )
+                if ( ImageConverter.IsSupportedImageFile( Path.GetExtension( file ) ) )
                 {
                     // Height and Width come from the decoded image and are written in pixels.
                     Image image = Image.FromFile( file );
@@ -546,7 +546,7 @@ public partial class TextCleaner
                             html,
                             heightPattern,
                             ResourceLookup.GetResourceString( 93647 ) + image.Height.ToString() + ResourceLookup.GetResourceString( 93633 ),
-                            RegexOptionsProvider.GetOptions( this )
+                            GetRegexFlags()
                         );
 
                     string widthPattern = ResourceLookup.GetResourceString( 93467 ) + Path.GetFileName( file ) + ResourceLookup.GetResourceString( 93503 );
@@ -554,7 +554,7 @@ public partial class TextCleaner
                             html,
                             widthPattern,
                             ResourceLookup.GetResourceString( 93498 ) + image.Width.ToString() + ResourceLookup.GetResourceString( 93633 ),
-                            RegexOptionsProvider.GetOptions( this )
+                            GetRegexFlags()
                         );
 
                     // Image.FromFile keeps the file open until Dispose, so disposal comes only
@@ -572,13 +572,13 @@ public partial class TextCleaner
         // The relative root is URL-path-encoded before it goes into the replacement.
         string HREFpath = HttpUtility.UrlPathEncode( rel_up_to_root_folder );
 
-        if ( imgType == ImageType.FILEPATH )
+        if ( imgType == ImageType.AUTO )
         {
             html = Regex.Replace(
                     html,
                     ResourceLookup.GetResourceString( 93651 ),
                     ResourceLookup.GetResourceString( 93683 ) + HREFpath + ResourceLookup.GetResourceString( 93693 ),
-                    RegexOptionsProvider.GetOptions( this )
+                    GetRegexFlags()
                 );
         }
         else
@@ -587,7 +587,7 @@ public partial class TextCleaner
                     html,
                     ResourceLookup.GetResourceString( 93688 ),
                     ResourceLookup.GetResourceString( 93683 ) + HREFpath + ResourceLookup.GetResourceString( 93693 ) + imgType.ToString().ToLower(),
-                    RegexOptionsProvider.GetOptions( this )
+                    GetRegexFlags()
                 );
         }
 
@@ -598,31 +598,31 @@ public partial class TextCleaner
     {
         string result = text;
 
-        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93716 ), ReplaceSeparator( Replacements.Title ), RegexOptionsProvider.GetOptions( this ) );
-        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93777 ), ReplaceSeparator( Replacements.Author ), RegexOptionsProvider.GetOptions( this ) );
-        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93711 ), ReplaceSeparator( Replacements.Subject ), RegexOptionsProvider.GetOptions( this ) );
-        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93810 ), ReplaceSeparator( Replacements.Keywords ), RegexOptionsProvider.GetOptions( this ) );
-        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93724 ), ReplaceSeparator( Replacements.Category ), RegexOptionsProvider.GetOptions( this ) );
-        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93731 ), ReplaceSeparator( Replacements.Template ), RegexOptionsProvider.GetOptions( this ) );
-        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93774 ), ReplaceSeparator( Replacements.CreatedAt ), RegexOptionsProvider.GetOptions( this ) );
-        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93631 ), ReplaceSeparator( Replacements.ModifiedAt ), RegexOptionsProvider.GetOptions( this ) );
+        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93716 ), ReplaceSeparator( Replacements.Title ), GetRegexFlags() );
+        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93777 ), ReplaceSeparator( Replacements.Author ), GetRegexFlags() );
+        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93711 ), ReplaceSeparator( Replacements.Subject ), GetRegexFlags() );
+        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93810 ), ReplaceSeparator( Replacements.Keywords ), GetRegexFlags() );
+        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93724 ), ReplaceSeparator( Replacements.Category ), GetRegexFlags() );
+        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93731 ), ReplaceSeparator( Replacements.Template ), GetRegexFlags() );
+        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93774 ), ReplaceSeparator( Replacements.CreatedAt ), GetRegexFlags() );
+        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93631 ), ReplaceSeparator( Replacements.ModifiedAt ), GetRegexFlags() );
         // Revision is turned into text so that it passes through the same separator replacement as
         // the other fields.
-        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93802 ), ReplaceSeparator( Replacements.Revision.ToString() ), RegexOptionsProvider.GetOptions( this ) );
-        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93799 ), ReplaceSeparator( Replacements.Output ), RegexOptionsProvider.GetOptions( this ) );
-        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93608 ), ReplaceSeparator( Replacements.Header ), RegexOptionsProvider.GetOptions( this ) );
-        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93744 ), ReplaceSeparator( Replacements.Footer ), RegexOptionsProvider.GetOptions( this ) );
-        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93817 ), ReplaceSeparator( Replacements.Prefix ), RegexOptionsProvider.GetOptions( this ) );
+        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93802 ), ReplaceSeparator( Replacements.Revision.ToString() ), GetRegexFlags() );
+        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93799 ), ReplaceSeparator( Replacements.Output ), GetRegexFlags() );
+        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93608 ), ReplaceSeparator( Replacements.Header ), GetRegexFlags() );
+        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93744 ), ReplaceSeparator( Replacements.Footer ), GetRegexFlags() );
+        result = Regex.Replace( result, ResourceLookup.GetResourceString( 93817 ), ReplaceSeparator( Replacements.Prefix ), GetRegexFlags() );
 
         // Table entries run after the fixed fields, and each pass works on the previous result. So
         // a value that itself contains a later placeholder gets expanded by that later pass.
-        foreach ( DictionaryEntry entry in PropertyTable.GetEntries( Replacements ) )
+        foreach ( DictionaryEntry entry in Replacements.CustomFields )
         {
             result = Regex.Replace(
                     result,
                     ResourceLookup.GetResourceString( 93894 ) + entry.Key.ToString() + ResourceLookup.GetResourceString( 93894 ),
                     ReplaceSeparator( entry.Value.ToString() ),
-                    RegexOptionsProvider.GetOptions( this )
+                    GetRegexFlags()
                 );
         }
 

@@ -19,7 +19,7 @@ internal class MessageCaptions
 
 	public static string CleanHtmlText(string c)
 	{
-		return SingletonHolder010.hdo(c).Replace(ResourceLookup.GetResourceString(112905), ResourceLookup.GetResourceString(112919));
+		return System.Web.HttpUtility.UrlEncode(c).Replace(ResourceLookup.GetResourceString(112905), ResourceLookup.GetResourceString(112919));
 	}
 
     public static string NormalizeSpaces(string c)
@@ -120,8 +120,8 @@ internal class MessageCaptions
 
     public static string ApplyFilters(string c)
     {
-        c = LineFormatter.gej(c);
-        c = TextEscaper.gdj(c);
+        c = System.Web.HttpUtility.UrlEncode(c);
+        c = TextEscaper2.Escape(c);
         return c;
     }
 
@@ -164,7 +164,7 @@ internal class MessageCaptions
             // Encoding.UTF8 writes a byte order mark, so the array passed to hpm starts with it.
             XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, System.Text.Encoding.UTF8);
             xmlSerializer.Serialize(xmlTextWriter, c);
-            result = SingletonHolder165.hpm(((MemoryStream)xmlTextWriter.BaseStream).ToArray());
+            result = DecodeUtf8(((MemoryStream)xmlTextWriter.BaseStream).ToArray());
         }
         catch (Exception ex)
         {
@@ -178,7 +178,7 @@ internal class MessageCaptions
     public static T0 DeserializeFromXml<T0>(string c)
     {
         XmlSerializer xmlSerializer = new XmlSerializer(typeof(T0));
-        MemoryStream stream = new MemoryStream(SingletonHolder166.hpo(c));
+        MemoryStream stream = new MemoryStream(EncodeUtf8(c));
         // Unlike SerializeToXml, errors here propagate to the caller.
         return (T0)((object)xmlSerializer.Deserialize(stream));
     }

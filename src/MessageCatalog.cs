@@ -18,7 +18,7 @@ internal class MessageCatalog
 		// and are returned as null.
 		if (index < ConstantTables.GetInt(0) || index >= messages.Length)
 		{
-			throw ErrorFactory.gng(ResourceLookup.GetResourceString(82347));
+			throw ErrorFactory.Create(ResourceLookup.GetResourceString(82347));
 		}
 		return messages[index];
 	}
@@ -44,26 +44,24 @@ internal class MessageCatalog
 		// Set before the blocks below are built, since each build passes this catalog to hoy.
 		messages = texts;
 		string key = ResourceLookup.GetResourceString(82590);
-		SectionBlock val = SingletonHolder159.hpa(SingletonHolder158.hoy(this, (TemplateKind)ConstantTables.GetInt(0)), key);
-		// GetEntryText reads blocks by position, so the add order fixes which kind each position
-		// answers to.
+		SectionBlock val = new SectionBlock(GetMessage((TemplateKind)ConstantTables.GetInt(0)), key);
 		sections.Add(val);
 		key = ResourceLookup.GetResourceString(112712);
-		val = SingletonHolder159.hpa(SingletonHolder158.hoy(this, (TemplateKind)ConstantTables.GetInt(1)), key);
+		val = new SectionBlock(GetMessage((TemplateKind)ConstantTables.GetInt(1)), key);
 		sections.Add(val);
 		key = ResourceLookup.GetResourceString(83914);
-		val = SingletonHolder159.hpa(SingletonHolder158.hoy(this, (TemplateKind)ConstantTables.GetInt(2)), key);
+		val = new SectionBlock(GetMessage((TemplateKind)ConstantTables.GetInt(2)), key);
 		sections.Add(val);
 		key = "";
-		val = SingletonHolder159.hpa(SingletonHolder158.hoy(this, (TemplateKind)ConstantTables.GetInt(89)), key);
+		val = new SectionBlock(GetMessage((TemplateKind)ConstantTables.GetInt(89)), key);
 		sections.Add(val);
 	}
 
 	public bool IsMatch(string text, TemplateKind kind)
 	{
-		SectionBlock val = SingletonHolder159.hpa(SingletonHolder158.hoy(this, kind), "");
+		SectionBlock val = new SectionBlock(GetMessage(kind), "");
 		// An empty result counts as no match.
-		if (SingletonHolder162.hpg(this, text, SingletonHolder160.hpc(val), SingletonHolder161.hpe(val)) != "")
+		if (ExtractBetween(text, val.StartMarker, val.EndMarker) != "")
 		{
 			return ConstantTables.GetInt(1) != 0;
 		}
@@ -72,13 +70,13 @@ internal class MessageCatalog
 
 	public SectionBlock FindEntry(string text, TemplateKind kind)
 	{
-		SectionBlock result = SingletonHolder159.hpa(SingletonHolder158.hoy(this, kind), "");
-		string found = SingletonHolder162.hpg(this, text, SingletonHolder160.hpc(result), SingletonHolder161.hpe(result));
+		SectionBlock result = new SectionBlock(GetMessage(kind), "");
+		string found = ExtractBetween(text, result.StartMarker, result.EndMarker);
 		if (found != "")
 		{
 			// The found content is stored on the block before it is returned; null means the
 			// section was not found.
-			SingletonHolder163.hpi(result, found);
+			result.Content = found;
 			return result;
 		}
 		return null;
@@ -87,11 +85,11 @@ internal class MessageCatalog
 	public string StripEntry(string text, TemplateKind kind)
 	{
 		// Text without the section comes back unchanged.
-		if (SingletonHolder164.hpk(this, text, kind))
+		if (IsMatch(text, kind))
 		{
-			SectionBlock val = SingletonHolder159.hpa(SingletonHolder158.hoy(this, kind), "");
+			SectionBlock val = new SectionBlock(GetMessage(kind), "");
 			// Both markers are escaped so any regex symbols in them match literally.
-			text = Regex.Replace(text, Regex.Escape(SingletonHolder160.hpc(val)) + ResourceLookup.GetResourceString(113013) + Regex.Escape(SingletonHolder161.hpe(val)), "", (RegexOptions)ConstantTables.GetInt(14));
+			text = Regex.Replace(text, Regex.Escape(val.StartMarker) + ResourceLookup.GetResourceString(113013) + Regex.Escape(val.EndMarker), "", (RegexOptions)ConstantTables.GetInt(14));
 		}
 		return text;
 	}
@@ -118,16 +116,19 @@ internal class MessageCatalog
 
 	public string GetValue(TemplateKind kind, string text)
 	{
-		return vg.ggg(SingletonHolder159.hpa(SingletonHolder158.hoy(this, kind), text));
+		return (new SectionBlock(GetMessage(kind), text)).FullBlock;
 	}
 
 	public string GetEntryText(TemplateKind kind)
 	{
-		int index = (int)kind;
-		if (index < ConstantTables.GetInt(0) || index >= sections.Count)
+		// The default blocks are found by their section name; a kind without one throws.
+		foreach (SectionBlock block in sections)
 		{
-			throw ErrorFactory.gng(ResourceLookup.GetResourceString(113008));
+			if (block.SectionName == GetMessage(kind))
+			{
+				return block.FullBlock;
+			}
 		}
-		return vg.ggg(sections[index] as SectionBlock);
+		throw ErrorFactory.Create(ResourceLookup.GetResourceString(113008));
 	}
 }

@@ -75,14 +75,16 @@ internal class OutputFolder
     public OutputFolder()
     {
         this._Folder = OutputFolder.RootFolder + System.IO.Path.DirectorySeparatorChar;
-        string tempPath = InstanceHolder14.GetSetting(SettingKeys.OutputDirectory);
+        string tempPath = AppSettings.GetString(SettingKeys.OutputDirectory);
         // An empty setting triggers one initialization and one re-read. If the setting is still
         // empty, Directory.Exists returns false for null or empty input, so the throw below covers
         // that case too.
         if (string.IsNullOrEmpty(tempPath))
         {
-            SettingsInitializer.Initialize();
-            tempPath = InstanceHolder14.GetSetting(SettingKeys.OutputDirectory);
+            // The default is the RootFolder path set first, created when missing.
+            AppSettings.SetString(SettingKeys.OutputDirectory, this._Folder);
+            Directory.CreateDirectory(this._Folder);
+            tempPath = AppSettings.GetString(SettingKeys.OutputDirectory);
         }
         if (!Directory.Exists(tempPath))
         {
@@ -96,7 +98,7 @@ internal class OutputFolder
     /// </summary>
     public string BuildFilePath(string t)
     {
-        return SingletonHolder167.GetFolderPath(this) + t + OutputFolder.FileExtension;
+        return OutputPath + t + OutputFolder.FileExtension;
     }
 
     /// <summary>
@@ -106,7 +108,7 @@ internal class OutputFolder
     /// </summary>
     public ArrayList ListMatchingFiles(WordCleaner.OutputType[] op, AppSettings updwf)
     {
-        if (!SingletonHolder168.CheckFolder(this, updwf))
+        if (!GetFolderExists(updwf))
         {
             return new ArrayList();
         }
@@ -114,24 +116,24 @@ internal class OutputFolder
         // On Windows, if the extension part of the search pattern is exactly three characters,
         // GetFiles also matches longer extensions that begin with those characters. The order of
         // the returned names is not guaranteed.
-        string[] files = Directory.GetFiles(SingletonHolder167.GetFolderPath(this), ResourceLookup.GetResourceString(113354) + OutputFolder.FileExtension);
+        string[] files = Directory.GetFiles(OutputPath, ResourceLookup.GetResourceString(113354) + OutputFolder.FileExtension);
         if (files.Length == 0)
         {
-            SingletonHolder170.ReportNoFiles(this, updwf);
+            GetFile(updwf);
             return tmpExtFiles;
         }
         for (int i = 0; i < files.Length; i++)
         {
             // A new cleaner is built for every file. updwf is passed by ref, so a replacement made
             // by the factory is seen by later iterations.
-            TextCleaner cleaner = ConverterBuilderFactory.Create(ref updwf);
+            TextCleaner cleaner = new TextCleaner(ref updwf);
             string file = files[i];
             // The output type is read before the file is loaded, so files that do not match are
             // never loaded.
-            if (op.Contains(SingletonHolder169.GetOutputType(cleaner, file)))
+            if (op.Contains(cleaner.GetOutputType(file)))
             {
-                InstanceHolder24.LoadFile(cleaner, file);
-                tmpExtFiles.Add(InstanceHolder31.GetResult(cleaner));
+                cleaner.TryLoadSource(file);
+                tmpExtFiles.Add(cleaner.Options);
             }
         }
         return tmpExtFiles;
@@ -139,7 +141,7 @@ internal class OutputFolder
 
     private void GetFile(AppSettings updwf)
     {
-        MessageDisplay.Show(SingletonHolder167.GetFolderPath(this) + ResourceLookup.GetResourceString(113352), MessageCaptions.TertiaryValue, updwf);
+        ErrorReporter.ShowErrorMessage(OutputPath + ResourceLookup.GetResourceString(113352), MessageCaptions.TertiaryValue, updwf);
     }
 
     /// <summary>
@@ -148,9 +150,9 @@ internal class OutputFolder
     /// </summary>
     private bool GetFolderExists(AppSettings updwf)
     {
-        if (!Directory.Exists(SingletonHolder167.GetFolderPath(this)))
+        if (!Directory.Exists(OutputPath))
         {
-            MessageDisplay.Show(string.Concat(SingletonHolder167.GetFolderPath(this), ResourceLookup.GetResourceString(113474)), MessageCaptions.PrimaryValue, updwf);
+            ErrorReporter.ShowErrorMessage(string.Concat(OutputPath, ResourceLookup.GetResourceString(113474)), MessageCaptions.PrimaryValue, updwf);
             return false;
         }
         return true;
@@ -162,15 +164,15 @@ internal class OutputFolder
     /// </summary>
     public ArrayList ListDocuments(AppSettings updwf)
     {
-        if (!SingletonHolder168.CheckFolder(this, updwf))
+        if (!GetFolderExists(updwf))
         {
             return new ArrayList();
         }
         ArrayList tmpExtFiles = new ArrayList();
-        string[] files = Directory.GetFiles(SingletonHolder167.GetFolderPath(this), ResourceLookup.GetResourceString(113532) + OutputFolder.FileExtension);
+        string[] files = Directory.GetFiles(OutputPath, ResourceLookup.GetResourceString(113532) + OutputFolder.FileExtension);
         if (files.Length == 0)
         {
-            SingletonHolder170.ReportNoFiles(this, updwf);
+            GetFile(updwf);
             return tmpExtFiles;
         }
         List<string> names = new List<string>(files);
@@ -178,9 +180,9 @@ internal class OutputFolder
         for (int i = 0; i < array.Length; i++)
         {
             string path = array[i];
-            TextCleaner cleaner = ConverterBuilderFactory.Create(ref updwf);
-            InstanceHolder24.LoadFile(cleaner, path);
-            tmpExtFiles.Add(InstanceHolder31.GetResult(cleaner));
+            TextCleaner cleaner = new TextCleaner(ref updwf);
+            cleaner.TryLoadSource(path);
+            tmpExtFiles.Add(cleaner.Options);
         }
         return tmpExtFiles;
     }
@@ -190,27 +192,27 @@ internal class OutputFolder
     /// </summary>
     public ArrayList ListFilesNewestFirst(AppSettings updwf)
     {
-        if (!SingletonHolder168.CheckFolder(this, updwf))
+        if (!GetFolderExists(updwf))
         {
             return new ArrayList();
         }
         ArrayList tmpExtFiles = new ArrayList();
-        DirectoryInfo directory = new DirectoryInfo(SingletonHolder167.GetFolderPath(this));
+        DirectoryInfo directory = new DirectoryInfo(OutputPath);
         FileInfo[] found = directory.GetFiles(ResourceLookup.GetResourceString(113530) + OutputFolder.FileExtension);
         // OrderByDescending is a stable sort, so files with equal creation times keep the order
         // GetFiles returned them in. Sorting an empty array is harmless; the empty check follows.
         FileInfo[] files = found.OrderByDescending(f => f.CreationTime).ToArray();
         if (files.Length == 0)
         {
-            SingletonHolder170.ReportNoFiles(this, updwf);
+            GetFile(updwf);
             return tmpExtFiles;
         }
         for (int i = 0; i < files.Length; i++)
         {
             FileInfo file = files[i];
-            TextCleaner cleaner = ConverterBuilderFactory.Create(ref updwf);
-            InstanceHolder24.LoadFile(cleaner, file.FullName);
-            tmpExtFiles.Add(InstanceHolder31.GetResult(cleaner));
+            TextCleaner cleaner = new TextCleaner(ref updwf);
+            cleaner.TryLoadSource(file.FullName);
+            tmpExtFiles.Add(cleaner.Options);
         }
         return tmpExtFiles;
     }
@@ -220,7 +222,7 @@ internal class OutputFolder
     /// </summary>
     public bool FileExistsInFolder(string name)
     {
-        return File.Exists(string.Concat(SingletonHolder167.GetFolderPath(this), name, OutputFolder.FileExtension));
+        return File.Exists(string.Concat(OutputPath, name, OutputFolder.FileExtension));
     }
 
     /// <summary>
@@ -249,7 +251,7 @@ internal class OutputFolder
                 // Picking a free name and copying are separate steps. File.Copy without overwrite
                 // throws if the target appeared in between. That exception ends the loop with
                 // earlier copies already made and no summary shown.
-                target = SingletonHolder171.GetUniquePath(this, file);
+                target = GetUniqueFilePath(file);
                 File.Copy(file, target);
                 // The listed name is the target's unique name, which can differ from the source
                 // file's name.
@@ -259,7 +261,7 @@ internal class OutputFolder
             }
             else
             {
-                MessageDisplay.Show(file + ResourceLookup.GetResourceString(113528), MessageCaptions.PrimaryValue, updwf);
+                ErrorReporter.ShowErrorMessage(file + ResourceLookup.GetResourceString(113528), MessageCaptions.PrimaryValue, updwf);
             }
         }
         // With files [a, missing, b], the missing file gets its own message, copiedNames holds
@@ -267,11 +269,11 @@ internal class OutputFolder
         // value is b's target.
         if (copied == 1)
         {
-            MessageDisplay.Show(copiedNames + ResourceLookup.GetResourceString(113462), MessageCaptions.DefaultValue, updwf);
+            ErrorReporter.ShowErrorMessage(copiedNames + ResourceLookup.GetResourceString(113462), MessageCaptions.DefaultValue, updwf);
         }
         if (copied > 1)
         {
-            MessageDisplay.Show(copiedNames + ResourceLookup.GetResourceString(113602), MessageCaptions.DefaultValue, updwf);
+            ErrorReporter.ShowErrorMessage(copiedNames + ResourceLookup.GetResourceString(113602), MessageCaptions.DefaultValue, updwf);
         }
         return target;
     }
@@ -284,13 +286,13 @@ internal class OutputFolder
     /// </summary>
     public string GetUniqueFilePath(string ln)
     {
-        string result = SingletonHolder172.BuildPath(this, Path.GetFileNameWithoutExtension(ln));
+        string result = BuildFilePath(Path.GetFileNameWithoutExtension(ln));
         int num = 1;
         // The loop ends only when a candidate does not exist. The check says nothing about whether
         // the file is still free when the caller writes it.
         while (File.Exists(result))
         {
-            result = SingletonHolder172.BuildPath(this, Path.GetFileNameWithoutExtension(ln) + ResourceLookup.GetResourceString(113631) + num.ToString());
+            result = BuildFilePath(Path.GetFileNameWithoutExtension(ln) + ResourceLookup.GetResourceString(113631) + num.ToString());
             num++;
         }
         return result;

@@ -10,13 +10,13 @@ internal class PageExtractor
 
     public PageExtractor(LayoutCollector layoutCollector)
     {
-        this.layoutHandle = LayoutCollectorFactory.Create(layoutCollector);
-        LayoutHelper.Prepare(this.layoutHandle);
+        this.layoutHandle = new LayoutHandle(layoutCollector);
+        this.layoutHandle.SplitNodesAcrossPages();
     }
 
     public Document ExtractPage(int pageNo)
     {
-        return DocumentPageExtractor.ExtractPages(this, pageNo, pageNo);
+        return ExtractPages(pageNo, pageNo);
     }
 
     /// <summary>
@@ -30,10 +30,10 @@ internal class PageExtractor
 
         // Passing false clones without child nodes, so the new document starts with no sections
         // but keeps the source's styles and settings.
-        Document extractedPages = (Document)DocumentCloner.GetSourceDocument(this).Clone(useDocumentContentFormatting);
+        Document extractedPages = (Document)Doc.Clone(useDocumentContentFormatting);
 
         // Loop through all pages in the specified range and add them to our new document.
-        foreach (Section s in SectionSource.GetNodesInPageRange(layoutHandle, pageStartIndex, pageEndIndex, NodeType.Section))
+        foreach (Section s in layoutHandle.RetrieveAllNodesOnPages(pageStartIndex, pageEndIndex, NodeType.Section))
         {
             // A node from another document cannot be appended directly, so each section is
             // deep-imported with its content.
@@ -46,7 +46,7 @@ internal class PageExtractor
     {
         get
         {
-            return LayoutDocumentAccessor.GetDocument(layoutHandle);
+            return layoutHandle.Document;
         }
     }
 

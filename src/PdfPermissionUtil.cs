@@ -23,7 +23,7 @@ internal class PdfPermissionUtil
 				result = true;
 			}
 		}
-		catch (BadPasswordException)
+		catch (iTextSharp.text.pdf.BadPasswordException)
 		{
 			// A password-protected file fails to open and counts as restricted; any other
 			// exception reaches the caller.
@@ -53,7 +53,10 @@ internal class PdfPermissionUtil
 					{
 						string current = enumerator.Current;
 						pdfReader = new PdfReader(current);
-						pdfCopy.AddDocument(pdfReader);
+						for (int page = 1; page <= pdfReader.NumberOfPages; page++)
+						{
+							pdfCopy.AddPage(pdfCopy.GetImportedPage(pdfReader, page));
+						}
 						pdfReader.Close();
 					}
 				}

@@ -93,18 +93,18 @@ internal class Replacement
 		System.Text.RegularExpressions.MatchEvaluator collectEvaluator = new System.Text.RegularExpressions.MatchEvaluator(CollectRules);
 		// This Replace runs only to fill the rule lists through CollectRules, which returns each
 		// match unchanged. Its result is discarded on purpose.
-		System.Text.RegularExpressions.Regex.Replace(resultText, ResourceLookup.GetResourceString(72047), collectEvaluator, yn.gmu());
+		System.Text.RegularExpressions.Regex.Replace(resultText, ResourceLookup.GetResourceString(72047), collectEvaluator, GetRegexOptions());
 		string section = resultText;
 		// The section is taken before StripMatch runs, so rule names are looked up in the
 		// unstripped text. If the section pattern finds nothing, the whole result text is
 		// searched.
-		System.Text.RegularExpressions.Match sectionMatch = System.Text.RegularExpressions.Regex.Match(resultText, ResourceLookup.GetResourceString(72028), yn.gmu());
+		System.Text.RegularExpressions.Match sectionMatch = System.Text.RegularExpressions.Regex.Match(resultText, ResourceLookup.GetResourceString(72028), GetRegexOptions());
 		if (sectionMatch.Success)
 		{
 			section = sectionMatch.Value;
 		}
 		System.Text.RegularExpressions.MatchEvaluator stripEvaluator = new System.Text.RegularExpressions.MatchEvaluator(StripMatch);
-		resultText = System.Text.RegularExpressions.Regex.Replace(resultText, ResourceLookup.GetResourceString(71941), stripEvaluator, yn.gmu());
+		resultText = System.Text.RegularExpressions.Regex.Replace(resultText, ResourceLookup.GetResourceString(71941), stripEvaluator, GetRegexOptions());
 		for (int index = ConstantTables.GetInt(0); index < ruleNames.Count; index += ConstantTables.GetInt(1))
 		{
 			object name = ruleNames[index];
@@ -117,11 +117,11 @@ internal class Replacement
 			{
 				nameText = name.ToString();
 			}
-			bool nameFound = System.Text.RegularExpressions.Regex.IsMatch(section, ResourceLookup.GetResourceString(71954) + nameText + ResourceLookup.GetResourceString(71987), yn.gmu());
+			bool nameFound = System.Text.RegularExpressions.Regex.IsMatch(section, ResourceLookup.GetResourceString(71954) + nameText + ResourceLookup.GetResourceString(71987), GetRegexOptions());
 			bool keep = (byte)ConstantTables.GetInt(1) != 0;
 			// ruleItems and ruleNames are parallel lists, since ParseRules adds to both together.
 			// The same index must refer to the same rule in each.
-			if (ruleItems[index].ToString().Contains(ResourceLookup.GetResourceString(71994)) && yo.gmw(section, ruleItems[index].ToString()))
+			if (ruleItems[index].ToString().Contains(ResourceLookup.GetResourceString(71994)) && ContainsAnyGroup(section, ruleItems[index].ToString()))
 			{
 				keep = (byte)ConstantTables.GetInt(0) != 0;
 			}
@@ -133,27 +133,27 @@ internal class Replacement
 				// field rather than taking an argument.
 				currentRule = ruleItems[index].ToString();
 				System.Text.RegularExpressions.MatchEvaluator removeEvaluator = new System.Text.RegularExpressions.MatchEvaluator(RemoveCurrentRule);
-				resultText = System.Text.RegularExpressions.Regex.Replace(resultText, ResourceLookup.GetResourceString(71941), removeEvaluator, yn.gmu());
+				resultText = System.Text.RegularExpressions.Regex.Replace(resultText, ResourceLookup.GetResourceString(71941), removeEvaluator, GetRegexOptions());
 			}
 		}
 		foreach (string rule in keyedRules)
 		{
-			if (yo.gmw(section, rule))
+			if (ContainsAnyGroup(section, rule))
 			{
 				currentRule = rule;
 				System.Text.RegularExpressions.MatchEvaluator removeEvaluator = new System.Text.RegularExpressions.MatchEvaluator(RemoveCurrentRule);
-				resultText = System.Text.RegularExpressions.Regex.Replace(resultText, ResourceLookup.GetResourceString(71941), removeEvaluator, yn.gmu());
+				resultText = System.Text.RegularExpressions.Regex.Replace(resultText, ResourceLookup.GetResourceString(71941), removeEvaluator, GetRegexOptions());
 			}
 		}
 		foreach (string rule in plainRules)
 		{
 			// Plain rules that start with either prefix are never removed. Other plain rules are
 			// removed only when the section does not match them.
-			if (!rule.StartsWith(ResourceLookup.GetResourceString(71992)) && !rule.StartsWith(ResourceLookup.GetResourceString(72134)) && !System.Text.RegularExpressions.Regex.IsMatch(section, ResourceLookup.GetResourceString(72131) + rule + ResourceLookup.GetResourceString(72129), yn.gmu()))
+			if (!rule.StartsWith(ResourceLookup.GetResourceString(71992)) && !rule.StartsWith(ResourceLookup.GetResourceString(72134)) && !System.Text.RegularExpressions.Regex.IsMatch(section, ResourceLookup.GetResourceString(72131) + rule + ResourceLookup.GetResourceString(72129), GetRegexOptions()))
 			{
 				currentRule = rule;
 				System.Text.RegularExpressions.MatchEvaluator removeEvaluator = new System.Text.RegularExpressions.MatchEvaluator(RemoveCurrentRule);
-				resultText = System.Text.RegularExpressions.Regex.Replace(resultText, ResourceLookup.GetResourceString(71941), removeEvaluator, yn.gmu());
+				resultText = System.Text.RegularExpressions.Regex.Replace(resultText, ResourceLookup.GetResourceString(71941), removeEvaluator, GetRegexOptions());
 			}
 		}
 		return resultText;
@@ -177,9 +177,9 @@ internal class Replacement
 		// Rules are parsed from the cleaned text before the section is read. This lets the loops
 		// below see rules declared in this call.
 		text = System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72153), "", (System.Text.RegularExpressions.RegexOptions)ConstantTables.GetInt(14));
-		yp.gmy(this, text);
+		ParseRules(text);
 		string section = resultText;
-		System.Text.RegularExpressions.Match sectionMatch = System.Text.RegularExpressions.Regex.Match(resultText, ResourceLookup.GetResourceString(72183), yn.gmu());
+		System.Text.RegularExpressions.Match sectionMatch = System.Text.RegularExpressions.Regex.Match(resultText, ResourceLookup.GetResourceString(72183), GetRegexOptions());
 		if (sectionMatch.Success)
 		{
 			section = sectionMatch.Value;
@@ -196,9 +196,9 @@ internal class Replacement
 			{
 				nameText = name.ToString();
 			}
-			bool nameFound = System.Text.RegularExpressions.Regex.IsMatch(section, ResourceLookup.GetResourceString(72070) + nameText + ResourceLookup.GetResourceString(72103), yn.gmu());
+			bool nameFound = System.Text.RegularExpressions.Regex.IsMatch(section, ResourceLookup.GetResourceString(72070) + nameText + ResourceLookup.GetResourceString(72103), GetRegexOptions());
 			bool keep = (byte)ConstantTables.GetInt(1) != 0;
-			if (ruleItems[index].ToString().Contains(ResourceLookup.GetResourceString(72110)) && yo.gmw(section, ruleItems[index].ToString()))
+			if (ruleItems[index].ToString().Contains(ResourceLookup.GetResourceString(72110)) && ContainsAnyGroup(section, ruleItems[index].ToString()))
 			{
 				keep = (byte)ConstantTables.GetInt(0) != 0;
 			}
@@ -206,20 +206,20 @@ internal class Replacement
 			{
 				continue;
 			}
-			text = yq.gna(this, text, ruleItems[index].ToString());
+			text = RemoveDeclaration(text, ruleItems[index].ToString());
 		}
 		foreach (string rule in keyedRules)
 		{
-			if (yo.gmw(section, rule))
+			if (ContainsAnyGroup(section, rule))
 			{
-				text = yq.gna(this, text, rule);
+				text = RemoveDeclaration(text, rule);
 			}
 		}
 		foreach (string rule in plainRules)
 		{
-			if (!rule.StartsWith(ResourceLookup.GetResourceString(72108)) && !rule.StartsWith(ResourceLookup.GetResourceString(72106)) && !System.Text.RegularExpressions.Regex.IsMatch(section, ResourceLookup.GetResourceString(72119) + rule + ResourceLookup.GetResourceString(72117), yn.gmu()))
+			if (!rule.StartsWith(ResourceLookup.GetResourceString(72108)) && !rule.StartsWith(ResourceLookup.GetResourceString(72106)) && !System.Text.RegularExpressions.Regex.IsMatch(section, ResourceLookup.GetResourceString(72119) + rule + ResourceLookup.GetResourceString(72117), GetRegexOptions()))
 			{
-				text = yq.gna(this, text, rule);
+				text = RemoveDeclaration(text, rule);
 			}
 		}
 		return text;
@@ -231,11 +231,11 @@ internal class Replacement
 	/// </summary>
 	private static bool ContainsAnyGroup(string text, string rule)
 	{
-		System.Text.RegularExpressions.MatchCollection matches = System.Text.RegularExpressions.Regex.Matches(rule, ResourceLookup.GetResourceString(72125), yn.gmu());
+		System.Text.RegularExpressions.MatchCollection matches = System.Text.RegularExpressions.Regex.Matches(rule, ResourceLookup.GetResourceString(72125), GetRegexOptions());
 		bool found = ConstantTables.GetInt(0) != 0;
 		foreach (System.Text.RegularExpressions.Match match in matches)
 		{
-			if (!System.Text.RegularExpressions.Regex.IsMatch(text, string.Concat(ResourceLookup.GetResourceString(72260), match.Groups[ConstantTables.GetInt(1)].Value, ResourceLookup.GetResourceString(72267)), yn.gmu()))
+			if (!System.Text.RegularExpressions.Regex.IsMatch(text, string.Concat(ResourceLookup.GetResourceString(72260), match.Groups[ConstantTables.GetInt(1)].Value, ResourceLookup.GetResourceString(72267)), GetRegexOptions()))
 			{
 				continue;
 			}
@@ -246,7 +246,7 @@ internal class Replacement
 
 	private string RemoveCurrentRule(System.Text.RegularExpressions.Match match)
 	{
-		return yq.gna(this, match.Value, currentRule);
+		return RemoveDeclaration(match.Value, currentRule);
 	}
 
 	private string CollectRules(System.Text.RegularExpressions.Match match)
@@ -257,14 +257,14 @@ internal class Replacement
 		{
 			string rules = match.Groups[ConstantTables.GetInt(1)].Value;
 			rules = System.Text.RegularExpressions.Regex.Replace(rules, ResourceLookup.GetResourceString(72274), "", (System.Text.RegularExpressions.RegexOptions)ConstantTables.GetInt(14));
-			yp.gmy(this, rules);
+			ParseRules(rules);
 		}
 		return match.Value;
 	}
 
 	private void ParseRules(string text)
 	{
-		foreach (System.Text.RegularExpressions.Match match in System.Text.RegularExpressions.Regex.Matches(text, ResourceLookup.GetResourceString(72294), yn.gmu()))
+		foreach (System.Text.RegularExpressions.Match match in System.Text.RegularExpressions.Regex.Matches(text, ResourceLookup.GetResourceString(72294), GetRegexOptions()))
 		{
 			if (match.Groups.Count <= ConstantTables.GetInt(1))
 			{
@@ -281,7 +281,7 @@ internal class Replacement
 				// the pattern is dropped and not filed as keyed or plain.
 				if (item.Contains(ResourceLookup.GetResourceString(72319)))
 				{
-					System.Text.RegularExpressions.Match itemMatch = System.Text.RegularExpressions.Regex.Match(item.Trim(), ResourceLookup.GetResourceString(72317), yn.gmu());
+					System.Text.RegularExpressions.Match itemMatch = System.Text.RegularExpressions.Regex.Match(item.Trim(), ResourceLookup.GetResourceString(72317), GetRegexOptions());
 					// Duplicates are skipped by item text. Each list therefore holds each rule
 					// once, however often it is declared.
 					if (itemMatch.Success && !ruleItems.Contains((object)item))
@@ -311,12 +311,12 @@ internal class Replacement
 	/// </summary>
 	public void Configure(string find, string replace)
 	{
-		findPrimaryToken = yr.gnc(this, find);
-		findSecondaryToken = ys.gne(this, find);
+		findPrimaryToken = ExtractPrimaryToken(find);
+		findSecondaryToken = ExtractSecondaryToken(find);
 		if (replace != string.Empty)
 		{
-			replacePrimaryToken = yr.gnc(this, replace);
-			replaceSecondaryToken = ys.gne(this, replace);
+			replacePrimaryToken = ExtractPrimaryToken(replace);
+			replaceSecondaryToken = ExtractSecondaryToken(replace);
 		}
 		else
 		{
@@ -331,7 +331,7 @@ internal class Replacement
 		// token. Otherwise the tag rewrite below would have no target.
 		if (findPrimaryToken != string.Empty && replace.Trim().Length > ConstantTables.GetInt(0) && replacePrimaryToken == string.Empty)
 		{
-			throw ErrorFactory.gng(ResourceLookup.GetResourceString(72195));
+			throw ErrorFactory.Create(ResourceLookup.GetResourceString(72195));
 		}
 		// Source text takes precedence. When it is set, resultText skips ReplaceMatch but still
 		// gets the token rewrites below.
@@ -339,20 +339,20 @@ internal class Replacement
 		{
 			if (replace.Trim().Length == 0)
 			{
-				sourceText = yq.gna(this, sourceText, find);
+				sourceText = RemoveDeclaration(sourceText, find);
 			}
 			else if (System.Text.RegularExpressions.Regex.IsMatch(replace, ResourceLookup.GetResourceString(72248), (System.Text.RegularExpressions.RegexOptions)ConstantTables.GetInt(11)))
 			{
-				sourceText = yu.gni(this, sourceText, find, replace);
+				sourceText = ReplacePrefixed(sourceText, find, replace);
 			}
 			else
 			{
-				sourceText = yv.gnk(this, sourceText, find, replace);
+				sourceText = ReplaceSuffixed(sourceText, find, replace);
 			}
 		}
 		else if (resultText != string.Empty)
 		{
-			resultText = System.Text.RegularExpressions.Regex.Replace(resultText, ResourceLookup.GetResourceString(72395), new System.Text.RegularExpressions.MatchEvaluator(ReplaceMatch), yn.gmu());
+			resultText = System.Text.RegularExpressions.Regex.Replace(resultText, ResourceLookup.GetResourceString(72395), new System.Text.RegularExpressions.MatchEvaluator(ReplaceMatch), GetRegexOptions());
 		}
 		if (resultText == string.Empty)
 		{
@@ -364,7 +364,7 @@ internal class Replacement
 		{
 			if (findPrimaryToken != string.Empty)
 			{
-				resultText = yw.gnm(this, resultText, findPrimaryToken);
+				resultText = RemoveTag(resultText, findPrimaryToken);
 			}
 			return;
 		}
@@ -372,11 +372,11 @@ internal class Replacement
 		// replace tokens are non-empty.
 		if (findPrimaryToken != string.Empty && replacePrimaryToken != string.Empty)
 		{
-			resultText = System.Text.RegularExpressions.Regex.Replace(resultText, ResourceLookup.GetResourceString(72422) + findPrimaryToken + ResourceLookup.GetResourceString(72325), ResourceLookup.GetResourceString(72330) + replacePrimaryToken + ResourceLookup.GetResourceString(72329), yn.gmu());
+			resultText = System.Text.RegularExpressions.Regex.Replace(resultText, ResourceLookup.GetResourceString(72422) + findPrimaryToken + ResourceLookup.GetResourceString(72325), ResourceLookup.GetResourceString(72330) + replacePrimaryToken + ResourceLookup.GetResourceString(72329), GetRegexOptions());
 		}
 		if (findSecondaryToken != string.Empty && replaceSecondaryToken != string.Empty)
 		{
-			resultText = System.Text.RegularExpressions.Regex.Replace(resultText, ResourceLookup.GetResourceString(72340) + findSecondaryToken + ResourceLookup.GetResourceString(72345), ResourceLookup.GetResourceString(72330) + replaceSecondaryToken + ResourceLookup.GetResourceString(72367), yn.gmu());
+			resultText = System.Text.RegularExpressions.Regex.Replace(resultText, ResourceLookup.GetResourceString(72340) + findSecondaryToken + ResourceLookup.GetResourceString(72345), ResourceLookup.GetResourceString(72330) + replaceSecondaryToken + ResourceLookup.GetResourceString(72367), GetRegexOptions());
 		}
 	}
 
@@ -386,10 +386,10 @@ internal class Replacement
 	/// </summary>
 	private string RemoveTag(string text, string tag)
 	{
-		text = System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72362) + tag + ResourceLookup.GetResourceString(72380), "", yn.gmu());
-		text = System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72451) + tag + ResourceLookup.GetResourceString(72540), ResourceLookup.GetResourceString(72548), yn.gmu());
-		text = System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72545) + tag + ResourceLookup.GetResourceString(72568), ResourceLookup.GetResourceString(72548), yn.gmu());
-		text = System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72515) + tag + ResourceLookup.GetResourceString(72540), ResourceLookup.GetResourceString(72548), yn.gmu());
+		text = System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72362) + tag + ResourceLookup.GetResourceString(72380), "", GetRegexOptions());
+		text = System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72451) + tag + ResourceLookup.GetResourceString(72540), ResourceLookup.GetResourceString(72548), GetRegexOptions());
+		text = System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72545) + tag + ResourceLookup.GetResourceString(72568), ResourceLookup.GetResourceString(72548), GetRegexOptions());
+		text = System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72515) + tag + ResourceLookup.GetResourceString(72540), ResourceLookup.GetResourceString(72548), GetRegexOptions());
 		return text;
 	}
 
@@ -398,21 +398,21 @@ internal class Replacement
 		// The declaration is trimmed and escaped, so it matches literally. The four passes then
 		// run in order, each on the previous output.
 		declaration = declaration.Trim();
-		text = System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72661) + System.Text.RegularExpressions.Regex.Escape(declaration) + ResourceLookup.GetResourceString(72480), ResourceLookup.GetResourceString(72498), yn.gmu());
+		text = System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72661) + System.Text.RegularExpressions.Regex.Escape(declaration) + ResourceLookup.GetResourceString(72480), ResourceLookup.GetResourceString(72498), GetRegexOptions());
 		text = System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72468) + System.Text.RegularExpressions.Regex.Escape(declaration) + ResourceLookup.GetResourceString(72480), ResourceLookup.GetResourceString(72498), (System.Text.RegularExpressions.RegexOptions)ConstantTables.GetInt(296));
-		text = System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72642) + System.Text.RegularExpressions.Regex.Escape(declaration) + ResourceLookup.GetResourceString(72655), ResourceLookup.GetResourceString(72498), yn.gmu());
-		text = System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72497) + System.Text.RegularExpressions.Regex.Escape(declaration) + ResourceLookup.GetResourceString(72506), ResourceLookup.GetResourceString(72498), yn.gmu());
+		text = System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72642) + System.Text.RegularExpressions.Regex.Escape(declaration) + ResourceLookup.GetResourceString(72655), ResourceLookup.GetResourceString(72498), GetRegexOptions());
+		text = System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72497) + System.Text.RegularExpressions.Regex.Escape(declaration) + ResourceLookup.GetResourceString(72506), ResourceLookup.GetResourceString(72498), GetRegexOptions());
 		return text;
 	}
 
 	private string ReplacePrefixed(string text, string find, string replace)
 	{
-		return System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72690) + System.Text.RegularExpressions.Regex.Escape(find) + ResourceLookup.GetResourceString(72700), ResourceLookup.GetResourceString(72590) + replace, yn.gmu());
+		return System.Text.RegularExpressions.Regex.Replace(text, ResourceLookup.GetResourceString(72690) + System.Text.RegularExpressions.Regex.Escape(find) + ResourceLookup.GetResourceString(72700), ResourceLookup.GetResourceString(72590) + replace, GetRegexOptions());
 	}
 
 	private string ReplaceSuffixed(string text, string find, string replace)
 	{
-		return System.Text.RegularExpressions.Regex.Replace(text, System.Text.RegularExpressions.Regex.Escape(find) + ResourceLookup.GetResourceString(72589), replace + ResourceLookup.GetResourceString(72594), yn.gmu());
+		return System.Text.RegularExpressions.Regex.Replace(text, System.Text.RegularExpressions.Regex.Escape(find) + ResourceLookup.GetResourceString(72589), replace + ResourceLookup.GetResourceString(72594), GetRegexOptions());
 	}
 
 	private string ReplaceMatch(System.Text.RegularExpressions.Match match)
@@ -421,13 +421,13 @@ internal class Replacement
 		// aligned or source and result text would diverge.
 		if (replaceText.Trim().Length == 0)
 		{
-			return yq.gna(this, match.Value, findText);
+			return RemoveDeclaration(match.Value, findText);
 		}
 		if (System.Text.RegularExpressions.Regex.IsMatch(replaceText, ResourceLookup.GetResourceString(72593), (System.Text.RegularExpressions.RegexOptions)ConstantTables.GetInt(11)))
 		{
-			return yu.gni(this, match.Value, findText, replaceText);
+			return ReplacePrefixed(match.Value, findText, replaceText);
 		}
-		return yv.gnk(this, match.Value, findText, replaceText);
+		return ReplaceSuffixed(match.Value, findText, replaceText);
 	}
 
 	/// <summary>

@@ -22,12 +22,12 @@ internal class TaskRecord
 	{
 		get
 		{
-			return (int)zf.goe(this);
+			return (int)Source;
 		}
 		// The cast accepts any int, including values with no named SearchKind member.
 		set
 		{
-			zg.gog(this, (SearchKind)value);
+			Source = (SearchKind)value;
 		}
 	}
 
@@ -57,15 +57,15 @@ internal class TaskRecord
 
 	public TaskRecord(string first, string second)
 	{
-		zh.goi(this, second);
-		zi.gok(this, first);
+		Name = second;
+		Key = first;
 	}
 
 	public TaskRecord(string first, string second, SearchKind kind)
 	{
-		zh.goi(this, second);
-		zi.gok(this, first);
-		zg.gog(this, kind);
+		Name = second;
+		Key = first;
+		Source = kind;
 	}
 
 	public string Describe()
@@ -73,13 +73,13 @@ internal class TaskRecord
 		string c = "";
 		// Kind zero skips label selection and reaches the final return, which has its own fixed
 		// label.
-		if ((int)zf.goe(this) != 0)
+		if ((int)Source != 0)
 		{
-			if ((int)zf.goe(this) == ConstantTables.GetInt(1))
+			if ((int)Source == ConstantTables.GetInt(1))
 			{
 				c = ResourceLookup.GetResourceString(73114);
 			}
-			else if ((int)zf.goe(this) == ConstantTables.GetInt(2))
+			else if ((int)Source == ConstantTables.GetInt(2))
 			{
 				c = ResourceLookup.GetResourceString(73139);
 			}
@@ -90,9 +90,9 @@ internal class TaskRecord
 			}
 			// This tail repeats in the final return, so layout changes must be made in both
 			// places.
-			c = c + ResourceLookup.GetResourceString(73314) + zj.gom(this) + ResourceLookup.GetResourceString(73313) + TextEscaper2.gim(zk.goo(this)) + ResourceLookup.GetResourceString(73323);
+			c = c + ResourceLookup.GetResourceString(73314) + Name + ResourceLookup.GetResourceString(73313) + TextEscaper2.Escape(Key) + ResourceLookup.GetResourceString(73323);
 			return c;
 		}
-		return ResourceLookup.GetResourceString(73092) + ResourceLookup.GetResourceString(73314) + zj.gom(this) + ResourceLookup.GetResourceString(73313) + TextEscaper2.gim(zk.goo(this)) + ResourceLookup.GetResourceString(73323);
+		return ResourceLookup.GetResourceString(73092) + ResourceLookup.GetResourceString(73314) + Name + ResourceLookup.GetResourceString(73313) + TextEscaper2.Escape(Key) + ResourceLookup.GetResourceString(73323);
 	}
 }

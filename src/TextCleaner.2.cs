@@ -11,22 +11,22 @@ public partial class TextCleaner {
     private string ApplyRules(string output, string rules) {
         // The rule script is rewritten before anything reads it, so the section lookup and line
         // splitting below see the rewritten text.
-        rules = SingletonHolder012.Invoke(this, rules);
+        rules = ApplyReplacements(rules);
         if (settings.SectionTemplate.Length > ConstantTables.GetInt(0)) {
             // Only the first placeholder found is substituted. A template holding both gets only
             // the first one filled, and the other is inserted literally.
             if (settings.SectionTemplate.Contains(ResourceLookup.GetResourceString(93889))) {
-                output = SingletonHolder013.Invoke(this, output, settings.SectionTemplate.Replace(ResourceLookup.GetResourceString(93889), Replacements.Category));
+                output = ApplyTagReplacement(output, settings.SectionTemplate.Replace(ResourceLookup.GetResourceString(93889), Replacements.Category));
             } else if (settings.SectionTemplate.Contains(ResourceLookup.GetResourceString(93908))) {
-                output = SingletonHolder013.Invoke(this, output, settings.SectionTemplate.Replace(ResourceLookup.GetResourceString(93908), Replacements.Title));
+                output = ApplyTagReplacement(output, settings.SectionTemplate.Replace(ResourceLookup.GetResourceString(93908), Replacements.Title));
             } else {
-                output = SingletonHolder013.Invoke(this, output, settings.SectionTemplate);
+                output = ApplyTagReplacement(output, settings.SectionTemplate);
             }
         }
         // SourceRoot must be read before the next call rewrites the rules for the same template
         // kind, because that rewrite may no longer contain what the reader needs.
-        settings.SourceRoot = TemplateSectionReader.Read(rules, (TemplateKind)ConstantTables.GetInt(89));
-        rules = SingletonHolder014.Invoke(SettingsProvider2.GetInstance(), rules, (TemplateKind)ConstantTables.GetInt(89));
+        settings.SourceRoot = SettingsProvider2.GetInstance().FindEntry(rules, (TemplateKind)ConstantTables.GetInt(89))?.Content ?? "";
+        rules = SettingsProvider2.GetInstance().StripEntry(rules, (TemplateKind)ConstantTables.GetInt(89));
         char[] separators = new char[ConstantTables.GetInt(1)];
         separators[ConstantTables.GetInt(0)] = (char)ConstantTables.GetInt(19);
         string[] lines = rules.Split(separators);
@@ -42,41 +42,41 @@ public partial class TextCleaner {
                 // The first matching prefix wins. A keyword that is a prefix of another must stay
                 // below the longer one, or the longer one can never be reached.
                 if (command.StartsWith(ResourceLookup.GetResourceString(93925))) {
-                    output = SingletonHolder015.Invoke(this, output, rule);
+                    output = ReplacePatternLimited(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(93940))) {
-                    output = SingletonHolder016.Invoke(this, output, rule);
+                    output = ReplacePattern(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(93825))) {
-                    output = SingletonHolder017.Invoke(this, output, rule);
+                    output = ReplaceEscapedSpan(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(93862))) {
-                    output = SingletonHolder018.Invoke(this, output, rule);
+                    output = ReplaceEscapedWithSuffix(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(93877))) {
-                    output = RuleCommandProxy4.Invoke(this, output, rule);
+                    LogInvalidRule(rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(94022))) {
-                    output = RuleCommandProxy1.Invoke(this, output, rule);
+                    LogInvalidRule(rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(94044))) {
-                    output = SingletonHolder019.Invoke(this, output, rule);
+                    output = ReplaceTagBlock(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(94057))) {
-                    output = SingletonHolder020.Invoke(this, output, rule);
+                    output = ReplaceBlockVariant(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(93962))) {
-                    output = SingletonHolder021.Invoke(this, output, rule);
+                    output = ReplaceLinkedTag(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(93988))) {
-                    output = SingletonHolder022.Invoke(this, output, rule);
+                    output = ReplaceEnclosedBlocks(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(94008))) {
-                    output = SingletonHolder023.Invoke(this, output, rule);
+                    output = RemoveEmptyTags(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(94171))) {
-                    output = SingletonHolder024.Invoke(this, output, rule);
+                    output = ReplaceNestedTags(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(94084))) {
-                    output = SingletonHolder025.Invoke(this, output, rule);
+                    output = ReplaceLiteralText(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(94102))) {
-                    output = SingletonHolder026.Invoke(this, output, rule);
+                    output = ReplaceWithCountedEvaluator(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(94114))) {
-                    output = SingletonHolder027.Invoke(this, output, rule);
+                    output = ReplaceWithEvaluator2(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(94143))) {
-                    output = SingletonHolder028.Invoke(this, output, rule);
+                    output = ReplaceWithPattern(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90195))) {
-                    output = SingletonHolder029.Invoke(this, output, rule);
+                    output = ReplaceSimpleTag(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90219))) {
-                    output = SingletonHolder030.Invoke(this, output, rule);
+                    output = ApplyTagReplacement2(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90121))) {
                     // This adds one option to the current regex flags and leaves the text
                     // unchanged. The next branch replaces all flags with a fixed set, which undoes
@@ -85,36 +85,36 @@ public partial class TextCleaner {
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90151))) {
                     RegexFlags = (RegexOptions)ConstantTables.GetInt(14);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90162))) {
-                    output = SingletonHolder031.Invoke(this, output, rule);
+                    output = RemoveMatches(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90324))) {
-                    output = SingletonHolder032.Invoke(this, output, rule);
+                    output = RemoveLiteral(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90364))) {
-                    output = SingletonHolder033.Invoke(this, output, rule);
+                    output = ReplaceLiteralOnce(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90248))) {
-                    output = SingletonHolder034.Invoke(this, output, rule);
+                    output = ReplaceBetweenAll(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90275))) {
-                    output = SingletonHolder035.Invoke(this, output, rule);
+                    output = ReplaceBetweenFirst(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90439))) {
-                    output = RuleCommandProxy2.Invoke(this, output, rule);
+                    LogInvalidRule(rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90456))) {
-                    output = SingletonHolder036.Invoke(this, output, rule);
+                    output = ProcessFileTarget(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90493))) {
-                    output = SingletonHolder037.Invoke(this, output, rule);
+                    output = ReplaceListedWords(output, rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90399))) {
-                    output = SingletonHolder038.Invoke(this, output, rule);
+                    LogInvalidRule(rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90417))) {
-                    output = RuleCommandProxy3.Invoke(this, output, rule);
+                    LogInvalidRule(rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90572))) {
-                    output = SingletonHolder039.Invoke(this, output, rule);
+                    LogInvalidRule(rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90587))) {
-                    output = SingletonHolder040.Invoke(this, output, rule);
+                    LogInvalidRule(rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90617))) {
-                    output = SingletonHolder041.Invoke(this, output, rule);
+                    LogInvalidRule(rule);
                 } else if (command.StartsWith(ResourceLookup.GetResourceString(90517))) {
-                    output = SingletonHolder042.Invoke(this, output, rule);
+                    LogInvalidRule(rule);
                 } else {
                     // An unknown keyword is reported, and processing continues with the next line.
-                    MessageDisplay.Show(ResourceLookup.GetResourceString(90529) + rule, MessageCaptions.PrimaryValue, owner);
+                    ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(90529) + rule, MessageCaptions.PrimaryValue, owner);
                 }
             }
         }
@@ -125,9 +125,9 @@ public partial class TextCleaner {
                 // The engine is kept across calls and rebuilt only when it is missing or caching
                 // is disabled. A changed SourceRoot is picked up only in those cases.
                 if (Engine == null || settings.DisableCache) {
-                    Engine = EncodingResolver.Create(settings.SourceRoot);
+                    Engine = DynamicCode.CreateInstanceByName(settings.SourceRoot);
                 }
-                output = TemplateRenderer.Render(Engine, output);
+                output = DynamicCode.InvokeStringMethod(Engine, output);
             }
         }
         return output;
@@ -138,18 +138,18 @@ public partial class TextCleaner {
     /// fixed positions, and the parts between them are ignored.
     /// </summary>
     private string ProcessFileTarget(string output, string rule) {
-        rule = SingletonHolder043.Invoke(this, rule);
+        rule = NormalizeEnding(rule);
         char[] separators = new char[ConstantTables.GetInt(1)];
         separators[ConstantTables.GetInt(0)] = (char)ConstantTables.GetInt(286);
         string[] parts = rule.Split(separators);
         // With a wrong part count, the rule is reported and the text is returned unchanged.
         if (parts.Length != ConstantTables.GetInt(5)) {
-            MessageDisplay.Show(ResourceLookup.GetResourceString(90653) + settings.TempFolderPrefix + ResourceLookup.GetResourceString(90656) + rule, MessageCaptions.TertiaryValue, owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(90653) + settings.TempFolderPrefix + ResourceLookup.GetResourceString(90656) + rule, MessageCaptions.TertiaryValue, owner);
             return output;
         }
-        string findText = SingletonHolder044.Invoke(this, parts[ConstantTables.GetInt(1)]);
-        string replaceText = SingletonHolder044.Invoke(this, parts[ConstantTables.GetInt(3)]);
-        replaceText = SingletonHolder045.Invoke(replaceText);
+        string findText = NormalizeSpacing(parts[ConstantTables.GetInt(1)]);
+        string replaceText = NormalizeSpacing(parts[ConstantTables.GetInt(3)]);
+        replaceText = ReplaceSymbols(replaceText);
         try {
             int placement = (int)settings.CssPlacement;
             // One placement value makes this rule a no-op. Two values edit the external style
@@ -158,25 +158,25 @@ public partial class TextCleaner {
                 if (placement == ConstantTables.GetInt(3) || placement == ConstantTables.GetInt(39)) {
                     if (File.Exists(settings.CssFilePath)) {
                         string fileText = File.ReadAllText(settings.CssFilePath);
-                        Replacement fileReplacement = SingletonHolder046.Invoke(fileText, output);
-                        SingletonHolder047.Invoke(fileReplacement, findText, replaceText);
-                        fileText = SingletonHolder048.Invoke(fileReplacement);
+                        Replacement fileReplacement = new Replacement(fileText, output);
+                        fileReplacement.Configure(findText, replaceText);
+                        fileText = fileReplacement.SourceText;
                         // The file is written before the text is taken, so an exception in the
                         // next call leaves the file changed and the text unchanged.
                         File.WriteAllText(settings.CssFilePath, fileText);
-                        output = SingletonHolder049.Invoke(fileReplacement);
+                        output = fileReplacement.ResultText;
                     } else {
                         // When the external file is missing, the text is left as it was.
-                        MessageDisplay.Show(ResourceLookup.GetResourceString(90708) + settings.CssFilePath + ResourceLookup.GetResourceString(90723), MessageCaptions.PrimaryValue, owner);
+                        ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(90708) + settings.CssFilePath + ResourceLookup.GetResourceString(90723), MessageCaptions.PrimaryValue, owner);
                     }
                 } else {
-                    Replacement replacement = SingletonHolder046.Invoke(string.Empty, output);
-                    SingletonHolder047.Invoke(replacement, findText, replaceText);
-                    output = SingletonHolder049.Invoke(replacement);
+                    Replacement replacement = new Replacement(string.Empty, output);
+                    replacement.Configure(findText, replaceText);
+                    output = replacement.ResultText;
                 }
             }
         } catch (Exception ex) {
-            MessageDisplay.Show(ex.Message, ResourceLookup.GetResourceString(90638), owner);
+            ErrorReporter.ShowErrorMessage(ex.Message, ResourceLookup.GetResourceString(90638), owner);
         }
         return output;
     }
@@ -186,15 +186,15 @@ public partial class TextCleaner {
     /// this kind replaces the previous list.
     /// </summary>
     private string ReplaceListedWords(string output, string rule) {
-        rule = SingletonHolder043.Invoke(this, rule);
+        rule = NormalizeEnding(rule);
         char[] separators = new char[ConstantTables.GetInt(1)];
         separators[ConstantTables.GetInt(0)] = (char)ConstantTables.GetInt(286);
         string[] parts = rule.Split(separators);
         if (parts.Length != ConstantTables.GetInt(3)) {
-            MessageDisplay.Show(ResourceLookup.GetResourceString(90841) + settings.TempFolderPrefix + ResourceLookup.GetResourceString(90860) + rule, MessageCaptions.TertiaryValue, owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(90841) + settings.TempFolderPrefix + ResourceLookup.GetResourceString(90860) + rule, MessageCaptions.TertiaryValue, owner);
             return output;
         }
-        string words = SingletonHolder044.Invoke(this, parts[ConstantTables.GetInt(1)]);
+        string words = NormalizeSpacing(parts[ConstantTables.GetInt(1)]);
         try {
             WordSet = new Hashtable();
             // Input without the list separator is treated as one word. Blank input falls through
@@ -211,7 +211,7 @@ public partial class TextCleaner {
                         if (item.Trim().Length > ConstantTables.GetInt(0)) {
                             // Hashtable.Add throws on a duplicate word. The catch below reports it
                             // and returns the text unchanged.
-                            WordSet.Add(item, ConstantTables.GetInt(1));
+                            WordSet.Add(item.Trim(), ConstantTables.GetInt(1));
                         }
                     }
                 }
@@ -222,7 +222,7 @@ public partial class TextCleaner {
                 output = Regex.Replace(output, ResourceLookup.GetResourceString(90687), evaluator, (RegexOptions)ConstantTables.GetInt(11));
             }
         } catch (Exception ex) {
-            MessageDisplay.Show(ex.Message, ResourceLookup.GetResourceString(90826), owner);
+            ErrorReporter.ShowErrorMessage(ex.Message, ResourceLookup.GetResourceString(90826), owner);
         }
         return output;
     }
@@ -265,12 +265,12 @@ public partial class TextCleaner {
             // If the marker is already present, the existing block is replaced. Otherwise a new
             // block is inserted, so repeated runs don't stack blocks.
             if (Regex.IsMatch(output, ResourceLookup.GetResourceString(90767), (RegexOptions)ConstantTables.GetInt(1))) {
-                output = Regex.Replace(output, ResourceLookup.GetResourceString(90775), ResourceLookup.GetResourceString(90767) + content + ResourceLookup.GetResourceString(90785), RegexOptionsProvider.Invoke(this));
+                output = Regex.Replace(output, ResourceLookup.GetResourceString(90775), ResourceLookup.GetResourceString(90767) + content + ResourceLookup.GetResourceString(90785), GetRegexFlags());
             } else {
-                output = SingletonHolder050.Invoke(this, output, ResourceLookup.GetResourceString(90806), ResourceLookup.GetResourceString(90767) + content + ResourceLookup.GetResourceString(90785));
+                output = ReplaceWithPrefix(output, ResourceLookup.GetResourceString(90806), ResourceLookup.GetResourceString(90767) + content + ResourceLookup.GetResourceString(90785));
             }
         } catch (Exception ex) {
-            MessageDisplay.Show(ex.Message, MessageCaptions.PrimaryValue, owner);
+            ErrorReporter.ShowErrorMessage(ex.Message, MessageCaptions.PrimaryValue, owner);
         }
         return output;
     }
@@ -316,19 +316,19 @@ public partial class TextCleaner {
     /// must test for null before indexing.
     /// </summary>
     private string[] ParseRuleParts(string rule, int expectedCount, int checkedIndex) {
-        rule = SingletonHolder043.Invoke(this, rule);
+        rule = NormalizeEnding(rule);
         char[] separators = new char[ConstantTables.GetInt(1)];
         separators[ConstantTables.GetInt(0)] = (char)ConstantTables.GetInt(286);
         string[] parts = rule.Split(separators);
         if (parts.Length != expectedCount) {
-            MessageDisplay.Show(ResourceLookup.GetResourceString(90980) + settings.TempFolderPrefix + ResourceLookup.GetResourceString(90891) + rule, MessageCaptions.TertiaryValue, owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(90980) + settings.TempFolderPrefix + ResourceLookup.GetResourceString(90891) + rule, MessageCaptions.TertiaryValue, owner);
             return null;
         }
         // The validation runs only when checkedIndex passes this test, so callers can disable it
         // through the index they pass.
         if (checkedIndex > ConstantTables.GetInt(0)) {
             string value = parts[checkedIndex];
-            if (!SingletonHolder051.Invoke(this, value)) {
+            if (!IsWholeMatch(value)) {
                 string[] message = new string[ConstantTables.GetInt(4)];
                 message[ConstantTables.GetInt(0)] = ResourceLookup.GetResourceString(90980);
                 message[ConstantTables.GetInt(1)] = settings.TempFolderPrefix;
@@ -336,15 +336,15 @@ public partial class TextCleaner {
                 message[ConstantTables.GetInt(3)] = value;
                 message[ConstantTables.GetInt(39)] = ResourceLookup.GetResourceString(91003);
                 message[ConstantTables.GetInt(5)] = rule;
-                MessageDisplay.Show(string.Concat(message), MessageCaptions.PrimaryValue, owner);
+                ErrorReporter.ShowErrorMessage(string.Concat(message), MessageCaptions.PrimaryValue, owner);
                 return null;
             }
         }
         if (parts.Length >= ConstantTables.GetInt(3)) {
             // This part is transformed before the option comparison below, so the comparison sees
             // the transformed value.
-            parts[ConstantTables.GetInt(1)] = SingletonHolder044.Invoke(this, parts[ConstantTables.GetInt(1)]);
-            parts[ConstantTables.GetInt(1)] = SingletonHolder045.Invoke(parts[ConstantTables.GetInt(1)]);
+            parts[ConstantTables.GetInt(1)] = NormalizeSpacing(parts[ConstantTables.GetInt(1)]);
+            parts[ConstantTables.GetInt(1)] = ReplaceSymbols(parts[ConstantTables.GetInt(1)]);
         }
         if (parts.Length > ConstantTables.GetInt(1)) {
             string option = parts[ConstantTables.GetInt(1)];
@@ -353,12 +353,12 @@ public partial class TextCleaner {
             // long enough.
             if (option != ResourceLookup.GetResourceString(90904) && option != ResourceLookup.GetResourceString(90933) && option != ResourceLookup.GetResourceString(91078) && option != ResourceLookup.GetResourceString(91082)) {
                 if (parts.Length >= ConstantTables.GetInt(5)) {
-                    parts[ConstantTables.GetInt(3)] = SingletonHolder044.Invoke(this, parts[ConstantTables.GetInt(3)]);
-                    parts[ConstantTables.GetInt(3)] = SingletonHolder045.Invoke(parts[ConstantTables.GetInt(3)]);
+                    parts[ConstantTables.GetInt(3)] = NormalizeSpacing(parts[ConstantTables.GetInt(3)]);
+                    parts[ConstantTables.GetInt(3)] = ReplaceSymbols(parts[ConstantTables.GetInt(3)]);
                 }
                 if (parts.Length >= ConstantTables.GetInt(7)) {
-                    parts[ConstantTables.GetInt(5)] = SingletonHolder044.Invoke(this, parts[ConstantTables.GetInt(5)]);
-                    parts[ConstantTables.GetInt(5)] = SingletonHolder045.Invoke(parts[ConstantTables.GetInt(5)]);
+                    parts[ConstantTables.GetInt(5)] = NormalizeSpacing(parts[ConstantTables.GetInt(5)]);
+                    parts[ConstantTables.GetInt(5)] = ReplaceSymbols(parts[ConstantTables.GetInt(5)]);
                 }
             }
         }

@@ -8,32 +8,32 @@ public partial class TextCleaner
         string value = null;
         ArgumentKind kind = default;
         // A null result means the argument is dropped without any message to the user.
-        string[] parts = SingletonHolder052.hgu(this, argument, ConstantTables.GetInt(5), ConstantTables.GetInt(0));
+        string[] parts = ParseRuleParts(argument, ConstantTables.GetInt(5), ConstantTables.GetInt(0));
         if (parts != null)
         {
             string option = parts[ConstantTables.GetInt(1)];
             value = parts[ConstantTables.GetInt(3)];
-            kind = SingletonHolder053.hgw(this, option);
+            kind = FindAttributeIndex(option);
             // An option that maps to a setting kind is applied here and never reaches the
             // cleanup-action lookup below.
             if ((int)kind != ConstantTables.GetInt(39))
             {
-                SingletonHolder054.hgy(this, kind, value);
+                ApplyOption(kind, value);
                 return;
             }
-            CleanupAction action = SingletonHolder055.hha(this, option);
+            CleanupAction action = FindTagIndex(option);
             if ((int)action != ConstantTables.GetInt(159))
             {
                 // Only a rejected value for a recognised cleanup action gets this message. An
                 // argument that matches neither lookup falls through to the unknown-option
                 // message.
-                if (!SingletonHolder056.hhc(this, action, value))
+                if (!ApplyOption(action, value))
                 {
-                    MessageDisplay.hau(ResourceLookup.GetResourceString(91098) + argument, MessageCaptions.PrimaryValue, owner);
+                    ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(91098) + argument, MessageCaptions.PrimaryValue, owner);
                 }
                 return;
             }
-            MessageDisplay.hau(ResourceLookup.GetResourceString(91009) + argument + ResourceLookup.GetResourceString(91040) + settings.TempFolderPrefix, MessageCaptions.PrimaryValue, owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(91009) + argument + ResourceLookup.GetResourceString(91040) + settings.TempFolderPrefix, MessageCaptions.PrimaryValue, owner);
         }
     }
 
@@ -72,7 +72,7 @@ public partial class TextCleaner
                 message[ConstantTables.GetInt(2)] = ResourceLookup.GetResourceString(91250);
                 message[ConstantTables.GetInt(3)] = value;
                 message[ConstantTables.GetInt(39)] = ResourceLookup.GetResourceString(91145);
-                MessageDisplay.hau(string.Concat(message), MessageCaptions.PrimaryValue, owner);
+                ErrorReporter.ShowErrorMessage(string.Concat(message), MessageCaptions.PrimaryValue, owner);
             }
         }
         if ((int)kind == ConstantTables.GetInt(2))

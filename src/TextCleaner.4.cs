@@ -21,12 +21,12 @@ public partial class TextCleaner
             // ParseFlag takes the setting by ref, so each target must remain a field; turning it
             // into a property breaks these calls. The same holds for the out targets of TryParse
             // below.
-            SingletonHolder057.ParseFlag(this, value, ref settings.RemoveSimplifiedChineseFont);
+            ParseBooleanFlag(value, ref settings.MinifyContent);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(55))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.UseCustomImageFolder);
+            ParseBooleanFlag(value, ref settings.KeepHtmlComments);
             return true;
         }
         if (actionCode == 0)
@@ -87,19 +87,19 @@ public partial class TextCleaner
         }
         if (actionCode == ConstantTables.GetInt(14))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.HtmlParagraphPadding);
+            ParseBooleanFlag(value, ref settings.EmbedImages);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(3))
         {
             // The value is trimmed before parsing here. FormatLookup.Resolve and ParseColorOption
             // receive the raw value.
-            settings.DirectoryNameOption = SingletonHolder058.ParseDirectoryNameCase(value.Trim());
+            settings.ExportTemplate = ParseSwitchState(value.Trim());
             return true;
         }
         if (actionCode == ConstantTables.GetInt(28))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.RemoveCssComment);
+            ParseBooleanFlag(value, ref settings.KeepSourceFiles);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(85))
@@ -109,37 +109,37 @@ public partial class TextCleaner
             // is stored trimmed, with its casing kept.
             if (value.Trim().ToUpper() == ResourceLookup.GetResourceString(91173))
             {
-                settings.CustomFileName = ResourceLookup.GetResourceString(91173);
+                settings.PageNumberToken = ResourceLookup.GetResourceString(91173);
             }
             else
             {
-                settings.CustomFileName = value.Trim();
+                settings.PageNumberToken = value.Trim();
             }
             return true;
         }
         if (actionCode == ConstantTables.GetInt(70))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.RemoveUnsupportedStyles);
+            ParseBooleanFlag(value, ref settings.CreateSupportFiles);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(5))
         {
-            settings.CustomUserType = FormatLookup.Resolve(value);
+            settings.ImageFormat = ImageConverter.ParseImageType(value);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(7))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.CustomScript);
+            ParseBooleanFlag(value, ref settings.EmbedResources);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(6))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.CustomStyle);
+            ParseBooleanFlag(value, ref settings.CleanupTempFolder);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(296))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.CustomViewport);
+            ParseBooleanFlag(value, ref settings.OptimizeImages);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(4))
@@ -147,55 +147,55 @@ public partial class TextCleaner
             // int.TryParse accepts leading and trailing whitespace and a sign, so " 4 " parses as
             // 4 without Trim. When parsing fails it writes 0 into the field before the default is
             // assigned.
-            if (!int.TryParse(value, out settings.OutputThreadCount))
+            if (!int.TryParse(value, out settings.ImageResolution))
             {
-                MessageDisplay.Show(ResourceLookup.GetResourceString(91177) + value + ResourceLookup.GetResourceString(91361)
-                    + settings.FileName + ResourceLookup.GetResourceString(91378), MessageCaptions.PrimaryValue, owner);
+                ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(91177) + value + ResourceLookup.GetResourceString(91361)
+                    + settings.TempFolderPrefix + ResourceLookup.GetResourceString(91378), MessageCaptions.PrimaryValue, owner);
                 // GetInt(274) is also the action code of the column-count branch, so editing that
                 // table entry changes both.
-                settings.OutputThreadCount = ConstantTables.GetInt(274);
+                settings.ImageResolution = ConstantTables.GetInt(274);
             }
             // This check also runs after the parse fallback, so a default outside 1..GetInt(97)
             // would show a second message. Text like "0" or "-2" parses but fails here. It gets
             // the range message rather than the parse message, then the same default.
-            if (settings.OutputThreadCount < 1 || settings.OutputThreadCount > ConstantTables.GetInt(97))
+            if (settings.ImageResolution < 1 || settings.ImageResolution > ConstantTables.GetInt(97))
             {
-                MessageDisplay.Show(ResourceLookup.GetResourceString(91177) + value + ResourceLookup.GetResourceString(91361)
-                    + settings.FileName + ResourceLookup.GetResourceString(91272), MessageCaptions.PrimaryValue, owner);
-                settings.OutputThreadCount = ConstantTables.GetInt(274);
+                ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(91177) + value + ResourceLookup.GetResourceString(91361)
+                    + settings.TempFolderPrefix + ResourceLookup.GetResourceString(91272), MessageCaptions.PrimaryValue, owner);
+                settings.ImageResolution = ConstantTables.GetInt(274);
             }
             return true;
         }
         if (actionCode == ConstantTables.GetInt(89))
         {
-            if (!int.TryParse(value, out settings.OutputBreakLine))
+            if (!int.TryParse(value, out settings.MaxImageWidth))
             {
-                MessageDisplay.Show(ResourceLookup.GetResourceString(91462) + value + ResourceLookup.GetResourceString(91361)
-                    + settings.FileName + ResourceLookup.GetResourceString(91511), MessageCaptions.PrimaryValue, owner);
-                settings.OutputBreakLine = ConstantTables.GetInt(240);
+                ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(91462) + value + ResourceLookup.GetResourceString(91361)
+                    + settings.TempFolderPrefix + ResourceLookup.GetResourceString(91511), MessageCaptions.PrimaryValue, owner);
+                settings.MaxImageWidth = ConstantTables.GetInt(240);
             }
             // Zero or negative counts such as "-1" are replaced by the default without any
             // message, unlike a parse failure above.
-            if (settings.OutputBreakLine <= 0)
+            if (settings.MaxImageWidth <= 0)
             {
-                settings.OutputBreakLine = ConstantTables.GetInt(240);
+                settings.MaxImageWidth = ConstantTables.GetInt(240);
             }
             return true;
         }
         if (actionCode == ConstantTables.GetInt(19))
         {
-            settings.ColorOption = SingletonHolder059.ParseColorOption(value);
+            settings.CssPlacement = TextCleaner2.ParseCssType(value);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(13))
         {
             // Stored trimmed, unlike the other free-text settings, which keep the value verbatim.
-            settings.OutputSpecType = value.Trim();
+            settings.CssFileName = value.Trim();
             return true;
         }
         if (actionCode == ConstantTables.GetInt(161))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.WrapParagraphImages);
+            ParseBooleanFlag(value, ref settings.ApplyFileNameFilter);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(104))
@@ -205,10 +205,10 @@ public partial class TextCleaner
             // adds nothing to the text.
             if (value != null)
             {
-                settings.ReplacementText = value;
+                settings.FileNameSeparator = value;
                 return true;
             }
-            MessageDisplay.Show(ResourceLookup.GetResourceString(91405) + value + ResourceLookup.GetResourceString(91361) + settings.FileName,
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(91405) + value + ResourceLookup.GetResourceString(91361) + settings.TempFolderPrefix,
                 MessageCaptions.PrimaryValue, owner);
         }
         if (actionCode == ConstantTables.GetInt(239))
@@ -217,42 +217,42 @@ public partial class TextCleaner
             // names, including empty text, falls back to the member at GetInt(0).
             if (value.Trim().ToUpper() == ((WordCleaner.FileNameCase)ConstantTables.GetInt(1)).ToString())
             {
-                settings.ArticleFileNameOption = (WordCleaner.FileNameCase)ConstantTables.GetInt(1);
+                settings.FileNameCaseMode = (WordCleaner.FileNameCase)ConstantTables.GetInt(1);
             }
             else if (value.Trim().ToUpper() == ((WordCleaner.FileNameCase)ConstantTables.GetInt(2)).ToString())
             {
-                settings.ArticleFileNameOption = (WordCleaner.FileNameCase)ConstantTables.GetInt(2);
+                settings.FileNameCaseMode = (WordCleaner.FileNameCase)ConstantTables.GetInt(2);
             }
             else
             {
-                settings.ArticleFileNameOption = (WordCleaner.FileNameCase)ConstantTables.GetInt(0);
+                settings.FileNameCaseMode = (WordCleaner.FileNameCase)ConstantTables.GetInt(0);
             }
             return true;
         }
         if (actionCode == ConstantTables.GetInt(229))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.KeepImageSize);
+            ParseBooleanFlag(value, ref settings.UseTempFile);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(39))
         {
-            settings.ChooseLanguage = SingletonHolder060.ResolveLanguageCode(this, value);
+            settings.OutputExtension = ValidateTrimmedValue(value);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(1))
         {
-            // Whitespace-only input leaves the previous UrlPath untouched. Non-blank input is
+            // Whitespace-only input leaves the previous OutputFolder untouched. Non-blank input is
             // stored untrimmed and kept even when the folder does not exist. The warning is both
             // appended to ConvertMessages and shown.
             if (value.Trim().Length > 0)
             {
-                settings.UrlPath = value;
+                settings.OutputFolder = value;
                 if (!Directory.Exists(value))
                 {
-                    string message = ResourceLookup.GetResourceString(91435) + settings.FileName + ResourceLookup.GetResourceString(91591)
+                    string message = ResourceLookup.GetResourceString(91435) + settings.TempFolderPrefix + ResourceLookup.GetResourceString(91591)
                         + value + ResourceLookup.GetResourceString(91628);
                     settings.ConvertMessages += message;
-                    MessageDisplay.Show(message, MessageCaptions.TertiaryValue, owner);
+                    ErrorReporter.ShowErrorMessage(message, MessageCaptions.TertiaryValue, owner);
                 }
             }
             return true;
@@ -263,33 +263,33 @@ public partial class TextCleaner
             {
                 // The raw value is stored before the try block, so it stays in place if anything
                 // below throws.
-                settings.UrlRootPath = value;
+                settings.ImageFolder = value;
                 try
                 {
                     // On .NET Framework, Path.IsPathRooted throws ArgumentException for invalid
                     // path characters, and the catch below reports it.
-                    if (Path.IsPathRooted(settings.UrlRootPath))
+                    if (Path.IsPathRooted(settings.ImageFolder))
                     {
                         if (!Directory.Exists(value))
                         {
-                            string message = ResourceLookup.GetResourceString(91553) + settings.FileName + ResourceLookup.GetResourceString(91591)
+                            string message = ResourceLookup.GetResourceString(91553) + settings.TempFolderPrefix + ResourceLookup.GetResourceString(91591)
                                 + value + ResourceLookup.GetResourceString(91628);
                             settings.ConvertMessages += message;
-                            MessageDisplay.Show(message, MessageCaptions.TertiaryValue, owner);
+                            ErrorReporter.ShowErrorMessage(message, MessageCaptions.TertiaryValue, owner);
                         }
                     }
                     else
                     {
                         // Relative values go to ResolveVirtualDrive, and its result replaces the
                         // stored path. No existence check is made on that result here.
-                        settings.UrlRootPath = SingletonHolder061.ResolveVirtualDrive(this, settings.UrlRootPath);
+                        settings.ImageFolder = ValidateRootedPath(settings.ImageFolder);
                     }
                 }
                 catch (Exception ex)
                 {
                     // This message is only shown. Unlike the missing-folder case, it is not
                     // appended to ConvertMessages.
-                    MessageDisplay.Show(ResourceLookup.GetResourceString(91581) + settings.FileName + ResourceLookup.GetResourceString(91715)
+                    ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(91581) + settings.TempFolderPrefix + ResourceLookup.GetResourceString(91715)
                         + value + ResourceLookup.GetResourceString(91758) + ex.Message, MessageCaptions.TertiaryValue, owner);
                 }
             }
@@ -297,12 +297,12 @@ public partial class TextCleaner
         }
         if (actionCode == ConstantTables.GetInt(311))
         {
-            settings.WebRootStyle = value;
+            settings.CustomCss = value;
             return true;
         }
         if (actionCode == ConstantTables.GetInt(56))
         {
-            settings.WebRootSearchStyle = value;
+            settings.OutputFileName = value;
             return true;
         }
         // Encoding has no == operator of its own, so this compares references. It only matches
@@ -310,73 +310,73 @@ public partial class TextCleaner
         // into UTF-8 with the BOM flag set, and every other encoding clears the flag.
         if (actionCode == ConstantTables.GetInt(88))
         {
-            settings.HtmlFileEncoding = EncodingParser.Parse(value);
-            if (settings.HtmlFileEncoding == Encoding.Unicode)
+            settings.InputEncoding = EncodingParser.ParseEncoding(value);
+            if (settings.InputEncoding == Encoding.Unicode)
             {
-                settings.HtmlFileEncodingBom = true;
+                settings.PreserveLayout = true;
                 // Encoding.UTF8 carries a BOM preamble of its own, unlike the UTF8Encoding(false)
                 // used for non-HTML files below.
-                settings.HtmlFileEncoding = Encoding.UTF8;
+                settings.InputEncoding = Encoding.UTF8;
             }
             else
             {
-                settings.HtmlFileEncodingBom = false;
+                settings.PreserveLayout = false;
             }
             return true;
         }
         if (actionCode == ConstantTables.GetInt(36))
         {
-            settings.NonHtmlFileEncoding = EncodingParser.Parse(value);
+            settings.OutputEncoding = EncodingParser.ParseEncoding(value);
             // This compares code pages (1200 for UTF-16 little-endian) rather than instances, so
             // any UTF-16LE object matches whatever its BOM setting. The UTF8Encoding(false) put in
             // its place emits no preamble itself, so writing a BOM is left to the flag.
-            if (settings.NonHtmlFileEncoding.CodePage == Encoding.Unicode.CodePage)
+            if (settings.OutputEncoding.CodePage == Encoding.Unicode.CodePage)
             {
-                settings.NonHtmlFileEncodingBom = true;
-                settings.NonHtmlFileEncoding = new UTF8Encoding(false);
+                settings.ExportImages = true;
+                settings.OutputEncoding = new UTF8Encoding(false);
             }
             else
             {
-                settings.NonHtmlFileEncodingBom = false;
+                settings.ExportImages = false;
             }
             return true;
         }
         if (actionCode == ConstantTables.GetInt(11))
         {
-            settings.WebRootTempStyle = value;
+            settings.SectionTemplate = value;
             return true;
         }
         if (actionCode == ConstantTables.GetInt(41))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.RemoveEmptyParagraphs);
+            ParseBooleanFlag(value, ref settings.BackupOriginals);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(194))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.RemoveFontTags);
+            ParseBooleanFlag(value, ref settings.MinifyHtml);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(26))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.RemoveSpanTags);
+            ParseBooleanFlag(value, ref settings.PrettyPrintOutput);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(91))
         {
-            settings.ApolloSource = value;
+            settings.IndentString = value;
             return true;
         }
         if (actionCode == ConstantTables.GetInt(23))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.ConvertFullWidthChars);
+            ParseBooleanFlag(value, ref settings.UseCustomFileNames);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(112))
         {
-            // When parsing fails, int.TryParse sets ImageQuality to 0. This branch then does not
+            // When parsing fails, int.TryParse sets PageCounter to 0. This branch then does not
             // return, so control runs on through the remaining checks and the method ends with
             // false unless a later code matches. A parsed value gets no range check.
-            if (int.TryParse(value, out settings.ImageQuality))
+            if (int.TryParse(value, out settings.PageCounter))
             {
                 return true;
             }
@@ -385,15 +385,15 @@ public partial class TextCleaner
         {
             if (value.Trim().ToUpper() == ((HtmlEntityEncoder.ENTITY_TYPE)ConstantTables.GetInt(2)).ToString())
             {
-                settings.EntityType = (HtmlEntityEncoder.ENTITY_TYPE)ConstantTables.GetInt(2);
+                settings.EntityEncoding = (HtmlEntityEncoder.ENTITY_TYPE)ConstantTables.GetInt(2);
             }
             else if (value.Trim().ToUpper() == ((HtmlEntityEncoder.ENTITY_TYPE)ConstantTables.GetInt(1)).ToString())
             {
-                settings.EntityType = (HtmlEntityEncoder.ENTITY_TYPE)ConstantTables.GetInt(1);
+                settings.EntityEncoding = (HtmlEntityEncoder.ENTITY_TYPE)ConstantTables.GetInt(1);
             }
             else
             {
-                settings.EntityType = (HtmlEntityEncoder.ENTITY_TYPE)ConstantTables.GetInt(0);
+                settings.EntityEncoding = (HtmlEntityEncoder.ENTITY_TYPE)ConstantTables.GetInt(0);
             }
             return true;
         }
@@ -401,162 +401,162 @@ public partial class TextCleaner
         {
             if (value.Trim().ToUpper() == ((WordCleaner.EndlineType)ConstantTables.GetInt(1)).ToString())
             {
-                settings.LineEnding = (WordCleaner.EndlineType)ConstantTables.GetInt(1);
+                settings.LineEndingStyle = (WordCleaner.EndlineType)ConstantTables.GetInt(1);
             }
             else if (value.Trim().ToUpper() == ((WordCleaner.EndlineType)ConstantTables.GetInt(2)).ToString())
             {
-                settings.LineEnding = (WordCleaner.EndlineType)ConstantTables.GetInt(2);
+                settings.LineEndingStyle = (WordCleaner.EndlineType)ConstantTables.GetInt(2);
             }
             else
             {
-                settings.LineEnding = (WordCleaner.EndlineType)ConstantTables.GetInt(0);
+                settings.LineEndingStyle = (WordCleaner.EndlineType)ConstantTables.GetInt(0);
             }
             return true;
         }
         if (actionCode == ConstantTables.GetInt(60))
         {
-            settings.ApolloQueryTag = value;
+            settings.FileNameTemplate = value;
             return true;
         }
         if (actionCode == ConstantTables.GetInt(33))
         {
-            settings.ApolloBodyTag = value;
+            settings.ListSeparator = value;
             return true;
         }
         if (actionCode == ConstantTables.GetInt(64))
         {
-            settings.ApolloContentTag = value;
+            settings.QuoteMark = value;
             return true;
         }
         if (actionCode == ConstantTables.GetInt(15))
         {
-            settings.HtmlTitleTag = value;
+            settings.CodeMarker = value;
             return true;
         }
         if (actionCode == ConstantTables.GetInt(73))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.KeepBookmarks);
+            ParseBooleanFlag(value, ref settings.ReplaceIllegalChars);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(47))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.KeepComments);
+            ParseBooleanFlag(value, ref settings.EnableCache);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(51))
         {
-            settings.ApolloContentFile = value;
+            settings.SplitPattern = value;
             return true;
         }
         if (actionCode == ConstantTables.GetInt(313))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.KeepHyperlinks);
+            ParseBooleanFlag(value, ref settings.ShowProgress);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(117))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.KeepTableBorders);
+            ParseBooleanFlag(value, ref settings.UseBom);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(261))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.KeepTextBoxes);
+            ParseBooleanFlag(value, ref settings.DisableCache);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(105))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.KeepPageBreaks);
+            ParseBooleanFlag(value, ref settings.UseSubfolders);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(314))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.KeepHeaders);
+            ParseBooleanFlag(value, ref settings.AllowEmptyOutput);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(170))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.KeepFootnotes);
+            ParseBooleanFlag(value, ref settings.SuppressWarnings);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(58))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.KeepEndnotes);
+            ParseBooleanFlag(value, ref settings.EnableLogging);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(246))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.KeepLists);
+            ParseBooleanFlag(value, ref settings.KeepEmptyParagraphs);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(273))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.KeepFieldCodes);
+            ParseBooleanFlag(value, ref settings.ExportHeaders);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(315))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.KeepRevisions);
+            ParseBooleanFlag(value, ref settings.ExportNotes);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(87))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.KeepHiddenText);
+            ParseBooleanFlag(value, ref settings.IncludeHiddenText);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(160))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.KeepShapes);
+            ParseBooleanFlag(value, ref settings.ExportBookmarks);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(158))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.KeepCharts);
+            ParseBooleanFlag(value, ref settings.ExportHyperlinks);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(180))
         {
             if (value.Trim().ToUpper() == ((WordCleaner.ApolloMathMode)ConstantTables.GetInt(0)).ToString())
             {
-                settings.MathMode = (WordCleaner.ApolloMathMode)ConstantTables.GetInt(0);
+                settings.MathRendering = (WordCleaner.ApolloMathMode)ConstantTables.GetInt(0);
             }
             else if (value.Trim().ToUpper() == ((WordCleaner.ApolloMathMode)ConstantTables.GetInt(2)).ToString())
             {
-                settings.MathMode = (WordCleaner.ApolloMathMode)ConstantTables.GetInt(2);
+                settings.MathRendering = (WordCleaner.ApolloMathMode)ConstantTables.GetInt(2);
             }
             else
             {
-                settings.MathMode = (WordCleaner.ApolloMathMode)ConstantTables.GetInt(1);
+                settings.MathRendering = (WordCleaner.ApolloMathMode)ConstantTables.GetInt(1);
             }
             return true;
         }
         if (actionCode == ConstantTables.GetInt(113))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.SplitChapters);
+            ParseBooleanFlag(value, ref settings.AutoFitTables);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(176))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.GenerateToc);
+            ParseBooleanFlag(value, ref settings.SplitPagesIntoFiles);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(309))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.EmbedFonts);
+            ParseBooleanFlag(value, ref settings.MinifyCssOption);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(213))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.EmbedImages);
+            ParseBooleanFlag(value, ref settings.AllowOverwrite);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(110))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.UseCssClasses);
+            ParseBooleanFlag(value, ref settings.GenerateIndex);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(284))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.UseFixedLayout);
+            ParseBooleanFlag(value, ref settings.EmbedStyles);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(269))
@@ -580,90 +580,90 @@ public partial class TextCleaner
             // double.TryParse uses the current culture and allows thousands separators. Under
             // en-US "8,5" reads as 85, while under a comma-decimal culture it reads as 8.5. It
             // also accepts the culture's NaN and infinity symbols.
-            if (!double.TryParse(value, out settings.PdfPageWidth))
+            if (!double.TryParse(value, out settings.ImageScaleFactor))
             {
-                MessageDisplay.Show(ResourceLookup.GetResourceString(91675) + value + ResourceLookup.GetResourceString(91868)
-                    + settings.FileName + ResourceLookup.GetResourceString(91886), MessageCaptions.PrimaryValue, owner);
-                settings.PdfPageWidth = ConstantTables.GetDouble(8);
+                ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(91675) + value + ResourceLookup.GetResourceString(91868)
+                    + settings.TempFolderPrefix + ResourceLookup.GetResourceString(91886), MessageCaptions.PrimaryValue, owner);
+                settings.ImageScaleFactor = ConstantTables.GetDouble(8);
             }
             // Only a lower bound is enforced. A NaN width passes because every comparison with NaN
             // is false, and there is no upper bound.
-            if (settings.PdfPageWidth < ConstantTables.GetDouble(7))
+            if (settings.ImageScaleFactor < ConstantTables.GetDouble(7))
             {
-                settings.PdfPageWidth = ConstantTables.GetDouble(7);
+                settings.ImageScaleFactor = ConstantTables.GetDouble(7);
             }
             return true;
         }
         if (actionCode == ConstantTables.GetInt(275))
         {
-            if (!double.TryParse(value, out settings.PdfPageHeight))
+            if (!double.TryParse(value, out settings.ImageSpacing))
             {
-                MessageDisplay.Show(ResourceLookup.GetResourceString(91779) + value + ResourceLookup.GetResourceString(91868)
-                    + settings.FileName + ResourceLookup.GetResourceString(91974), MessageCaptions.PrimaryValue, owner);
-                settings.PdfPageHeight = ConstantTables.GetDouble(4);
+                ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(91779) + value + ResourceLookup.GetResourceString(91868)
+                    + settings.TempFolderPrefix + ResourceLookup.GetResourceString(91974), MessageCaptions.PrimaryValue, owner);
+                settings.ImageSpacing = ConstantTables.GetDouble(4);
             }
             // The height follows the same lower-bound-only rule as the width, so NaN and very
             // large heights pass unchanged.
-            if (settings.PdfPageHeight < ConstantTables.GetDouble(3))
+            if (settings.ImageSpacing < ConstantTables.GetDouble(3))
             {
-                settings.PdfPageHeight = ConstantTables.GetDouble(3);
+                settings.ImageSpacing = ConstantTables.GetDouble(3);
             }
             return true;
         }
         if (actionCode == ConstantTables.GetInt(22))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.UseApolloMargin);
+            ParseBooleanFlag(value, ref settings.ScaleImages);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(299))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.PdfMaintainLayout);
+            ParseBooleanFlag(value, ref settings.CustomMargins);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(167))
         {
             // Margins get no range check, so negative values are stored as parsed. Only unparsable
             // text is reported and replaced by the default.
-            if (!double.TryParse(value, out settings.PdfMarginBottom))
+            if (!double.TryParse(value, out settings.TopMarginMm))
             {
-                SingletonHolder062.ReportInvalidNumber(this, value);
-                settings.PdfMarginBottom = ConstantTables.GetDouble(8);
+                LogInvalidRule(value);
+                settings.TopMarginMm = ConstantTables.GetDouble(8);
             }
             return true;
         }
         if (actionCode == ConstantTables.GetInt(305))
         {
-            if (!double.TryParse(value, out settings.PdfMarginTop))
+            if (!double.TryParse(value, out settings.LeftMarginMm))
             {
-                SingletonHolder062.ReportInvalidNumber(this, value);
-                settings.PdfMarginTop = ConstantTables.GetDouble(8);
+                LogInvalidRule(value);
+                settings.LeftMarginMm = ConstantTables.GetDouble(8);
             }
             return true;
         }
         if (actionCode == ConstantTables.GetInt(166))
         {
-            if (!double.TryParse(value, out settings.PdfMarginLeft))
+            if (!double.TryParse(value, out settings.BottomMarginMm))
             {
-                SingletonHolder062.ReportInvalidNumber(this, value);
-                settings.PdfMarginLeft = ConstantTables.GetDouble(8);
+                LogInvalidRule(value);
+                settings.BottomMarginMm = ConstantTables.GetDouble(8);
             }
             return true;
         }
         if (actionCode == ConstantTables.GetInt(306))
         {
-            if (!double.TryParse(value, out settings.PdfMarginRight))
+            if (!double.TryParse(value, out settings.RightMarginMm))
             {
-                SingletonHolder062.ReportInvalidNumber(this, value);
-                settings.PdfMarginRight = ConstantTables.GetDouble(8);
+                LogInvalidRule(value);
+                settings.RightMarginMm = ConstantTables.GetDouble(8);
             }
             return true;
         }
         if (actionCode == ConstantTables.GetInt(274))
         {
             // Unparsable text yields 0 with no message shown. Negative counts are kept as parsed.
-            if (!int.TryParse(value, out settings.ColumnCount))
+            if (!int.TryParse(value, out settings.PaperSizeCode))
             {
-                settings.ColumnCount = 0;
+                settings.PaperSizeCode = 0;
             }
             return true;
         }
@@ -673,75 +673,75 @@ public partial class TextCleaner
             // at GetInt(1).
             if (value.Trim().ToUpper() == ((WordCleaner.PageOrientation)ConstantTables.GetInt(0)).ToString())
             {
-                settings.PdfPageOrientation = (WordCleaner.PageOrientation)ConstantTables.GetInt(0);
+                settings.PageOrientationSetting = (WordCleaner.PageOrientation)ConstantTables.GetInt(0);
             }
             else
             {
-                settings.PdfPageOrientation = (WordCleaner.PageOrientation)ConstantTables.GetInt(1);
+                settings.PageOrientationSetting = (WordCleaner.PageOrientation)ConstantTables.GetInt(1);
             }
             return true;
         }
         if (actionCode == ConstantTables.GetInt(258))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.ConvertImages);
+            ParseBooleanFlag(value, ref settings.ConvertSymbols);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(286))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.ResizeImages);
+            ParseBooleanFlag(value, ref settings.SkipMinify);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(271))
         {
             if (value.Trim().ToUpper() == ((WordCleaner.ImagesSaveType)ConstantTables.GetInt(0)).ToString())
             {
-                settings.ImageConvertExt = (WordCleaner.ImagesSaveType)ConstantTables.GetInt(0);
+                settings.ImageSaveMode = (WordCleaner.ImagesSaveType)ConstantTables.GetInt(0);
             }
             else if (value.Trim().ToUpper() == ((WordCleaner.ImagesSaveType)ConstantTables.GetInt(2)).ToString())
             {
-                settings.ImageConvertExt = (WordCleaner.ImagesSaveType)ConstantTables.GetInt(2);
+                settings.ImageSaveMode = (WordCleaner.ImagesSaveType)ConstantTables.GetInt(2);
             }
             else
             {
-                settings.ImageConvertExt = (WordCleaner.ImagesSaveType)ConstantTables.GetInt(1);
+                settings.ImageSaveMode = (WordCleaner.ImagesSaveType)ConstantTables.GetInt(1);
             }
             return true;
         }
         if (actionCode == ConstantTables.GetInt(18))
         {
             // Stored untrimmed, so surrounding spaces become part of the replacement text.
-            settings.StringReplaceInImage = value;
+            settings.ImageUrlPrefix = value;
             return true;
         }
         if (actionCode == ConstantTables.GetInt(312))
         {
             // Stored verbatim, so whitespace and an empty string are kept as the pattern.
-            settings.StringReplaceRegexInImage = value;
+            settings.FooterText = value;
             return true;
         }
         if (actionCode == ConstantTables.GetInt(248))
         {
-            settings.ApolloContentDir = value;
+            settings.HeaderText = value;
             return true;
         }
         if (actionCode == ConstantTables.GetInt(220))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.ReplaceTextInImages);
+            ParseBooleanFlag(value, ref settings.ShowWatermark);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(281))
         {
             if (value.Trim().ToUpper() == ((WordCleaner.HeadersAndFootersMode)ConstantTables.GetInt(0)).ToString())
             {
-                settings.HeadersAndFootersMode = (WordCleaner.HeadersAndFootersMode)ConstantTables.GetInt(0);
+                settings.HeaderFooterMode = (WordCleaner.HeadersAndFootersMode)ConstantTables.GetInt(0);
             }
             else if (value.Trim().ToUpper() == ((WordCleaner.HeadersAndFootersMode)ConstantTables.GetInt(1)).ToString())
             {
-                settings.HeadersAndFootersMode = (WordCleaner.HeadersAndFootersMode)ConstantTables.GetInt(1);
+                settings.HeaderFooterMode = (WordCleaner.HeadersAndFootersMode)ConstantTables.GetInt(1);
             }
             else
             {
-                settings.HeadersAndFootersMode = (WordCleaner.HeadersAndFootersMode)ConstantTables.GetInt(2);
+                settings.HeaderFooterMode = (WordCleaner.HeadersAndFootersMode)ConstantTables.GetInt(2);
             }
             return true;
         }
@@ -749,15 +749,15 @@ public partial class TextCleaner
         {
             if (value.Trim().ToUpper() == ((WordCleaner.ApolloListType)ConstantTables.GetInt(1)).ToString())
             {
-                settings.ListType = (WordCleaner.ApolloListType)ConstantTables.GetInt(1);
+                settings.ListStyle = (WordCleaner.ApolloListType)ConstantTables.GetInt(1);
             }
             else if (value.Trim().ToUpper() == ((WordCleaner.ApolloListType)ConstantTables.GetInt(2)).ToString())
             {
-                settings.ListType = (WordCleaner.ApolloListType)ConstantTables.GetInt(2);
+                settings.ListStyle = (WordCleaner.ApolloListType)ConstantTables.GetInt(2);
             }
             else
             {
-                settings.ListType = (WordCleaner.ApolloListType)ConstantTables.GetInt(0);
+                settings.ListStyle = (WordCleaner.ApolloListType)ConstantTables.GetInt(0);
             }
             return true;
         }
@@ -765,15 +765,15 @@ public partial class TextCleaner
         {
             if (value.Trim().ToUpper() == ((WordCleaner.PdfCompliance)ConstantTables.GetInt(0)).ToString())
             {
-                settings.PdfCompliance = (WordCleaner.PdfCompliance)ConstantTables.GetInt(0);
+                settings.PdfComplianceLevel = (WordCleaner.PdfCompliance)ConstantTables.GetInt(0);
             }
             else if (value.Trim().ToUpper() == ((WordCleaner.PdfCompliance)ConstantTables.GetInt(1)).ToString())
             {
-                settings.PdfCompliance = (WordCleaner.PdfCompliance)ConstantTables.GetInt(1);
+                settings.PdfComplianceLevel = (WordCleaner.PdfCompliance)ConstantTables.GetInt(1);
             }
             else
             {
-                settings.PdfCompliance = (WordCleaner.PdfCompliance)ConstantTables.GetInt(2);
+                settings.PdfComplianceLevel = (WordCleaner.PdfCompliance)ConstantTables.GetInt(2);
             }
             return true;
         }
@@ -795,32 +795,32 @@ public partial class TextCleaner
         }
         if (actionCode == ConstantTables.GetInt(120))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.PdfEncrypt);
+            ParseBooleanFlag(value, ref settings.EmbedFullFonts);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(308))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.PdfForbidPrint);
+            ParseBooleanFlag(value, ref settings.PreserveFormFields);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(163))
         {
-            SingletonHolder057.ParseFlag(this, value, ref settings.PdfAllowChangeDocument);
+            ParseBooleanFlag(value, ref settings.ExportStructure);
             return true;
         }
         if (actionCode == ConstantTables.GetInt(272))
         {
             if (value.Trim().ToUpper() == ((WordCleaner.PdfConversionMode)ConstantTables.GetInt(0)).ToString())
             {
-                settings.PdfConversionMode = (WordCleaner.PdfConversionMode)ConstantTables.GetInt(0);
+                settings.PdfMode = (WordCleaner.PdfConversionMode)ConstantTables.GetInt(0);
             }
             else if (value.Trim().ToUpper() == ((WordCleaner.PdfConversionMode)ConstantTables.GetInt(2)).ToString())
             {
-                settings.PdfConversionMode = (WordCleaner.PdfConversionMode)ConstantTables.GetInt(2);
+                settings.PdfMode = (WordCleaner.PdfConversionMode)ConstantTables.GetInt(2);
             }
             else
             {
-                settings.PdfConversionMode = (WordCleaner.PdfConversionMode)ConstantTables.GetInt(1);
+                settings.PdfMode = (WordCleaner.PdfConversionMode)ConstantTables.GetInt(1);
             }
             return true;
         }
@@ -828,15 +828,15 @@ public partial class TextCleaner
         {
             if (value.Trim().ToUpper() == ((WordCleaner.PropertyState)ConstantTables.GetInt(0)).ToString())
             {
-                settings.PropertyState = (WordCleaner.PropertyState)ConstantTables.GetInt(0);
+                settings.MetadataState = (WordCleaner.PropertyState)ConstantTables.GetInt(0);
             }
             else if (value.Trim().ToUpper() == ((WordCleaner.PropertyState)ConstantTables.GetInt(1)).ToString())
             {
-                settings.PropertyState = (WordCleaner.PropertyState)ConstantTables.GetInt(1);
+                settings.MetadataState = (WordCleaner.PropertyState)ConstantTables.GetInt(1);
             }
             else
             {
-                settings.PropertyState = (WordCleaner.PropertyState)ConstantTables.GetInt(2);
+                settings.MetadataState = (WordCleaner.PropertyState)ConstantTables.GetInt(2);
             }
             return true;
         }

@@ -9,7 +9,7 @@ public partial class TextCleaner
         // The active conversion profile is added to the message so the user can see which profile
         // the bad rule came from.
         string[] parts = new string[] { "Source format conversion is failed: ", message, "\r\nConversion profile: ", this.settings.TempFolderPrefix, ResourceLookup.GetResourceString(91941) };
-        MessageDisplay.hau(string.Concat(parts), MessageCaptions.PrimaryValue, this.owner);
+        ErrorReporter.ShowErrorMessage(string.Concat(parts), MessageCaptions.PrimaryValue, this.owner);
     }
 
     public string ValidateTrimmedValue(string value)
@@ -22,7 +22,7 @@ public partial class TextCleaner
         {
             return trimmed;
         }
-        MessageDisplay.hau(ResourceLookup.GetResourceString(92132) + trimmed + ResourceLookup.GetResourceString(92061), MessageCaptions.PrimaryValue, this.owner);
+        ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(92132) + trimmed + ResourceLookup.GetResourceString(92061), MessageCaptions.PrimaryValue, this.owner);
         // On failure a fixed resource value is returned instead of the input.
         return ResourceLookup.GetResourceString(88143);
     }
@@ -41,14 +41,14 @@ public partial class TextCleaner
             }
             catch (ArgumentException ex)
             {
-                MessageDisplay.hau(ResourceLookup.GetResourceString(88164) + trimmed + ResourceLookup.GetResourceString(88083) + ex.Message, MessageCaptions.PrimaryValue, this.owner);
+                ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88164) + trimmed + ResourceLookup.GetResourceString(88083) + ex.Message, MessageCaptions.PrimaryValue, this.owner);
                 // Callers get an empty string for a path with bad characters and for one that
                 // fails the pattern.
                 return string.Empty;
             }
             return trimmed;
         }
-        MessageDisplay.hau(ResourceLookup.GetResourceString(88164) + trimmed + ResourceLookup.GetResourceString(88284), MessageCaptions.PrimaryValue, this.owner);
+        ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88164) + trimmed + ResourceLookup.GetResourceString(88284), MessageCaptions.PrimaryValue, this.owner);
         return string.Empty;
     }
 
@@ -68,7 +68,7 @@ public partial class TextCleaner
         }
         // If neither keyword matches, the flag keeps its earlier value and the user only gets a
         // message.
-        MessageDisplay.hau(string.Concat(ResourceLookup.GetResourceString(88227), value, ResourceLookup.GetResourceString(88391)), MessageCaptions.TertiaryValue, this.owner);
+        ErrorReporter.ShowErrorMessage(string.Concat(ResourceLookup.GetResourceString(88227), value, ResourceLookup.GetResourceString(88391)), MessageCaptions.TertiaryValue, this.owner);
     }
 
     private CleanupAction FindTagIndex(string name)
@@ -105,225 +105,225 @@ public partial class TextCleaner
     private string ReplaceWithPattern(string html, string rule)
     {
         // A null result means the rule was not usable, and the markup is returned unchanged.
-        string[] parts = SingletonHolder052.hgu(this, rule, 5, 1);
+        string[] parts = ParseRuleParts(rule, 5, 1);
         if (parts != null)
         {
             // Fields 1 and 3 hold the name and the replacement. The other fields are not used
             // here.
             string replacement = parts[3];
             string name = parts[1];
-            // Every replacement in this class gets its options from RegexOptionsProvider.hco, so
+            // Every replacement in this class gets its options from GetRegexFlags, so
             // changing that affects all rules at once.
-            html = Regex.Replace(html, ResourceLookup.GetResourceString(88439) + name + ResourceLookup.GetResourceString(88435), replacement + ResourceLookup.GetResourceString(88327), RegexOptionsProvider.hco(this));
+            html = Regex.Replace(html, ResourceLookup.GetResourceString(88439) + name + ResourceLookup.GetResourceString(88435), replacement + ResourceLookup.GetResourceString(88327), GetRegexFlags());
         }
         return html;
     }
 
     private string ReplaceTagBlock(string html, string rule)
     {
-        rule = SingletonHolder043.hgc(this, rule);
+        rule = NormalizeEnding(rule);
         // The rule must split into exactly five fields. Only fields 1 and 3 are read, and any
         // other count is reported and leaves the markup unchanged.
         string[] parts = rule.Split((char)ConstantTables.GetInt(286));
         if (parts.Length != 5)
         {
-            MessageDisplay.hau(ResourceLookup.GetResourceString(88341) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88360) + rule, MessageCaptions.TertiaryValue, this.owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88341) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88360) + rule, MessageCaptions.TertiaryValue, this.owner);
             return html;
         }
         string name = parts[1];
-        // If hgs rejects the name, the rejected name is reported along with the profile, and the
+        // If IsWholeMatch rejects the name, the rejected name is reported along with the profile, and the
         // markup is returned as it came in.
-        if (SingletonHolder051.hgs(this, name))
+        if (IsWholeMatch(name))
         {
-            // The replacement goes through hge first and then hgg. The sibling rules use the same
+            // The replacement goes through NormalizeSpacing first and then ReplaceSymbols. The sibling rules use the same
             // order.
-            string replacement = SingletonHolder044.hge(this, parts[3]);
-            replacement = SingletonHolder045.hgg(replacement);
-            html = Regex.Replace(html, ResourceLookup.GetResourceString(88322) + name + ResourceLookup.GetResourceString(88321), replacement + ResourceLookup.GetResourceString(88342), RegexOptionsProvider.hco(this));
+            string replacement = NormalizeSpacing(parts[3]);
+            replacement = ReplaceSymbols(replacement);
+            html = Regex.Replace(html, ResourceLookup.GetResourceString(88322) + name + ResourceLookup.GetResourceString(88321), replacement + ResourceLookup.GetResourceString(88342), GetRegexFlags());
         }
         else
         {
-            MessageDisplay.hau(ResourceLookup.GetResourceString(88341) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88344) + name, MessageCaptions.TertiaryValue, this.owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88341) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88344) + name, MessageCaptions.TertiaryValue, this.owner);
         }
         return html;
     }
 
     private string ReplaceBlockVariant(string html, string rule)
     {
-        rule = SingletonHolder043.hgc(this, rule);
+        rule = NormalizeEnding(rule);
         string[] parts = rule.Split((char)ConstantTables.GetInt(286));
         if (parts.Length != 5)
         {
-            MessageDisplay.hau(ResourceLookup.GetResourceString(88532) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88555) + rule, MessageCaptions.TertiaryValue, this.owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88532) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88555) + rule, MessageCaptions.TertiaryValue, this.owner);
             return html;
         }
         string name = parts[1];
-        if (SingletonHolder051.hgs(this, name))
+        if (IsWholeMatch(name))
         {
-            string replacement = SingletonHolder044.hge(this, parts[3]);
-            replacement = SingletonHolder045.hgg(replacement);
-            html = Regex.Replace(html, ResourceLookup.GetResourceString(88377) + name + ResourceLookup.GetResourceString(88517), ResourceLookup.GetResourceString(88521) + replacement, RegexOptionsProvider.hco(this));
+            string replacement = NormalizeSpacing(parts[3]);
+            replacement = ReplaceSymbols(replacement);
+            html = Regex.Replace(html, ResourceLookup.GetResourceString(88377) + name + ResourceLookup.GetResourceString(88517), ResourceLookup.GetResourceString(88521) + replacement, GetRegexFlags());
         }
         else
         {
-            MessageDisplay.hau(ResourceLookup.GetResourceString(88532) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88539) + name, MessageCaptions.TertiaryValue, this.owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88532) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88539) + name, MessageCaptions.TertiaryValue, this.owner);
         }
         return html;
     }
 
     private string ApplyTagReplacement2(string html, string rule)
     {
-        rule = SingletonHolder043.hgc(this, rule);
+        rule = NormalizeEnding(rule);
         string[] parts = rule.Split((char)ConstantTables.GetInt(286));
         if (parts.Length != 5)
         {
-            MessageDisplay.hau(ResourceLookup.GetResourceString(88568) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88479) + rule, MessageCaptions.TertiaryValue, this.owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88568) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88479) + rule, MessageCaptions.TertiaryValue, this.owner);
             return html;
         }
         string name = parts[1];
-        if (SingletonHolder051.hgs(this, name))
+        if (IsWholeMatch(name))
         {
-            // Here hgg is not applied before handing over, unlike the other block rules.
-            // ReplaceWithPrefix runs hgg on its own argument.
-            string replacement = SingletonHolder044.hge(this, parts[3]);
-            html = SingletonHolder050.hgq(this, html, name, replacement);
+            // Here ReplaceSymbols is not applied before handing over, unlike the other block rules.
+            // ReplaceWithPrefix runs ReplaceSymbols on its own argument.
+            string replacement = NormalizeSpacing(parts[3]);
+            html = ReplaceWithPrefix(html, name, replacement);
         }
         else
         {
-            MessageDisplay.hau(ResourceLookup.GetResourceString(88568) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88463) + name, MessageCaptions.TertiaryValue, this.owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88568) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88463) + name, MessageCaptions.TertiaryValue, this.owner);
         }
         return html;
     }
 
     private string ReplaceWithPrefix(string html, string name, string replacement)
     {
-        replacement = SingletonHolder045.hgg(replacement);
-        return Regex.Replace(html, ResourceLookup.GetResourceString(88492) + name + ResourceLookup.GetResourceString(88491), ResourceLookup.GetResourceString(88496) + replacement, RegexOptionsProvider.hco(this));
+        replacement = ReplaceSymbols(replacement);
+        return Regex.Replace(html, ResourceLookup.GetResourceString(88492) + name + ResourceLookup.GetResourceString(88491), ResourceLookup.GetResourceString(88496) + replacement, GetRegexFlags());
     }
 
     private string ReplaceEnclosedBlocks(string html, string rule)
     {
-        rule = SingletonHolder043.hgc(this, rule);
+        rule = NormalizeEnding(rule);
         string[] parts = rule.Split((char)ConstantTables.GetInt(286));
         if (parts.Length != 5)
         {
-            MessageDisplay.hau(ResourceLookup.GetResourceString(88686) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88581) + rule, MessageCaptions.TertiaryValue, this.owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88686) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88581) + rule, MessageCaptions.TertiaryValue, this.owner);
             return html;
         }
         string name = parts[1];
-        if (SingletonHolder051.hgs(this, name))
+        if (IsWholeMatch(name))
         {
-            string value = SingletonHolder044.hge(this, parts[3]);
-            value = SingletonHolder045.hgg(value);
+            string value = NormalizeSpacing(parts[3]);
+            value = ReplaceSymbols(value);
             // The three passes share the same head and differ only in the tail. Each one runs on
             // the output of the one before, and all three write the same replacement.
-            html = Regex.Replace(html, string.Concat(ResourceLookup.GetResourceString(88511), name, ResourceLookup.GetResourceString(88506), value, ResourceLookup.GetResourceString(88643)), ResourceLookup.GetResourceString(88662), RegexOptionsProvider.hco(this));
-            html = Regex.Replace(html, string.Concat(ResourceLookup.GetResourceString(88511), name, ResourceLookup.GetResourceString(88506), value, ResourceLookup.GetResourceString(88661)), ResourceLookup.GetResourceString(88662), RegexOptionsProvider.hco(this));
-            html = Regex.Replace(html, string.Concat(ResourceLookup.GetResourceString(88511), name, ResourceLookup.GetResourceString(88506), value, ResourceLookup.GetResourceString(88664)), ResourceLookup.GetResourceString(88662), RegexOptionsProvider.hco(this));
+            html = Regex.Replace(html, string.Concat(ResourceLookup.GetResourceString(88511), name, ResourceLookup.GetResourceString(88506), value, ResourceLookup.GetResourceString(88643)), ResourceLookup.GetResourceString(88662), GetRegexFlags());
+            html = Regex.Replace(html, string.Concat(ResourceLookup.GetResourceString(88511), name, ResourceLookup.GetResourceString(88506), value, ResourceLookup.GetResourceString(88661)), ResourceLookup.GetResourceString(88662), GetRegexFlags());
+            html = Regex.Replace(html, string.Concat(ResourceLookup.GetResourceString(88511), name, ResourceLookup.GetResourceString(88506), value, ResourceLookup.GetResourceString(88664)), ResourceLookup.GetResourceString(88662), GetRegexFlags());
         }
         else
         {
-            MessageDisplay.hau(ResourceLookup.GetResourceString(88686) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88693) + name, MessageCaptions.TertiaryValue, this.owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88686) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88693) + name, MessageCaptions.TertiaryValue, this.owner);
         }
         return html;
     }
 
     private string RemoveEmptyTags(string html, string rule)
     {
-        rule = SingletonHolder043.hgc(this, rule);
+        rule = NormalizeEnding(rule);
         string[] parts = rule.Split((char)ConstantTables.GetInt(286));
         // This rule takes three fields and uses only field 1. No replacement value is read.
         if (parts.Length != 3)
         {
-            MessageDisplay.hau(ResourceLookup.GetResourceString(88608) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88775) + rule, MessageCaptions.TertiaryValue, this.owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88608) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88775) + rule, MessageCaptions.TertiaryValue, this.owner);
             return html;
         }
         string name = parts[1];
-        if (SingletonHolder051.hgs(this, name))
+        if (IsWholeMatch(name))
         {
             // The name is written back between the same leading text, so only the trailing part of
             // the match changes.
-            html = Regex.Replace(html, ResourceLookup.GetResourceString(88594) + name + ResourceLookup.GetResourceString(88592), ResourceLookup.GetResourceString(88594) + name + ResourceLookup.GetResourceString(88610), RegexOptionsProvider.hco(this));
+            html = Regex.Replace(html, ResourceLookup.GetResourceString(88594) + name + ResourceLookup.GetResourceString(88592), ResourceLookup.GetResourceString(88594) + name + ResourceLookup.GetResourceString(88610), GetRegexFlags());
         }
         else
         {
-            MessageDisplay.hau(ResourceLookup.GetResourceString(88608) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88631) + name, MessageCaptions.TertiaryValue, this.owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88608) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88631) + name, MessageCaptions.TertiaryValue, this.owner);
         }
         return html;
     }
 
     private string ReplaceSimpleTag(string html, string rule)
     {
-        rule = SingletonHolder043.hgc(this, rule);
+        rule = NormalizeEnding(rule);
         string[] parts = rule.Split((char)ConstantTables.GetInt(286));
         if (parts.Length != 5)
         {
-            MessageDisplay.hau(ResourceLookup.GetResourceString(88802) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88825) + rule, MessageCaptions.TertiaryValue, this.owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88802) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88825) + rule, MessageCaptions.TertiaryValue, this.owner);
             return html;
         }
         string name = parts[1];
-        if (SingletonHolder051.hgs(this, name))
+        if (IsWholeMatch(name))
         {
-            string replacement = SingletonHolder044.hge(this, parts[3]);
-            replacement = SingletonHolder045.hgg(replacement);
-            html = Regex.Replace(html, ResourceLookup.GetResourceString(88788) + name + ResourceLookup.GetResourceString(88787), ResourceLookup.GetResourceString(88792) + replacement + ResourceLookup.GetResourceString(88804), RegexOptionsProvider.hco(this));
+            string replacement = NormalizeSpacing(parts[3]);
+            replacement = ReplaceSymbols(replacement);
+            html = Regex.Replace(html, ResourceLookup.GetResourceString(88788) + name + ResourceLookup.GetResourceString(88787), ResourceLookup.GetResourceString(88792) + replacement + ResourceLookup.GetResourceString(88804), GetRegexFlags());
         }
         else
         {
-            MessageDisplay.hau(ResourceLookup.GetResourceString(88802) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88809) + name, MessageCaptions.TertiaryValue, this.owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88802) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88809) + name, MessageCaptions.TertiaryValue, this.owner);
         }
         return html;
     }
 
     private string ReplaceLinkedTag(string html, string rule)
     {
-        rule = SingletonHolder043.hgc(this, rule);
+        rule = NormalizeEnding(rule);
         string[] parts = rule.Split((char)ConstantTables.GetInt(286));
         // Seven fields are required, with name at 1, attribute at 3 and value at 5. The attribute
-        // goes into the pattern as written, without the hge or hgg steps that the value gets.
+        // goes into the pattern as written, without the NormalizeSpacing or ReplaceSymbols steps that the value gets.
         if (parts.Length != 7)
         {
-            MessageDisplay.hau(ResourceLookup.GetResourceString(88900) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88923) + rule, MessageCaptions.TertiaryValue, this.owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88900) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88923) + rule, MessageCaptions.TertiaryValue, this.owner);
             return html;
         }
         string name = parts[1];
-        if (SingletonHolder051.hgs(this, name))
+        if (IsWholeMatch(name))
         {
             string attribute = parts[3];
-            string value = SingletonHolder044.hge(this, parts[5]);
-            value = SingletonHolder045.hgg(value);
+            string value = NormalizeSpacing(parts[5]);
+            value = ReplaceSymbols(value);
             // The second pass runs on the result of the first, so text rewritten here is also seen
             // by the next pattern.
-            html = Regex.Replace(html, string.Concat(ResourceLookup.GetResourceString(88726), name, ResourceLookup.GetResourceString(88725), attribute, ResourceLookup.GetResourceString(88758)), ResourceLookup.GetResourceString(88751) + value + ResourceLookup.GetResourceString(88902), RegexOptionsProvider.hco(this));
-            html = Regex.Replace(html, string.Concat(ResourceLookup.GetResourceString(88726), name, ResourceLookup.GetResourceString(88725), attribute, ResourceLookup.GetResourceString(88735)), ResourceLookup.GetResourceString(88751) + value + ResourceLookup.GetResourceString(88744), RegexOptionsProvider.hco(this));
+            html = Regex.Replace(html, string.Concat(ResourceLookup.GetResourceString(88726), name, ResourceLookup.GetResourceString(88725), attribute, ResourceLookup.GetResourceString(88758)), ResourceLookup.GetResourceString(88751) + value + ResourceLookup.GetResourceString(88902), GetRegexFlags());
+            html = Regex.Replace(html, string.Concat(ResourceLookup.GetResourceString(88726), name, ResourceLookup.GetResourceString(88725), attribute, ResourceLookup.GetResourceString(88735)), ResourceLookup.GetResourceString(88751) + value + ResourceLookup.GetResourceString(88744), GetRegexFlags());
         }
         else
         {
-            MessageDisplay.hau(ResourceLookup.GetResourceString(88900) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88907) + name, MessageCaptions.TertiaryValue, this.owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88900) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88907) + name, MessageCaptions.TertiaryValue, this.owner);
         }
         return html;
     }
 
     private string ReplaceNestedTags(string html, string rule)
     {
-        rule = SingletonHolder043.hgc(this, rule);
+        rule = NormalizeEnding(rule);
         string[] parts = rule.Split((char)ConstantTables.GetInt(286));
         if (parts.Length != 7)
         {
-            MessageDisplay.hau(ResourceLookup.GetResourceString(88849) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88884) + rule, MessageCaptions.TertiaryValue, this.owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88849) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88884) + rule, MessageCaptions.TertiaryValue, this.owner);
             return html;
         }
         string name = parts[1];
-        if (SingletonHolder051.hgs(this, name))
+        if (IsWholeMatch(name))
         {
             string attribute = parts[3];
-            string value = SingletonHolder044.hge(this, parts[5]);
-            value = SingletonHolder045.hgg(value);
-            html = Regex.Replace(html, string.Concat(ResourceLookup.GetResourceString(88936), name, ResourceLookup.GetResourceString(88951), attribute, ResourceLookup.GetResourceString(88945)), ResourceLookup.GetResourceString(88843) + value + ResourceLookup.GetResourceString(88852), RegexOptionsProvider.hco(this));
+            string value = NormalizeSpacing(parts[5]);
+            value = ReplaceSymbols(value);
+            html = Regex.Replace(html, string.Concat(ResourceLookup.GetResourceString(88936), name, ResourceLookup.GetResourceString(88951), attribute, ResourceLookup.GetResourceString(88945)), ResourceLookup.GetResourceString(88843) + value + ResourceLookup.GetResourceString(88852), GetRegexFlags());
         }
         else
         {
-            MessageDisplay.hau(ResourceLookup.GetResourceString(88849) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88868) + name, MessageCaptions.TertiaryValue, this.owner);
+            ErrorReporter.ShowErrorMessage(ResourceLookup.GetResourceString(88849) + this.settings.TempFolderPrefix + ResourceLookup.GetResourceString(88868) + name, MessageCaptions.TertiaryValue, this.owner);
         }
         return html;
     }

@@ -8,9 +8,9 @@ public partial class TextCleaner
 {
 	public bool IsConservative = false;
 
-	public static string[] ActionNames;
+	public static string[] ActionNames = TextCleaner.NamesInValueOrder(typeof(CleanupAction));
 
-	public static string[] AttributeNames;
+	public static string[] AttributeNames = TextCleaner.NamesInValueOrder(typeof(ArgumentKind));
 
 	public const string On = "ON";
 
@@ -61,6 +61,11 @@ public partial class TextCleaner
 	public const string SetCustomHeader = "set_custom_header";
 
 	public const string SetCustomFooter = "set_custom_footer";
+
+	/// <summary>
+	/// Set for an unlicensed (demo) copy by SetSecurityValues; the batch run then slows down.
+	/// </summary>
+	public static bool superGridMode;
 
 	private DocumentConverter3 settings;
 
@@ -113,9 +118,9 @@ public partial class TextCleaner
 		string[] obj = new string[ConstantTables.GetInt(5)];
 		obj[ConstantTables.GetInt(0)] = "-fn=\"";
 		obj[ConstantTables.GetInt(1)] = TextCleaner.GetActionName(c);
-		obj[ConstantTables.GetInt(2)] = "\" -fs=";
+		obj[ConstantTables.GetInt(2)] = "\" -fs=\"";
 		obj[ConstantTables.GetInt(3)] = e;
-		obj[ConstantTables.GetInt(39)] = " ";
+		obj[ConstantTables.GetInt(39)] = "\" ";
 		return string.Concat(obj);
 	}
 
@@ -157,10 +162,48 @@ public partial class TextCleaner
 
 	private int passCount = ConstantTables.GetInt(1);
 
+	/// <summary>
+	/// Takes the licence state of this run before a batch starts.
+	/// </summary>
+	public void SetSecurityValues()
+	{
+		TextCleaner.superGridMode = this.owner.appType == WCWebService.AppType.Demo;
+	}
+
+	/// <summary>
+	/// Records the activation of this copy for the run. The licence stand-in grants no licence, so
+	/// a demo copy has no activation to record.
+	/// </summary>
+	public void CreateActivationFile(string path)
+	{
+	}
+
+	/// <summary>
+	/// The run's first log line: the conversion profile and where the output goes.
+	/// </summary>
+	public void LogHeader(string outputPath)
+	{
+		this.owner.AddAlertLineToConvertingLog?.Invoke(this.settings.TempFolderPrefix + " -> " + Path.GetDirectoryName(outputPath));
+	}
+
+	public static void doLog(object form, string text)
+	{
+		((WordCleaner.MainEasyForm)form).AddAlertLineToConvertingLog(text);
+	}
+
+	/// <summary>
+	/// Appends an error report (message, details, input file) to a log file named after the input
+	/// in the folder path.
+	/// </summary>
+	public static void writeToFile(string message, string details, string inputFile, string path)
+	{
+		File.AppendAllText(System.IO.Path.Combine(path, System.IO.Path.GetFileNameWithoutExtension(inputFile) + ".log"), inputFile + Environment.NewLine + message + Environment.NewLine + details + Environment.NewLine);
+	}
+
 	public TextCleaner()
 	{
-		this.settings = ConverterFactory.Create();
-		this.owner = SettingsFactory.Create();
+		this.settings = new DocumentConverter3();
+		this.owner = new AppSettings();
 	}
 
 	public TextCleaner(ref DocumentConverter3 op, ref AppSettings lg)
@@ -171,7 +214,7 @@ public partial class TextCleaner
 
 	public TextCleaner(ref AppSettings lg)
 	{
-		this.settings = ConverterFactory.Create();
+		this.settings = new DocumentConverter3();
 		this.owner = lg;
 	}
 
@@ -202,9 +245,9 @@ public partial class TextCleaner
 		string regexp = this.ReadTextFile(sCleaningRules, this.settings.InputEncoding);
 		if (regexp != null)
 		{
-			s = this.ApplyCleaningRules(s, regexp);
+			s = this.ApplyRules(s, regexp);
 		}
-		s = this.FinishCleaning(s);
+		s = this.EnsureLeadingHeader(s);
 		return s;
 	}
 
@@ -220,7 +263,7 @@ public partial class TextCleaner
 		// callers go on with empty text.
 		if (!File.Exists(path))
 		{
-			MessageDisplay.Show(path + ResourceLookup.GetResourceString(97628), MessageCaptions.PrimaryValue, this.owner);
+			ErrorReporter.ShowErrorMessage(path + ResourceLookup.GetResourceString(97628), MessageCaptions.PrimaryValue, this.owner);
 			return string.Empty;
 		}
 		// A null encoding falls back to the converter's input encoding.
@@ -238,9 +281,9 @@ public partial class TextCleaner
 		text = this.ApplyOutputFormatting(text, fUseNewRules);
 		if (sCleaningRules != null)
 		{
-			text = this.ApplyCleaningRules(text, sCleaningRules);
+			text = this.ApplyRules(text, sCleaningRules);
 		}
-		text = this.FinishCleaning(text);
+		text = this.EnsureLeadingHeader(text);
 		return text;
 	}
 
@@ -259,36 +302,36 @@ public partial class TextCleaner
 			// CompleteFooter still runs on the page text afterwards.
 			if ((int)this.settings.CssPlacement == ConstantTables.GetInt(39) || (int)this.settings.CssPlacement == ConstantTables.GetInt(3))
 			{
-				cleaner.AddFooterToFile(this.settings.CssFilePath, this.settings.FooterText);
+				cleaner.ReplaceInFile(this.settings.CssFilePath, this.settings.FooterText);
 			}
 			else
 			{
-				s = cleaner.AddFooter(s, this.settings.FooterText);
+				s = cleaner.RewriteMatches(s, this.settings.FooterText);
 			}
-			s = cleaner.CompleteFooter(s, this.settings.FooterText);
+			s = cleaner.ReplaceTagValues(s, this.settings.FooterText);
 		}
 		else if (this.settings.HeaderText.Trim().Length > ConstantTables.GetInt(0))
 		{
 			TextCleaner2 cleaner2 = new TextCleaner2();
 			if ((int)this.settings.CssPlacement == ConstantTables.GetInt(39) || (int)this.settings.CssPlacement == ConstantTables.GetInt(3))
 			{
-				cleaner2.AddHeaderToFile(this.settings.CssFilePath, this.settings.HeaderText);
+				cleaner2.ReplaceInFileWithPattern(this.settings.CssFilePath, this.settings.HeaderText);
 			}
 			else
 			{
-				s = cleaner2.AddHeader(s, this.settings.HeaderText);
+				s = cleaner2.ReplaceSpecialTokens(s, this.settings.HeaderText);
 			}
-			s = cleaner2.CompleteHeader(s, this.settings.HeaderText);
+			s = cleaner2.ApplyTransform(s, this.settings.HeaderText);
 		}
 		if (this.settings.ImageUrlPrefix.Trim().Length > ConstantTables.GetInt(0))
 		{
 			if ((int)this.settings.CssPlacement == ConstantTables.GetInt(39) || (int)this.settings.CssPlacement == ConstantTables.GetInt(3))
 			{
-				TextCleaner.ApplyImageUrlPrefixToFile(this.settings.CssFilePath, this.settings.ImageUrlPrefix);
+				TextCleaner2.AppendToFile(this.settings.CssFilePath, this.settings.ImageUrlPrefix);
 			}
 			else
 			{
-				s = TextCleaner.ApplyImageUrlPrefix(s, this.settings.ImageUrlPrefix);
+				s = TextCleaner2.InsertTextAtMarker(s, this.settings.ImageUrlPrefix);
 			}
 		}
 		if (this.settings.ShowWatermark)
@@ -297,7 +340,7 @@ public partial class TextCleaner
 			if ((int)this.settings.CssPlacement == ConstantTables.GetInt(39) || (int)this.settings.CssPlacement == ConstantTables.GetInt(3))
 			{
 				string text = File.ReadAllText(this.settings.CssFilePath);
-				string text2 = watermark.ApplyToFileText(text, s);
+				string text2 = watermark.ApplyKeyedRules(text, s);
 				// The stylesheet is rewritten only when the watermark changed its length, so an
 				// unchanged file is not touched.
 				if (text.Length != text2.Length)
@@ -307,7 +350,7 @@ public partial class TextCleaner
 			}
 			else
 			{
-				s = watermark.Apply(s);
+				s = watermark.ApplyRules(s);
 			}
 		}
 		return s;
@@ -319,14 +362,14 @@ public partial class TextCleaner
 		// fragments return before any CSS handling.
 		if (!this.settings.FragmentOnly || this.settings.KeepHtmlComments)
 		{
-			s = this.PrepareMarkup(s);
+			s = this.CleanHtml(s);
 		}
 		if (B_OLD)
 		{
 			// The old rule path applies the output format and then refreshes the output state from
 			// it.
-			s = this.ApplyOutputFormat(s, this.settings.OutputFormat);
-			this.UpdateOutputState();
+			s = this.ConvertDocument(s, this.settings.OutputFormat);
+			this.ReportIfFlagged();
 		}
 		if (this.settings.FragmentOnly && !this.settings.KeepHtmlComments)
 		{
@@ -336,20 +379,20 @@ public partial class TextCleaner
 		{
 			if ((int)this.settings.CssPlacement == ConstantTables.GetInt(39) || (int)this.settings.CssPlacement == ConstantTables.GetInt(3))
 			{
-				s = this.ApplyTemplateToExternalCss(s);
+				s = this.InsertSourceLink(s);
 			}
 			else if ((int)this.settings.CssPlacement == ConstantTables.GetInt(2))
 			{
-				s = this.ApplyEmbeddedCss(s);
+				s = this.ApplyStyleCleanup(s);
 			}
 		}
 		else if ((int)this.settings.CssPlacement == ConstantTables.GetInt(39) || (int)this.settings.CssPlacement == ConstantTables.GetInt(3))
 		{
-			s = this.ApplyExternalCss(s);
+			s = this.ApplyDocumentLinks(s);
 		}
 		else if ((int)this.settings.CssPlacement == ConstantTables.GetInt(2))
 		{
-			s = this.ApplyEmbeddedCss(s);
+			s = this.ApplyStyleCleanup(s);
 		}
 		return s;
 	}
@@ -363,7 +406,7 @@ public partial class TextCleaner
 		{
 			text += Path.GetFileName(this.settings.CssFilePath);
 		}
-		s = Regex.Replace(s, "base\\s*=\\s*\"([^\"1]+)\"", "base = \"" + text + "\"", (RegexOptions)ConstantTables.GetInt(1));
+		s = Regex.Replace(s, "base\\s*=\\s*\"([^\"]+)\"", "base = \"" + text + "\"", (RegexOptions)ConstantTables.GetInt(1));
 		return s;
 	}
 
@@ -384,7 +427,7 @@ public partial class TextCleaner
 		}
 		// EscapeUriString percent-encodes characters such as spaces, e.g. "my styles.css" becomes
 		// "my%20styles.css".
-		text = LineFormatter.Normalize(Uri.EscapeUriString(text));
+		text = System.Web.HttpUtility.UrlEncode(Uri.EscapeUriString(text));
 		s = this.InsertMarkup(s, ResourceLookup.GetResourceString(97675) + text + "\"></iframe>$0");
 		return s;
 	}
@@ -440,7 +483,7 @@ public partial class TextCleaner
 				{
 					if ((int)this.settings.CssPlacement == ConstantTables.GetInt(3) || (int)this.settings.CssPlacement == ConstantTables.GetInt(39))
 					{
-						s = this.ApplyExternalCss(s);
+						s = this.ApplyDocumentLinks(s);
 					}
 				}
 			}
@@ -456,7 +499,7 @@ public partial class TextCleaner
 				s = Regex.Replace(s, ResourceLookup.GetResourceString(98141), "", single);
 				if ((int)this.settings.OutputFormat == ConstantTables.GetInt(1))
 				{
-					s = this.ApplyFormatSpecificCleanup(s);
+					s = TextCleaner.CollapseBreaks(s);
 				}
 				s = Regex.Replace(s, ResourceLookup.GetResourceString(98156), ResourceLookup.GetResourceString(98242), multi);
 				// This replacement runs only when the pattern matches the counted number of times,
@@ -487,6 +530,47 @@ public partial class TextCleaner
 			s = Regex.Replace(s, ResourceLookup.GetResourceString(95069), ResourceLookup.GetResourceString(94977), multi);
 		}
 		return s;
+	}
+
+	/// <summary>
+	/// Option names indexed by enum value, so ActionNames[(int)c] names c; a value without a
+	/// member is named by its number.
+	/// </summary>
+	private static string[] NamesInValueOrder(Type enumType)
+	{
+		int max = 0;
+		foreach (object value in Enum.GetValues(enumType))
+		{
+			max = Math.Max(max, Convert.ToInt32(value));
+		}
+		string[] names = new string[max + 1];
+		for (int i = 0; i <= max; i++)
+		{
+			names[i] = Enum.ToObject(enumType, i).ToString();
+		}
+		return names;
+	}
+
+	private string RemovePattern(string s, string regex)
+	{
+		return Regex.Replace(s, regex, "", this.RegexFlags);
+	}
+
+	/// <summary>
+	/// Puts the markup in front of the closing head tag; the replacement ends with $0, which
+	/// writes the tag back.
+	/// </summary>
+	private string InsertMarkup(string s, string replacement)
+	{
+		return Regex.Replace(s, "</head>", replacement, RegexOptions.IgnoreCase);
+	}
+
+	/// <summary>
+	/// Drops the opening and closing tags of the element and keeps what they enclose.
+	/// </summary>
+	private string UnwrapTag(string s, string tag)
+	{
+		return Regex.Replace(s, "</?" + tag + "\\b[^>]*>", "", RegexOptions.IgnoreCase);
 	}
 
 	private string GetGroupUnlessBlank(Match m)
@@ -536,8 +620,8 @@ public partial class TextCleaner
 		this.settings.TempFolderPrefix = Path;
 		Encoding encoding = this.GetEncoding(Path);
 		string s = this.ReadTextFile(Path, encoding);
-		bool result = this.LoadSourceText(s);
-		this.settings.LastOutputFile = SingletonHolder001.Resolve(s, this.settings);
+		bool result = this.ParseOptions(s);
+		this.settings.LastOutputFile = TextExtractor.BuildReport(s, this.settings);
 		return result;
 	}
 

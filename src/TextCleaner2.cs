@@ -4,7 +4,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 
 /// <summary>
-/// Every public method first passes its keys string to SingletonHolder066.hhw, so allowedKeys
+/// Every public method first passes its keys string to LoadKeys, so allowedKeys
 /// reflects the most recent call. Calls on one instance should not overlap.
 /// </summary>
 internal class TextCleaner2
@@ -120,7 +120,7 @@ internal class TextCleaner2
 
     public string RewriteMatches(string text, string keys)
     {
-        SingletonHolder066.hhw(this, keys);
+        LoadKeys(keys);
         MatchEvaluator evaluator = new MatchEvaluator(ProcessCaptureMatch);
         return Regex.Replace(text, ResourceLookup.GetResourceString(84019), evaluator, (RegexOptions)ConstantTables.GetInt(11));
     }
@@ -131,8 +131,8 @@ internal class TextCleaner2
         {
             // Captures[0] is the whole matched text. It goes through hhy and then hia, the same
             // order ReplaceInFile uses.
-            string value = SingletonHolder067.hhy(this, match.Captures[ConstantTables.GetInt(0)].Value);
-            value = SingletonHolder068.hia(this, value);
+            string value = TransformText(match.Captures[ConstantTables.GetInt(0)].Value);
+            value = StripPattern(value);
             return value;
         }
         return match.Value;
@@ -156,7 +156,7 @@ internal class TextCleaner2
 
     public string ApplyTransform(string text, string keys)
     {
-        SingletonHolder066.hhw(this, keys);
+        LoadKeys(keys);
         MatchEvaluator transformEvaluator = new MatchEvaluator(TransformGroupMatch);
         // Two passes in order: the second pattern sees the output of the first.
         text = Regex.Replace(text, ResourceLookup.GetResourceString(84119), transformEvaluator, (RegexOptions)ConstantTables.GetInt(11));
@@ -169,7 +169,7 @@ internal class TextCleaner2
     {
         if (match.Groups.Count > ConstantTables.GetInt(1))
         {
-            string value = SingletonHolder067.hhy(this, match.Groups[ConstantTables.GetInt(1)].Value);
+            string value = TransformText(match.Groups[ConstantTables.GetInt(1)].Value);
             // A blank filtered value removes the whole match instead of leaving an empty wrapper.
             if (value.Trim().Length <= ConstantTables.GetInt(0))
             {
@@ -184,7 +184,7 @@ internal class TextCleaner2
     {
         if (match.Groups.Count > ConstantTables.GetInt(1))
         {
-            string value = SingletonHolder067.hhy(this, match.Groups[ConstantTables.GetInt(1)].Value);
+            string value = TransformText(match.Groups[ConstantTables.GetInt(1)].Value);
             if (value.Trim().Length <= ConstantTables.GetInt(0))
             {
                 return "";
@@ -202,10 +202,10 @@ internal class TextCleaner2
     {
         if (File.Exists(path) && keys.Trim().Length > ConstantTables.GetInt(0))
         {
-            SingletonHolder066.hhw(this, keys);
+            LoadKeys(keys);
             string text = File.ReadAllText(path);
-            text = SingletonHolder067.hhy(this, text);
-            text = SingletonHolder068.hia(this, text);
+            text = TransformText(text);
+            text = StripPattern(text);
             File.WriteAllText(path, text);
             return ConstantTables.GetInt(1) != 0;
         }
@@ -214,14 +214,14 @@ internal class TextCleaner2
 
     public string ReplaceSpecialTokens(string text, string keys)
     {
-        SingletonHolder066.hhw(this, keys);
+        LoadKeys(keys);
         MatchEvaluator evaluator = new MatchEvaluator(ProcessSpecialMatch);
         return Regex.Replace(text, ResourceLookup.GetResourceString(84154), evaluator, (RegexOptions)ConstantTables.GetInt(11));
     }
 
     public string ReplaceTagValues(string text, string keys)
     {
-        SingletonHolder066.hhw(this, keys);
+        LoadKeys(keys);
         MatchEvaluator evaluator = new MatchEvaluator(FilterGroupMatch);
         return Regex.Replace(text, ResourceLookup.GetResourceString(84305), evaluator, (RegexOptions)ConstantTables.GetInt(11));
     }
@@ -247,7 +247,7 @@ internal class TextCleaner2
     {
         if (match.Groups.Count > ConstantTables.GetInt(1))
         {
-            string value = SingletonHolder069.hic(this, match.Groups[ConstantTables.GetInt(1)].Value);
+            string value = FilterDeclarations(match.Groups[ConstantTables.GetInt(1)].Value);
             if (value.Trim().Length <= ConstantTables.GetInt(0))
             {
                 return "";
@@ -261,7 +261,7 @@ internal class TextCleaner2
     {
         if (match.Captures.Count > ConstantTables.GetInt(0))
         {
-            return SingletonHolder070.hie(this, match.Captures[ConstantTables.GetInt(0)].Value);
+            return RemoveKeyedRules(match.Captures[ConstantTables.GetInt(0)].Value);
         }
         return match.Value;
     }
@@ -270,9 +270,9 @@ internal class TextCleaner2
     {
         if (File.Exists(path) && keys.Trim().Length > ConstantTables.GetInt(0))
         {
-            SingletonHolder066.hhw(this, keys);
+            LoadKeys(keys);
             string text = File.ReadAllText(path);
-            text = SingletonHolder070.hie(this, text);
+            text = RemoveKeyedRules(text);
             File.WriteAllText(path, text);
             return ConstantTables.GetInt(1) != 0;
         }
@@ -282,7 +282,7 @@ internal class TextCleaner2
     private string TransformText(string text)
     {
         text = Regex.Replace(text, ResourceLookup.GetResourceString(84348), new MatchEvaluator(WrapFilteredGroup), (RegexOptions)ConstantTables.GetInt(11));
-        text = SingletonHolder068.hia(this, text);
+        text = StripPattern(text);
         return text;
     }
 
@@ -296,7 +296,7 @@ internal class TextCleaner2
         // Unlike FilterGroupMatch, this wraps the value even when the filtered value is blank.
         if (match.Groups.Count > ConstantTables.GetInt(1))
         {
-            string value = SingletonHolder069.hic(this, match.Groups[ConstantTables.GetInt(1)].Value);
+            string value = FilterDeclarations(match.Groups[ConstantTables.GetInt(1)].Value);
             return ResourceLookup.GetResourceString(84243) + value + ResourceLookup.GetResourceString(84254);
         }
         return match.Value;

@@ -8,12 +8,12 @@ class TextExtractor
         string result = string.Empty;
         // The template kind is fixed here. When no section is found, the method returns an empty
         // string.
-        SectionBlock section = TemplateLoader2.gcp(SettingsProvider2.gky(), sectionName, (TemplateKind)6);
+        SectionBlock section = SettingsProvider2.GetInstance().FindEntry(sectionName, (TemplateKind)6);
         if (section != null)
         {
             // The text is split on '\n' only, so a line can keep a trailing '\r'. The Trim below
             // removes it.
-            string[] lines = TemplateReader.gcr(section).Trim().Split(new char[] { '\n' });
+            string[] lines = section.Content.Trim().Split(new char[] { '\n' });
             for (int i = 0; i < lines.Length; i++)
             {
                 string line = lines[i];
@@ -35,12 +35,12 @@ class TextExtractor
 
     public static string GetTextOrEmpty(string sectionName, TemplateKind kind)
     {
-        SectionBlock section = TemplateLoader2.gcp(SettingsProvider2.gky(), sectionName, kind);
+        SectionBlock section = SettingsProvider2.GetInstance().FindEntry(sectionName, kind);
         if (section != null)
         {
             // A found section always ends with exactly one newline and a missing one gives an
             // empty string, so results can be concatenated directly.
-            return TemplateReader.gcr(section).Trim() + Environment.NewLine;
+            return section.Content.Trim() + Environment.NewLine;
         }
         return string.Empty;
     }
@@ -48,25 +48,25 @@ class TextExtractor
     // Writes the conversion settings as readable text
     public static string BuildReport(string name, DocumentConverter3 converter)
     {
-        string report = tf.gcd(name);
+        string report = ExtractCommentLines(name);
         report = report + Environment.NewLine + ResourceLookup.GetResourceString(109848) + Environment.NewLine + Environment.NewLine;
-        report = report + ResourceLookup.GetResourceString(109889) + KeyMapper.gen(converter.ExportTemplate) + Environment.NewLine;
+        report = report + ResourceLookup.GetResourceString(109889) + TextCleaner.SwitchStateToText(converter.ExportTemplate) + Environment.NewLine;
         report = report + ResourceLookup.GetResourceString(109879) + converter.OutputFormat.ToString() + Environment.NewLine;
-        report = report + ResourceLookup.GetResourceString(109917) + SingletonHolder174.hqe(converter.EmbedImages) + Environment.NewLine;
-        report = report + ResourceLookup.GetResourceString(109835) + SingletonHolder174.hqe(converter.MinifyContent) + Environment.NewLine;
-        report = report + ResourceLookup.GetResourceString(109947) + SingletonHolder174.hqe(converter.KeepSourceFiles) + Environment.NewLine;
+        report = report + ResourceLookup.GetResourceString(109917) + BoolToText(converter.EmbedImages) + Environment.NewLine;
+        report = report + ResourceLookup.GetResourceString(109835) + BoolToText(converter.MinifyContent) + Environment.NewLine;
+        report = report + ResourceLookup.GetResourceString(109947) + BoolToText(converter.KeepSourceFiles) + Environment.NewLine;
         // The page number token and support-file lines are written only when source files are
         // kept.
         if (converter.KeepSourceFiles)
         {
             report = report + ResourceLookup.GetResourceString(110023) + converter.PageNumberToken + Environment.NewLine;
-            report = report + ResourceLookup.GetResourceString(110036) + SingletonHolder174.hqe(converter.CreateSupportFiles) + Environment.NewLine;
+            report = report + ResourceLookup.GetResourceString(110036) + BoolToText(converter.CreateSupportFiles) + Environment.NewLine;
         }
         report = report + ResourceLookup.GetResourceString(110058) + converter.ImageFormat.ToString() + Environment.NewLine;
         report = report + ResourceLookup.GetResourceString(110075) + converter.ImageResolution.ToString() + Environment.NewLine;
-        report = report + ResourceLookup.GetResourceString(109962) + SingletonHolder174.hqe(converter.OptimizeImages) + Environment.NewLine;
-        report = report + ResourceLookup.GetResourceString(109989) + SingletonHolder174.hqe(converter.CleanupTempFolder) + Environment.NewLine;
-        report = report + ResourceLookup.GetResourceString(110015) + SingletonHolder174.hqe(converter.EmbedResources) + Environment.NewLine;
+        report = report + ResourceLookup.GetResourceString(109962) + BoolToText(converter.OptimizeImages) + Environment.NewLine;
+        report = report + ResourceLookup.GetResourceString(109989) + BoolToText(converter.CleanupTempFolder) + Environment.NewLine;
+        report = report + ResourceLookup.GetResourceString(110015) + BoolToText(converter.EmbedResources) + Environment.NewLine;
         // The maximum image width is reported only when resources are embedded.
         if (converter.EmbedResources)
         {
@@ -74,11 +74,11 @@ class TextExtractor
         }
         report = report + ResourceLookup.GetResourceString(110170) + converter.CssPlacement.ToString() + Environment.NewLine;
         report = report + ResourceLookup.GetResourceString(110134) + converter.OutputExtension + Environment.NewLine;
-        report = report + ResourceLookup.GetResourceString(110102) + SingletonHolder175.hqg(converter.InputEncoding) + Environment.NewLine;
-        report = report + ResourceLookup.GetResourceString(110180) + SingletonHolder175.hqg(converter.OutputEncoding) + Environment.NewLine;
+        report = report + ResourceLookup.GetResourceString(110102) + converter.InputEncoding.EncodingName + Environment.NewLine;
+        report = report + ResourceLookup.GetResourceString(110180) + converter.OutputEncoding.EncodingName + Environment.NewLine;
         report = report + ResourceLookup.GetResourceString(110118) + converter.EntityEncoding.ToString() + Environment.NewLine;
         report = report + ResourceLookup.GetResourceString(110086) + converter.LineEndingStyle.ToString() + Environment.NewLine;
-        report = report + ResourceLookup.GetResourceString(110196) + SingletonHolder174.hqe(converter.BackupOriginals) + Environment.NewLine;
+        report = report + ResourceLookup.GetResourceString(110196) + BoolToText(converter.BackupOriginals) + Environment.NewLine;
         // A null or empty file name template is left out of the report.
         if (converter.FileNameTemplate != null && converter.FileNameTemplate.Length > 0)
         {

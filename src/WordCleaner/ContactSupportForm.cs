@@ -7,7 +7,7 @@ namespace WordCleaner
 {
 	public class ContactSupportForm : DevComponents.DotNetBar.Office2007Form
 	{
-		private RegisteredAppType appType;
+		private RegisteredAppType appType = RegisteredAppType.Unregistered;
 
 		/// <summary>
 		/// Set only after a successful registration, so a caller can read it once the dialog has
@@ -40,7 +40,7 @@ namespace WordCleaner
 				MessageBox.Show(x.Message, MessageCaptions.PrimaryValue);
 			}
 			// The register link is hidden only for Server.
-			if (appType != RegisteredAppType.Server)
+			if (appType != RegisteredAppType.SERVER)
 			{
 				registerLabel.Visible = true;
 			}
@@ -57,7 +57,7 @@ namespace WordCleaner
 			{
 				text2 = ResourceLookup.GetResourceString(6585) + TrialDaysText.GetText();
 				licenseButton.Enabled = true;
-				if (appType == RegisteredAppType.Server)
+				if (appType == RegisteredAppType.SERVER)
 				{
 					text = ResourceLookup.GetResourceString(6734);
 				}
@@ -110,12 +110,12 @@ namespace WordCleaner
 
 		private void CopyInfoButton_Click(object sender, EventArgs e)
 		{
-			Clipboard.SetText(DiagnosticsTextSource.GetText());
+			Clipboard.SetText(GetDiagnosticsInfo());
 		}
 		private void OpenFolderButton_Click(object sender, EventArgs e)
 		{
-			OutputFolder folder = PathFactory.Create();
-			Process.Start(DirectoryReader.GetPath(folder));
+			OutputFolder folder = new OutputFolder();
+			Process.Start(folder.OutputPath);
 		}
 
 		private void CloseButton_Click(object sender, EventArgs e)

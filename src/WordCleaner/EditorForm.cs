@@ -46,7 +46,9 @@ namespace WordCleaner
 		private void formClosingEvent(object sender, FormClosingEventArgs e)
 		{
 			// Cancelling keeps the form from being disposed, so this instance can be shown again;
-			// the window is only hidden.
+			// the window is only hidden. Application exit and shutdown close it for real.
+			if (e.CloseReason != CloseReason.UserClosing)
+				return;
 			e.Cancel = true;
 			saveFormLocationAndSize();
 			this.Hide();
@@ -73,14 +75,14 @@ namespace WordCleaner
 		{
 			// The maximized flag is always stored, but size and location are stored only in the
 			// normal state, so the maximized bounds never overwrite the last normal bounds.
-			DCPSettings.store(CommonFun.mainSettingsLogProvider, "EditorForm.WindowState", (base.WindowState == FormWindowState.Maximized));
+			Properties.Settings.Default.EditorFormMaximized = (base.WindowState == FormWindowState.Maximized);
 
 			if (base.WindowState != FormWindowState.Maximized)
 			{
-				DCPSettings.store(CommonFun.mainSettingsLogProvider, "EditorForm.WindowSize", this.Size);
-				DCPSettings.store(CommonFun.mainSettingsLogProvider, "EditorForm.WindowLocation", this.Location);
+				Properties.Settings.Default.EditorFormSize = this.Size;
+				Properties.Settings.Default.EditorFormPositon = this.Location;
 			}
-			CommonFun.mainSettingsLogProvider.Save();
+			Properties.Settings.Default.Save();
 		}
 		/// <summary>
 		/// 保存到原始文件
@@ -178,7 +180,7 @@ namespace WordCleaner
 		private void formLoadEvent(object sender, EventArgs e)
 		{
             int intRestoreMaximized;
-            if ((bool)DCPSettings.restore<bool>(CommonFun.mainSettingsLogProvider, "EditorForm.WindowState", false))
+            if ((bool)Properties.Settings.Default.EditorFormMaximized)
             {
                 intRestoreMaximized = 0;
             }
@@ -195,26 +197,26 @@ namespace WordCleaner
 			}
 			WindowState = FormWindowState.Normal;
 
-            System.Drawing.Size size = (System.Drawing.Size)DCPSettings.restore<System.Drawing.Size>(CommonFun.mainSettingsLogProvider, "EditorForm.WindowSize", new System.Drawing.Size(1, 1));
-            // The default Size(1, 1) is applied as is; the stored size is used only when width and
-            // height are both above zero.
+            System.Drawing.Size size = (System.Drawing.Size)Properties.Settings.Default.EditorFormSize;
+            // The stored size is used only when width and height are both above zero, so the
+            // default Size(0, 0) keeps the designer's size.
             if (size.Width > 0)
             {
-                size = (System.Drawing.Size)DCPSettings.restore<System.Drawing.Size>(CommonFun.mainSettingsLogProvider, "EditorForm.WindowSize", new System.Drawing.Size(1, 1));
+                size = (System.Drawing.Size)Properties.Settings.Default.EditorFormSize;
                 if (size.Height > 0)
                 {
-                    Size = (System.Drawing.Size)DCPSettings.restore<System.Drawing.Size>(CommonFun.mainSettingsLogProvider, "EditorForm.WindowSize", new System.Drawing.Size(1, 1));
+                    Size = (System.Drawing.Size)Properties.Settings.Default.EditorFormSize;
                 }
             }
-            Point point = (Point)DCPSettings.restore<Point>(CommonFun.mainSettingsLogProvider, "EditorForm.WindowLocation", new Point(-1, -1));
-			// The default Point(-1, -1) fails this test, so without a stored location the form
+            Point point = (Point)Properties.Settings.Default.EditorFormPositon;
+			// The default Point(-1, 1) fails this test, so without a stored location the form
 			// keeps its CenterScreen start position.
 			if (point.X >= 0)
 			{
-				point= (Point)DCPSettings.restore<Point>(CommonFun.mainSettingsLogProvider, "EditorForm.WindowLocation", new Point(-1, -1));
+				point= (Point)Properties.Settings.Default.EditorFormPositon;
                 if (point.Y >= 0)
                 {
-                    Location = (Point)DCPSettings.restore<Point>(CommonFun.mainSettingsLogProvider, "EditorForm.WindowLocation", new Point(-1, -1));
+                    Location = (Point)Properties.Settings.Default.EditorFormPositon;
                 }
             }
 		}
@@ -380,7 +382,7 @@ namespace WordCleaner
 			this.textEditor.Name = "richTextBox";
 			this.textEditor.Size = new System.Drawing.Size(187, 227);
 			this.textEditor.TabIndex = 39;
-			base.AutoScaleDimensions = new System.Drawing.SizeF(5f, 6f);
+			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			base.ClientSize = new System.Drawing.Size(187, 188);
 			base.Controls.Add(pnlEditor);

@@ -3,7 +3,6 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Metro;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using DevComponents.DotNetBar.SuperGrid;
-using Microsoft.Office.Interop.Word;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -283,10 +282,10 @@ namespace WordCleaner
             // 
             // cleanRadialItem
             // 
-            this.cleanRadialItem.AccessibleName = global::WordCleaner.Settings.Default.defaultId;
-            this.cleanRadialItem.AccessibleRole = global::WordCleaner.Settings.Default.defaultRole;
-            this.cleanRadialItem.DataBindings.Add(new System.Windows.Forms.Binding("AccessibleName", global::WordCleaner.Settings.Default, "defaultId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.cleanRadialItem.DataBindings.Add(new System.Windows.Forms.Binding("AccessibleRole", global::WordCleaner.Settings.Default, "defaultRole", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cleanRadialItem.AccessibleName = global::WordCleaner.Properties.Settings.Default.createtemplate;
+            this.cleanRadialItem.AccessibleRole = global::WordCleaner.Properties.Settings.Default.pushbutton;
+            this.cleanRadialItem.DataBindings.Add(new System.Windows.Forms.Binding("AccessibleName", global::WordCleaner.Properties.Settings.Default, "createtemplate", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cleanRadialItem.DataBindings.Add(new System.Windows.Forms.Binding("AccessibleRole", global::WordCleaner.Properties.Settings.Default, "pushbutton", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cleanRadialItem.Name = "cleanRadialItem";
             this.cleanRadialItem.Symbol = "";
             this.cleanRadialItem.Text = "open document";

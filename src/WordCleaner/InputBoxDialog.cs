@@ -63,7 +63,7 @@ public class InputBoxDialog : Office2007Form
 		SuspendLayout();
 		btnOK.AccessibleRole = AccessibleRole.PushButton;
 		btnOK.DialogResult = DialogResult.OK;
-		btnOK.Location = new System.Drawing.Point(228, 24);
+		btnOK.Location = new System.Drawing.Point(140, 100);
 		btnOK.Name = "btnOK";
 		btnOK.Size = new System.Drawing.Size(79, 24);
 		btnOK.TabIndex = 1;
@@ -71,23 +71,23 @@ public class InputBoxDialog : Office2007Form
 		btnOK.Click += btnOK_Click;
 		btnCancel.AccessibleRole = AccessibleRole.PushButton;
 		btnCancel.DialogResult = DialogResult.Cancel;
-		btnCancel.Location = new System.Drawing.Point(228, 229);
+		btnCancel.Location = new System.Drawing.Point(226, 100);
 		btnCancel.Name = "btnCancel";
 		btnCancel.Size = new System.Drawing.Size(79, 24);
 		btnCancel.TabIndex = 2;
 		btnCancel.Text = "Cancel";
 		btnCancel.Click += btnCancel_Click;
-		txtInput.Location = new System.Drawing.Point(89, 97);
+		txtInput.Location = new System.Drawing.Point(12, 66);
 		txtInput.Name = "txtInput";
-		txtInput.Size = new System.Drawing.Size(118, 41);
+		txtInput.Size = new System.Drawing.Size(293, 20);
 		txtInput.TabIndex = 0;
 		txtInput.KeyUp += txtInput_KeyUp;
-		lblPrompt.Location = new System.Drawing.Point(89, 28);
+		lblPrompt.Location = new System.Drawing.Point(12, 12);
 		lblPrompt.Name = "lblPrompt";
-		lblPrompt.Size = new System.Drawing.Size(230, 167);
+		lblPrompt.Size = new System.Drawing.Size(293, 48);
 		lblPrompt.TabIndex = 3;
-		base.AutoScaleBaseSize = new System.Drawing.Size(5, 28);
-		base.ClientSize = new System.Drawing.Size(231, 232);
+		base.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+		base.ClientSize = new System.Drawing.Size(317, 136);
 		base.Controls.Add(lblPrompt);
 		base.Controls.Add(txtInput);
 		base.Controls.Add(btnCancel);
@@ -175,6 +175,11 @@ public class InputBoxDialog : Office2007Form
 	private void btnCancel_Click(object c, EventArgs e)
 	{
 		Close();
+	}
+
+	public string ReturnString()
+	{
+		return InputResponse;
 	}
 
 	private void txtInput_KeyUp(object c, KeyEventArgs e)

@@ -63,7 +63,7 @@ namespace WordCleaner
                 MainEasyForm fm = this;
 				// The counter shows the total across all loads, not just this batch.
 				int i = _settings.InputFileList.Count;
-                fm.setGridCountStatus(i.ToString() + " documents in grid. ", false);
+                fm.SetStatusText(i.ToString() + " documents in grid. ", false);
 
                 if (copyBackSwitch.Value)
 				{
@@ -75,7 +75,7 @@ namespace WordCleaner
 						FileGrid.PrimaryGrid.SetSelectedRows(gridCount, newCount - gridCount, true);
 					}
 
-					setGridStatus(true);
+					ConvertFiles(true);
 				}
 			}
 			catch (Exception ex)
@@ -141,12 +141,12 @@ namespace WordCleaner
 		/// </summary>
 		private void OnSettingsClick(object sender, EventArgs e)
 		{
-			settingsForm.OpenSettings(_settings);
+			settingsForm.ShowDialog(this);
 			ShowLog = AppSettings.GetBool(SettingKeys.ShowLog);
 
 			// If the output folder was changed in settings, the output path is cleared and the
 			// list is opened so a new choice is made.
-			if (baseFolder.Path != AppSettings.GetString(SettingKeys.OutputFolderPath))
+			if (baseFolder.OutputPath != AppSettings.GetString(SettingKeys.OutputDirectory))
 			{
 				baseFolder = new OutputFolder();
 				Refresh();
@@ -159,17 +159,17 @@ namespace WordCleaner
 
 		private void OnOpenLinkClick(object sender, EventArgs e)
 		{
-			OpenLink();
+			BrowseFolder();
 		}
 
 		private void OnShowAboutClick(object sender, EventArgs e)
 		{
-			ShowAbout();
+			ConvertFiles2();
 		}
 
 		private void OnRefreshClick(object sender, EventArgs e)
 		{
-			setGridStatus(false);
+			ConvertFiles(false);
 		}
 
 
@@ -192,7 +192,7 @@ namespace WordCleaner
 
 				DateTime t1 = DateTime.Now;
 
-				WriteLogMessage("Load: " + t1.ToShortTimeString());
+				AppendToConvertingLog("Load: " + t1.ToShortTimeString());
 
 				// The chosen folder is remembered so the next browse starts there.
 				AppSettings.SetString(SettingKeys.LastFolder, folderBrowser.SelectedPath);
@@ -238,7 +238,7 @@ namespace WordCleaner
 				// Update grid counter
 				MainEasyForm fm = this;
 				int i = _settings.InputFileList.Count;
-				fm.setGridCountStatus(i.ToString() + ResourceLookup.GetResourceString(6055), false);
+				fm.SetStatusText(i.ToString() + ResourceLookup.GetResourceString(6055), false);
 
 				if (copyBackSwitch.Value)
 				{
@@ -248,7 +248,7 @@ namespace WordCleaner
 						FileGrid.PrimaryGrid.SetSelectedRows(gridCount, newCount - gridCount, true);
 					}
 
-					setGridStatus(true);
+					ConvertFiles(true);
 				}
 			}
 		}
@@ -327,7 +327,7 @@ namespace WordCleaner
 	                    lastDestinationFolder = CustomFolder;
 	                }
 
-					string destFolder = _converters.GetDestinationFolder(file, _settings, lastDestinationFolder);
+					string destFolder = _converters.ComputeOutputPath(file, _settings, lastDestinationFolder);
 
 
 	                // Fill grid with INPUT and OUTPUT files separately
@@ -347,7 +347,7 @@ namespace WordCleaner
 							if (_settings.ConversionHistoryFilenames.ContainsKey(destFolder))
 							{
 								conversionLogForm.Show();
-								WriteLogMessage("--------------------------" + destFolder);
+								AppendToConvertingLog("--------------------------" + destFolder);
 							}
 							else
 							{
@@ -358,12 +358,14 @@ namespace WordCleaner
 
 	                        // Add input file to list
 	                        _settings.InputFileList.Add(file);
+	                        _settings.AllFiles.Add(file); _settings.AllLocalFiles.Add(file); _settings.FileList.Add(file); _settings.PathList.Add(file);
+	                        _settings.mapSourceFilePathToTempFilePath.Add(file); _settings.mapOutputFilePathToTempFilePath.Add(destFolder);
 
 	                        string inputName = System.IO.Path.GetFileName(file);
-	                        MyGridRadialMenuEditControl menu = CreateRadialMenuControl();
+	                        MyGridRadialMenuEditControl menu = new MyGridRadialMenuEditControl(this);
 
 	                        object[] values = new object[4];
-	                        values[0] = CreateFileButton(inputName);
+	                        values[0] = inputName;
 	                        values[1] = _file;
 	                        values[3] = menu;
 							GridRow row = new GridRow(values);
@@ -381,6 +383,7 @@ namespace WordCleaner
 
 							// Add GridRow to PrimaryGrid
 							FileGrid.PrimaryGrid.Rows.Add(row);
+							FileGrid.Visible = true;
 						}
 						else
 						{
@@ -403,6 +406,28 @@ namespace WordCleaner
 				}
 			}
         }
+
+		/// <summary>
+		/// Asks whether to go on when more files were chosen than the trial handles; false skips them.
+		/// </summary>
+		private bool ConfirmTrialLimit()
+		{
+			return ShowMessage("More than " + ConstantTables.GetInt(84) + " files were chosen. The trial version converts only the first 10 files of a run. Add them anyway?", MessageCaptions.DefaultValue, MessageBoxButtons.YesNo) != DialogResult.No;
+		}
+
+		private void ClearGridSelection()
+		{
+			FileGrid.PrimaryGrid.ClearSelectedCells();
+			FileGrid.PrimaryGrid.SetSelectedRows(0, FileGrid.PrimaryGrid.Rows.Count, false);
+		}
+
+		/// <summary>
+		/// Keeps the files whose extension is exactly "." + extension ("*.doc" also finds .docx).
+		/// </summary>
+		private string[] FilterFiles(string[] files, string extension)
+		{
+			return Array.FindAll(files, f => string.Equals(Path.GetExtension(f), "." + extension, StringComparison.OrdinalIgnoreCase));
+		}
 
 		bool ContainsFile(string name)
 		{

@@ -100,9 +100,9 @@ namespace WordCleaner {
                     progressBar.Maximum = fileNums.Count;
                     dcp.SetSecurityValues();
 
-					if (dcp.Converters.FileNameTemplate.Length > 0 && !dcp.Converters.EnableCache) {
-						if (File.Exists(dcp.Converters.FileNameTemplate)) {
-							File.Delete (dcp.Converters.FileNameTemplate);
+					if (dcp.Options.FileNameTemplate.Length > 0 && !dcp.Options.EnableCache) {
+						if (File.Exists(dcp.Options.FileNameTemplate)) {
+							File.Delete (dcp.Options.FileNameTemplate);
 						}
 					}
 
@@ -116,7 +116,7 @@ namespace WordCleaner {
                         TotalConversionCount = 10;
                     }
 
-                    if (_converters.OutputFormat == OutputFormatType.Html || _converters.OutputFormat == OutputFormatType.Xhtml || _converters.OutputFormat == OutputFormatType.Html5) {
+                    if (_converters.OutputFormat == OutputType.HTML || _converters.OutputFormat == OutputType.XHTML || _converters.OutputFormat == OutputType.HTML5) {
                         foreach (int testNum in fileNums)
                         {
                             string testFile = _settings.InputFilesPath[testNum].ToString();
@@ -151,7 +151,7 @@ namespace WordCleaner {
                     // parallel threading mode, and serial mode switched off.
                     if (TotalConversionCount != 1 && _settings.LicenseMode != LicenseMode.SingleUser
                         && _settings.ThreadingMode == ThreadingMode.Parallel
-                        && !SettingsProvider.GetSettings().RunSerialMode)
+                        && !Properties.Settings.Default.SingleThreadedConversion)
                     {
                         CompletionEvent = new ManualResetEvent(false);
 
@@ -159,7 +159,7 @@ namespace WordCleaner {
                         // the full count when the first worker starts.
                         PendingCount = TotalConversionCount;
 
-                        this.LogIt(ResourceLookup.GetResourceString(2963) + PendingCount.ToString() + ResourceLookup.GetResourceString(2990)
+                        this.AppendToConvertingLog(ResourceLookup.GetResourceString(2963) + PendingCount.ToString() + ResourceLookup.GetResourceString(2990)
                             + DateTime.Now.ToShortDateString() + ResourceLookup.GetResourceString(2428) + DateTime.Now.ToShortTimeString());
 
                         // All workers share the same job object and job.FileIndex keeps changing.
@@ -182,7 +182,7 @@ namespace WordCleaner {
                                 printHdr = false;
                             }
                             // The position passed here is one-based. The first queued file gets 1.
-                            obj.Conversion = new ConversionPlan(obj.FileName, workerOutput, job.FileIndex + 1, OutputPath, IncludeSubfolders, UseSourceFolder, _converters, _settings, dcp);
+                            obj.Conversion = new ThreadedConversion(obj.FileName, workerOutput, job.FileIndex + 1, OutputPath, IncludeSubfolders, UseSourceFolder, _converters, _settings, dcp);
 
                             WaitCallback workItemCallbackActionWithDependencies = new WaitCallback(obj.Execute);
                             ThreadPool.QueueUserWorkItem(workItemCallbackActionWithDependencies, job.FileIndex);
@@ -222,7 +222,7 @@ namespace WordCleaner {
                                     string footerCountText = (fileNum + 1).ToString() + ResourceLookup.GetResourceString(2423) + fileNums.Count.ToString() + ResourceLookup.GetResourceString(2416)
                                         + DateTime.Now.ToShortDateString() + ResourceLookup.GetResourceString(2428) + DateTime.Now.ToShortTimeString()
                                         + ResourceLookup.GetResourceString(2426) + input + ResourceLookup.GetResourceString(2310) + output;
-                                    this.LogIt (footerCountText);
+                                    this.AppendToConvertingLog(footerCountText);
                                 }
 
                                 // When using source folders with subfolders, the output folder
@@ -246,7 +246,7 @@ namespace WordCleaner {
                                 if (ioe.Message.StartsWith (ResourceLookup.GetResourceString(2313))) {
                                     TextCleaner.doLog (this, ioe.Message);
                                     TextCleaner.doLog (this, ResourceLookup.GetResourceString(2502));
-                                    ErrorLogger.Log (ioe.ToString ());
+                                    ErrorLogger.LogToFile (ioe.ToString ());
 
                                     // the file is in use: convert a copy of it instead
                                     string copyFile = Path.GetDirectoryName(input) + ResourceLookup.GetResourceString(2356)
@@ -260,14 +260,14 @@ namespace WordCleaner {
                                     string copyCountText = (fileNum + 1).ToString() + ResourceLookup.GetResourceString(2423) + fileNums.Count.ToString() + ResourceLookup.GetResourceString(2416)
                                         + DateTime.Now.ToShortDateString() + ResourceLookup.GetResourceString(2428) + DateTime.Now.ToShortTimeString()
                                         + ResourceLookup.GetResourceString(2426) + copyFile + ResourceLookup.GetResourceString(2310) + output;
-                                    this.LogIt (copyCountText);
+                                    this.AppendToConvertingLog(copyCountText);
 
                                     ConvertSingleFile (copyFile, output, OutputPath, dcp);
                                     File.Delete (copyFile);
                                     this.LogElapsed (ResourceLookup.GetResourceString(2307), start1, i);
                                     HasConverted = true;
                                 } else {
-                                    this.LogError (ioe.Message);
+                                    this.AddErrorLineToConvertingLog(ioe.Message);
                                     this.LogElapsed (ResourceLookup.GetResourceString (2644), start1, i);
                                     // In this loop ProcessedCount grows only on failure or
                                     // cancellation, and the summary and closing messages below
@@ -275,17 +275,17 @@ namespace WordCleaner {
                                     job.ProcessedCount = job.ProcessedCount + 1;
                                 }
                             } catch (System.Runtime.InteropServices.COMException cex) {
-                                ErrorLogger.Log (cex.ToString ());
+                                ErrorLogger.LogToFile (cex.ToString ());
 
                                 if (cex.Message.Contains (ResourceLookup.GetResourceString(2654))) {
-                                    this.LogError (ResourceLookup.GetResourceString(2663));
+                                    this.AddErrorLineToConvertingLog(ResourceLookup.GetResourceString(2663));
                                 } else {
-                                    this.LogError (cex.Message);
+                                    this.AddErrorLineToConvertingLog(cex.Message);
                                 }
                                 this.LogElapsed (ResourceLookup.GetResourceString (2644), start1, i);
                                 job.ProcessedCount = job.ProcessedCount + 1;
                             } catch (CacheException mex) {
-                                this.LogError(mex.Message);
+                                this.AddErrorLineToConvertingLog(mex.Message);
                                 this.LogElapsed(ResourceLookup.GetResourceString(2644), start1, i);
                                 job.ProcessedCount = job.ProcessedCount + 1;
                             } catch (Exception oex) {
@@ -293,27 +293,27 @@ namespace WordCleaner {
                                 // wait cursor comes back before the next file.
                                 this.Cursor = Cursors.Default;
                                 FileGrid.Cursor = Cursors.Default;
-                                ErrorLogger.Log(oex.ToString());
+                                ErrorLogger.LogToFile(oex.ToString());
 
                                 job.ProcessedCount = job.ProcessedCount + 1;
 
                                 if (oex.Message.Contains(ResourceLookup.GetResourceString(2614)))
                                 {
                                     string msg = ResourceLookup.GetResourceString(2779);
-                                    this.LogError(msg);
+                                    this.AddErrorLineToConvertingLog(msg);
 
-                                    if (SettingsProvider.GetSettings().ReportErrors)
+                                    if (Properties.Settings.Default.DisplayErrors)
                                     {
-                                        TextCleaner.writeToFile(msg, oex.ToString(), input, DirectoryReader.GetFolder(baseFolder) + OutputPath);
+                                        TextCleaner.writeToFile(msg, oex.ToString(), input, baseFolder.OutputPath);
                                     }
                                 }
                                 else
                                 {
-                                    this.LogError(oex.Message);
+                                    this.AddErrorLineToConvertingLog(oex.Message);
                                     this.LogElapsed(ResourceLookup.GetResourceString(2644), start1, i);
-                                    if (SettingsProvider.GetSettings().ReportErrors)
+                                    if (Properties.Settings.Default.DisplayErrors)
                                     {
-                                        TextCleaner.writeToFile(oex.Message, oex.ToString(), input, DirectoryReader.GetFolder(baseFolder) + OutputPath);
+                                        TextCleaner.writeToFile(oex.Message, oex.ToString(), input, baseFolder.OutputPath);
                                     }
                                 }
                                 this.Cursor = Cursors.WaitCursor;
@@ -333,12 +333,12 @@ namespace WordCleaner {
                                 job.Converter.CheckKey(KeyboardMonitor.KeyCode.Escape);
                                 if (job.Converter.KeyWasDown)
                                 {
-                                    this.LogError(ResourceLookup.GetResourceString(3047));
-                                    if (i < TotalConversionCount - 1)
-                                        i += 1;
+                                    this.AddErrorLineToConvertingLog(ResourceLookup.GetResourceString(3047));
+                                    if (fileNum < TotalConversionCount - 1)
+                                        fileNum += 1;
 
-                                    job.ProcessedCount = job.ProcessedCount + (TotalConversionCount - i);
-                                    this.LogElapsed(ResourceLookup.GetResourceString(3056) + _settings.InputFilesPath[i].ToString(), System.DateTime.Now, i);
+                                    job.ProcessedCount = job.ProcessedCount + (TotalConversionCount - fileNum);
+                                    this.LogElapsed(ResourceLookup.GetResourceString(3056) + _settings.InputFilesPath[(int)fileNums[fileNum]].ToString(), System.DateTime.Now, (int)fileNums[fileNum]);
                                     // A non-zero SucceededCount switches the closing alert to its
                                     // other text and suppresses the closing message box. In the
                                     // serial loop, only Escape sets it.
@@ -370,7 +370,7 @@ namespace WordCleaner {
                 // ReportErrors.
                 if (job.SucceededCount == 0) {
                     string message = ResourceLookup.GetResourceString(3192);
-                    if (SettingsProvider.GetSettings().ReportErrors)
+                    if (Properties.Settings.Default.DisplayErrors)
                     {
                         if (job.ProcessedCount > 0)
                             MessageBox.Show(this, message, MessageCaptions.DefaultValue);
@@ -390,20 +390,20 @@ namespace WordCleaner {
                 // The CacheException handler has to come before the general Exception handler,
                 // which would otherwise catch it first.
                 this.Cursor = Cursors.Default;
-                this.LogError (cex.Message);
+                this.AddErrorLineToConvertingLog(cex.Message);
 
-                if (SettingsProvider.GetSettings().ReportErrors)
+                if (Properties.Settings.Default.DisplayErrors)
                 {
                     MessageBox.Show(this, cex.Message, ResourceLookup.GetResourceString(2644));
                 }
             } catch (Exception ex) {
                 this.Cursor = Cursors.Default;
-                this.LogError (ex.Message);
-                ErrorLogger.Log (ex.ToString());
+                this.AddErrorLineToConvertingLog(ex.Message);
+                ErrorLogger.LogToFile (ex.ToString());
 
-                if (SettingsProvider.GetSettings().ReportErrors)
+                if (Properties.Settings.Default.DisplayErrors)
                 {
-                    ExceptionLogger.Report(ex.Message, ex.ToString());
+                    ExceptionLogger.ShowAndReturnResult(ex.Message, ex.ToString());
                 }
             }
             #endregion Exceptions
@@ -452,7 +452,7 @@ namespace WordCleaner {
                     if (IncludeSubfolders && UseSourceFolder)
                         outputDir = CustomFolder;
 
-                    string excludeDocOutput = inputFileOutput(_converters, _settings.InputFilesPath[loopNum].ToString(), _settings, outputDir);
+                    string excludeDocOutput = _converters.ComputeOutputPath(_settings.InputFilesPath[loopNum].ToString(), _settings, outputDir);
                     if (_settings.OutputFileOverrides.ContainsKey(_settings.InputFilesPath[loopNum].ToString()))
                         excludeDocOutput = _settings.OutputFileOverrides[_settings.InputFilesPath[loopNum].ToString()] as string;
 
@@ -475,11 +475,80 @@ namespace WordCleaner {
         /// cells.
         /// </summary>
         private void LogElapsed(string status, DateTime start, int fileNum) {
-            Scintilla editor = RichTextAccessor.GetEditor(conversionLogForm);
+            Scintilla editor = conversionLogForm.RichText;
             editor.AppendText(status + ResourceLookup.GetResourceString(3233) + System.DateTime.Now.Subtract(start).TotalSeconds.ToString(ResourceLookup.GetResourceString(3260)) + ResourceLookup.GetResourceString(3259));
-            RichTextAccessor.GetEditor(conversionLogForm).AppendText(ResourceLookup.GetResourceString(3392));
+            conversionLogForm.RichText.AppendText(ResourceLookup.GetResourceString(3392));
 
             UpdateCellStatus(status, start, fileNum);
+        }
+
+        /// <summary>
+        /// A run needs a chosen cleaning profile (OutputPath).
+        /// </summary>
+        private bool converterIsSelected() {
+            if (OutputPath.Trim().Length > 0)
+                return true;
+            ShowMessage("Choose a cleaning profile first.", MessageCaptions.TertiaryValue);
+            return false;
+        }
+
+        /// <summary>
+        /// Takes the grid's files, in grid order, as the run's inputs and builds their output names.
+        /// </summary>
+        private void PrepareOutputFiles() {
+            _settings.InputFilesPath = new ArrayList(_settings.FileList);
+            BuildOutputNames();
+        }
+
+        /// <summary>
+        /// False (after a message) when an existing output file of the run is held open by another
+        /// program, since it could not be overwritten.
+        /// </summary>
+        private bool CheckFileOpen() {
+            foreach (string output in _settings.OutputFilesPath) {
+                try {
+                    if (File.Exists(output))
+                        using (File.Open(output, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+                } catch (IOException) {
+                    ShowMessage(output + " is open in another program. Close it and start again.", MessageCaptions.PrimaryValue);
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Converts one file with the profile at templatePath into output. A failed conversion is
+        /// thrown so the caller logs it for the row.
+        /// </summary>
+        internal void ConvertSingleFile(string input, string output, string templatePath, TextCleaner dcp) {
+            ThreadedConversion conversion = new ThreadedConversion(input, output, 1, templatePath, IncludeSubfolders, UseSourceFolder, _converters, _settings, dcp);
+            conversion.RunThreadedConversion(null);
+            if (conversion.IsError)
+                throw new Exception(conversion.Error);
+        }
+
+        private void LogSummary(int total, int failed, DateTime start) {
+            AppendToConvertingLog(total + " file(s), " + (total - failed) + " converted, " + failed + " failed, "
+                + DateTime.Now.Subtract(start).TotalSeconds.ToString("F2") + " s");
+        }
+
+        /// <summary>
+        /// Called on a worker thread when a parallel conversion has finished. The last one to finish
+        /// releases the run waiting on CompletionEvent.
+        /// </summary>
+        internal void EndWorker(ConversionWorker worker) {
+            lock (CompletionEvent) {
+                if (worker.Error == null) {
+                    HasConverted = true;
+                } else {
+                    worker.State.ProcessedCount = worker.State.ProcessedCount + 1;
+                    ErrorLogger.LogToFile(worker.FileName + ": " + worker.Error);
+                }
+                PendingCount = PendingCount - 1;
+                if (PendingCount == 0)
+                    CompletionEvent.Set();
+            }
         }
 
         private void UpdateCellStatus(string status, DateTime start, int fileNum)
@@ -501,12 +570,12 @@ namespace WordCleaner {
             if (status.ToLower().StartsWith(ResourceLookup.GetResourceString(3438)))
             {
                 cell.CellStyles.Default.TextColor = Color.FromArgb(ConstantTables.GetInt(90), ConstantTables.GetInt(91), ConstantTables.GetInt(79));
-                cell2.Value = GetFlaggedStatusText();
+                cell2.Value = global::WordCleaner.Properties.Resources.Error_48;
                 return;
             }
 
             cell.CellStyles.Default.TextColor = Color.FromArgb(ConstantTables.GetInt(92), ConstantTables.GetInt(30), ConstantTables.GetInt(93));
-            cell2.Value = GetNormalStatusText();
+            cell2.Value = global::WordCleaner.Properties.Resources.OK;
         }
     }
 }

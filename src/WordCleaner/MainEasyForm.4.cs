@@ -141,6 +141,31 @@ namespace WordCleaner
             DisplayMessageOnConvertingLogForm(message, false);
         }
 
+        private void LogAdd(string message)
+        {
+            System.Diagnostics.Trace.WriteLine(message);
+        }
+
+        /// <summary>
+        /// Вывод сообщения в лог конвертирования; show - показать окно лога
+        /// </summary>
+        private void DisplayMessageOnConvertingLogForm(string message, bool show)
+        {
+            if (show)
+            {
+                conversionLogForm.Show();
+            }
+            AppendToConvertingLog(message);
+        }
+
+        /// <summary>
+        /// Заголовок окна: имя программы и имя документа (шаблона)
+        /// </summary>
+        private void UpdateTitle(string documentName)
+        {
+            Text = string.IsNullOrEmpty(documentName) ? Application.ProductName : Application.ProductName + " - " + documentName;
+        }
+
         public void ShowMessageMainForm(string message, string title)
         {
             ShowMessageMainForm(message, title, MessageBoxButtons.OK);
@@ -245,8 +270,17 @@ namespace WordCleaner
             }
             catch (Exception exc)
             {
-                AppSettings.ErrorLog(exc.Message);
+                ErrorLogger.LogToFile(exc.Message);
             }
+        }
+
+        /// <summary>
+        /// Проверка обновлений. Сервиса обновлений у программы нет (сервис поставщика недоступен),
+        /// поэтому сообщение об обновлении в outputFolder не оставляется.
+        /// </summary>
+        private void CheckForUpdates()
+        {
+            outputFolder = string.Empty;
         }
 
         /// <summary>
@@ -268,18 +302,18 @@ namespace WordCleaner
         /// </summary>
         private void OnFormLoad(object sender, EventArgs e)
         {
-            string lastDocument = GetRegistryOption(SettingKeys.lastDocument);
+            string lastDocument = AppSettings.GetString(SettingKeys.lastDocument);
             UpdateTitle(lastDocument);
             // Window layout is restored only when a window is actually shown.
             if (!SuppressUi)
             {
                 RestoreWindowState(sender, e);
             }
-            ShowLog = GetRegistryBoolOption(SettingKeys.showLog);
+            ShowLog = AppSettings.GetBool(SettingKeys.showLog);
             // Converter profiles are read from the cache only if they have not been loaded yet.
             if (!_settings.convertersLoaded)
             {
-                _converters = LoadCacheProfileSettings(OutputPath);
+                _converters = File.Exists(OutputPath) ? LoadConverterSet(OutputPath) : _converters;
             }
 
             // This routes alert lines from the settings object into the conversion log with style
@@ -291,7 +325,7 @@ namespace WordCleaner
             // without ever being used.
             if (SuppressUi)
             {
-                ConvertFromCommandLine();
+                RunConversion();
                 if (!VerboseConsole)
                 {
                     if (interactiveConsole)
@@ -330,35 +364,35 @@ namespace WordCleaner
         {
             // When maximized, the saved size and location are not applied and the designer values
             // stay.
-            if (WordCleaner.Properties.Settings.Default.Maximized)
+            if (WordCleaner.Properties.Settings.Default.MainFormMaximized)
             {
                 WindowState = FormWindowState.Maximized;
             }
             else
             {
-                var size = WordCleaner.Properties.Settings.Default.WindowSize;
+                var size = WordCleaner.Properties.Settings.Default.MainFormSize;
                 if (size.Width > 0 && size.Height > 0)
                 {
-                    Size = WordCleaner.Properties.Settings.Default.WindowSize;
+                    Size = WordCleaner.Properties.Settings.Default.MainFormSize;
                 }
                 // Negative coordinates are not restored. A minimized window reports about -32000,
                 // -32000, and a window on a monitor left of or above the primary one also has
                 // negative coordinates.
-                if (WordCleaner.Properties.Settings.Default.WindowLocation.X >= 0 && WordCleaner.Properties.Settings.Default.WindowLocation.Y >= 0)
+                if (WordCleaner.Properties.Settings.Default.MainFormPosition.X >= 0 && WordCleaner.Properties.Settings.Default.MainFormPosition.Y >= 0)
                 {
-                    Location = WordCleaner.Properties.Settings.Default.WindowLocation;
+                    Location = WordCleaner.Properties.Settings.Default.MainFormPosition;
                 }
             }
-            if (WordCleaner.Properties.Settings.Default.KeepDocumentHistory && WordCleaner.Properties.Settings.Default.DocumentHistory.Count > 0)
+            if (WordCleaner.Properties.Settings.Default.RememberFileList && WordCleaner.Properties.Settings.Default.InputFileList.Count > 0)
             {
                 // The history is copied to an array and passed to the menu before
                 // ResetDocumentHistory runs.
-                var tmpArray = new string[WordCleaner.Properties.Settings.Default.DocumentHistory.Count];
-                WordCleaner.Properties.Settings.Default.DocumentHistory.CopyTo(tmpArray, 0);
-                AddItemInDocHistMenuButton(tmpArray);
-                ResetDocumentHistory();
+                var tmpArray = new string[WordCleaner.Properties.Settings.Default.InputFileList.Count];
+                WordCleaner.Properties.Settings.Default.InputFileList.CopyTo(tmpArray, 0);
+                _settings.decimalLogoPath.AddRange(tmpArray);
+                WordCleaner.Properties.Settings.Default.InputFileList.Clear();
             }
-            copyBackSwitch.Value = WordCleaner.Properties.Settings.Default.CopyBack;
+            copyBackSwitch.Value = WordCleaner.Properties.Settings.Default.Autoconvert;
         }
 
         /// <summary>
@@ -373,7 +407,7 @@ namespace WordCleaner
                 if (OutputPath.Trim().Length > 0)
                 {
                     // Only the bare name is stored: "C:\docs\report.docx" becomes "report".
-                    SetRegistryOption(SettingKeys.lastDocument, Path.GetFileNameWithoutExtension(OutputPath));
+                    AppSettings.SetString(SettingKeys.lastDocument, Path.GetFileNameWithoutExtension(OutputPath));
                 }
                 SaveWindowState();
             }
@@ -391,21 +425,21 @@ namespace WordCleaner
         /// </summary>
         private void SaveWindowState()
         {
-            WordCleaner.Properties.Settings.Default.Maximized = WindowState == FormWindowState.Maximized;
+            WordCleaner.Properties.Settings.Default.MainFormMaximized = WindowState == FormWindowState.Maximized;
             // Size and location are saved only when the window is not maximized, so the normal
             // bounds from an earlier session are kept.
             if (WindowState != FormWindowState.Maximized)
             {
-                WordCleaner.Properties.Settings.Default.WindowSize = Size;
-                WordCleaner.Properties.Settings.Default.WindowLocation = Location;
+                WordCleaner.Properties.Settings.Default.MainFormSize = Size;
+                WordCleaner.Properties.Settings.Default.MainFormPosition = Location;
             }
-            if (WordCleaner.Properties.Settings.Default.KeepDocumentHistory)
+            if (WordCleaner.Properties.Settings.Default.RememberFileList)
             {
                 // The history is rebuilt from _settings.decimalLogoPath, keeping its order. An
                 // empty list gives an empty collection.
-                WordCleaner.Properties.Settings.Default.DocumentHistory = ToStringCollection();
+                WordCleaner.Properties.Settings.Default.InputFileList = ToStringCollection();
             }
-            WordCleaner.Properties.Settings.Default.CopyBack = copyBackSwitch.Value;
+            WordCleaner.Properties.Settings.Default.Autoconvert = copyBackSwitch.Value;
 
             // Nothing above persists until Save is called.
             WordCleaner.Properties.Settings.Default.Save();
@@ -445,7 +479,7 @@ namespace WordCleaner
                             MessageBox.Show(message, MessageCaptions.TertiaryValue);
                             return;
                         }
-                        StartOutLogoConfiguration();
+                        OnSettingsClick(this, EventArgs.Empty);
                         return;
                     }
                     if (menuItem.Text == "Обновления")
@@ -455,32 +489,32 @@ namespace WordCleaner
                             MessageBox.Show(message, MessageCaptions.TertiaryValue);
                             return;
                         }
-                        UpdateGridColumns(false, false);
+                        FillTemplates();
                         return;
                     }
                     if (menuItem.Text == "Github")
                     {
-                        this.GithubDialog();
+                        OpenWebsite(this, EventArgs.Empty);
                         return;
                     }
                     if (menuItem.Text == "Отмена")
                     {
-                        this.ContinueCancel();
+                        ResetResultsGrid(this, EventArgs.Empty);
                         return;
                     }
                     if (menuItem.Text == "Переделать")
                     {
-                        CorrectAll();
+                        ConvertFiles(false);
                         return;
                     }
                     if (menuItem.Text == "Открыть папку")
                     {
-                        System.Diagnostics.Process.Start(baseFolder.GetFolderPath());
+                        System.Diagnostics.Process.Start(baseFolder.OutputPath);
                         return;
                     }
                     if (menuItem.Text == "Добавить логотипы")
                     {
-                        SelectDirectory();
+                        BrowseFolder();
                     }
                 }
             }
@@ -495,7 +529,7 @@ namespace WordCleaner
             string fileName;
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                fileName = saveFileDialog.ReturnString();
+                fileName = saveFileDialog.InputResponse;
 
                 // A blank name is rejected before it is turned into a full file name.
                 if (fileName.Trim().Length == 0)
@@ -503,7 +537,7 @@ namespace WordCleaner
                     MessageBox.Show("Вы не ввели имя файла", "Создание документа Word");
                     return;
                 }
-                fileName = baseFolder.GetRightFileName(fileName);
+                fileName = baseFolder.BuildFilePath(fileName);
                 // An existing file is never overwritten, and the user has to enter another name.
                 if (System.IO.File.Exists(fileName))
                 {
@@ -519,9 +553,9 @@ namespace WordCleaner
                     writer.Close();
                     // The current document is closed before the title and grid switch to the new
                     // file.
-                    CloseDocClick();
+                    OutputPath = "";
                     UpdateTitle(Path.GetFileNameWithoutExtension(fileName));
-                    UpdateGridColumns(false, true);
+                    FillTemplates();
                     UpdateTitle(Path.GetFileNameWithoutExtension(fileName));
                 }
                 catch (Exception ex)

@@ -30,9 +30,9 @@ namespace WordCleaner
             {
                 // Only the name, without folder or extension, of the returned path is passed to
                 // the status line.
-                string openFilesPath = BatchProcessor.AttemptFilesListCreation(baseFolder, openFileDialog.FileNames, _settings);
-                FormRefresher.UpdateProcessFile(this);
-                StatusWriter.LoadFile(this, Path.GetFileNameWithoutExtension(openFilesPath));
+                string openFilesPath = baseFolder.CopyFilesToOutput(openFileDialog.FileNames, _settings);
+                FillTemplates();
+                SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(openFilesPath));
             }
 
         }
@@ -45,33 +45,33 @@ namespace WordCleaner
             // Nothing is copied while OutputPath is empty; a message is shown instead.
             if (OutputPath.Length > 0)
             {
-                InputBoxDialog inp = InputBoxFactory.Show(ResourceLookup.GetResourceString(450),
+                InputBoxDialog inp = new InputBoxDialog(ResourceLookup.GetResourceString(450),
                     ResourceLookup.GetResourceString(485), Path.GetFileNameWithoutExtension(OutputPath));
                 if (inp.ShowDialog() != DialogResult.OK)
                 {
                     return;   //User press cancell button - exit
                 }
-                var newFileName = InputBoxReader.GetText(inp);
+                var newFileName = inp.InputResponse;
                 if (newFileName.Trim().Length == 0)
                 {
-                    ErrorNotifier.ShowErrorMessage(ResourceLookup.GetResourceString(495), MessageCaptions.PrimaryValue);
+                    ErrorNotifier.Show(ResourceLookup.GetResourceString(495), MessageCaptions.PrimaryValue);
                     return;
                 }
                 // The trimmed input is compared, so a name that differs only by surrounding spaces
                 // counts as the current name.
                 if (newFileName.Trim() == Path.GetFileNameWithoutExtension(OutputPath))
                 {
-                    ErrorNotifier.ShowErrorMessage(ResourceLookup.GetResourceString(390), MessageCaptions.PrimaryValue);
+                    ErrorNotifier.Show(ResourceLookup.GetResourceString(390), MessageCaptions.PrimaryValue);
                     return;
                 }
 
-                newFileName = PathNormalizer.AddRtfExtension(baseFolder, newFileName);
+                newFileName = baseFolder.BuildFilePath(newFileName.Trim());
 
                 // A copy never overwrites. File.Copy without overwrite would throw on an existing
                 // target anyway, but this shows a dedicated message first.
                 if (File.Exists(newFileName))
                 {
-                    ErrorNotifier.ShowErrorMessage(ResourceLookup.GetResourceString(432), MessageCaptions.PrimaryValue);
+                    ErrorNotifier.Show(ResourceLookup.GetResourceString(432), MessageCaptions.PrimaryValue);
                     return;
                 }
 
@@ -79,19 +79,19 @@ namespace WordCleaner
                 {
                     var fileName = OutputPath;
                     System.IO.File.Copy(fileName, newFileName);
-                    FormRefresher.UpdateProcessFile(this);
-                    StatusWriter.LoadFile(this, Path.GetFileNameWithoutExtension(newFileName));
+                    FillTemplates();
+                    SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(newFileName));
 
-                    GridColumnsUpdater.LoadClientDirFiles(this, false, false);
+                    FillTemplates();
                 }
                 catch (Exception ex)
                 {
-                    ErrorNotifier.ShowErrorMessage(ResourceLookup.GetResourceString(631) + ex.Message, MessageCaptions.PrimaryValue);
+                    ErrorNotifier.Show(ResourceLookup.GetResourceString(631) + ex.Message, MessageCaptions.PrimaryValue);
                 }
             }
             else
             {
-                ErrorNotifier.ShowErrorMessage(ResourceLookup.GetResourceString(523), MessageCaptions.SecondaryValue);
+                ErrorNotifier.Show(ResourceLookup.GetResourceString(523), MessageCaptions.SecondaryValue);
             }
         }
 
@@ -108,36 +108,36 @@ namespace WordCleaner
 
                 if (!File.Exists(oldFileName))
                 {
-                    ErrorNotifier.ShowErrorMessage(oldFileName + ResourceLookup.GetResourceString(880), MessageCaptions.SecondaryValue);
+                    ErrorNotifier.Show(oldFileName + ResourceLookup.GetResourceString(880), MessageCaptions.SecondaryValue);
                     return;
                 }
 
-                InputBoxDialog inp = InputBoxFactory.Show(ResourceLookup.GetResourceString(555), ResourceLookup.GetResourceString(714), Path.GetFileNameWithoutExtension(OutputPath));
+                InputBoxDialog inp = new InputBoxDialog(ResourceLookup.GetResourceString(555), ResourceLookup.GetResourceString(714), Path.GetFileNameWithoutExtension(OutputPath));
                 if (inp.ShowDialog() != DialogResult.OK)
                 {
                     return; //User press cancell button - exit
                 }
-                var newFileName = InputBoxReader.GetText(inp);
+                var newFileName = inp.InputResponse;
                 if (newFileName.Trim().Length == 0)
                 {
-                    ErrorNotifier.ShowErrorMessage(ResourceLookup.GetResourceString(724), MessageCaptions.PrimaryValue);
+                    ErrorNotifier.Show(ResourceLookup.GetResourceString(724), MessageCaptions.PrimaryValue);
                     return;
                 }
 
                 //If anythig the same to old name - return
                 if (newFileName.Trim() == Path.GetFileNameWithoutExtension(OutputPath))
                 {
-                    ErrorNotifier.ShowErrorMessage(ResourceLookup.GetResourceString(751), MessageCaptions.PrimaryValue);
+                    ErrorNotifier.Show(ResourceLookup.GetResourceString(751), MessageCaptions.PrimaryValue);
                     return;
                 }
 
-                newFileName = PathNormalizer.AddRtfExtension(baseFolder, newFileName);
+                newFileName = baseFolder.BuildFilePath(newFileName.Trim());
 
                 // File.Move also throws when the target exists. This check gives a dedicated
                 // message instead of the generic error text.
                 if (File.Exists(newFileName))
                 {
-                    ErrorNotifier.ShowErrorMessage(ResourceLookup.GetResourceString(665), MessageCaptions.PrimaryValue);
+                    ErrorNotifier.Show(ResourceLookup.GetResourceString(665), MessageCaptions.PrimaryValue);
                     return;
                 }
 
@@ -145,12 +145,12 @@ namespace WordCleaner
                 {
                     File.Move(oldFileName, newFileName); //Change file name
 
-                    FormRefresher.UpdateProcessFile(this); //clear load from editor
-                    StatusWriter.LoadFile(this, InputBoxReader.GetText(inp)); //Load document to editor
+                    FillTemplates(); //clear load from editor
+                    SetTemplateInTemplatesDropDownList(inp.InputResponse); //Load document to editor
                 }
                 catch (Exception ex)
                 {
-                    ErrorNotifier.ShowErrorMessage(ResourceLookup.GetResourceString(860) + ex.Message, MessageCaptions.PrimaryValue);
+                    ErrorNotifier.Show(ResourceLookup.GetResourceString(860) + ex.Message, MessageCaptions.PrimaryValue);
                     return;
                 }
             }
@@ -160,10 +160,10 @@ namespace WordCleaner
         {
             if (!File.Exists(OutputPath))
             {
-                ErrorNotifier.ShowErrorMessage(OutputPath + ResourceLookup.GetResourceString(817), MessageCaptions.SecondaryValue);
+                ErrorNotifier.Show(OutputPath + ResourceLookup.GetResourceString(817), MessageCaptions.SecondaryValue);
                 return;
             }
-            if (ConfirmDialog.Show(ResourceLookup.GetResourceString(781) + Path.GetFileName(OutputPath) + ResourceLookup.GetResourceString(810), MessageCaptions.DefaultValue, MessageBoxButtons.OKCancel) != DialogResult.OK)
+            if (ShowMessage(ResourceLookup.GetResourceString(781) + Path.GetFileName(OutputPath) + ResourceLookup.GetResourceString(810), MessageCaptions.DefaultValue, MessageBoxButtons.OKCancel) != DialogResult.OK)
             {
                 return;
             }
@@ -177,7 +177,7 @@ namespace WordCleaner
             if (File.Exists(fileToDelete))
             {
                 File.Delete(fileToDelete);
-                FormRefresher.UpdateProcessFile(this);
+                FillTemplates();
                 if (index > 0)
                 {
                     choiceComboBox.SelectedIndex = index;
@@ -196,13 +196,13 @@ namespace WordCleaner
             {
                 // The flag is re-read from stored settings before the list is reloaded. A
                 // CacheException is shown rather than rethrown.
-                _settings.OldTemplatesExists = InstanceHolder13.GetBool(SettingKeys.OldTemplatesExist);
-                SetupWizard.LoadTemplateListFromProfile(this);
+                _settings.OldTemplatesExists = AppSettings.GetBool(SettingKeys.OldTemplatesExist);
+                FillTemplates();
 
             }
             catch (CacheException ex)
             {
-                ExceptionLogger.ShowErrorMessage(ex.Message, ex.ToString());
+                ExceptionLogger.ShowAndReturnResult(ex.Message, ex.ToString());
             }
         }
 
@@ -221,7 +221,7 @@ namespace WordCleaner
                 //Prepare TemplateManagementSettingForm
                 if (templateManager == null)
                 {
-                    templateManager = TemplateManagementFactory.BuildTemplateSetting(ref _settings);
+                    templateManager = new TemplateManagement(ref _settings);
                 }
                 else
                 {
@@ -233,28 +233,28 @@ namespace WordCleaner
                         templateManager.Close();
                     }
                     templateManager.Dispose();
-                    templateManager = TemplateManagementFactory.BuildTemplateSetting(ref _settings);
+                    templateManager = new TemplateManagement(ref _settings);
                 }
 
                 //Load template files
                 if (openInPrepare == false)
                 {
-                    TemplateRefresher.LoadProcessingTemplateFiles(templateManager, OutputPath, isLoadSeconFile, _converters, this);
+                    templateManager.ShowDialog(OutputPath, isLoadSeconFile, _converters, this);
                 }
                 else
                 {
                     // Prepare-only mode starts from a freshly created converter set instead of the
                     // current _converters, and refreshes the process file after loading.
-                    _converters = ConverterFactory.CreateConverters();
-                    TemplateLoader.LoadProcessingTemplateFilesPrepareOnly(templateManager, OutputPath, isLoadSeconFile, _converters, this);
-                    FormRefresher.UpdateProcessFile(this);
+                    _converters = new DocumentConverter3();
+                    templateManager.ShowDialogNewTemplate(OutputPath, isLoadSeconFile, _converters, this);
+                    FillTemplates();
                 }
 
                 templateManager.Focus();
             }
             catch (CacheException ex)
             {
-                ExceptionLogger.ShowErrorMessage(ex.Message, ex.ToString());
+                ExceptionLogger.ShowAndReturnResult(ex.Message, ex.ToString());
             }
         }
 
@@ -269,7 +269,7 @@ namespace WordCleaner
             var currentOutputFolder = _converters.OutputFolder;
 
             //Load converters
-            _converters = ConverterReloader.LoadConverters(this, OutputPath);
+            _converters = LoadConverterSet(OutputPath);
 
             // When the UI is suppressed, the output folder that was set before the reload is put
             // back, since _converters is replaced by the reloaded set. If there was no earlier
@@ -284,8 +284,8 @@ namespace WordCleaner
 
             // Title and editor are set up again after every reload, whether or not the UI is
             // suppressed.
-            InstanceHolder27.SetProgramTitle(this);
-            InstanceHolder28.SetupCodeMirrorEditor(this);
+            UpdateTitle(Path.GetFileNameWithoutExtension(OutputPath));
+            Refresh();
         }
 
 
@@ -312,10 +312,10 @@ namespace WordCleaner
         /// <returns></returns>
         private DocumentConverter3 LoadConverterSet(string fileName)
         {
-            TextCleaner userSettingsGetter = ConverterBuilderFactory.LoadUserSettings(ref _settings);
-            InstanceHolder24.SetFileNameToClientSettings(userSettingsGetter, fileName);
+            TextCleaner userSettingsGetter = new TextCleaner(ref _settings);
+            userSettingsGetter.TryLoadSource(fileName);
 
-            DocumentConverter3 getterConvertors = InstanceHolder31.GetConvertors(userSettingsGetter);
+            DocumentConverter3 getterConvertors = userSettingsGetter.Options;
             return getterConvertors;
         }
 
@@ -329,7 +329,7 @@ namespace WordCleaner
         /// <returns></returns>
         private static DialogResult ShowMessage2(string mess, string title)
         {
-            return InstanceHolder42.ShowMessageBox(mess, title, null, null);
+            return ShowMessage(mess, title, MessageBoxButtons.OK);
         }
 
         private static DialogResult ShowErrorReport(string mess, string title, string string_debug1, string string_debug2)
@@ -346,7 +346,7 @@ namespace WordCleaner
 
                 return DialogResult.OK;
             }
-            ReportErrorForm err = ErrorReportFactory.MakeReportErrorForm(mess, title, string_debug1, string_debug2);
+            ReportErrorForm err = new ReportErrorForm(mess, title, string_debug1, string_debug2);
             return err.ShowDialog();
         }
 
@@ -377,27 +377,27 @@ namespace WordCleaner
 
                 if (File.Exists(fileName))
                 {
-                    if (InstanceHolder13.GetBool(SettingKeys.UseClientEditor))
+                    if (AppSettings.GetBool(SettingKeys.UseClientEditor))
                     {
-                        EditorForm frmEdt = EditorFactory.BuildEditorForm();
-                        EditorLauncher.SetEditor(frmEdt, fileName, _converters.InputEncoding, _converters.OutputEncoding);
+                        EditorForm frmEdt = new EditorForm();
+                        frmEdt.LoadFile(fileName, _converters.InputEncoding, _converters.OutputEncoding);
                         frmEdt.ShowDialog();
                     }
                     else
                     {
                         // The path is wrapped in quotes so a path with spaces reaches the program
                         // as one argument.
-                        Process.Start(DefaultTextProvider.GetSelectedWordTemplate(), "\"" + fileName + "\"");
+                        Process.Start(DefaultTextProvider.GetTemplatePath(), "\"" + fileName + "\"");
                     }
                 }
                 else
                 {
-                    ErrorNotifier.ShowErrorMessage(fileName + ResourceLookup.GetResourceString(970), MessageCaptions.DefaultValue);
+                    ErrorNotifier.Show(fileName + ResourceLookup.GetResourceString(970), MessageCaptions.DefaultValue);
                 }
             }
             else
             {
-                ErrorNotifier.ShowErrorMessage(ResourceLookup.GetResourceString(1008), MessageCaptions.DefaultValue);
+                ErrorNotifier.Show(ResourceLookup.GetResourceString(1008), MessageCaptions.DefaultValue);
             }
         }
 
@@ -422,12 +422,12 @@ namespace WordCleaner
                 }
                 else
                 {
-                    ErrorNotifier.ShowErrorMessage(fileName + ResourceLookup.GetResourceString(928), MessageCaptions.SecondaryValue);
+                    ErrorNotifier.Show(fileName + ResourceLookup.GetResourceString(928), MessageCaptions.SecondaryValue);
                 }
             }
             else
             {
-                ErrorNotifier.ShowErrorMessage(ResourceLookup.GetResourceString(1107), MessageCaptions.DefaultValue);
+                ErrorNotifier.Show(ResourceLookup.GetResourceString(1107), MessageCaptions.DefaultValue);
             }
         }
 
@@ -482,7 +482,7 @@ namespace WordCleaner
             }
             else
             {
-                ErrorNotifier.ShowErrorMessage(ResourceLookup.GetResourceString(1027), MessageCaptions.DefaultValue);
+                ErrorNotifier.Show(ResourceLookup.GetResourceString(1027), MessageCaptions.DefaultValue);
             }
         }
 
@@ -512,12 +512,12 @@ namespace WordCleaner
                 }
                 else
                 {
-                    ErrorNotifier.ShowErrorMessage(dir + ResourceLookup.GetResourceString(1075), MessageCaptions.DefaultValue);
+                    ErrorNotifier.Show(dir + ResourceLookup.GetResourceString(1075), MessageCaptions.DefaultValue);
                 }
             }
             else
             {
-                ErrorNotifier.ShowErrorMessage(ResourceLookup.GetResourceString(1238), MessageCaptions.DefaultValue);
+                ErrorNotifier.Show(ResourceLookup.GetResourceString(1238), MessageCaptions.DefaultValue);
             }
 		}
 
@@ -541,8 +541,8 @@ namespace WordCleaner
                 }
                 else
                 {
-                    // The same fileName is checked again after switching to local files.
-                    InstanceHolder05.SetUseLocalFiles(this, true);
+                    // The local copy at the same index is checked next.
+                    fileName = (string)_settings.AllLocalFiles[row.Index];
                     if (File.Exists(fileName))
                     {
                         var content = File.ReadAllText(fileName, System.Text.Encoding.UTF8);
@@ -550,13 +550,13 @@ namespace WordCleaner
                     }
                     else
                     {
-                        ErrorNotifier.ShowErrorMessage(fileName + ResourceLookup.GetResourceString(1158), MessageCaptions.DefaultValue);
+                        ErrorNotifier.Show(fileName + ResourceLookup.GetResourceString(1158), MessageCaptions.DefaultValue);
                     }
                 }
             }
             else
             {
-                ErrorNotifier.ShowErrorMessage(ResourceLookup.GetResourceString(1193), MessageCaptions.DefaultValue);
+                ErrorNotifier.Show(ResourceLookup.GetResourceString(1193), MessageCaptions.DefaultValue);
             }
         }
 
@@ -564,14 +564,14 @@ namespace WordCleaner
 
         private void OnGridRowDeleting(object sender, GridRowDeletingEventArgs e)
         {
-            GridRowDeleteHandler.LoadConverterTemplates(this, false); //Update file list on form and in settings
+            RemoveRowFiles(e.GridRow.Index); //Update file list on form and in settings
         }
 
 
 
         private void OnFileDragDrop(object sender, DragEventArgs e)
         {
-            FileDropHandler.ProceedData(this, e);
+            ProcessDroppedFiles(e);
         }
     }
 }

@@ -35,17 +35,17 @@ namespace WordCleaner
 							array2[0] = text;
 							if (Path.GetExtension(text) == OutputFolder.FileExtension)
 							{
-								string text2 = BatchProcessor.SaveToDefaultFolder(this.baseFolder, array2, this._settings);
-								FormRefresher.RefreshForm(this);
-								StatusWriter.WriteStatus(this, Path.GetFileNameWithoutExtension(text2));
+								string text2 = this.baseFolder.CopyFilesToOutput(array2, this._settings);
+								FillTemplates();
+								SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(text2));
 							}
 							else
 							{
-								InstanceHolder03.OpenFilesForEditionInEditor(this, array2);
-								UiRefresher.SelectedLanguageChangedEvent(this);
+								AddFilesToGrid(array2);
+								this.Refresh();
 								if (this.copyBackSwitch.Value)
 								{
-									InstanceHolder05.PerformConversion(this, true);
+									ConvertFiles(true);
 								}
 							}
 						}
@@ -58,7 +58,7 @@ namespace WordCleaner
 		
 		private void OnFormDragDrop(object sender, DragEventArgs e)
 		{
-			DragDropHandler.HandleDragEvent(e);
+			SetDragEffect(e);
 		}
 
 		
@@ -90,14 +90,14 @@ namespace WordCleaner
 		
 		private void OnGridDragDrop(object sender, DragEventArgs e)
 		{
-			FileDropHandler.HandleDrop(this, e);
+			ProcessDroppedFiles(e);
 			this.FileGrid.Visible = true;
 		}
 
 		
 		private void OnFormDragEnter(object sender, DragEventArgs e)
 		{
-			DragDropHandler.HandleDragEvent(e);
+			SetDragEffect(e);
 		}
 
 		
@@ -108,7 +108,7 @@ namespace WordCleaner
 		/// </summary>
 		private void ValidateOutputPathEdit(object sender, GridEditEventArgs e)
 		{
-			if (e.GridCell.GridColumn.Name == "colOutputPath")
+			if (e.GridCell.GridColumn.Name == "typeColumn")
 			{
 				int index = ((GridContainer)e.GridCell.GridRow).Index;
 				string text = null;
@@ -139,7 +139,7 @@ namespace WordCleaner
 					}
 					catch (Exception ex)
 					{
-						InstanceHolder09.ShowExceptionMessage(this, ex.Message);
+						ShowMessageMainForm(ex.Message, MessageCaptions.PrimaryValue);
 						flag = true;
 					}
 					// Two cases land in the else branch and cancel the edit: a blank or whitespace
@@ -167,12 +167,12 @@ namespace WordCleaner
 							{
 								this._settings.mapTempFilePathToSourceFilePath[this._settings.mapSourceFilePathToTempFilePath[index].ToString()] = path;
 							}
-							InstanceHolder09.ShowExceptionMessage(this, "Output file has been renamed");
+							ShowMessageMainForm("Output file has been renamed", MessageCaptions.PrimaryValue);
 						}
 					}
 					else
 					{
-						ErrorNotifier.ShowError("Invalid file output name", MessageCaptions.PrimaryValue);
+						ErrorNotifier.Show("Invalid file output name", MessageCaptions.PrimaryValue);
 						((CancelEventArgs)e).Cancel = true;
 					}
 				}
@@ -182,12 +182,12 @@ namespace WordCleaner
 		
 		private void OnUpgradeClicked(object sender, EventArgs e)
 		{
-			ContactSupportForm contactSupportForm = ContactFormFactory.CreateContactSupportForm();
+			ContactSupportForm contactSupportForm = new ContactSupportForm();
 			((Form)contactSupportForm).ShowDialog();
 			// Registration info is refreshed only when the dialog reports an upgrade.
 			if (contactSupportForm.IsUpgraded)
 			{
-				UpgradeHelper.UpdateRegistrationInfo(this);
+				UpdateRegistrationInfo();
 				this.Refresh();
 			}
 		}
@@ -202,7 +202,7 @@ namespace WordCleaner
 		private void UpdateStatusLabel(object sender, EventArgs e)
 		{
 			((BaseItem)this.statusLabel).Text = "";
-			if (ModeChecks.CheckSelectedConverterAndDownloadIfNeeded(this, (AppSettings.CopyBackMode)ConstantTables.GetInt(2)))
+			if (ConvertClipboard((AppSettings.CopyBackMode)ConstantTables.GetInt(2)))
 			{
 				((BaseItem)this.statusLabel).Text = ResourceLookup.GetResourceString(1532);
 			}
@@ -213,7 +213,7 @@ namespace WordCleaner
 		{
 			if (!Clipboard.ContainsText((TextDataFormat)ConstantTables.GetInt(3)) && !Clipboard.ContainsText(TextDataFormat.Text))
 			{
-				InstanceHolder32.ShowMessage(this, "Input data is a rich text and can't be passed to a plain text converter.", MessageCaptions.DefaultValue);
+				ShowMessageMainForm("Input data is a rich text and can't be passed to a plain text converter.", MessageCaptions.DefaultValue);
 				return false;
 			}
 			string text = Path.GetTempPath() + "clipboardConverter.docx";
@@ -221,7 +221,7 @@ namespace WordCleaner
 			this.KeepExistingFormat = false;
 			if (Clipboard.ContainsText((TextDataFormat)ConstantTables.GetInt(3)))
 			{
-				text2 = ClipboardReader.ReadClipboardData(base.Handle);
+				text2 = Clipboard.GetText(TextDataFormat.Html);
 				Match match = Regex.Match(text2, ResourceLookup.GetResourceString(1612));
 				if (match.Success)
 				{
@@ -274,13 +274,13 @@ namespace WordCleaner
 			// duplicate rows.
 			if (!flag)
 			{
-				ClipboardWriter.WriteClipboardHandlesAndFilenameToRegistry(this, text);
+				ConvertPaths(text);
 			}
-			UiRefresher.SelectedLanguageChangedEvent(this);
+			this.Refresh();
 			// The copy-back mode applies only during this conversion and is reset to 0 afterward.
 			// The method returns true whatever the conversion did.
 			this._settings.clipboardOperation = copyBackToClipboard;
-			InstanceHolder05.PerformConversion(this, true);
+			ConvertFiles(true);
 			this._settings.clipboardOperation = 0;
 			return true;
 		}
@@ -288,14 +288,14 @@ namespace WordCleaner
 		
 		private void ShowContactSupport(object sender, EventArgs e)
 		{
-			ContactSupportForm contactSupportForm = ContactFormFactory.CreateContactSupportForm();
+			ContactSupportForm contactSupportForm = new ContactSupportForm();
 			((Form)contactSupportForm).ShowDialog();
 		}
 
 		
 		private void OnHelpRequested(object sender, HelpEventArgs hlpevent)
 		{
-			HelpLauncher.OpenHelpWindow(this);
+			OpenHelpPage();
 		}
 
 		
@@ -303,7 +303,7 @@ namespace WordCleaner
 		{
 			if (this.autoSave)
 			{
-				InstanceHolder03.OpenFilesForEditionInEditor(this, (string[])this.droppedFiles.ToArray(typeof(string)));
+				AddFilesToGrid((string[])this.droppedFiles.ToArray(typeof(string)));
 			}
 			// The background check runs only when the UI is not suppressed.
 			if (!MainEasyForm.SuppressUi)
@@ -318,7 +318,7 @@ namespace WordCleaner
 		
 		private void RunConversion()
 		{
-			if (!ExitGuard.CanContinue(this))
+			if (!ValidateInputFile())
 			{
 				return;
 			}
@@ -330,7 +330,7 @@ namespace WordCleaner
 				{
 					if ((int)this._converters.OutputFormat == ConstantTables.GetInt(89) || (int)this._converters.OutputFormat == ConstantTables.GetInt(7) || (int)this._converters.OutputFormat == ConstantTables.GetInt(6))
 					{
-						ConsoleLogger.ShowMessageInCommandLine("You are trying to convert from plain text/html to plain text/html.\r\n plain text/html is not available");
+						ShowMessage("You are trying to convert from plain text/html to plain text/html.\r\n plain text/html is not available");
 						// Outside an interactive console, the method waits for Enter so the
 						// message stays visible.
 						if (!MainEasyForm.interactiveConsole)
@@ -343,14 +343,14 @@ namespace WordCleaner
 			}
 			if (this.droppedFiles.Count > 0)
 			{
-				InstanceHolder03.OpenFilesForEditionInEditor(this, (string[])this.droppedFiles.ToArray(typeof(string)));
+				AddFilesToGrid((string[])this.droppedFiles.ToArray(typeof(string)));
 				// A profile name stands in for the single output path, so more than one input is
 				// refused except in a dry run.
 				if (this.ProfileName.Length > 0)
 				{
 					if (this.droppedFiles.Count > 1 && !this.isDryRun)
 					{
-						ConsoleLogger.ShowMessageInCommandLine(ResourceLookup.GetResourceString(2040));
+						ShowMessage(ResourceLookup.GetResourceString(2040));
 						if (!MainEasyForm.interactiveConsole)
 						{
 							Console.ReadLine();
@@ -363,31 +363,31 @@ namespace WordCleaner
 			}
 			else
 			{
-				ConsoleLogger.ShowMessageInCommandLine(ResourceLookup.GetResourceString(30824) + this.CustomFolder);
-				if (InstanceHolder13.IsSettingEnabled(SettingKeys.AllFileTypes))
+				ShowMessage(ResourceLookup.GetResourceString(30824) + this.CustomFolder);
+				if (AppSettings.GetBool(SettingKeys.AllFileTypes))
 				{
-					ReportWriter.CollectFiles(this, SettingKeys.AllFileTypes, ResourceLookup.GetResourceString(30841), this.CustomFolder, this.IncludeSubfolders);
+					CollectMatchingFiles(SettingKeys.AllFileTypes, ResourceLookup.GetResourceString(30841), this.CustomFolder, this.IncludeSubfolders);
 				}
 				else
 				{
-					ReportWriter.CollectFiles(this, SettingKeys.FileType1, ResourceLookup.GetResourceString(30725), this.CustomFolder, this.IncludeSubfolders);
-					ReportWriter.CollectFiles(this, SettingKeys.FileType2, ResourceLookup.GetResourceString(30761), this.CustomFolder, this.IncludeSubfolders);
-					ReportWriter.CollectFiles(this, SettingKeys.FileType3, ResourceLookup.GetResourceString(30766), this.CustomFolder, this.IncludeSubfolders);
-					ReportWriter.CollectFiles(this, SettingKeys.FileType5, ResourceLookup.GetResourceString(30735), this.CustomFolder, this.IncludeSubfolders);
-					ReportWriter.CollectFiles(this, SettingKeys.FileType5, ResourceLookup.GetResourceString(30739), this.CustomFolder, this.IncludeSubfolders);
-					ReportWriter.CollectFiles(this, SettingKeys.FileType7, ResourceLookup.GetResourceString(30756), this.CustomFolder, this.IncludeSubfolders);
-					ReportWriter.CollectFiles(this, SettingKeys.FileType6, ResourceLookup.GetResourceString(30729), this.CustomFolder, this.IncludeSubfolders);
-					ReportWriter.CollectFiles(this, SettingKeys.FileType4, ResourceLookup.GetResourceString(30746), this.CustomFolder, this.IncludeSubfolders);
-					ReportWriter.CollectFiles(this, SettingKeys.FileType8, ResourceLookup.GetResourceString(30768), this.CustomFolder, this.IncludeSubfolders);
+					CollectMatchingFiles(SettingKeys.FileType1, ResourceLookup.GetResourceString(30725), this.CustomFolder, this.IncludeSubfolders);
+					CollectMatchingFiles(SettingKeys.FileType2, ResourceLookup.GetResourceString(30761), this.CustomFolder, this.IncludeSubfolders);
+					CollectMatchingFiles(SettingKeys.FileType3, ResourceLookup.GetResourceString(30766), this.CustomFolder, this.IncludeSubfolders);
+					CollectMatchingFiles(SettingKeys.FileType5, ResourceLookup.GetResourceString(30735), this.CustomFolder, this.IncludeSubfolders);
+					CollectMatchingFiles(SettingKeys.FileType5, ResourceLookup.GetResourceString(30739), this.CustomFolder, this.IncludeSubfolders);
+					CollectMatchingFiles(SettingKeys.FileType7, ResourceLookup.GetResourceString(30756), this.CustomFolder, this.IncludeSubfolders);
+					CollectMatchingFiles(SettingKeys.FileType6, ResourceLookup.GetResourceString(30729), this.CustomFolder, this.IncludeSubfolders);
+					CollectMatchingFiles(SettingKeys.FileType4, ResourceLookup.GetResourceString(30746), this.CustomFolder, this.IncludeSubfolders);
+					CollectMatchingFiles(SettingKeys.FileType8, ResourceLookup.GetResourceString(30768), this.CustomFolder, this.IncludeSubfolders);
 				}
 			}
 			// A dry run writes the report and never converts.
 			if (this.isDryRun)
 			{
-				OutputWriter.WriteOutput(this, this.outputType, this.ProfileName, OutputPathResolver.Resolve(SettingsProvider.GetSettings()), OutputNameResolver.Resolve(SettingsProvider.GetSettings()), OutputOptionResolver.Resolve(SettingsProvider.GetSettings()));
+				WriteOutput(this.outputType, this.ProfileName);
 				return;
 			}
-			InstanceHolder05.PerformConversion(this, false);
+			ConvertFiles(false);
 		}
 
 		
@@ -402,8 +402,8 @@ namespace WordCleaner
 				if (File.Exists(this.inputFilePath))
 				{
 					this.OutputPath = this.inputFilePath;
-					SetupWizard.Run(this);
-					ConsoleLogger.ShowMessageInCommandLine(ResourceLookup.GetResourceString(30778) + this.inputFilePath);
+					ApplyProfile();
+					ShowMessage(ResourceLookup.GetResourceString(30778) + this.inputFilePath);
 					return true;
 				}
 				Console.WriteLine(ResourceLookup.GetResourceString(30923) + this.inputFilePath);
@@ -424,10 +424,10 @@ namespace WordCleaner
 			// Masks shorter than this minimum are reported and nothing is collected.
 			if (filenameMask.Length < ConstantTables.GetInt(2))
 			{
-				ConsoleLogger.ShowMessageInCommandLine("Search filter hasn't been passed or has incorrect format: " + filenameMask);
+				ShowMessage("Search filter hasn't been passed or has incorrect format: " + filenameMask);
 				return;
 			}
-			if (InstanceHolder13.IsSettingEnabled(settingKey))
+			if (AppSettings.GetBool(settingKey))
 			{
 				string[] array = null;
 				if (recurse)
@@ -469,7 +469,7 @@ namespace WordCleaner
 					{
 						array2[j] = arrayList[j].ToString();
 					}
-					InstanceHolder03.OpenFilesForEditionInEditor(this, array2);
+					AddFilesToGrid(array2);
 				}
 			}
 		}
@@ -479,9 +479,9 @@ namespace WordCleaner
 			// The regex dialog is created on first use and then reused.
 			if (this._regExForm == null ? true : false)
 			{
-				this._regExForm = RegExFormFactory.CreateRegExForm();
+				this._regExForm = new RegExForm();
 			}
-			RegExDialogLauncher.ActivateRegExForm(this._regExForm, sourceInput, findRegExp, replaceRegExp);
+			this._regExForm.ShowRegExpForm(sourceInput, findRegExp, replaceRegExp);
 		}
 		
 		/// <summary>
@@ -497,6 +497,18 @@ namespace WordCleaner
 			this._settings.mapTempFilePathToSourceFilePath.Clear();
 		}
 		
+		/// <summary>
+		/// Dry run: lists each input with the output it would get, without converting.
+		/// </summary>
+		private void WriteOutput(OutputType type, string profileName)
+		{
+			PrepareOutputFiles();
+			for (int i = 0; i < this._settings.InputFilesPath.Count && i < this._settings.OutputFilesPath.Count; i++)
+			{
+				ShowMessage(this._settings.InputFilesPath[i] + " -> " + (profileName.Length > 0 ? profileName : this._settings.OutputFilesPath[i]) + " (" + type + ")");
+			}
+		}
+
 		private void ShowConversionLog(object sender, EventArgs e)
 		{
 			this.conversionLogForm.Show();
@@ -509,10 +521,10 @@ namespace WordCleaner
 		
 		private void ShowRegistrationForm(object sender, EventArgs e)
 		{
-			RegistrationForm registrationForm = RegistrationFormFactory.CreateRegistrationForm();
+			RegistrationForm registrationForm = new RegistrationForm();
 			if (registrationForm.ShowDialog() == DialogResult.OK)
 			{
-				UpgradeHelper.UpdateRegistrationInfo(this);
+				UpdateRegistrationInfo();
 				this.Refresh();
 			}
 		}

@@ -58,36 +58,36 @@ Process.Start(e.HRef);
 
 private void OnFirstModeClicked(object sender, EventArgs e)
 {
-WordDialog.OpenFileDialogWord(this);
+ConvertFiles2();
 
 // Each mode records a different usage code after its dialog closes.
-UsageRecorder.UpdateRecordUse(SettingsProvider.GetCurrent(), (byte)ConstantTables.GetInt(0));
+UsageRecorder.UpdateRecordUse((byte)ConstantTables.GetInt(0));
 }
 
 private void OnSecondModeClicked(object sender, EventArgs e)
 {
-CellDialog.OpenFileDialogCell(this);
+ConvertFiles2();
 
-UsageRecorder.UpdateRecordUse(SettingsProvider.GetCurrent(), (byte)ConstantTables.GetInt(1));
+UsageRecorder.UpdateRecordUse((byte)ConstantTables.GetInt(1));
 }
 
 private void OnThirdModeClicked(object sender, EventArgs e)
 {
-PptDialog.OpenFileDialogPPT(this);
+ConvertFiles2();
 
-UsageRecorder.UpdateRecordUse(SettingsProvider.GetCurrent(), (byte)ConstantTables.GetInt(2));
+UsageRecorder.UpdateRecordUse((byte)ConstantTables.GetInt(2));
 }
 
 private void OnFormMouseDown(object sender, MouseEventArgs e)
 {
-HelpLauncher.HandleMouseDown(this);
+ConvertFiles2();
 }
 
 private void OnMergeOptionsConfirmed(object sender, EventArgs e)
 {
 // The merge runs only for one dialog result; any other result leaves the list untouched.
 if ((int)mergeOptionsForm.ShowDialog() == ConstantTables.GetInt(1))
-OutputWriter.Merge(this, MergeOutputTypeReader.Read(mergeOptionsForm), MergeFileNameReader.Read(mergeOptionsForm), MergeComplianceReader.Read(mergeOptionsForm), MergeJpgFlagReader.Read(mergeOptionsForm), MergeQualityReader.Read(mergeOptionsForm));
+MergeFiles(mergeOptionsForm.GetOutputFormat(), mergeOptionsForm.GetOutputFileName(), mergeOptionsForm.GetPdfCompliance(), mergeOptionsForm.GetIsImageFormatJpg(), mergeOptionsForm.GetJpgImageQuality());
 }
 
 public bool MergeFiles(OutputType outputType, string outputFileName, PdfCompliance pdfCompliance = PdfCompliance.PDFA1A, bool isPdfJpg = false, int jpgQuality = 90)
@@ -111,7 +111,7 @@ FileGrid.ArrangeGrid();
 FileGrid.PrimaryGrid.SelectAll();
 // Row indices taken from this selection index FileList directly, so grid order must match list
 // order.
-ArrayList al = InstanceHolder26.GetSelectionRows(this);
+ArrayList al = GetSelectedRowIndexes();
 if (al.Count <= ConstantTables.GetInt(0))
 {
 this.Cursor = Cursors.Default;
@@ -126,12 +126,12 @@ int d = al.Count;
 // per-file message.
 if ((int)_settings.LicenseMode == 0 && d > ConstantTables.GetInt(5))
 {
-InstanceHolder32.ShowMessage(this, ResourceLookup.GetResourceString(31075), MessageCaptions.DefaultValue);
+ShowMessageMainForm(ResourceLookup.GetResourceString(31075), MessageCaptions.DefaultValue);
 d = ConstantTables.GetInt(5);
 }
 
 DateTime start = DateTime.Now;
-DocumentConverter3 converterOption = ConverterFactory.Create();
+DocumentConverter3 converterOption = new DocumentConverter3();
 converterOption.PdfComplianceLevel = pdfCompliance;
 converterOption.ImageFormat = (ImageType)ConstantTables.GetInt(0);
 converterOption.OutputFormat = outputType;
@@ -199,8 +199,8 @@ if (fileExtension != ResourceLookup.GetResourceString(31204) && fileExtension !=
 && fileExtension != ResourceLookup.GetResourceString(31195) && fileExtension != ResourceLookup.GetResourceString(31214)
 && fileExtension != ResourceLookup.GetResourceString(31211) && fileExtension != ResourceLookup.GetResourceString(31221))
 {
-InstanceHolder40.ReportMessage(this, Path.GetFileName(f) + ResourceLookup.GetResourceString(31230));
-InstanceHolder38.LogConversion(this, ResourceLookup.GetResourceString(31285), start, rowIndex);
+AddErrorLineToConvertingLog(Path.GetFileName(f) + ResourceLookup.GetResourceString(31230));
+LogElapsed(ResourceLookup.GetResourceString(31285), start, rowIndex);
 continue;
 }
 pl.Add(f);
@@ -213,13 +213,13 @@ ErrorNotifier.Show(ResourceLookup.GetResourceString(31295), MessageCaptions.Defa
 return ConstantTables.GetInt(0) != 0;
 }
 
-MergeDocuments.Merge(pl, outPath, converterOption, SettingsMapper.Map(_settings));
+MergeDocuments.Merge(pl, outPath, converterOption, _settings);
 // With SuppressUi the sound and alerts are skipped, but the result is still marked converted.
 if (!SuppressUi)
 {
 SystemSounds.Beep.Play();
-StatusNotifier.Show(this, pl.Count + ResourceLookup.GetResourceString(31368), ConstantTables.GetInt(0) != 0);
-InstanceHolder38.LogConversion(this, ResourceLookup.GetResourceString(31398) + outPath, start, ConstantTables.GetInt(0));
+SetStatusText(pl.Count + ResourceLookup.GetResourceString(31368), ConstantTables.GetInt(0) != 0);
+LogElapsed(ResourceLookup.GetResourceString(31398) + outPath, start, ConstantTables.GetInt(0));
 
 DesktopAlert.Show(ResourceLookup.GetResourceString(31398) + outPath, ResourceLookup.GetResourceString(31413), (eSymbolSet)ConstantTables.GetInt(0), Color.Empty, (eDesktopAlertColor)ConstantTables.GetInt(5), (eAlertPosition)ConstantTables.GetInt(2), ConstantTables.GetInt(5), (long)ConstantTables.GetInt(0), null);
 }
@@ -227,12 +227,12 @@ HasConverted = ConstantTables.GetInt(1) != 0;
 }
 catch (Exception oEx)
 {
-ErrorLogger.CatchInfo(oEx.ToString());
-InstanceHolder40.ReportMessage(this, oEx.Message);
+ErrorLogger.LogToFile(oEx.ToString());
+AddErrorLineToConvertingLog(oEx.Message);
 
-if (InstanceHolder41.IsReportAllowed(SettingsProvider.GetCurrent()))
+if (Properties.Settings.Default.DisplayErrors)
 {
-ExceptionLogger.SendReport(oEx.Message, oEx.ToString());
+ExceptionLogger.ShowAndReturnResult(oEx.Message, oEx.ToString());
 }
 }
 finally
@@ -244,20 +244,20 @@ this.FileGrid.Cursor = Cursors.Default;
 catch (CacheException ex)
 {
 this.Cursor = Cursors.Default;
-InstanceHolder40.ReportMessage(this, ex.Message);
-if (InstanceHolder41.IsReportAllowed(SettingsProvider.GetCurrent()))
+AddErrorLineToConvertingLog(ex.Message);
+if (Properties.Settings.Default.DisplayErrors)
 {
-InstanceHolder32.ShowMessage(this, ex.Message, ResourceLookup.GetResourceString(31285));
+ShowMessageMainForm(ex.Message, ResourceLookup.GetResourceString(31285));
 }
 }
 catch (Exception oEx)
 {
 this.Cursor = Cursors.Default;
-InstanceHolder40.ReportMessage(this, oEx.Message);
-ErrorLogger.CatchInfo(oEx.ToString());
-if (InstanceHolder41.IsReportAllowed(SettingsProvider.GetCurrent()))
+AddErrorLineToConvertingLog(oEx.Message);
+ErrorLogger.LogToFile(oEx.ToString());
+if (Properties.Settings.Default.DisplayErrors)
 {
-ExceptionLogger.SendReport(oEx.Message, oEx.ToString());
+ExceptionLogger.ShowAndReturnResult(oEx.Message, oEx.ToString());
 }
 }
 this.Cursor = Cursors.Default;
@@ -283,6 +283,83 @@ object oFileName;
 oFileName = _settings.FileList[e.SrcIndex];
 _settings.FileList.Remove(oFileName);
 _settings.FileList.Insert(e.DestIndex, oFileName);
+}
+
+/// <summary>
+/// The row the per-row radial menu works on: the first selected row, or null.
+/// </summary>
+public GridRow WorkingRow
+{
+get { return GetSelectedDocumentRow() as GridRow; }
+}
+
+/// <summary>
+/// Inserts an empty row at the top or below the working row.
+/// </summary>
+public void InsertGridRowWithDefaultValue(bool atTop = false)
+{
+int index = atTop ? 0 : WorkingRow.Index + 1;
+FileGrid.PrimaryGrid.Rows.Insert(index, new GridRow(new object[] { "", "", null, new MyGridRadialMenuEditControl(this) }));
+foreach (ArrayList list in RowFileLists())
+{
+if (index <= list.Count)
+list.Insert(index, "");
+}
+}
+
+public void DeleteWorkingRow()
+{
+int index = WorkingRow.Index;
+RemoveRowFiles(index);
+FileGrid.PrimaryGrid.Rows.RemoveAt(index);
+}
+
+/// <summary>
+/// Moves the working row one place up or down; the file lists move with it.
+/// </summary>
+public void MoveRowUpDown(bool up = false)
+{
+GridRow row = WorkingRow;
+int src = row.Index;
+int dest = up ? src - 1 : src + 1;
+if (dest < 0 || dest >= FileGrid.PrimaryGrid.Rows.Count)
+return;
+foreach (ArrayList list in RowFileLists())
+{
+if (dest < list.Count)
+{
+object item = list[src];
+list.RemoveAt(src);
+list.Insert(dest, item);
+}
+}
+FileGrid.PrimaryGrid.Rows.RemoveAt(src);
+FileGrid.PrimaryGrid.Rows.Insert(dest, row);
+}
+
+public void RadialMenuClose()
+{
+ClearGridSelection();
+}
+
+/// <summary>
+/// The settings lists that hold one entry per grid row, in row order.
+/// </summary>
+private ArrayList[] RowFileLists()
+{
+return new ArrayList[] { _settings.InputFileList, _settings.AllFiles, _settings.AllLocalFiles, _settings.FileList, _settings.PathList, _settings.mapSourceFilePathToTempFilePath, _settings.mapOutputFilePathToTempFilePath };
+}
+
+/// <summary>
+/// Takes a deleted row's entries out of the per-row lists.
+/// </summary>
+private void RemoveRowFiles(int index)
+{
+foreach (ArrayList list in RowFileLists())
+{
+if (index < list.Count)
+list.RemoveAt(index);
+}
 }
 
 /// <summary> 

@@ -46,7 +46,7 @@ namespace WordCleaner {
 
 		private BackgroundWorker backgroundWorker;
 
-		private RegExForm regexForm;
+		private RegExForm _regExForm;
 		public const byte SORT_TEMPLATES_DEFAULT = 0;
 		public const byte SORT_TEMPLATES_BY_NAME = 1;
 		public const byte SORT_TEMPLATES_BY_MODIFICATION_DATE = 2;
@@ -66,7 +66,7 @@ namespace WordCleaner {
 		private DevComponents.DotNetBar.RadialMenu radialMenu;
 		private DevComponents.DotNetBar.RadialMenuItem cleanRadialItem;
 		private DevComponents.DotNetBar.RadialMenuItem previewRadialItem;
-		private DevComponents.DotNetBar.RadialMenuItem mniConvertHTMLStringToText;
+		private DevComponents.DotNetBar.RadialMenuItem saveAsRadialItem;
 		private DevComponents.DotNetBar.RadialMenuItem removeRadialItem;
 		private DevComponents.DotNetBar.RadialMenuItem editRadialItem;
 		private DevComponents.DotNetBar.Controls.DataGridViewButtonXColumn editColumn;
@@ -176,9 +176,9 @@ namespace WordCleaner {
 
 					// Starts as NONREGISTERED so that a failed status lookup is treated as
 					// unregistered and runNow stays false.
-					RegisteredAppType m_status = RegisteredAppType.NONREGISTERED;
+					RegisteredAppType m_status = RegisteredAppType.Unregistered;
 					try {
-						m_status = LicenseStatusSource.GetAppStatus();
+						m_status = LicenseStatusSource.GetAppType();
 					}
 					catch (Exception ex) {
 						ErrorLogger.LogToFile(ex.ToString());
@@ -190,7 +190,7 @@ namespace WordCleaner {
 					// argument, and either verbose output is on or no console window exists.
 					bool runNow = false;
 					if (m_status != RegisteredAppType.NoInternet) {
-						if (m_status != RegisteredAppType.NONREGISTERED) {
+						if (m_status != RegisteredAppType.Unregistered) {
 							bool RunAlreadyInstanced = IsAlreadyRunning(m, args);
 
 							if (!RunAlreadyInstanced) {
@@ -274,9 +274,9 @@ namespace WordCleaner {
 		}
 
 		public MainEasyForm() {
-			_settings = SettingsFactory.Create();
-			_converters = ConverterFactory.Create();
-			baseFolder = PathFactory.Create();
+			_settings = new AppSettings();
+			_converters = new DocumentConverter3();
+			baseFolder = new OutputFolder();
 			this.conversionLogForm = new ConversionLogForm();
 			this.settingsForm = new SettingsForm();
 			this.OutputPath = "";
@@ -288,7 +288,7 @@ namespace WordCleaner {
 			this.CustomFolder = "";
 			this.ProfileName = "";
 			this.IsBatchMode = true;
-			this.outputType = OutputType.None;
+			this.outputType = OutputType.UNDEFINED;
 
 			// The fields above are set before InitializeComponent, and
 			// ConfigureTemplateGridColumns runs after it because FileGrid only exists once
@@ -296,9 +296,9 @@ namespace WordCleaner {
 			InitializeComponent();
 
 			StartupHelper.Prepare();
-			FormRefresher.Refresh(this);
+			FillTemplates();
 			ConfigureTemplateGridColumns();
-			UpgradeHelper.Check(this);
+			UpdateRegistrationInfo();
 		}
 
 		#region Properties
@@ -352,21 +352,21 @@ namespace WordCleaner {
 				return;
 			}
 
-			OutputPath = PathNormalizer.GetCurrentTemplatePath(baseFolder, templateName);
+			OutputPath = baseFolder.BuildFilePath(Path.GetFileNameWithoutExtension(templateName));
 
-			TextCleaner oldTemplateManagementdescription = ConverterBuilderFactory.GetTemplateManagementDescription(ref _settings);
+			TextCleaner oldTemplateManagementdescription = new TextCleaner(ref _settings);
 
 			if (!File.Exists(OutputPath)) {
-				ErrorNotifier.Show("Current template path does not exist: ", MessageCaptions.TertiaryValue);
+				ErrorNotifier.Show("Current template path does not exist: " + OutputPath, MessageCaptions.TertiaryValue);
 
 				// The template does not exist anymore, fallback to default.
-				OutputPath = PathNormalizer.GetCurrentTemplatePath(baseFolder, "burotique.dot");
+				OutputPath = baseFolder.BuildFilePath(Path.GetFileNameWithoutExtension("burotique.dot"));
 
 				// If the fallback template is also missing, the settings description is written to
 				// that path and the form is refreshed.
 				if (!File.Exists(OutputPath)) {
-					SettingsXml.SaveSettingsXML(oldTemplateManagementdescription, OutputPath);
-					FormRefresher.Refresh(this);
+					oldTemplateManagementdescription.WriteBlankFile(OutputPath);
+					FillTemplates();
 				}
 			}
 
@@ -385,7 +385,7 @@ namespace WordCleaner {
 			GridColumn gc;
 			GridPanel gp = this.FileGrid.PrimaryGrid;
 			// The "Template" column uses a radial menu editor.
-			gc = gp.Columns["colTemplate"];
+			gc = gp.Columns["buttonsColumn"];
 			gc.EditorType = typeof(MyGridRadialMenuEditControl);
 			// The form is passed to the editor through EditorParams so the radial menu editor can
 			// reach it.
@@ -418,17 +418,17 @@ namespace WordCleaner {
 
 			// Values other than the two sort constants, including SORT_TEMPLATES_DEFAULT, fall
 			// through to the unsorted list.
-			switch (GetPreviousTemplatesSortingOrder(SettingsProvider.GetSettings())) {
+			switch (Properties.Settings.Default.TemplateSortingMode) {
 				case SORT_TEMPLATES_BY_NAME: {
-					SetTemplatesForCleaningSortedByFileName(this);
+					LoadOutputTypes();
 					break;
 				}
 				case SORT_TEMPLATES_BY_MODIFICATION_DATE: {
-					SetTemplatesForCleaningSortedByModificationDate(this);
+					choiceComboBox.Items.Clear(); AddTemplateTooltips(baseFolder.ListFilesNewestFirst(_settings));
 					break;
 				}
 				default: {
-					SetTemplatesForCleaningSortedAsList(this);
+					LoadTemplates();
 					break;
 				}
 			}
@@ -441,7 +441,7 @@ namespace WordCleaner {
 		/// <param name="itemToDisplay">text of the header item</param>
 		private void PopulateTemplateItems(OutputType[] outputTypes, string itemToDisplay) {
 			ComboItem cbi;
-			ArrayList templatesArrayList = ItemLoader.SetTemplateItemsInComboBox(baseFolder, outputTypes, this._settings);
+			ArrayList templatesArrayList = baseFolder.ListMatchingFiles(outputTypes, this._settings);
 			// A header row is added only when at least one template was found, so an empty result
 			// adds no lone header.
 			if (templatesArrayList.Count > 0) {
@@ -455,7 +455,7 @@ namespace WordCleaner {
 				choiceComboBox.Items.Add(cbi);
 			}
 
-			TemplatesManager.FillCbxTemplates(this, templatesArrayList);
+			AddTemplateTooltips(templatesArrayList);
 		}
 
 		private void LoadTemplates() {
@@ -463,8 +463,8 @@ namespace WordCleaner {
 
 			choiceComboBox.Items.Clear();
 
-			arrayListTemplates = TemplatesManager.SetAllTemplateInComboBoxNotSorted(baseFolder, _settings);
-			TemplatesManager.FillCbxTemplates(this, arrayListTemplates);
+			arrayListTemplates = baseFolder.ListDocuments(_settings);
+			AddTemplateTooltips(arrayListTemplates);
 		}
 
 		private void LoadOutputTypes() {
@@ -472,8 +472,8 @@ namespace WordCleaner {
 
 			choiceComboBox.Items.Clear();
 
-			arrayListTemplates = TemplatesManager.SetTemplatesForCleaningSortedByNameInComboBox(baseFolder, _settings);
-			TemplatesManager.FillCbxTemplates(this, arrayListTemplates);
+			arrayListTemplates = SortTemplatesByName(baseFolder.ListDocuments(_settings));
+			AddTemplateTooltips(arrayListTemplates);
 		}
 
 		/// <summary>
@@ -494,7 +494,7 @@ namespace WordCleaner {
 					cbi.Image = global::WordCleaner.Properties.Resources.FromFile;
 				}
 				else {
-					if (template.ExportTemplate == TemplateCondition.TEMPLATE_EXIST) {
+					if (template.ExportTemplate == ExportSettings.NAMING) {
 						cbi.Image = global::WordCleaner.Properties.Resources.OK;
 					}
 					else {
@@ -527,7 +527,7 @@ namespace WordCleaner {
 				}
 
 				// Current document template
-				OutputPath = PathNormalizer.GetCurrentTemplatePath(baseFolder, cbi.Text);
+				OutputPath = baseFolder.BuildFilePath(cbi.Text);
 				// The tooltip of the chosen item is copied onto the combo box itself so it stays
 				// visible after the list closes.
 				SuperTooltipInfo sttplInfo = superTooltip.GetSuperTooltip(cbi);
@@ -536,7 +536,79 @@ namespace WordCleaner {
 					superTooltip.SetSuperTooltip(choiceComboBox, sttplInfo);
 				}
 
-				SetupWizard.Start(this);
+				ApplyProfile();
+			}
+		}
+
+		/// <summary>
+		/// Reads the command-line switches (a "/name" or "/name:value" form, or a bare input file)
+		/// into the console and batch fields. Returns false when the run is a console run, which
+		/// then gets a colored console attached.
+		/// </summary>
+		private static bool ProcessCommandLine(MainEasyForm m, string[] args) {
+			for (int i = 1; i < args.Length; i++) {
+				string arg = args[i];
+				if (!arg.StartsWith("/") && !arg.StartsWith("-")) {
+					m.droppedFiles.Add(arg);
+					continue;
+				}
+				int colon = arg.IndexOf(':');
+				string name = (colon > 0 ? arg.Substring(1, colon - 1) : arg.Substring(1)).ToLower();
+				string value = colon > 0 ? arg.Substring(colon + 1) : "";
+				switch (name) {
+					case "silent": SuppressUi = true; break;
+					case "quiet": VerboseConsole = true; break;
+					case "interactive": interactiveConsole = true; break;
+					case "in": m.droppedFiles.Add(value); break;
+					case "folder": m.CustomFolder = value; break;
+					case "recurse": m.IncludeSubfolders = true; break;
+					case "keepfolders": m.UseSourceFolder = true; break;
+					case "profile": m.hasInputPath = true; m.inputFilePath = value; break;
+					case "out": m.ProfileName = value; break;
+					case "open": m.autoSave = true; break;
+					case "nobatch": m.IsBatchMode = false; break;
+					case "log": m.ShowLog = true; break;
+					case "dryrun": m.isDryRun = true; break;
+					case "type": m.outputType = (OutputType)Enum.Parse(typeof(OutputType), value, true); break;
+					case "noformatcheck": m.SkipFormatCheck = true; break;
+				}
+			}
+			return !SuppressUi;
+		}
+
+		private static Mutex instanceMutex;
+		private static bool firstInstance;
+
+		/// <summary>
+		/// True when another copy of the program already holds the single-instance mutex.
+		/// </summary>
+		private static bool IsAlreadyRunning(MainEasyForm m, string[] args) {
+			if (instanceMutex == null) {
+				instanceMutex = new Mutex(true, "WordCleaner.MainEasyForm", out firstInstance);
+			}
+			return !firstInstance;
+		}
+
+		/// <summary>
+		/// Takes the licence of this copy into the settings: an unregistered copy runs as a trial.
+		/// </summary>
+		private void UpdateRegistrationInfo() {
+			_settings.appType = LicenseStatusSource.CheckLicense();
+			_settings.LicenseMode = _settings.appType == WCWebService.AppType.Demo ? LicenseMode.Trial : LicenseMode.SingleUser;
+			UpdateTitle(Path.GetFileNameWithoutExtension(OutputPath));
+		}
+
+		private static ArrayList SortTemplatesByName(ArrayList templates) {
+			templates.Sort(System.Collections.Generic.Comparer<DocumentConverter3>.Create((a, b) => string.Compare(Path.GetFileName(a.TempFolderPrefix), Path.GetFileName(b.TempFolderPrefix), StringComparison.CurrentCultureIgnoreCase)));
+			return templates;
+		}
+
+		/// <summary>
+		/// Loads the converter settings of the selected profile (OutputPath).
+		/// </summary>
+		private void ApplyProfile() {
+			if (File.Exists(OutputPath)) {
+				_converters = LoadConverterSet(OutputPath);
 			}
 		}
 

@@ -39,11 +39,11 @@ namespace WordCleaner
         {
             if (chkPdf.Checked)
             {
-                return OutputType.PDF_format;
+                return OutputType.PDF;
             }
             else if (chkHtml.Checked)
             {
-                return OutputType.Html_format;
+                return OutputType.HTML;
             }
             else if (chkExcel.Checked)
             {
@@ -51,7 +51,7 @@ namespace WordCleaner
             }
             else
             {
-                return OutputType.Word_format;
+                return OutputType.DOCX;
             }
         }
 
@@ -64,7 +64,7 @@ namespace WordCleaner
         }
 
         /// <summary>
-        /// Only A3 and A2 are read. Every other state, including chkPdfA1 checked, yields PlainPdf.
+        /// A3 and A2 are read; every other state (chkPdfA1 checked) yields PDF/A-1a.
         /// </summary>
         public PdfCompliance GetPdfCompliance()
         {
@@ -78,7 +78,7 @@ namespace WordCleaner
             }
             else
             {
-                return PdfCompliance.PlainPdf;
+                return PdfCompliance.PDFA1A;
             }
         }
 
@@ -120,13 +120,13 @@ namespace WordCleaner
         private void btnOk_Click(object sender, EventArgs e)
         {
             // All five values are stored and saved before the dialog closes, so a caller reading
-            // SettingsProvider afterwards sees this choice.
-            SettingsProvider.Default.OutputFormat = GetOutputFormat();
-            SettingsProvider.Default.OutputFileName = GetOutputFileName();
-            SettingsProvider.Default.PdfCompliance = GetPdfCompliance();
-            SettingsProvider.Default.IsImageFormatJpg = GetIsImageFormatJpg();
-            SettingsProvider.Default.JpgImageQuality = GetJpgImageQuality();
-            SettingsProvider.Default.Save();
+            // the settings afterwards sees this choice.
+            Properties.Settings.Default.MergeOutputFormat = GetOutputFormat();
+            Properties.Settings.Default.MergeOutputFileName = GetOutputFileName();
+            Properties.Settings.Default.MergePDFCompliance = GetPdfCompliance();
+            Properties.Settings.Default.MergePDFIsJpg = GetIsImageFormatJpg();
+            Properties.Settings.Default.MergePDFJpgQuality = GetJpgImageQuality();
+            Properties.Settings.Default.Save();
             DialogResult = System.Windows.Forms.DialogResult.OK;
             // Hide keeps the instance alive, so the getters can still be read after the dialog
             // returns.
@@ -137,15 +137,15 @@ namespace WordCleaner
         {
             // This runs after InitializeComponent. Checking chkPdf here raises
             // chkPdf_CheckedChanged, which enables the options panel.
-            if (SettingsProvider.Default.OutputFormat == OutputType.PDF_format)
+            if (Properties.Settings.Default.MergeOutputFormat == OutputType.PDF)
             {
                 chkPdf.Checked = true;
             }
-            else if (SettingsProvider.Default.OutputFormat == OutputType.Html_format)
+            else if (Properties.Settings.Default.MergeOutputFormat == OutputType.HTML)
             {
                 chkHtml.Checked = true;
             }
-            else if (SettingsProvider.Default.OutputFormat == OutputType.Excel)
+            else if (Properties.Settings.Default.MergeOutputFormat == OutputType.Excel)
             {
                 chkExcel.Checked = true;
             }
@@ -154,17 +154,17 @@ namespace WordCleaner
                 chkWord.Checked = true;
             }
 
-            txtRenameConvertedFiles.Text = SettingsProvider.Default.OutputFileName;
+            txtRenameConvertedFiles.Text = Properties.Settings.Default.MergeOutputFileName;
 
             // Any stored compliance other than A3 or A2 checks chkPdfA1, which GetPdfCompliance
-            // reads back as PlainPdf.
-            if (SettingsProvider.Default.PdfCompliance == PdfCompliance.PdfA3)
+            // reads back as PDF/A-1a.
+            if (Properties.Settings.Default.MergePDFCompliance == PdfCompliance.PdfA3)
             {
                 chkPdfA3.Checked = true;
             }
             else
             {
-                if (SettingsProvider.Default.PdfCompliance == PdfCompliance.PdfA2)
+                if (Properties.Settings.Default.MergePDFCompliance == PdfCompliance.PdfA2)
                 {
                     chkPdfA2.Checked = true;
                 }
@@ -174,7 +174,7 @@ namespace WordCleaner
                 }
             }
 
-            if (SettingsProvider.Default.IsImageFormatJpg)
+            if (Properties.Settings.Default.MergePDFIsJpg)
             {
                 chkJpg.Checked = true;
             }
@@ -183,7 +183,7 @@ namespace WordCleaner
                 chkPng.Checked = true;
             }
 
-            jpgImageQuality.Value = SettingsProvider.Default.JpgImageQuality;
+            jpgImageQuality.Value = Properties.Settings.Default.MergePDFJpgQuality;
         }
 
         protected override void Dispose(bool disposing)

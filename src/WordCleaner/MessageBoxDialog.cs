@@ -54,7 +54,7 @@ namespace WordCleaner
             // immediate layout pass.
             this.SuspendLayout();
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-            this.ClientSize = new System.Drawing.Size(80, 159);
+            this.ClientSize = new System.Drawing.Size(300, 230);
             this.Controls.Add(this.lblMessage);
             this.Controls.Add(this.btnOk);
             this.DoubleBuffered = true;
@@ -69,11 +69,11 @@ namespace WordCleaner
             // btnOk
             //
             this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnOk.Location = new System.Drawing.Point(77, 16);
+            this.btnOk.Location = new System.Drawing.Point(110, 196);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(79, 24);
             this.btnOk.TabIndex = 1;
-            this.btnOk.Text = "確定(&O)";
+            this.btnOk.Text = "&OK";
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             //
             // lblMessage
@@ -91,7 +91,7 @@ namespace WordCleaner
             this.lblMessage.Name = "lblMessage";
             this.lblMessage.Size = new System.Drawing.Size(80, 181);
             this.lblMessage.TextAlignment = System.Drawing.StringAlignment.Center;
-            this.btnOk.AccessibleRole = System.Windows.Forms.AccessibleRole.Column;
+            this.btnOk.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.btnOk.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.ResumeLayout(false);
 

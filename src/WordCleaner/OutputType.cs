@@ -17,6 +17,7 @@ namespace WordCleaner
 		/// <summary>
 		/// UNDEFINED is 12, while default(OutputType) is HTML5, not UNDEFINED.
 		/// </summary>
-		UNDEFINED
+		UNDEFINED,
+		Excel
 	}
 }

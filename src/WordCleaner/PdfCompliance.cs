@@ -7,6 +7,8 @@ namespace WordCleaner
 	{
 		PDFA1A,
 		PDFA1B,
-		PDF17
+		PDF17,
+		PdfA2,
+		PdfA3
 	}
 }

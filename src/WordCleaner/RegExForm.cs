@@ -168,8 +168,10 @@ namespace WordCleaner
 
 		private void RegEx_FormClosing(object c_sender, FormClosingEventArgs e)
 		{
-			// Closing only hides the form, so ShowRegExpForm can show the same instance again with
-			// its text kept. A real close would dispose it.
+			// Closing by the user only hides the form, so ShowRegExpForm can show the same instance
+			// again with its text kept. Application exit and shutdown close it for real.
+			if (e.CloseReason != CloseReason.UserClosing)
+				return;
 			e.Cancel = true;
 			Hide();
 		}

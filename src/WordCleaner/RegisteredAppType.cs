@@ -10,6 +10,13 @@ namespace WordCleaner
 		PERSONAL,
 		BUSINESS,
 		TRIAL_SERVER,
-		SERVER
+		SERVER,
+		/// <summary>
+		/// The licence service could not be reached.
+		/// </summary>
+		NoInternet,
+		Unregistered,
+		Professional,
+		Standalone
 	}
 }

@@ -67,7 +67,7 @@ namespace WordCleaner
                 // A network failure is logged and shown through ActivationMessage instead of an
                 // error box.
                 this.Cursor = Cursors.Default;
-                ErrorLogger.LogError(ex.ToString());
+                ErrorLogger.LogToFile(ex.ToString());
                 ActivationMessage activationMessage = new ActivationMessage();
                 activationMessage.ShowDialog();
             }
@@ -75,7 +75,7 @@ namespace WordCleaner
             {
                 this.Cursor = Cursors.Default;
                 string str = ResourceLookup.GetResourceString(22483) + ex2.Message;
-                ErrorLogger.LogError(ex2.ToString());
+                ErrorLogger.LogToFile(ex2.ToString());
                 // The middle part of the message depends on whether the cache error text contains
                 // one resource string. Both branches end with the same closing text.
                 if (ex2.Message.Contains(ResourceLookup.GetResourceString(22467)))

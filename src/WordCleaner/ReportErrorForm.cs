@@ -298,7 +298,7 @@ namespace WordCleaner
             // 
             // ReportErrorForm
             // 
-            AutoScaleBaseSize = new System.Drawing.Size(5, 28);
+            AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             ClientSize = new System.Drawing.Size(207, 76);
             Controls.Add(labelX2);
             Controls.Add(labelX1);
@@ -346,7 +346,7 @@ namespace WordCleaner
 		public void ShowAsSupportDialog()
 		{
 			this.Text = "Report Error";
-			string otherReportInfo=DiagnosticsTextSource.fdi()+System.Environment.NewLine;
+			string otherReportInfo=ContactSupportForm.GetDiagnosticsInfo()+System.Environment.NewLine;
 			// fullException must not be null when this form is built with the four-argument
 			// constructor, because Trim would throw.
 			if(m_FullException.Trim().Length>0)
@@ -360,11 +360,11 @@ namespace WordCleaner
 			tbInfo.Focus();
 			
 			//get name and email that typed by user before
-			if(TextExtractor2.fwr(SettingsProvider.fdy()).Trim().Length>0)
-			   txtEmailTo.Text=TextExtractor2.fwr(SettingsProvider.fdy());			
+			if(Properties.Settings.Default.ErrorReportingEmail.Trim().Length>0)
+			   txtEmailTo.Text=Properties.Settings.Default.ErrorReportingEmail;			
 			else
 			{
-				txtEmailTo.Text=InstanceHolder14.fiy(SettingKeys.ean);
+				txtEmailTo.Text=AppSettings.GetString(SettingKeys.ean);
 				// The stored value "[System32]" is treated as no name.
 				if(txtEmailTo.Text=="[System32]")
 					txtEmailTo.Text="";
@@ -384,7 +384,7 @@ namespace WordCleaner
 
 		private void BtnExit_Click(object sender, EventArgs e)
 		{
-			string otherReportInfo=DiagnosticsTextSource.fdi()+System.Environment.NewLine;
+			string otherReportInfo=ContactSupportForm.GetDiagnosticsInfo()+System.Environment.NewLine;
 			otherReportInfo=otherReportInfo + "Error : "+m_FullException+System.Environment.NewLine;
 				
 			otherReportInfo=otherReportInfo + GetWCDirFilesListWithCRC(System.Windows.Forms.Application.ExecutablePath);
@@ -393,8 +393,8 @@ namespace WordCleaner
 			tbInfo.Focus();
 			
 			//get name and email that typed by user before
-			if(TextExtractor2.fwr(SettingsProvider.fdy()).Trim().Length>0)
-			   txtEmailTo.Text=TextExtractor2.fwr(SettingsProvider.fdy());
+			if(Properties.Settings.Default.ErrorReportingEmail.Trim().Length>0)
+			   txtEmailTo.Text=Properties.Settings.Default.ErrorReportingEmail;
 		   
 			this.Height=282;
 		}
@@ -416,7 +416,7 @@ namespace WordCleaner
 				try
 				{
 					System.IO.FileInfo fInfo=new System.IO.FileInfo(file);
-					Crc32Algorithm crc = HashProvider.fwt();
+					Crc32Algorithm crc = new Crc32Algorithm();
 					string result = String.Empty;
 					using (System.IO.FileStream fs = fInfo.OpenRead())
 					{
@@ -579,8 +579,8 @@ namespace WordCleaner
 			if(retResult==string.Empty)
 			{
 				// The name is stored only after a successful send.
-				PreferenceStore.fwz(SettingsProvider.fdy(),txtEmailTo.Text);
-				SettingsProvider.fdy().Save();
+				Properties.Settings.Default.ErrorReportingEmail=txtEmailTo.Text;
+				Properties.Settings.Default.Save();
 
 
 				DevComponents.DotNetBar.MessageBoxEx.Show("Report was sent to developer successfully",MessageCaptions.DefaultValue);

@@ -7,16 +7,28 @@ namespace WordCleaner
 {
     public class SaveTemplateWarningForm : Form
     {
+        private static SaveTemplateWarningForm instance;
+
         public SaveTemplateWarningForm()
         {
             this.InitializeComponent();
+        }
+
+        /// <summary>
+        /// The one shared instance; the form hides rather than closes, so it is reused.
+        /// </summary>
+        public static SaveTemplateWarningForm getInstance()
+        {
+            if (instance == null || instance.IsDisposed)
+                instance = new SaveTemplateWarningForm();
+            return instance;
         }
 
         private void checkBox1_CheckedChanged(object sender, EventArgs e)
         {
             // The stored setting is the inverse of the box, so checking it turns the warning off.
             // It is written on every toggle, whatever button is pressed afterwards.
-            SettingWriter.Write(SettingKeys.ShowSaveTemplateWarning, !this.checkBox1.Checked);
+            AppSettings.SetBool(SettingKeys.ShowSaveTemplateWarning, !this.checkBox1.Checked);
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -56,7 +68,7 @@ namespace WordCleaner
             // 
             this.label1.AutoSize = true;
             this.label1.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            this.label1.Location = new Point(245, 13);
+            this.label1.Location = new Point(12, 13);
             this.label1.Name = "label1";
             this.label1.Size = new Size(21, 13);
             this.label1.TabIndex = 0;
@@ -65,7 +77,7 @@ namespace WordCleaner
             // checkBox1
             // 
             this.checkBox1.AutoSize = true;
-            this.checkBox1.Location = new Point(102, 246);
+            this.checkBox1.Location = new Point(12, 52);
             this.checkBox1.Name = "checkBox1";
             this.checkBox1.Size = new Size(247, 17);
             this.checkBox1.TabIndex = 2;
@@ -75,9 +87,9 @@ namespace WordCleaner
             // 
             // btnCancel
             // 
-            this.btnCancel.Location = new Point(191, 248);
+            this.btnCancel.Location = new Point(191, 78);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(22, 23);
+            this.btnCancel.Size = new Size(75, 23);
             this.btnCancel.TabIndex = 3;
             this.btnCancel.Text = "No";
             this.btnCancel.UseVisualStyleBackColor = true;
@@ -85,10 +97,10 @@ namespace WordCleaner
             // 
             // btnOK
             // 
-            this.btnOK.Location = new Point(249, 248);
+            this.btnOK.Location = new Point(272, 78);
             this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new Size(22, 23);
-            this.btnOK.TabIndex = 39;
+            this.btnOK.Size = new Size(75, 23);
+            this.btnOK.TabIndex = 4;
             this.btnOK.Text = "Yes";
             this.btnOK.UseVisualStyleBackColor = true;
             this.btnOK.Click += new EventHandler(this.btnOK_Click);
@@ -97,7 +109,7 @@ namespace WordCleaner
             // 
             this.AutoScaleDimensions = new SizeF(5f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(250, 83);
+            this.ClientSize = new Size(360, 113);
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.checkBox1);

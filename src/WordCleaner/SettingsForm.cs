@@ -85,11 +85,11 @@ namespace WordCleaner
         /// <summary>
         /// Startup application settings.
         /// </summary>
-        readonly AppSettings appSettings = SettingsFactory.GetSettings();
+        AppSettings appSettings = new AppSettings();
         /// <summary>
         /// Output folder of the application.
         /// </summary>
-        readonly OutputFolder outputFolder = PathFactory.GetOutputFolder();
+        readonly OutputFolder outputFolder = new OutputFolder();
 
         /// <summary>
         /// Loads every stored option into the controls. Runs after InitializeComponent, so these
@@ -101,43 +101,59 @@ namespace WordCleaner
 
 			InitializeComponent();
 
+			LoadSettings();
+        }
+
+        /// <summary>
+        /// Shows the dialog modally for the given settings. The stored options are loaded again
+        /// first, so edits left by an earlier Cancel are not shown.
+        /// </summary>
+        public DialogResult OpenSettings(AppSettings settings)
+        {
+            appSettings = settings;
+            LoadSettings();
+            return ShowDialog();
+        }
+
+        private void LoadSettings()
+        {
 			textBox.Text = DefaultTextProvider.GetTemplatePath();
 
             //Checkboxesh fill
-            checkBoxPaste.Checked = InstanceHolder13.ReadFlag(SettingKeys.Paste);
+            checkBoxPaste.Checked = AppSettings.GetBool(SettingKeys.Paste);
             // Designer defaults leave Paste, Tabs, CloseLog and DefaultTemplate checked. Each
             // ReadFlag here replaces that default, and CheckedChanged fires only when the value
             // actually changes.
-            checkBoxFonts.Checked = InstanceHolder13.ReadFlag(SettingKeys.SetFonts);
-            checkBoxHeadersFooters.Checked = InstanceHolder13.ReadFlag(SettingKeys.HeadersFooters);
-            checkBoxTabs.Checked = InstanceHolder13.ReadFlag(SettingKeys.Tabs2Tables);
-            checkBoxDate.Checked = InstanceHolder13.ReadFlag(SettingKeys.OneDate);
-            checkBoxClearStyles.Checked = InstanceHolder13.ReadFlag(SettingKeys.DeleteStyles);
-            checkBoxHeading.Checked = InstanceHolder13.ReadFlag(SettingKeys.Heading);
-            checkBoxConvert.Checked = InstanceHolder13.ReadFlag(SettingKeys.PdfConvert);
-            checkBoxSaveSize.Checked = InstanceHolder13.ReadFlag(SettingKeys.SavePriorities);
+            checkBoxFonts.Checked = AppSettings.GetBool(SettingKeys.SetFonts);
+            checkBoxHeadersFooters.Checked = AppSettings.GetBool(SettingKeys.HeadersFooters);
+            checkBoxTabs.Checked = AppSettings.GetBool(SettingKeys.Tabs2Tables);
+            checkBoxDate.Checked = AppSettings.GetBool(SettingKeys.OneDate);
+            checkBoxClearStyles.Checked = AppSettings.GetBool(SettingKeys.DeleteStyles);
+            checkBoxHeading.Checked = AppSettings.GetBool(SettingKeys.Heading);
+            checkBoxConvert.Checked = AppSettings.GetBool(SettingKeys.PdfConvert);
+            checkBoxSaveSize.Checked = AppSettings.GetBool(SettingKeys.SavePriorities);
             // Keep this before CloseLogOnDel. A false value here fires
             // CheckBoxCloseLog_CheckedChanged, which disables and clears CloseLogOnDel before its
             // own stored value is applied.
-            checkBoxCloseLog.Checked = InstanceHolder13.ReadFlag(SettingKeys.CloseLog);
-            checkBoxCloseLogOnDel.Checked = InstanceHolder13.ReadFlag(SettingKeys.CloseLogOnDel);
+            checkBoxCloseLog.Checked = AppSettings.GetBool(SettingKeys.CloseLog);
+            checkBoxCloseLogOnDel.Checked = AppSettings.GetBool(SettingKeys.CloseLogOnDel);
             // A false value fires CheckBoxDefaultTemplate_CheckedChanged and enables the template
             // path controls. A true value fires nothing, so they keep the designer's disabled
             // state.
-            checkBoxDefaultTemplate.Checked = InstanceHolder13.ReadFlag(SettingKeys.UseDefaultTemplate);
+            checkBoxDefaultTemplate.Checked = AppSettings.GetBool(SettingKeys.UseDefaultTemplate);
 
             // These options come from the settings object rather than from ReadFlag.
             // ButtonApply_Click writes them back to that same object and saves it once.
-            checkBoxGenerateUniqueID.Checked = OptionReader.Read(SettingsProvider.GetSettings());
-            checkBoxStartupOption.Checked = InstanceHolder13.ReadFlag(SettingKeys.StartupOption);
-            buttonAssociation.Checked = AssociationChecker.IsRegistered(SettingsProvider.GetSettings());
-            checkBoxParse.Checked = InstanceHolder41.Read(SettingsProvider.GetSettings());
-            checkBoxTempDir.Checked = InstanceHolder33.Read(SettingsProvider.GetSettings());
+            checkBoxGenerateUniqueID.Checked = Properties.Settings.Default.GenerateUniqueID;
+            checkBoxStartupOption.Checked = AppSettings.GetBool(SettingKeys.StartupOption);
+            buttonAssociation.Checked = Properties.Settings.Default.IsShellExMenuEnabled;
+            checkBoxParse.Checked = Properties.Settings.Default.DisplayErrors;
+            checkBoxTempDir.Checked = Properties.Settings.Default.UseTempDir;
 
             // Overrides the designer's SelectedTabIndex of 1 so the dialog always opens on the
             // General tab.
             tabControl.SelectedTabIndex = 0;
-			textBoxTempDirPath.Text = DirectoryReader.GetPath(outputFolder);
+			textBoxTempDirPath.Text = outputFolder.OutputPath;
         }
 
         /// <summary>
@@ -146,7 +162,7 @@ namespace WordCleaner
         /// </summary>
         private void SetSelectedOutput(string sValue, ComboBoxEx box)
         {
-            string selStr = InstanceHolder14.ReadValue(sValue).Trim();
+            string selStr = AppSettings.GetString(sValue).Trim();
             if(selStr.Length > 0)
             {
                 foreach(ComboItem o in box.Items)
@@ -167,8 +183,8 @@ namespace WordCleaner
 		{
             string str = string.Empty;
 			ComboItem comboItem2 = null;
-            OutputFolder folder = PathFactory.GetOutputFolder();
-            ArrayList outputTypes = ItemLoader.Load(folder, outList, appSettings);
+            OutputFolder folder = new OutputFolder();
+            ArrayList outputTypes = folder.ListMatchingFiles(outList, appSettings);
 			
 			foreach(DocumentConverter3 o in outputTypes)
 			{
@@ -221,44 +237,44 @@ namespace WordCleaner
                 textBox.Text = ResourceLookup.GetResourceString(19690);
             }
 
-            // Validation sees the path only after any missing file has been swapped for the
+            // The path is stored only after any missing file has been swapped for the
             // placeholder.
-            PathValidator.Validate(textBox.Text);
+            AppSettings.SetString(SettingKeys.TemplatePath, textBox.Text);
 		
-			SettingWriter.WriteFlag(SettingKeys.Paste, checkBoxPaste.Checked);
-			SettingWriter.WriteFlag(SettingKeys.SetFonts, checkBoxFonts.Checked);
-			SettingWriter.WriteFlag(SettingKeys.HeadersFooters, checkBoxHeadersFooters.Checked);
-			SettingWriter.WriteFlag(SettingKeys.Tabs2Tables, checkBoxTabs.Checked);
-			SettingWriter.WriteFlag(SettingKeys.OneDate, checkBoxDate.Checked);
-			SettingWriter.WriteFlag(SettingKeys.DeleteStyles, checkBoxClearStyles.Checked);
-			SettingWriter.WriteFlag(SettingKeys.Heading, checkBoxHeading.Checked);
-			SettingWriter.WriteFlag(SettingKeys.PdfConvert, checkBoxConvert.Checked);
-			SettingWriter.WriteFlag(SettingKeys.SavePriorities, checkBoxSaveSize.Checked);
-			SettingWriter.WriteFlag(SettingKeys.CloseLog, checkBoxCloseLog.Checked);
-			SettingWriter.WriteFlag(SettingKeys.CloseLogOnDel, checkBoxCloseLogOnDel.Checked);
-			SettingWriter.WriteFlag(SettingKeys.UseDefaultTemplate, checkBoxDefaultTemplate.Checked);
-			SettingWriter.WriteFlag(SettingKeys.StartupOption, checkBoxStartupOption.Checked);
+			AppSettings.SetBool(SettingKeys.Paste, checkBoxPaste.Checked);
+			AppSettings.SetBool(SettingKeys.SetFonts, checkBoxFonts.Checked);
+			AppSettings.SetBool(SettingKeys.HeadersFooters, checkBoxHeadersFooters.Checked);
+			AppSettings.SetBool(SettingKeys.Tabs2Tables, checkBoxTabs.Checked);
+			AppSettings.SetBool(SettingKeys.OneDate, checkBoxDate.Checked);
+			AppSettings.SetBool(SettingKeys.DeleteStyles, checkBoxClearStyles.Checked);
+			AppSettings.SetBool(SettingKeys.Heading, checkBoxHeading.Checked);
+			AppSettings.SetBool(SettingKeys.PdfConvert, checkBoxConvert.Checked);
+			AppSettings.SetBool(SettingKeys.SavePriorities, checkBoxSaveSize.Checked);
+			AppSettings.SetBool(SettingKeys.CloseLog, checkBoxCloseLog.Checked);
+			AppSettings.SetBool(SettingKeys.CloseLogOnDel, checkBoxCloseLogOnDel.Checked);
+			AppSettings.SetBool(SettingKeys.UseDefaultTemplate, checkBoxDefaultTemplate.Checked);
+			AppSettings.SetBool(SettingKeys.StartupOption, checkBoxStartupOption.Checked);
 
             //Select the template for each Word format
             if (comboBoxWordStandartAccount.SelectedIndex >= 0)
             {
-                InstanceHolder15.WriteValue(SettingKeys.StandardTemplate, comboBoxWordStandartAccount.Text);
+                AppSettings.SetString(SettingKeys.StandardTemplate, comboBoxWordStandartAccount.Text);
             }
             if (comboBoxWordPersonalAccount.SelectedIndex >= 0)
             {
-                InstanceHolder15.WriteValue(SettingKeys.PersonalTemplate, comboBoxWordPersonalAccount.Text);
+                AppSettings.SetString(SettingKeys.PersonalTemplate, comboBoxWordPersonalAccount.Text);
             }
             if (comboBoxWordHtmlOutputType.SelectedIndex >= 0)
             {
-                InstanceHolder15.WriteValue(SettingKeys.HtmlTemplate, comboBoxWordHtmlOutputType.Text);
+                AppSettings.SetString(SettingKeys.HtmlTemplate, comboBoxWordHtmlOutputType.Text);
             }
 
             // All three writes go to the settings object first. The single Save below persists
             // them together.
-            ConfigWriterOne.Write(SettingsProvider.GetSettings(), checkBoxGenerateUniqueID.Checked);
-            ConfigWriterTwo.Write(SettingsProvider.GetSettings(), checkBoxParse.Checked);
-            ConfigWriterThree.Write(SettingsProvider.GetSettings(), checkBoxTempDir.Checked);
-            SettingsProvider.GetSettings().Save();
+            Properties.Settings.Default.GenerateUniqueID = checkBoxGenerateUniqueID.Checked;
+            Properties.Settings.Default.DisplayErrors = checkBoxParse.Checked;
+            Properties.Settings.Default.UseTempDir = checkBoxTempDir.Checked;
+            Properties.Settings.Default.Save();
         }
 
         /// <summary>
@@ -284,7 +300,7 @@ namespace WordCleaner
             // The path is AppStartPath joined directly to the resource text. No separator is added
             // here.
             var templateFolderPath = TemplateManagement.AppStartPath + ResourceLookup.GetResourceString(19630);
-            if (File.Exists(templateFolderPath))
+            if (Directory.Exists(templateFolderPath))
             {
                 // Process.Start hands the path to the shell, which opens it with its associated
                 // handler.
@@ -315,14 +331,14 @@ namespace WordCleaner
         /// </summary>
         private void ButtonAssociation_Click(object sender, EventArgs e)
         {
-            if (AdminChecker.IsElevated())
+            if (IsAdministrator())
             {
-                if (AssociationChecker.IsRegistered(SettingsProvider.GetSettings()))
+                if (Properties.Settings.Default.IsShellExMenuEnabled)
                 {
-                    if (ShellChecker.IsPresent())
+                    if (Environment.Is64BitOperatingSystem)
                     {
                         // The arguments are built as the resource prefix, then the executable's
-                        // folder, then a suffix chosen by ShellChecker.IsPresent.
+                        // folder, then a suffix chosen by the bitness of Windows.
                         Process.Start(ResourceLookup.GetResourceString(19833), ResourceLookup.GetResourceString(19722) + Path.GetDirectoryName(Application.ExecutablePath) + ResourceLookup.GetResourceString(19735));
                     }
                     else
@@ -331,12 +347,12 @@ namespace WordCleaner
                     }
                     // Process.Start does not wait for the process to exit. The stored flag is
                     // therefore set as soon as the process starts.
-                    ShellRegistrar.SetRegistered(SettingsProvider.GetSettings(), false);
-                    SettingsProvider.GetSettings().Save();
+                    Properties.Settings.Default.IsShellExMenuEnabled = false;
+                    Properties.Settings.Default.Save();
                 }
                 else
                 {
-                    if (ShellChecker.IsPresent())
+                    if (Environment.Is64BitOperatingSystem)
                     {
                         Process.Start(ResourceLookup.GetResourceString(19833), ResourceLookup.GetResourceString(19959) + Path.GetDirectoryName(Application.ExecutablePath) + ResourceLookup.GetResourceString(19735));
                     }
@@ -344,12 +360,12 @@ namespace WordCleaner
                     {
                         Process.Start(ResourceLookup.GetResourceString(19833), ResourceLookup.GetResourceString(19959) + Path.GetDirectoryName(Application.ExecutablePath) + ResourceLookup.GetResourceString(19911));
                     }
-                    ShellRegistrar.SetRegistered(SettingsProvider.GetSettings(), true);
-                    SettingsProvider.GetSettings().Save();
+                    Properties.Settings.Default.IsShellExMenuEnabled = true;
+                    Properties.Settings.Default.Save();
                 }
                 // The button's checked state is re-read from the saved settings, not from the
                 // branch just taken.
-                buttonAssociation.Checked = AssociationChecker.IsRegistered(SettingsProvider.GetSettings());
+                buttonAssociation.Checked = Properties.Settings.Default.IsShellExMenuEnabled;
                 return;
             }
 
@@ -376,9 +392,9 @@ namespace WordCleaner
         private void ButtonBrowseTempDir_Click(object sender, EventArgs e)
         {
             // The dialog starts at the current folder only if that folder still exists.
-            if (Directory.Exists(DirectoryReader.GetPath(outputFolder)))
+            if (Directory.Exists(outputFolder.OutputPath))
             {
-                folderBrowserDialog.SelectedPath = DirectoryReader.GetPath(outputFolder);
+                folderBrowserDialog.SelectedPath = outputFolder.OutputPath;
             }
 
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
@@ -387,7 +403,7 @@ namespace WordCleaner
                 {
                     // Stored with a trailing separator, for example "D:\Work" becomes "D:\Work\".
                     textBoxTempDirPath.Text = $@"{folderBrowserDialog.SelectedPath}{Path.DirectorySeparatorChar}";
-                    InstanceHolder15.WriteValue(SettingKeys.TempDir, textBoxTempDirPath.Text);
+                    AppSettings.SetString(SettingKeys.TempDir, textBoxTempDirPath.Text);
                 }
                 else
                 {
@@ -409,7 +425,7 @@ namespace WordCleaner
                 {
                     textBoxTempDirPath.Text = $"{textBoxTempDirPath.Text}{Path.DirectorySeparatorChar}";
                 }
-                InstanceHolder15.WriteValue(SettingKeys.TempDir, textBoxTempDirPath.Text);
+                AppSettings.SetString(SettingKeys.TempDir, textBoxTempDirPath.Text);
             }
             else
             {
@@ -544,7 +560,8 @@ namespace WordCleaner
             // 
             // openFileDialog1
             // 
-            this.openFileDialog1.Filter = ResourceLookup.GetResourceString(20471);
+            // While the program's strings stay hidden, this text is no filter and the dialog refuses it.
+            try { this.openFileDialog1.Filter = ResourceLookup.GetResourceString(20471); } catch (System.ArgumentException) { }
             this.openFileDialog1.RestoreDirectory = true;
             // 
             // buttonOK

@@ -48,7 +48,7 @@ namespace WordCleaner
         {
             // The layout is saved before hiding; the form is hidden rather than closed, so this
             // instance is shown again later.
-            FormSaver.SaveForm(this);
+            SaveLayout();
             this.Hide();
         }
 
@@ -86,7 +86,7 @@ namespace WordCleaner
         {
             if (this.SingleQuoteCheckBox.Checked == true)
             {
-                FormSynchronizer.Synchronize(this);
+                ConfirmAndDisableOption();
             }
             // Checked is read again after Synchronize, so if synchronizing clears the box the
             // enables below are skipped.
@@ -102,7 +102,7 @@ namespace WordCleaner
         {
             if (this.SmartQuotesCheckBox.Checked == true)
             {
-                FormSynchronizer.Synchronize(this);
+                ConfirmAndDisableOption();
             }
             // Checked is read again after Synchronize, so if synchronizing clears the box the
             // enables below are skipped.
@@ -118,7 +118,7 @@ namespace WordCleaner
         {
             // lastSavedName is refreshed on every key-up, so the text goes back to what it was
             // after the last key release.
-            if (FormTextChecker.CheckText(this, this.QuoteSampleTextBox.Text) == string.Empty)
+            if (NormalizeAndValidatePath(this.QuoteSampleTextBox.Text) == string.Empty)
             {
                 this.QuoteSampleTextBox.Text = this.lastSavedName;
             }
@@ -165,7 +165,7 @@ namespace WordCleaner
         {
             this.ListStyleComboBox.Enabled = this.CtrlShortcutCheckBox.Checked;
             this.FooterShowCheckBox.Enabled = this.CtrlShortcutCheckBox.Checked;
-            this.box.Checked = true;
+            this.CustomDictionaryCheckBox.Checked = true;
             this.CustomDictionaryTextBox.Text = ResourceLookup.GetResourceString(44398);
         }
 
@@ -197,7 +197,7 @@ namespace WordCleaner
 
         private void SaveOptionSetting(object sender, System.EventArgs e)
         {
-            SettingWriter.WriteSetting(SettingKeys.ShowHints, this.ShowHintsCheckBox.Checked);
+            AppSettings.SetBool(SettingKeys.ShowHints, this.ShowHintsCheckBox.Checked);
         }
 
         private void DisableAndClearField(object sender, System.EventArgs e)
@@ -243,9 +243,9 @@ namespace WordCleaner
                 {
                     encoding = Encoding.UTF8;
                 }
-                if (encoding != this.Settings.TextEncoding)
+                if (encoding != this.Settings.InputEncoding)
                 {
-                    this.Settings.TextEncoding = encoding;
+                    this.Settings.InputEncoding = encoding;
                 }
             }
         }
@@ -256,13 +256,13 @@ namespace WordCleaner
             // only while ApplyOnSave is off; the layout is updated in every case.
             if (this.ApplyOnSaveCheckBox.Checked && !this.DoubleQuoteCheckBox.Checked)
             {
-                FormSynchronizer.Synchronize(this);
+                ConfirmAndDisableOption();
             }
             else
             {
                 this.ItalicCheckBox.Enabled = !this.ApplyOnSaveCheckBox.Checked;
             }
-            FormLayoutUpdater.UpdateLayout(this);
+            ValidateNumericInput();
         }
 
         private void ValidateNumericInput()
@@ -274,7 +274,7 @@ namespace WordCleaner
                 int value = int.Parse(this.FontComboBox.Text);
                 if (value > ConstantTables.GetInt(171))
                 {
-                    ConfirmDialog.Show(ResourceLookup.GetResourceString(44327), MessageCaptions.TertiaryValue, MessageBoxButtons.OK);
+                    MessageBoxEx.Show(ResourceLookup.GetResourceString(44327), MessageCaptions.TertiaryValue, MessageBoxButtons.OK);
                 }
             }
         }
@@ -285,7 +285,7 @@ namespace WordCleaner
             {
                 // Any result other than the table value unchecks the option again; only that one
                 // result keeps it and also checks DoubleQuoteCheckBox.
-                if ((int)ConfirmDialog.Show(ResourceLookup.GetResourceString(44476), MessageCaptions.TertiaryValue, (MessageBoxButtons)ConstantTables.GetInt(39)) != ConstantTables.GetInt(4))
+                if ((int)MessageBoxEx.Show(ResourceLookup.GetResourceString(44476), MessageCaptions.TertiaryValue, (MessageBoxButtons)ConstantTables.GetInt(39)) != ConstantTables.GetInt(4))
                 {
                     this.ApplyOnSaveCheckBox.Checked = false;
                 }
@@ -320,17 +320,17 @@ namespace WordCleaner
 
         private void RefreshOnTabChanged(object sender, System.EventArgs e)
         {
-            FormRefresher2.RefreshForm(this);
+            UpdateLinkEnabledState();
         }
 
         private void RefreshOnOptionChanged(object sender, System.EventArgs e)
         {
-            FormRefresher2.RefreshForm(this);
+            UpdateLinkEnabledState();
         }
 
         private void RefreshOnApply(object sender, System.EventArgs e)
         {
-            FormRefresher2.RefreshForm(this);
+            UpdateLinkEnabledState();
         }
 
         private void UpdateItemVisibility(object sender, System.EventArgs e)
@@ -432,7 +432,7 @@ namespace WordCleaner
                 }
                 catch (Exception)
                 {
-                    ErrorNotifier.ShowError(ResourceLookup.GetResourceString(44895), MessageCaptions.PrimaryValue);
+                    MessageBoxEx.Show(ResourceLookup.GetResourceString(44895), MessageCaptions.PrimaryValue);
                     // Focus goes back to the field so the bad value can be fixed at once.
                     this.MaxFileSizeTextBox.Focus();
                 }

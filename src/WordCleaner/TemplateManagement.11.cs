@@ -3,6 +3,7 @@ using System;
 using System.Collections.Specialized;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Web;
 using System.Windows.Forms;
 
 namespace WordCleaner
@@ -21,7 +22,7 @@ namespace WordCleaner
             // box is set from the table entry at index 1 rather than left off.
             if (this.FooterEditorCheckSix.Checked && !this.ParagraphIndentCheckBox.Checked)
             {
-                ErrorNotifier.Show(ResourceLookup.GetResourceString(41384), MessageCaptions.TertiaryValue);
+                MessageBoxEx.Show(ResourceLookup.GetResourceString(41384), MessageCaptions.TertiaryValue);
                 this.ParagraphIndentCheckBox.Checked = ConstantTables.GetInt(1) != 0;
             }
 
@@ -99,16 +100,16 @@ namespace WordCleaner
             item.Checked = ConstantTables.GetInt(0) != 0;
             string[] parts = new string[ConstantTables.GetInt(5)];
             parts[ConstantTables.GetInt(0)] = ResourceLookup.GetResourceString(41678);
-            // The list shows escaped text, while the stored Replacement holds the LineFormatter
-            // form. LoadSelectedEntry turns that form back with TemplateValueParser.Parse.
+            // The list shows escaped text, while the stored Replacement holds the URL-encoded
+            // form. LoadSelectedEntry turns that form back with HttpUtility.UrlDecode.
             parts[ConstantTables.GetInt(1)] = TextEscaper2.Escape(this.FooterEditorTextBox.Text);
             parts[ConstantTables.GetInt(2)] = ResourceLookup.GetResourceString(41676);
             parts[ConstantTables.GetInt(3)] = TextEscaper2.Escape(this.FooterEditorInfoTextBox.Text);
             parts[ConstantTables.GetInt(39)] = ResourceLookup.GetResourceString(41678);
             item.Text = string.Concat(parts);
             item.ToolTipText = item.Text;
-            Replacement replacement = ItemFactory.CreateReplacement(LineFormatter.Format(this.FooterEditorTextBox.Text),
-                LineFormatter.Format(this.FooterEditorInfoTextBox.Text), ConstantTables.GetInt(0) != 0);
+            Replacement replacement = new Replacement(HttpUtility.UrlEncode(this.FooterEditorTextBox.Text),
+                HttpUtility.UrlEncode(this.FooterEditorInfoTextBox.Text), ConstantTables.GetInt(0) != 0);
             this.optionItems.Add(replacement);
             this.FooterEditorListView.Items.Add(item);
             // The boxes are cleared only after both collections took the entry.
@@ -118,7 +119,7 @@ namespace WordCleaner
 
         private void RunSharedHandler(object sender, EventArgs e)
         {
-            SharedEventHandler.Run(this, sender, e);
+            LoadSelectedEntry(sender, e);
         }
 
         private void UpdateSelectedEntry(object sender, EventArgs e)
@@ -127,8 +128,8 @@ namespace WordCleaner
             {
                 // Only the first selected index is used. The entry keeps its position in both
                 // collections.
-                Replacement replacement = ItemFactory.CreateReplacement(LineFormatter.Format(this.FooterEditorTextBox.Text),
-                    LineFormatter.Format(this.FooterEditorInfoTextBox.Text), ConstantTables.GetInt(0) != 0);
+                Replacement replacement = new Replacement(HttpUtility.UrlEncode(this.FooterEditorTextBox.Text),
+                    HttpUtility.UrlEncode(this.FooterEditorInfoTextBox.Text), ConstantTables.GetInt(0) != 0);
                 this.optionItems[this.FooterEditorListView.SelectedIndices[ConstantTables.GetInt(0)]] = replacement;
                 ListViewItem item =
                     this.FooterEditorListView.Items[this.FooterEditorListView.SelectedIndices[ConstantTables.GetInt(0)]];
@@ -167,8 +168,8 @@ namespace WordCleaner
             {
                 Replacement replacement =
                     this.optionItems[this.FooterEditorListView.SelectedIndices[ConstantTables.GetInt(0)]] as Replacement;
-                this.FooterEditorTextBox.Text = TemplateValueParser.Parse(replacement.findText);
-                this.FooterEditorInfoTextBox.Text = TemplateValueParser.Parse(replacement.replaceText);
+                this.FooterEditorTextBox.Text = HttpUtility.UrlDecode(replacement.findText);
+                this.FooterEditorInfoTextBox.Text = HttpUtility.UrlDecode(replacement.replaceText);
                 this.FooterEditorActionButtonTwo.Enabled = ConstantTables.GetInt(1) != 0;
             }
             else
@@ -183,7 +184,7 @@ namespace WordCleaner
             this.FileOpenDialog.Filter = ResourceLookup.GetResourceString(41799);
             if ((int) this.FileOpenDialog.ShowDialog() == ConstantTables.GetInt(1))
             {
-                PatternFileImporter.Import(this, this.FileOpenDialog.FileName);
+                ImportPatternsFromFile(this.FileOpenDialog.FileName);
             }
         }
 
@@ -195,7 +196,7 @@ namespace WordCleaner
             this.FooterEditorInfoComboBoxTwo.Items.Clear();
             // The combo box and the saved pattern list are emptied together and then filled with
             // the same values, which keeps them in step.
-            FindPatternListSetter.Set(SettingsProvider.GetSettings(), new StringCollection());
+            Properties.Settings.Default.FindCSSRules = new StringCollection();
             // Text matching this pattern is removed first, so it can never yield an entry.
             text = Regex.Replace(text, ResourceLookup.GetResourceString(41834), "", (RegexOptions) ConstantTables.GetInt(14));
             MatchCollection matches = Regex.Matches(text, ResourceLookup.GetResourceString(41822),
@@ -219,12 +220,12 @@ namespace WordCleaner
                 }
 
                 this.FooterEditorInfoComboBoxTwo.Items.Add(value);
-                FindPatternList.Get(SettingsProvider.GetSettings()).Add(value);
+                Properties.Settings.Default.FindCSSRules.Add(value);
             }
 
             // Settings are saved once, after the whole file. If the loop throws, the cleared list
             // stays in memory unsaved.
-            SettingsProvider.GetSettings().Save();
+            Properties.Settings.Default.Save();
         }
 
         private void CopySelectedListText(object sender, EventArgs e)
@@ -241,7 +242,7 @@ namespace WordCleaner
             this.FileOpenDialog.Filter = ResourceLookup.GetResourceString(41851);
             if ((int) this.FileOpenDialog.ShowDialog() == ConstantTables.GetInt(1))
             {
-                ReplacementFileImporter.Import(this, this.FileOpenDialog.FileName);
+                ApplyReplacementsToFile(this.FileOpenDialog.FileName);
             }
         }
 
@@ -250,7 +251,7 @@ namespace WordCleaner
             // The file is read before clearing, as in ImportPatternsFromFile.
             string text = File.ReadAllText(path);
             this.FooterEditorInfoComboBoxTwo.Items.Clear();
-            FindPatternListSetter.Set(SettingsProvider.GetSettings(), new StringCollection());
+            Properties.Settings.Default.FindCSSRules = new StringCollection();
             MatchEvaluator evaluator = new MatchEvaluator(this.ReplaceMatchedPatterns);
             // The result of Replace is not kept. The call matters only for what the evaluator does
             // for each match.
@@ -285,12 +286,12 @@ namespace WordCleaner
                     }
 
                     this.FooterEditorInfoComboBoxTwo.Items.Add(value);
-                    FindPatternList.Get(SettingsProvider.GetSettings()).Add(value);
+                    Properties.Settings.Default.FindCSSRules.Add(value);
                 }
 
                 // Settings are saved after every outer match with a capture, so a file with n such
                 // matches causes n saves.
-                SettingsProvider.GetSettings().Save();
+                Properties.Settings.Default.Save();
             }
 
             return string.Empty;
@@ -311,8 +312,8 @@ namespace WordCleaner
             this.FooterEditorInfoComboBox.Items.Clear();
             // The name and value lists are emptied together and then appended in the same order,
             // so index i of one pairs with index i of the other.
-            ReplacementNameListSetter.Set(SettingsProvider.GetSettings(), new StringCollection());
-            ReplacementValueListSetter.Set(SettingsProvider.GetSettings(), new StringCollection());
+            Properties.Settings.Default.ReplaceCSSRules = new StringCollection();
+            Properties.Settings.Default.ReplaceCSSRulesWithCode = new StringCollection();
             MatchCollection matches = Regex.Matches(text, ResourceLookup.GetResourceString(41879),
                 (RegexOptions) ConstantTables.GetInt(14));
             foreach (Match match in matches)
@@ -328,9 +329,8 @@ namespace WordCleaner
                 // match, which ShowSelectedComboTag puts into the replace box.
                 item.Tag = match.Value.Trim();
                 item.Tooltip = match.Value.Trim();
-                // Duplicates are checked by comparing a newly created item against the existing
-                // items.
-                if (this.FooterEditorInfoComboBox.Items.Contains(item) ||
+                // Duplicates are found by the text of the existing items.
+                if (this.FooterEditorInfoComboBox.FindStringExact(item.Text) >= 0 ||
                     item.Text.Contains(ResourceLookup.GetResourceString(41891)))
                 {
                     continue;
@@ -338,12 +338,12 @@ namespace WordCleaner
 
                 // The settings lists are appended before the combo box, in the same order for
                 // names and values.
-                ReplacementNameList.Get(SettingsProvider.GetSettings()).Add(item.Text);
-                ReplacementValueList.Get(SettingsProvider.GetSettings()).Add(match.Value.Trim());
+                Properties.Settings.Default.ReplaceCSSRules.Add(item.Text);
+                Properties.Settings.Default.ReplaceCSSRulesWithCode.Add(match.Value.Trim());
                 this.FooterEditorInfoComboBox.Items.Add(item);
             }
 
-            SettingsProvider.GetSettings().Save();
+            Properties.Settings.Default.Save();
         }
 
         private void ShowSelectedComboTag(object sender, EventArgs e)
@@ -368,12 +368,44 @@ namespace WordCleaner
             // The file is read before the combo box and both setting lists are cleared.
             string text = File.ReadAllText(this.FileOpenDialog.FileName);
             this.FooterEditorInfoComboBox.Items.Clear();
-            ReplacementNameListSetter.Set(SettingsProvider.GetSettings(), new StringCollection());
-            ReplacementValueListSetter.Set(SettingsProvider.GetSettings(), new StringCollection());
+            Properties.Settings.Default.ReplaceCSSRules = new StringCollection();
+            Properties.Settings.Default.ReplaceCSSRulesWithCode = new StringCollection();
             MatchEvaluator evaluator = new MatchEvaluator(this.CollectReplacementMatch);
             // The result of Replace is dropped, so the call matters only through
             // CollectReplacementMatch.
             Regex.Replace(text, ResourceLookup.GetResourceString(42074), evaluator, (RegexOptions) ConstantTables.GetInt(14));
+        }
+
+        /// <summary>
+        /// Collects the CSS rules inside each outer match into the name combo box and both saved
+        /// lists, as LoadComboItemsFromFile does for a whole file. The empty return value is
+        /// unused by the caller.
+        /// </summary>
+        private string CollectReplacementMatch(Match match)
+        {
+            if (match.Groups.Count > ConstantTables.GetInt(1))
+            {
+                string text = Regex.Replace(match.Groups[ConstantTables.GetInt(1)].Value, ResourceLookup.GetResourceString(41859), "", (RegexOptions) ConstantTables.GetInt(14));
+                foreach (Match rule in Regex.Matches(text, ResourceLookup.GetResourceString(41879), (RegexOptions) ConstantTables.GetInt(14)))
+                {
+                    ComboBoxItem item = new ComboBoxItem();
+                    item.Text = rule.Groups[ConstantTables.GetInt(1)].Value.Trim();
+                    item.Tag = rule.Value.Trim();
+                    item.Tooltip = rule.Value.Trim();
+                    if (item.Text.Contains(ResourceLookup.GetResourceString(41891)))
+                    {
+                        continue;
+                    }
+
+                    Properties.Settings.Default.ReplaceCSSRules.Add(item.Text);
+                    Properties.Settings.Default.ReplaceCSSRulesWithCode.Add(rule.Value.Trim());
+                    this.FooterEditorInfoComboBox.Items.Add(item);
+                }
+
+                Properties.Settings.Default.Save();
+            }
+
+            return string.Empty;
         }
     }
 }

@@ -21,7 +21,7 @@ namespace WordCleaner
 		private void HandleTemplateLoad(object sender, System.EventArgs e)
 		{
 			IncludePatternTextBox.Text = ResourceLookup.GetResourceString(39941);
-			OptionApplier2.gkm(this, PreviewCheckBoxFiftySix.Checked);
+			UpdateLinkEnabledState();
 			// The preview tab is shown only when configured entry 1 is nonzero.
 			PreviewTabSix.Visible = ConstantTables.GetInt(1) != 0;
 		}
@@ -35,10 +35,10 @@ namespace WordCleaner
 		{
 			if (disposing)
 			{
-				// Components can be null when the form holds none, so check before disposing.
-				if (Components != null)
+				// components can be null when the form holds none, so check before disposing.
+				if (components != null)
 				{
-					Components.Dispose();
+					components.Dispose();
 				}
 			}
 			// Base cleanup runs whether or not disposing is true.

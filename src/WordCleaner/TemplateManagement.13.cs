@@ -17,6 +17,6 @@ namespace WordCleaner
         /// <summary>
         /// Static, so fetched once and shared by every window.
         /// </summary>
-        private static MessageCatalog templateRepository = SettingsProvider2.gky();
+        private static MessageCatalog templateRepository = SettingsProvider2.GetInstance();
     }
 }

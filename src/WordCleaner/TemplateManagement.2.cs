@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
@@ -8,13 +9,12 @@ namespace WordCleaner
 {
 	public partial class TemplateManagement : Office2007Form
 	{
-		private static MessageCatalog templateRepository;
 		private void InsertTemplateText(string name, TemplateKind kind, ref Scintilla editor)
 		{
-			SectionBlock section = TemplateLoader2.FindSection(TemplateManagement.templateRepository, name, kind);
+			SectionBlock section = TemplateManagement.templateRepository.FindEntry(name, kind);
 			if (section != null)
 			{
-				string content = TemplateReader.ReadContent(section);
+				string content = section.Content;
 				// The content is split on line feed only. A trailing carriage return from CRLF
 				// text is removed by Trim below.
 				string[] lines = content.Split(new char[]
@@ -33,11 +33,11 @@ namespace WordCleaner
 					{
 						if (lower.StartsWith(ResourceLookup.GetResourceString(48029)))
 						{
-							TemplateInserter.InsertLine(this, trimmed, ref editor, 5);
+							DisplayTemplateLine(trimmed, ref editor, 5);
 						}
 						else if (lower.StartsWith(ResourceLookup.GetResourceString(48055)) || lower.StartsWith(ResourceLookup.GetResourceString(48195)))
 						{
-							TemplateInserter.InsertLine(this, trimmed, ref editor, 3);
+							DisplayTemplateLine(trimmed, ref editor, 3);
 						}
 					}
 				}
@@ -48,18 +48,18 @@ namespace WordCleaner
 			line = line.Replace(ResourceLookup.GetResourceString(48223), ResourceLookup.GetResourceString(48218));
 			string[] fields = line.Split(new char[]
 			{
-				Convert.ToChar(190)
+				(char)ConstantTables.GetInt(286)
 			});
 			// A line with the wrong field count is logged and skipped, leaving the editor text
 			// unchanged. This check also keeps the index below in range.
 			if (fields.Length != fieldCount)
 			{
-				ConsoleLogger.Log(ResourceLookup.GetResourceString(48224) + line);
+				Console.WriteLine(ResourceLookup.GetResourceString(48224) + line);
 				return;
 			}
 			// With the default of 5 fields this reads index 3, and with 3 fields it reads index 1,
 			// so it is always the second-to-last field.
-			editor.Text = TextFormatter.FormatText(fields[fieldCount - 2]);
+			editor.Text = HttpUtility.UrlDecode(fields[fieldCount - 2]);
 		}
 		private void PopulateItemList(string name)
 		{
@@ -67,10 +67,10 @@ namespace WordCleaner
 			// order, keeping list rows aligned with optionItems by index.
 			this.optionItems.Clear();
 			this.FooterEditorListView.Items.Clear();
-			SectionBlock section = TemplateLoader2.FindSection(TemplateManagement.templateRepository, name, TemplateKind.Replacements);
+			SectionBlock section = TemplateManagement.templateRepository.FindEntry(name, TemplateKind.Replacements);
 			if (section != null)
 			{
-				string content = TemplateReader.ReadContent(section);
+				string content = section.Content;
 				string[] lines = content.Split(new char[]
 				{
 					Convert.ToChar(10)
@@ -83,7 +83,7 @@ namespace WordCleaner
 					string lower = line.Trim().ToLower();
 					if (lower.Length > 5 && !lower.StartsWith(ResourceLookup.GetResourceString(48243)) && lower.StartsWith(ResourceLookup.GetResourceString(48254)))
 					{
-						TemplateSelector.AddItem(this, trimmed, false);
+						AddListItem(trimmed, false);
 					}
 					index++;
 				}
@@ -94,16 +94,16 @@ namespace WordCleaner
 			line = line.Replace(ResourceLookup.GetResourceString(48141), ResourceLookup.GetResourceString(48136));
 			string[] fields = line.Split(new char[]
 			{
-				Convert.ToChar(190)
+				(char)ConstantTables.GetInt(286)
 			});
 			if (fields.Length != 5)
 			{
-				ConsoleLogger.Log(ResourceLookup.GetResourceString(48167) + line);
+				Console.WriteLine(ResourceLookup.GetResourceString(48167) + line);
 				return;
 			}
-			string search = TemplateValueParser.ParseValue(fields[1]);
-			string replace = TemplateValueParser.ParseValue(fields[3]);
-			Replacement replacement = ItemFactory.CreateReplacement(search, replace, isChecked);
+			string search = HttpUtility.UrlDecode(fields[1]);
+			string replace = HttpUtility.UrlDecode(fields[3]);
+			Replacement replacement = new Replacement(search, replace, isChecked);
 			// The replacement is added before the list row so both share the same position.
 			this.optionItems.Add(replacement);
 			ListViewItem listViewItem = new ListViewItem();
@@ -111,9 +111,9 @@ namespace WordCleaner
 			listViewItem.Text = string.Concat(new string[]
 			{
 				ResourceLookup.GetResourceString(48158),
-				TextEscaper.Escape(search),
+				TextEscaper2.Escape(search),
 				ResourceLookup.GetResourceString(48156),
-				TextEscaper.Escape(replace),
+				TextEscaper2.Escape(replace),
 				ResourceLookup.GetResourceString(48158)
 			});
 			listViewItem.ToolTipText = listViewItem.Text;
@@ -123,10 +123,10 @@ namespace WordCleaner
 		{
 			// This is cleared first because AppendTemplateText appends to the existing box text.
 			this.BackupFolderTextBox.Text = "";
-			SectionBlock section = TemplateLoader2.FindSection(TemplateManagement.templateRepository, name, TemplateKind.BackupFolders);
+			SectionBlock section = TemplateManagement.templateRepository.FindEntry(name, TemplateKind.BackupFolders);
 			if (section != null)
 			{
-				string content = TemplateReader.ReadContent(section);
+				string content = section.Content;
 				string[] lines = content.Split(new char[]
 				{
 					Convert.ToChar(10)
@@ -139,7 +139,7 @@ namespace WordCleaner
 					string lower = line.Trim().ToLower();
 					if (lower.Length > 5 && !lower.StartsWith(ResourceLookup.GetResourceString(48182)) && lower.StartsWith(ResourceLookup.GetResourceString(48181)))
 					{
-						TemplateApplier2.AppendLine(this, trimmed);
+						AppendTemplateText(trimmed);
 					}
 					index++;
 				}
@@ -150,11 +150,11 @@ namespace WordCleaner
 			line = line.Replace(ResourceLookup.GetResourceString(48343), ResourceLookup.GetResourceString(48338));
 			string[] fields = line.Split(new char[]
 			{
-				Convert.ToChar(190)
+				(char)ConstantTables.GetInt(286)
 			});
 			if (fields.Length != 5)
 			{
-				ConsoleLogger.Log(ResourceLookup.GetResourceString(48378) + line);
+				Console.WriteLine(ResourceLookup.GetResourceString(48378) + line);
 				return;
 			}
 			// This undoes the substitution made before splitting and restores the original text in
@@ -162,7 +162,8 @@ namespace WordCleaner
 			string value = fields[3].Replace(ResourceLookup.GetResourceString(48338), ResourceLookup.GetResourceString(48343));
 			value = value.Replace(ResourceLookup.GetResourceString(48369), ResourceLookup.GetResourceString(48380));
 			value = value.Replace(ResourceLookup.GetResourceString(48372), ResourceLookup.GetResourceString(48371));
-			string segment = TextSplitter.ExtractSegment(value, ResourceLookup.GetResourceString(48344), new int?(1));
+			string[] segments = value.Split(new string[] { ResourceLookup.GetResourceString(48344) }, StringSplitOptions.None);
+			string segment = segments.Length > 1 ? segments[1] : "";
 			// Each accepted line adds its segment plus a terminator, so the box ends up with one
 			// entry per stored line.
 			this.BackupFolderTextBox.Text = this.BackupFolderTextBox.Text + segment + ResourceLookup.GetResourceString(48361);
@@ -184,17 +185,17 @@ namespace WordCleaner
 						ResourceLookup.GetResourceString(48269),
 						line.Trim(),
 						ResourceLookup.GetResourceString(48475),
-						FormPathProvider.GetPath(this),
+						GetDefaultName(),
 						ResourceLookup.GetResourceString(48473)
 					});
 				}
 				i++;
 			}
-			return ExportWriter.WriteSection(TemplateManagement.templateRepository, TemplateKind.BackupFolders, text);
+			return TemplateManagement.templateRepository.GetValue(TemplateKind.BackupFolders, text);
 		}
 		private void LoadCheckState(string name, TemplateKind kind, ref CheckBoxX checkBox)
 		{
-			SectionBlock section = TemplateLoader2.FindSection(TemplateManagement.templateRepository, name, kind);
+			SectionBlock section = TemplateManagement.templateRepository.FindEntry(name, kind);
 			// With no section, both the checkbox and MinifyContent are reset, so they never keep a
 			// previous template's state.
 			if (section == null)
@@ -204,19 +205,18 @@ namespace WordCleaner
 				return;
 			}
 			this.categoryItems.Add(section);
-			// Only a stored value of exactly 1 counts as checked. Convert.ToInt32 throws if the
-			// value cannot be converted.
-			checkBox.Checked = (Convert.ToInt32(section.GetValue(0)) == 1);
-			this.Settings.MinifyContent = (Convert.ToInt32(section.GetValue(0)) == 1);
+			// A section that is present counts as checked (the editor writes it only then).
+			checkBox.Checked = (section.Content != "");
+			this.Settings.MinifyContent = (section.Content != "");
 		}
 		private void PopulateLinkList(string name)
 		{
 			this.linkItems.Clear();
 			this.PreviewListViewTwo.Items.Clear();
-			SectionBlock section = TemplateLoader2.FindSection(TemplateManagement.templateRepository, name, TemplateKind.Links);
+			SectionBlock section = TemplateManagement.templateRepository.FindEntry(name, TemplateKind.Links);
 			if (section != null)
 			{
-				string content = TemplateReader.ReadContent(section);
+				string content = section.Content;
 				string[] lines = content.Split(new char[]
 				{
 					Convert.ToChar(10)
@@ -228,26 +228,25 @@ namespace WordCleaner
 					string lower = line.Trim().ToLower();
 					if (lower.Length > 5 && !lower.StartsWith(ResourceLookup.GetResourceString(48495)) && lower.StartsWith(ResourceLookup.GetResourceString(48490)))
 					{
-						// Fields come from the lowercased line, so title and target reach the list
-						// in lower case.
-						lower = lower.Replace(ResourceLookup.GetResourceString(48390), ResourceLookup.GetResourceString(48389));
+						// Fields come from the line itself, so title and target keep their case.
+						lower = line.Trim().Replace(ResourceLookup.GetResourceString(48390), ResourceLookup.GetResourceString(48389));
 						string[] fields = lower.Split(new char[]
 						{
-							Convert.ToChar(190)
+							(char)ConstantTables.GetInt(286)
 						});
 						// A malformed link line is logged and skipped, and the loop continues.
 						if (fields.Length != 5)
 						{
-							ConsoleLogger.Log(ResourceLookup.GetResourceString(48400) + lower);
+							Console.WriteLine(ResourceLookup.GetResourceString(48400) + lower);
 						}
 						else
 						{
-							string title = TemplateValueParser.ParseValue(fields[1]);
-							string target = TemplateValueParser.ParseValue(fields[3]);
+							string title = HttpUtility.UrlDecode(fields[1]);
+							string target = HttpUtility.UrlDecode(fields[3]);
 							ListViewItem listViewItem = new ListViewItem();
-							listViewItem.Text = ResourceLookup.GetResourceString(48395) + TextEscaper.Escape(title) + ResourceLookup.GetResourceString(48393) + TextEscaper.Escape(target) + ResourceLookup.GetResourceString(48395);
+							listViewItem.Text = ResourceLookup.GetResourceString(48395) + TextEscaper2.Escape(title) + ResourceLookup.GetResourceString(48393) + TextEscaper2.Escape(target) + ResourceLookup.GetResourceString(48395);
 							listViewItem.ToolTipText = listViewItem.Text;
-							this.linkItems.Add(LinkFactory.CreateLink(title, target));
+							this.linkItems.Add(new StringPair(title, target));
 							this.PreviewListViewTwo.Items.Add(listViewItem);
 						}
 					}

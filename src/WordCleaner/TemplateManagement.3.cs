@@ -14,12 +14,6 @@ namespace WordCleaner
     public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
     {
 
-        /// <summary>
-        /// Static, so every open instance of this dialog reads and writes the same template
-        /// repository.
-        /// </summary>
-        private static MessageCatalog templateRepository;
-
 
         /// <summary>
         /// Rebuilds the entry, field, exclusion and colour lists from the Lists section of the
@@ -36,18 +30,18 @@ namespace WordCleaner
             SnippetListView.Items.Clear();
             ListItemsListView.Items.Clear();
             ExportListView.Items.Clear();
-            SectionBlock block = TemplateLoader2.gcp(templateRepository, templateName, TemplateKind.Lists);
+            SectionBlock block = templateRepository.FindEntry(templateName, TemplateKind.Lists);
             if (block != null) 
             {
-                string content = TemplateReader.gcr(block);
+                string content = block.Content;
                 // Lines are split on a single separator character, so a neighbouring carriage
                 // return or space stays on the line and is removed by the Trim below.
                 string[] lines = content.Split((char)ConstantTables.GetInt(19));
                 for (int i = 0; i < lines.Length; i++) 
                 {
                     string line = lines[i];
-                    // Matching and stored values both come from this lowercased copy, so every
-                    // item added below is lower case.
+                    // Matching uses this lowercased copy; the stored values come from the line
+                    // itself, so they keep their case.
                     string mySub = line.Trim().ToLower();
                     // Lines of five characters or fewer are ignored as too short to carry a prefix
                     // and a value.
@@ -60,7 +54,7 @@ namespace WordCleaner
                         if (mySub.StartsWith(ResourceLookup.GetResourceString(48430))) ExportIncludeHeadersCheckBox.Checked = true;
                         else if (mySub.StartsWith(ResourceLookup.GetResourceString(48583))) 
                         {
-                            string field = LineValueParser.gdv(mySub);
+                            string field = OutputFolder.ParseSettingValue(line.Trim());
                             if (field != string.Empty) {
                                 ExportListView.Items.Add(field);
                                 fieldItems.Add(field);
@@ -68,7 +62,7 @@ namespace WordCleaner
                         }
                         else if (mySub.StartsWith(ResourceLookup.GetResourceString(48594))) 
                         {
-                            string mySub1 = LineValueParser.gdv(mySub);
+                            string mySub1 = OutputFolder.ParseSettingValue(line.Trim());
                             // An empty value adds nothing, so the view and entryItems stay in
                             // step, one entry per item in the same order.
                             if (mySub1 == string.Empty) continue;
@@ -78,23 +72,23 @@ namespace WordCleaner
                             TemplateListView.Items.Add(itemCol1);
                             // The same value is kept as a checked entry here and as an unchecked
                             // one in the next branch; the view's check state mirrors that flag.
-                            CleanupOption checkedOption = ItemFactory2.gdx(mySub1, true);
+                            CleanupOption checkedOption = new CleanupOption(mySub1, true);
                             entryItems.Add(checkedOption);
                         }
                         else if (mySub.StartsWith(ResourceLookup.GetResourceString(48616))) 
                         {
-                            string mySub2 = LineValueParser.gdv(mySub);
+                            string mySub2 = OutputFolder.ParseSettingValue(line.Trim());
                             if (mySub2 == string.Empty) continue;
                             ListViewItem itemCol2 = new ListViewItem();
                             itemCol2.Checked = false;
                             itemCol2.Text = mySub2;
                             TemplateListView.Items.Add(itemCol2);
-                            CleanupOption uncheckedOption = ItemFactory2.gdx(mySub2, false);
+                            CleanupOption uncheckedOption = new CleanupOption(mySub2, false);
                             entryItems.Add(uncheckedOption);
                         }
                         else if (mySub.StartsWith(ResourceLookup.GetResourceString(48637))) 
                         {
-                            string exclude = LineValueParser.gdv(mySub);
+                            string exclude = OutputFolder.ParseSettingValue(line.Trim());
                             if (exclude != string.Empty) {
                                 SnippetListView.Items.Add(exclude);
                                 excludeList.Add(exclude);
@@ -102,7 +96,7 @@ namespace WordCleaner
                         }
                         else if (mySub.StartsWith(ResourceLookup.GetResourceString(48520))) 
                         {
-                            string color = LineValueParser.gdv(mySub);
+                            string color = OutputFolder.ParseSettingValue(line.Trim());
                             if (color != string.Empty) {
                                 ListItemsListView.Items.Add(color);
                                 colorEntries.Add(color);
@@ -119,10 +113,10 @@ namespace WordCleaner
         /// </summary>
         private void LoadSettingsControls(string templateName) 
         {
-            SectionBlock block = TemplateLoader2.gcp(templateRepository, templateName, TemplateKind.Settings);
+            SectionBlock block = templateRepository.FindEntry(templateName, TemplateKind.Settings);
             if (block != null) 
             {
-                string content = TemplateReader.gcr(block);
+                string content = block.Content;
                 string[] lines = content.Split((char)ConstantTables.GetInt(19));
                 bool anySet = false;
                 // Every control is reset before the lines are read, so a key that is absent from
@@ -158,7 +152,7 @@ namespace WordCleaner
                             string key = string.Empty;
                             // The trimmed line is passed in its original case, so key and value
                             // keep their case, and the comparisons below are case-sensitive.
-                            PropertyParser.gdz(this, mySub2, ref key, ref value);
+                            ParseProperty(mySub2, ref key, ref value);
                             if (key != string.Empty & value != string.Empty) 
                             {
                                 // The keys are tested independently rather than with else-if, so
@@ -260,7 +254,7 @@ namespace WordCleaner
             string regEx;
             if (bap.Length != 5)
             {
-                ConsoleLogger.fpn("Wrong File Format: " + line);
+                Console.WriteLine("Wrong File Format: " + line);
                 return;
             }
             if (bap[1].Trim().ToUpper() != "REGEX")
@@ -275,10 +269,23 @@ namespace WordCleaner
             // metacharacters in it take effect. In .NET, unnamed groups are numbered before named
             // ones, so $4 here is the group named ill. That is the text between the link and its
             // closing tag.
-            result = Regex.Replace(regEx, @"( href=""(?<ur>.*?)""" + FormPathProvider.gdp(this) + @")(?<ill>.*?)(</a>)", @"$4", RegexOptions.IgnoreCase);
+            result = Regex.Replace(regEx, @"( href=""(?<ur>.*?)""" + GetDefaultName() + @")(?<ill>.*?)(</a>)", @"$4", RegexOptions.IgnoreCase);
             // In this pattern $4 is again the group named ill. Both uses share that name and one
             // group number, so it holds the text that follows the second href.
-            reverseResult = Regex.Replace(regEx, @"(</a>)(?<ill>.*?)( href=""(?<ur>.*?)""" + FormPathProvider.gdp(this) + @")(?<ill>.*?)(</a>)", @"$4", RegexOptions.IgnoreCase);
+            reverseResult = Regex.Replace(regEx, @"(</a>)(?<ill>.*?)( href=""(?<ur>.*?)""" + GetDefaultName() + @")(?<ill>.*?)(</a>)", @"$4", RegexOptions.IgnoreCase);
+        }
+
+        /// <summary>
+        /// Splits a Settings line into its first two quoted fields, key and value. A line with
+        /// fewer fields leaves both as they were.
+        /// </summary>
+        private void ParseProperty(string line, ref string key, ref string value)
+        {
+            string[] parts = line.Split((char)ConstantTables.GetInt(286));
+            if (parts.Length < 5)
+                return;
+            key = parts[1];
+            value = parts[3];
         }
 
         private string GetDefaultName()
@@ -298,26 +305,26 @@ namespace WordCleaner
             if (TrimSpacesCheckBox.Checked) 
             {
                 result = result + ResourceLookup.GetResourceString(48785);
-                result = string.Concat(new string[] { result, ResourceLookup.GetResourceString(48983), SuffixTextBox.Text, ResourceLookup.GetResourceString(48913), FormPathProvider.gdp(this), ResourceLookup.GetResourceString(48927) });
+                result = string.Concat(new string[] { result, ResourceLookup.GetResourceString(48983), SuffixTextBox.Text, ResourceLookup.GetResourceString(48913), GetDefaultName(), ResourceLookup.GetResourceString(48927) });
             }
             if (IndentCheckBox.Checked) 
             {
                 result = result + ResourceLookup.GetResourceString(48933);
-                result = string.Concat(new string[] { result, ResourceLookup.GetResourceString(49116), PrefixTextBox.Text, ResourceLookup.GetResourceString(48913), FormPathProvider.gdp(this), ResourceLookup.GetResourceString(48927) });
+                result = string.Concat(new string[] { result, ResourceLookup.GetResourceString(49116), PrefixTextBox.Text, ResourceLookup.GetResourceString(48913), GetDefaultName(), ResourceLookup.GetResourceString(48927) });
             }
             if (RemoveBlankLinesCheckBox.Checked) 
             {
                 result = result + ResourceLookup.GetResourceString(49051);
-                result = string.Concat(new string[] { result, ResourceLookup.GetResourceString(45140), ReplaceMaxTextBox.Text, ResourceLookup.GetResourceString(48913), FormPathProvider.gdp(this), ResourceLookup.GetResourceString(48927) });
+                result = string.Concat(new string[] { result, ResourceLookup.GetResourceString(45140), ReplaceMaxTextBox.Text, ResourceLookup.GetResourceString(48913), GetDefaultName(), ResourceLookup.GetResourceString(48927) });
             }
             if (CollapseSpacesCheckBox.Checked) 
             {
                 result = result + ResourceLookup.GetResourceString(45077);
-                result = string.Concat(new string[] { result, ResourceLookup.GetResourceString(45249), IndentTextBox.Text, ResourceLookup.GetResourceString(48913), FormPathProvider.gdp(this), ResourceLookup.GetResourceString(48927) });
+                result = string.Concat(new string[] { result, ResourceLookup.GetResourceString(45249), IndentTextBox.Text, ResourceLookup.GetResourceString(48913), GetDefaultName(), ResourceLookup.GetResourceString(48927) });
             }
             result = result + ResourceLookup.GetResourceString(45185);
 
-            return ExportWriter.gdr(templateRepository, TemplateKind.Settings, result);
+            return templateRepository.GetValue(TemplateKind.Settings, result);
         }
 
         /// <summary>
@@ -328,10 +335,10 @@ namespace WordCleaner
         {
             pendingOptions.Clear();
             ReplaceListView.Items.Clear();
-            SectionBlock block = TemplateLoader2.gcp(templateRepository, templateName, TemplateKind.Options);
+            SectionBlock block = templateRepository.FindEntry(templateName, TemplateKind.Entries);
             if (block != null) 
             {
-                string content = TemplateReader.gcr(block);
+                string content = block.Content;
                 string[] lines = content.Split((char)ConstantTables.GetInt(19));
                 for (int i = 0; i < lines.Length; i++)
                 {
@@ -344,12 +351,12 @@ namespace WordCleaner
                     {
                         // The first matching prefix decides which pair of flags is passed. Lines
                         // matching none of these prefixes are ignored.
-                        if (mySub.StartsWith(ResourceLookup.GetResourceString(45233))) OptionApplier.geb(this, mys, false, true);
-                        else if (mySub.StartsWith(ResourceLookup.GetResourceString(45386))) OptionApplier.geb(this, mys, true, true);
-                        else if (mySub.StartsWith(ResourceLookup.GetResourceString(45422))) OptionApplier.geb(this, mys, true, true);
-                        else if (mySub.StartsWith(ResourceLookup.GetResourceString(45323))) OptionApplier.geb(this, mys, false, false);
-                        else if (mySub.StartsWith(ResourceLookup.GetResourceString(45338))) OptionApplier.geb(this, mys, true, false);
-                        else if (mySub.StartsWith(ResourceLookup.GetResourceString(45364))) OptionApplier.geb(this, mys, true, false);
+                        if (mySub.StartsWith(ResourceLookup.GetResourceString(45233))) AddTemplateItem(mys, false, true);
+                        else if (mySub.StartsWith(ResourceLookup.GetResourceString(45386))) AddTemplateItem(mys, true, true);
+                        else if (mySub.StartsWith(ResourceLookup.GetResourceString(45422))) AddTemplateItem(mys, true, true);
+                        else if (mySub.StartsWith(ResourceLookup.GetResourceString(45323))) AddTemplateItem(mys, false, false);
+                        else if (mySub.StartsWith(ResourceLookup.GetResourceString(45338))) AddTemplateItem(mys, true, false);
+                        else if (mySub.StartsWith(ResourceLookup.GetResourceString(45364))) AddTemplateItem(mys, true, false);
                     }
                 }
             }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Web;
 using System.Windows.Forms;
 
 namespace WordCleaner
@@ -23,15 +24,15 @@ namespace WordCleaner
             // otherwise.
             if (parts.Length == 5 || (withCount && parts.Length == 7))
             {
-                string first = TemplateValueParser.Unquote(parts[1]);
-                string second = TemplateValueParser.Unquote(parts[3]);
+                string first = HttpUtility.UrlDecode(parts[1]);
+                string second = HttpUtility.UrlDecode(parts[3]);
 
                 // int.Parse throws on a non-numeric or out-of-range count. That happens before
                 // anything is added, so the line leaves neither a rule nor a list entry.
                 if (withCount)
-                    count = int.Parse(TemplateValueParser.Unquote(parts[5]));
+                    count = int.Parse(HttpUtility.UrlDecode(parts[5]));
 
-                TemplateItem rule = CleanupRuleFactory.Create(first, second, isChecked, count);
+                TemplateItem rule = new TemplateItem("", first, second, isChecked, count);
                 // Each accepted line adds one rule to pendingOptions and one item to
                 // ReplaceListView, in the same order, so the two collections stay in step within
                 // this method.
@@ -40,8 +41,8 @@ namespace WordCleaner
 
                 item.Checked = isChecked;
 
-                item.Text = ResourceLookup.GetResourceString(45528) + TextEscaper.Escape(first)
-                    + ResourceLookup.GetResourceString(45542) + TextEscaper.Escape(second)
+                item.Text = ResourceLookup.GetResourceString(45528) + TextEscaper2.Escape(first)
+                    + ResourceLookup.GetResourceString(45542) + TextEscaper2.Escape(second)
                     + ResourceLookup.GetResourceString(45528);
                 if (withCount)
                     item.Text += ResourceLookup.GetResourceString(45537) + count.ToString() + ResourceLookup.GetResourceString(45548);
@@ -51,22 +52,22 @@ namespace WordCleaner
             }
             else if (parts.Length == 7 || (withCount && parts.Length == ConstantTables.GetInt(6)))
             {
-                string first = TemplateValueParser.Unquote(parts[1]);
-                string second = TemplateValueParser.Unquote(parts[3]);
-                string third = TemplateValueParser.Unquote(parts[5]);
+                string first = HttpUtility.UrlDecode(parts[1]);
+                string second = HttpUtility.UrlDecode(parts[3]);
+                string third = HttpUtility.UrlDecode(parts[5]);
 
                 if (withCount)
-                    count = int.Parse(TemplateValueParser.Unquote(parts[7]));
+                    count = int.Parse(HttpUtility.UrlDecode(parts[7]));
 
-                TemplateItem rule = ExtendedRuleFactory.Create(first, second, third, true, count);
+                TemplateItem rule = new TemplateItem(first, second, third, true, count);
                 this.pendingOptions.Add(rule);
                 ListViewItem item = new ListViewItem();
 
                 item.Checked = isChecked;
 
-                item.Text = ResourceLookup.GetResourceString(45546) + TextEscaper.Escape(first)
-                    + ResourceLookup.GetResourceString(45544) + TextEscaper.Escape(second)
-                    + ResourceLookup.GetResourceString(45542) + TextEscaper.Escape(third)
+                item.Text = ResourceLookup.GetResourceString(45546) + TextEscaper2.Escape(first)
+                    + ResourceLookup.GetResourceString(45544) + TextEscaper2.Escape(second)
+                    + ResourceLookup.GetResourceString(45542) + TextEscaper2.Escape(third)
                     + ResourceLookup.GetResourceString(45528);
                 if (withCount)
                     item.Text += ResourceLookup.GetResourceString(45537) + count.ToString() + ResourceLookup.GetResourceString(45548);
@@ -76,7 +77,7 @@ namespace WordCleaner
             else
             {
                 // A line of any other shape is only logged and adds nothing to either collection.
-                ConsoleLogger.Log(ResourceLookup.GetResourceString(45555) + line);
+                Console.WriteLine(ResourceLookup.GetResourceString(45555) + line);
             }
         }
 
@@ -135,7 +136,7 @@ namespace WordCleaner
                 else
                     PreviewCheckBoxFiftyFive.Checked = true;
 
-                PreviewTextBoxTen.Text = TextFormatter.Format(options.IndentString);
+                PreviewTextBoxTen.Text = HttpUtility.UrlDecode(options.IndentString);
                 ShiftShortcutCheckBox.Checked = options.KeepSourceFiles;
                 FooterPanel.Enabled = options.KeepSourceFiles;
 
@@ -175,7 +176,7 @@ namespace WordCleaner
                 else
                     ShowLineNumbersCheckBox.Checked = true;
 
-                PreviewEditorTwo.Text = TemplateValueParser.Unquote(options.ImageUrlPrefix);
+                PreviewEditorTwo.Text = HttpUtility.UrlDecode(options.ImageUrlPrefix);
                 PreviewTextBoxSeven.Text = options.FooterText;
                 PreviewTextBoxSix.Text = options.HeaderText;
                 FooterEditorInfoCheckBox.Checked = options.ShowWatermark;
@@ -186,7 +187,7 @@ namespace WordCleaner
 
                 // FindStringExact ignores case. A name not in the list falls back to the first
                 // entry and does not leave the old selection in place.
-                int index = EncodingComboBox.FindStringExact(NameNormalizer.Normalize(options.ImageFormat));
+                int index = EncodingComboBox.FindStringExact(ImageConverter.GetImageTypeLabel(options.ImageFormat));
                 if (index >= 0)
                     EncodingComboBox.SelectedIndex = index;
                 else
@@ -293,7 +294,7 @@ namespace WordCleaner
                 if (options.FileNameTemplate.Length > 0)
                     AlternateModeCheckBox.Checked = true;
 
-                FooterTabTextBox.Text = LineFormatter.Format(options.FileNameTemplate);
+                FooterTabTextBox.Text = HttpUtility.UrlDecode(options.FileNameTemplate);
                 FooterTabFieldThree.Text = options.ListSeparator;
                 FooterTabFieldTwo.Text = options.QuoteMark;
                 FooterTabFieldOne.Text = options.CodeMarker;
@@ -345,14 +346,14 @@ namespace WordCleaner
                                 if (parts.Length == 5)
                                 {
                                     item.SubItems.Add(new ListViewItem.ListViewSubItem(item,
-                                        ValueFormatter.Format(parts[2] + parts[3])));
+                                        HttpUtility.UrlDecode(parts[2] + parts[3])));
                                     item.SubItems.Add(new ListViewItem.ListViewSubItem(item,
-                                        ValueFormatter.Format(parts[4])));
+                                        HttpUtility.UrlDecode(parts[4])));
                                 }
                                 else
                                 {
                                     item.SubItems.Add(new ListViewItem.ListViewSubItem(item,
-                                        ValueFormatter.Format(parts[2])));
+                                        HttpUtility.UrlDecode(parts[2])));
                                     item.SubItems.Add(new ListViewItem.ListViewSubItem(item, ""));
                                 }
 

@@ -27,7 +27,7 @@ namespace WordCleaner
                 // Any ExportTemplate value other than GetInt(1) is written as GetInt(0), so only
                 // two export settings can appear.
                 int iExportSettings = (int)c.ExportTemplate == ConstantTables.GetInt(1) ? ConstantTables.GetInt(1) : ConstantTables.GetInt(0);
-                sConfigTemplate += OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(3), KeyMapper.GetKey((ExportSettings)iExportSettings));
+                sConfigTemplate += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(3), TextCleaner.SwitchStateToText((ExportSettings)iExportSettings));
 
                 int iOutputType;
                 // OutputFormat values outside the listed ones all fall back to GetInt(2) before
@@ -44,42 +44,42 @@ namespace WordCleaner
                     iOutputType = ConstantTables.GetInt(39);
                 else
                     iOutputType = ConstantTables.GetInt(2);
-                sConfigTemplate += OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(0), ((OutputType)iOutputType).ToString());
+                sConfigTemplate += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)iOutputType).ToString());
 
                 sConfigTemplate +=
-                    OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(28), c.KeepSourceFiles ? sTrue : sFalse) +
-                    OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(85), c.PageNumberToken) +
-                    OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(112), PreviewIntegerInput.Value.ToString()) +
-                    OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(70), c.CreateSupportFiles ? sTrue : sFalse) +
-                    OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(5), NameNormalizer.Normalize(c.ImageFormat));
+                    TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(28), c.KeepSourceFiles ? sTrue : sFalse) +
+                    TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(85), c.PageNumberToken) +
+                    TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(112), PreviewIntegerInput.Value.ToString()) +
+                    TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(70), c.CreateSupportFiles ? sTrue : sFalse) +
+                    TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(5), ImageConverter.GetImageTypeLabel(c.ImageFormat));
 
                 // The resolution entry is written only for this one image format. Other formats
                 // omit it entirely.
                 if ((int)c.ImageFormat == ConstantTables.GetInt(39))
-                    sConfigTemplate += OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(4), c.ImageResolution.ToString());
+                    sConfigTemplate += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(4), c.ImageResolution.ToString());
 
                 sConfigTemplate +=
-                    OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(7), c.EmbedResources ? sTrue : sFalse) +
-                    OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(6), c.CleanupTempFolder ? sTrue : sFalse) +
-                    OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(89), c.MaxImageWidth.ToString()) +
-                    OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(19), CssPlacementNames.GetName(c.CssPlacement)) +
-                    OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(39), c.OutputExtension);
+                    TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(7), c.EmbedResources ? sTrue : sFalse) +
+                    TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(6), c.CleanupTempFolder ? sTrue : sFalse) +
+                    TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(89), c.MaxImageWidth.ToString()) +
+                    TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(19), TextCleaner2.CssTypeToString(c.CssPlacement)) +
+                    TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(39), c.OutputExtension);
 
                 // Null names are skipped, so no entry is written. An empty string is still
                 // written.
                 if (c.OutputFolder != null)
-                    sConfigTemplate += OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(1), c.OutputFolder);
+                    sConfigTemplate += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(1), c.OutputFolder);
                 if (c.ImageFolder != null)
-                    sConfigTemplate += OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(2), c.ImageFolder);
+                    sConfigTemplate += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(2), c.ImageFolder);
                 if (c.OutputFileName != null)
-                    sConfigTemplate += OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(56), c.OutputFileName);
+                    sConfigTemplate += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(56), c.OutputFileName);
 
                 sConfigTemplate +=
-                    OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(88), EncodingNames.Describe(c.InputEncoding, c.PreserveLayout)) +
-                    OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(36), EncodingNames.Describe(c.OutputEncoding, c.ExportImages)) +
-                    OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(29), c.LineEndingStyle.ToString()) +
-                    OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(41), c.BackupOriginals ? sTrue : sFalse) +
-                    OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(55), c.KeepHtmlComments ? sTrue : sFalse);
+                    TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(88), DescribeEncoding(c.InputEncoding, c.PreserveLayout)) +
+                    TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(36), DescribeEncoding(c.OutputEncoding, c.ExportImages)) +
+                    TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(29), c.LineEndingStyle.ToString()) +
+                    TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(41), c.BackupOriginals ? sTrue : sFalse) +
+                    TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(55), c.KeepHtmlComments ? sTrue : sFalse);
 
                 int iEntityType;
                 // Entity encodings other than these two are saved as GetInt(0).
@@ -89,20 +89,20 @@ namespace WordCleaner
                     iEntityType = ConstantTables.GetInt(2);
                 else
                     iEntityType = ConstantTables.GetInt(0);
-                sConfigTemplate += OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(24), ((HtmlEntityEncoder.ENTITY_TYPE)iEntityType).ToString());
+                sConfigTemplate += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(24), ((HtmlEntityEncoder.ENTITY_TYPE)iEntityType).ToString());
 
                 // The two branches write different second options. Pretty-printing records the
                 // indent string, and otherwise the minify flag is recorded, so exactly one of the
                 // two appears.
                 if (c.PrettyPrintOutput)
                 {
-                    sConfigTemplate += OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(26), sTrue);
-                    sConfigTemplate += OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(91), c.IndentString);
+                    sConfigTemplate += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(26), sTrue);
+                    sConfigTemplate += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(91), c.IndentString);
                 }
                 else
                 {
-                    sConfigTemplate += OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(26), sFalse);
-                    sConfigTemplate += OptionWriter.WriteOption((CleanupAction)ConstantTables.GetInt(194), c.MinifyHtml ? sTrue : sFalse);
+                    sConfigTemplate += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(26), sFalse);
+                    sConfigTemplate += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(194), c.MinifyHtml ? sTrue : sFalse);
                 }
             }
 

@@ -32,158 +32,158 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
   // Both branches write key GetInt(3). Only the ExportSettings value passed to gen differs, 1 when
   // checked and 0 otherwise.
   if (this.AutoSaveCheckBox.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(3), KeyMapper.gen((ExportSettings)ConstantTables.GetInt(1)));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(3), TextCleaner.SwitchStateToText((ExportSettings)ConstantTables.GetInt(1)));
   else
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(3), KeyMapper.gen((ExportSettings)ConstantTables.GetInt(0)));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(3), TextCleaner.SwitchStateToText((ExportSettings)ConstantTables.GetInt(0)));
   // The first checked box decides the output type, so earlier boxes win when several are checked.
   // If none is checked, OutputType from GetInt(2) is written.
   if (this.ConfirmDeleteCheckBox.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(3)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(3)).ToString());
   else if (this.FooterEditorInfoCheckBoxFive.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(1)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(1)).ToString());
   else if (this.PeriodSpacingCheckBox.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(0)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(0)).ToString());
   else if (this.PreviewCheckBoxThirtyEight.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(88)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(88)).ToString());
   else if (this.FooterEditorCheckSix.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(39)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(39)).ToString());
   else if (this.PreviewCheckBoxNineteen.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(5)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(5)).ToString());
   else if (this.PreviewCheckBoxThirtyOne.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(4)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(4)).ToString());
   else if (this.PreviewCheckBoxFiftySix.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(7)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(7)).ToString());
   else if (this.PreviewCheckBoxThirtyFour.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(89)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(89)).ToString());
   else if (this.PreviewCheckBoxThirtyThree.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(6)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(6)).ToString());
   else if (this.PreviewCheckBoxThirtyTwo.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(19)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(19)).ToString());
   else
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(2)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(2)).ToString());
   // 46060 is written when checked and 46059 otherwise. Keys 161, 229 and 41 follow the same
   // pattern.
   if (this.FooterEditorOptionTwo.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(70), ResourceLookup.GetResourceString(46060));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(70), ResourceLookup.GetResourceString(46060));
   else
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(70), ResourceLookup.GetResourceString(46059));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(70), ResourceLookup.GetResourceString(46059));
   if (this.PreviewCheckBoxSix.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(161), ResourceLookup.GetResourceString(46060));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(161), ResourceLookup.GetResourceString(46060));
   else
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(161), ResourceLookup.GetResourceString(46059));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(161), ResourceLookup.GetResourceString(46059));
   // Written as typed, including empty text. Key 39 below is written the same way.
-  result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(104), this.PreviewTextBox.Text);
+  result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(104), this.PreviewTextBox.Text);
   if (this.PreviewCheckBoxEight.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(239), ((FileNameCase)ConstantTables.GetInt(1)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(239), ((FileNameCase)ConstantTables.GetInt(1)).ToString());
   else if (this.PreviewCheckBoxSeven.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(239), ((FileNameCase)ConstantTables.GetInt(2)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(239), ((FileNameCase)ConstantTables.GetInt(2)).ToString());
   else
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(239), ((FileNameCase)ConstantTables.GetInt(0)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(239), ((FileNameCase)ConstantTables.GetInt(0)).ToString());
   if (this.PreviewCheckBoxFive.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(229), ResourceLookup.GetResourceString(46060));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(229), ResourceLookup.GetResourceString(46060));
   else
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(229), ResourceLookup.GetResourceString(46059));
-  result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(39), this.IncludePatternTextBox.Text);
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(229), ResourceLookup.GetResourceString(46059));
+  result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(39), this.IncludePatternTextBox.Text);
   if (this.LimitsEnabledCheckBox.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(41), ResourceLookup.GetResourceString(46060));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(41), ResourceLookup.GetResourceString(46060));
   else
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(41), ResourceLookup.GetResourceString(46059));
-  result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(55), FlagFormatter.gew(this.ExportOverwriteCheckBox.Checked));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(41), ResourceLookup.GetResourceString(46059));
+  result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(55), OutputFolder.BooleanToText(this.ExportOverwriteCheckBox.Checked));
   // The text is tested after trimming but stored untrimmed, so surrounding spaces are kept.
   if (this.StraightQuotesCheckBox.Checked && this.DefaultFolderTextBox.Text.Trim().Length > ConstantTables.GetInt(0))
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(1), this.DefaultFolderTextBox.Text);
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(1), this.DefaultFolderTextBox.Text);
   // Both of these boxes write key GetInt(2). With both checked, the key appears twice, extension
   // first.
   if (this.SmartQuotesCheckBox.Checked && this.ExtensionTextBox.Text.Trim().Length > ConstantTables.GetInt(0))
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(2), this.ExtensionTextBox.Text);
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(2), this.ExtensionTextBox.Text);
   if (this.SingleQuoteCheckBox.Checked && this.QuoteSampleTextBox.Text.Trim().Length > ConstantTables.GetInt(0))
   {
    string by = this.QuoteSampleTextBox.Text;
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(2), by);
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(2), by);
   }
   if (this.PreviewTextBoxNine.Text.Trim().Length > ConstantTables.GetInt(0))
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(56), this.PreviewTextBoxNine.Text);
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(56), this.PreviewTextBoxNine.Text);
   // The flag is always written. The four margin values follow only when it is on.
-  result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(299), FlagFormatter.gew(this.PreviewCheckBoxFifty.Checked));
+  result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(299), OutputFolder.BooleanToText(this.PreviewCheckBoxFifty.Checked));
   if (this.PreviewCheckBoxFifty.Checked)
   {
    // double.ToString uses the current thread culture, so 2.5 is written as "2,5" under a
    // comma-decimal culture.
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(167), this.PreviewDoubleInputFour.Value.ToString());
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(305), this.PreviewDoubleInputFive.Value.ToString());
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(166), this.PreviewDoubleInputThree.Value.ToString());
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(306), this.PreviewDoubleInputTwo.Value.ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(167), this.PreviewDoubleInputFour.Value.ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(305), this.PreviewDoubleInputFive.Value.ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(166), this.PreviewDoubleInputThree.Value.ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(306), this.PreviewDoubleInputTwo.Value.ToString());
   }
   // The index is stored, not the item text, so the stored value follows the order of the list. -1
   // (no selection) skips the key.
   if (this.PreviewComboBoxThree.SelectedIndex >= ConstantTables.GetInt(0))
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(274), this.PreviewComboBoxThree.SelectedIndex.ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(274), this.PreviewComboBoxThree.SelectedIndex.ToString());
   if (this.PreviewCheckBoxFiftyTwo.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(307), ((PageOrientation)ConstantTables.GetInt(0)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(307), ((PageOrientation)ConstantTables.GetInt(0)).ToString());
   else
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(307), ((PageOrientation)ConstantTables.GetInt(1)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(307), ((PageOrientation)ConstantTables.GetInt(1)).ToString());
   if (this.PreviewCheckBoxFiftyEight.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(272), ((PdfConversionMode)ConstantTables.GetInt(2)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(272), ((PdfConversionMode)ConstantTables.GetInt(2)).ToString());
   else if (this.PreviewCheckBoxFiftySeven.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(272), ((PdfConversionMode)ConstantTables.GetInt(0)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(272), ((PdfConversionMode)ConstantTables.GetInt(0)).ToString());
   else
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(272), ((PdfConversionMode)ConstantTables.GetInt(1)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(272), ((PdfConversionMode)ConstantTables.GetInt(1)).ToString());
   if (this.PreviewCheckBoxSixtyTwo.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(79), ((PropertyState)ConstantTables.GetInt(0)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(79), ((PropertyState)ConstantTables.GetInt(0)).ToString());
   else if (this.PreviewCheckBoxSixtyOne.Checked)
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(79), ((PropertyState)ConstantTables.GetInt(1)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(79), ((PropertyState)ConstantTables.GetInt(1)).ToString());
   else
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(79), ((PropertyState)ConstantTables.GetInt(2)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(79), ((PropertyState)ConstantTables.GetInt(2)).ToString());
   // PreviewCheckBoxNineteen is also one branch of the output type chain above. This block is
   // written whenever it is checked, even if an earlier box in that chain set a different output
   // type.
   if (this.PreviewCheckBoxNineteen.Checked)
   {
    if (this.PreviewCheckBoxTwentyNine.Checked)
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(16), ((PdfCompliance)ConstantTables.GetInt(0)).ToString());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(16), ((PdfCompliance)ConstantTables.GetInt(0)).ToString());
    else if (this.PreviewCheckBoxTwentyEight.Checked)
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(16), ((PdfCompliance)ConstantTables.GetInt(0)).ToString());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(16), ((PdfCompliance)ConstantTables.GetInt(1)).ToString());
    else
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(16), ((PdfCompliance)ConstantTables.GetInt(2)).ToString());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(16), ((PdfCompliance)ConstantTables.GetInt(2)).ToString());
    if (this.PreviewCheckBoxTwenty.Checked)
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(242), ((PdfFontEmbeddingMode)ConstantTables.GetInt(2)).ToString());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(242), ((PdfFontEmbeddingMode)ConstantTables.GetInt(2)).ToString());
    else if (this.PreviewCheckBoxTwentyOne.Checked)
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(242), ((PdfFontEmbeddingMode)ConstantTables.GetInt(1)).ToString());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(242), ((PdfFontEmbeddingMode)ConstantTables.GetInt(1)).ToString());
    else
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(242), ((PdfFontEmbeddingMode)ConstantTables.GetInt(0)).ToString());
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(120), FlagFormatter.gew(this.PreviewCheckBoxTwentySeven.Checked));
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(308), FlagFormatter.gew(this.PreviewCheckBoxTwentySix.Checked));
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(163), FlagFormatter.gew(this.PreviewCheckBoxTwentyFive.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(242), ((PdfFontEmbeddingMode)ConstantTables.GetInt(0)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(120), OutputFolder.BooleanToText(this.PreviewCheckBoxTwentySeven.Checked));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(308), OutputFolder.BooleanToText(this.PreviewCheckBoxTwentySix.Checked));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(163), OutputFolder.BooleanToText(this.PreviewCheckBoxTwentyFive.Checked));
    if (this.PreviewCheckBoxTwentyThree.Checked)
    {
     // Keys GetInt(5) and GetInt(4) are also written at 186, 159 and 191. When those gates overlap,
     // the text carries the same key more than once, in the order they are written.
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(5), ((ImageType)ConstantTables.GetInt(39)).ToString());
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(4), this.PreviewIntegerInputTwo.Value.ToString());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(5), ((ImageType)ConstantTables.GetInt(39)).ToString());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(4), this.PreviewIntegerInputTwo.Value.ToString());
    }
    else
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(5), ((ImageType)ConstantTables.GetInt(0)).ToString());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(5), ((ImageType)ConstantTables.GetInt(0)).ToString());
   }
   if (this.PreviewCheckBoxThirtyEight.Checked)
   {
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(113), FlagFormatter.gew(this.PreviewCheckBoxFortySeven.Checked));
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(176), FlagFormatter.gew(this.PreviewCheckBoxFortySix.Checked));
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(309), FlagFormatter.gew(this.PreviewCheckBoxFortyFive.Checked));
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(213), FlagFormatter.gew(this.PreviewCheckBoxFortyFour.Checked));
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(110), FlagFormatter.gew(this.PreviewCheckBoxFortyThree.Checked));
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(284), FlagFormatter.gew(this.PreviewCheckBoxFortyTwo.Checked));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(113), OutputFolder.BooleanToText(this.PreviewCheckBoxFortySeven.Checked));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(176), OutputFolder.BooleanToText(this.PreviewCheckBoxFortySix.Checked));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(309), OutputFolder.BooleanToText(this.PreviewCheckBoxFortyFive.Checked));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(213), OutputFolder.BooleanToText(this.PreviewCheckBoxFortyFour.Checked));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(110), OutputFolder.BooleanToText(this.PreviewCheckBoxFortyThree.Checked));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(284), OutputFolder.BooleanToText(this.PreviewCheckBoxFortyTwo.Checked));
    // The first checked box wins. With neither checked, FixedHtmlPageAlignment from GetInt(1) is
    // written.
    if (this.PreviewCheckBoxFortyOne.Checked)
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(269), ((FixedHtmlPageAlignment)ConstantTables.GetInt(0)).ToString());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(269), ((FixedHtmlPageAlignment)ConstantTables.GetInt(0)).ToString());
    else if (this.PreviewCheckBoxThirtyNine.Checked)
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(269), ((FixedHtmlPageAlignment)ConstantTables.GetInt(2)).ToString());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(269), ((FixedHtmlPageAlignment)ConstantTables.GetInt(2)).ToString());
    else
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(269), ((FixedHtmlPageAlignment)ConstantTables.GetInt(1)).ToString());
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(4), this.PreviewIntegerInputThree.Value.ToString());
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(310), this.PreviewDoubleInput.Value.ToString());
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(275), this.PreviewDoubleInputSix.Value.ToString());
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(22), FlagFormatter.gew(this.PreviewCheckBoxSixtyThree.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(269), ((FixedHtmlPageAlignment)ConstantTables.GetInt(1)).ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(4), this.PreviewIntegerInputThree.Value.ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(310), this.PreviewDoubleInput.Value.ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(275), this.PreviewDoubleInputSix.Value.ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(22), OutputFolder.BooleanToText(this.PreviewCheckBoxSixtyThree.Checked));
   }
   // Outer gate for the format-specific options. ConfirmDeleteCheckBox and
   // PreviewCheckBoxThirtyEight pass this gate but not the one at 166, so for them the text jumps
@@ -197,85 +197,86 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
     // the encoding and font entries below are still written.
     if (!this.FooterEditorCheckSix.Checked)
     {
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(14), FlagFormatter.gew(this.BackupOnSaveCheckBox.Checked));
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(28), FlagFormatter.gew(this.ShiftShortcutCheckBox.Checked));
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(14), OutputFolder.BooleanToText(this.BackupOnSaveCheckBox.Checked));
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(28), OutputFolder.BooleanToText(this.ShiftShortcutCheckBox.Checked));
      // If the style box is blank, a message is shown and neither key 85 nor key 23 is written.
      // Building still carries on.
      if (this.CtrlShortcutCheckBox.Checked)
      {
       if (this.ListStyleComboBox.Text.Trim().Length > ConstantTables.GetInt(0))
       {
-       result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(85), this.ListStyleComboBox.Text);
-       result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(23), FlagFormatter.gew(this.FooterShowCheckBox.Checked));
+       result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(85), this.ListStyleComboBox.Text);
+       result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(23), OutputFolder.BooleanToText(this.FooterShowCheckBox.Checked));
       }
       else
        DevComponents.DotNetBar.MessageBoxEx.Show(ResourceLookup.GetResourceString(46071), MessageCaptions.TertiaryValue);
      }
      else
-      result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(85), ResourceLookup.GetResourceString(45989));
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(112), this.PreviewIntegerInput.Value.ToString());
+      result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(85), ResourceLookup.GetResourceString(45989));
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(112), this.PreviewIntegerInput.Value.ToString());
     }
     // EncodingComboBox must have a selection here, because a null SelectedItem throws on ToString.
-    // The same holds for FontComboBox, LanguageSelectBox, ThemeComboBox and FooterComboBox.
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(5), this.EncodingComboBox.SelectedItem.ToString());
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(311), this.PreviewTextBoxEight.Text);
+    // The same holds for LanguageSelectBox, ThemeComboBox and FooterComboBox. The width is written
+    // as typed, as it is loaded.
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(5), this.EncodingComboBox.SelectedItem.ToString());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(311), this.PreviewTextBoxEight.Text);
     // Key 4 is written only when frj maps the selected encoding to GetInt(39) or to 0.
-    if ((int)FormatLookup.frj(this.EncodingComboBox.SelectedItem.ToString()) == ConstantTables.GetInt(39) || (int)FormatLookup.frj(this.EncodingComboBox.SelectedItem.ToString()) == 0)
+    if ((int)ImageConverter.ParseImageType(this.EncodingComboBox.SelectedItem.ToString()) == ConstantTables.GetInt(39) || (int)ImageConverter.ParseImageType(this.EncodingComboBox.SelectedItem.ToString()) == 0)
     {
      // An index of -1 means the user typed text instead of picking an item, so the typed text is
      // stored.
      if (this.QuoteStyleComboBox.SelectedIndex >= ConstantTables.GetInt(0))
-      result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(4), this.QuoteStyleComboBox.SelectedItem.ToString());
+      result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(4), this.QuoteStyleComboBox.SelectedItem.ToString());
      else
-      result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(4), this.QuoteStyleComboBox.Text);
+      result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(4), this.QuoteStyleComboBox.Text);
     }
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(7), FlagFormatter.gew(this.BoldCheckBox.Checked));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(6), FlagFormatter.gew(this.ItalicCheckBox.Checked));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(296), FlagFormatter.gew(this.ApplyOnSaveCheckBox.Checked));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(89), this.FontComboBox.SelectedItem.ToString());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(7), OutputFolder.BooleanToText(this.BoldCheckBox.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(6), OutputFolder.BooleanToText(this.ItalicCheckBox.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(296), OutputFolder.BooleanToText(this.ApplyOnSaveCheckBox.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(89), this.FontComboBox.Text);
     if (!this.FooterEditorCheckSix.Checked)
     {
      // The first checked box decides the value. Only the MaxFileSize branch adds key 13. Its text
      // is trimmed but not checked for being empty.
      if (this.HighlightCheckBox.Checked)
-      result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(19), ResourceLookup.GetResourceString(45993));
+      result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(19), ResourceLookup.GetResourceString(45993));
      else if (this.FooterEnabledCheckBox.Checked)
-      result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(19), ResourceLookup.GetResourceString(46000));
+      result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(19), ResourceLookup.GetResourceString(46000));
      else if (this.MaxFileSizeCheckBox.Checked)
      {
-      result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(19), ResourceLookup.GetResourceString(46011));
-      result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(13), this.MaxFileSizeTextBox.Text.Trim());
+      result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(19), ResourceLookup.GetResourceString(46011));
+      result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(13), this.MaxFileSizeTextBox.Text.Trim());
      }
      else if (this.WordWrapCheckBox.Checked)
-      result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(19), ResourceLookup.GetResourceString(46159));
+      result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(19), ResourceLookup.GetResourceString(46159));
      else
-      result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(19), ResourceLookup.GetResourceString(46154));
+      result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(19), ResourceLookup.GetResourceString(46154));
      if (this.PreviewEditorTwo.Text.Trim().Length > ConstantTables.GetInt(0))
-      result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(18), LineFormatter.gej(this.PreviewEditorTwo.Text));
-     // Key 312 takes precedence. Key 248 is written only when PreviewTextBoxSeven is blank.
+      result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(18), HttpUtility.UrlEncode(this.PreviewEditorTwo.Text));
+     // Footer (key 312) and header (key 248) are each written when they hold text.
      if (this.PreviewTextBoxSeven.Text.Trim().Length > ConstantTables.GetInt(0))
-      result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(312), LineFormatter.gej(this.PreviewTextBoxSeven.Text));
-     else if (this.PreviewTextBoxSix.Text.Trim().Length > ConstantTables.GetInt(0))
-      result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(248), LineFormatter.gej(this.PreviewTextBoxSix.Text));
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(220), FlagFormatter.gew(this.FooterEditorInfoCheckBox.Checked));
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(17), FlagFormatter.gew(this.PromptRestoreCheckBox.Checked));
+      result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(312), HttpUtility.UrlEncode(this.PreviewTextBoxSeven.Text));
+     if (this.PreviewTextBoxSix.Text.Trim().Length > ConstantTables.GetInt(0))
+      result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(248), HttpUtility.UrlEncode(this.PreviewTextBoxSix.Text));
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(220), OutputFolder.BooleanToText(this.FooterEditorInfoCheckBox.Checked));
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(17), OutputFolder.BooleanToText(this.PromptRestoreCheckBox.Checked));
     }
    }
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(88), this.LanguageSelectBox.SelectedItem.ToString());
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(36), this.ThemeComboBox.SelectedItem.ToString());
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(117), FlagFormatter.gew(this.FooterEditorCheckBox.Checked));
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(29), this.FooterComboBox.SelectedItem.ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(88), this.LanguageSelectBox.SelectedItem.ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(36), this.ThemeComboBox.SelectedItem.ToString());
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(117), OutputFolder.BooleanToText(this.FooterEditorCheckBox.Checked));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(29), this.FooterComboBox.SelectedItem.ToString());
    // Unlike the other text fields, this one is not trimmed before the length test, so
    // whitespace-only text is written.
    if (this.CustomDictionaryTextBox.Text.Length > ConstantTables.GetInt(0))
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(11), this.CustomDictionaryTextBox.Text);
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(11), this.CustomDictionaryTextBox.Text);
    // With neither box checked, ENTITY_TYPE from GetInt(0) is written.
    if (this.FooterTabCheckTwo.Checked)
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(24), ((HtmlEntityEncoder.ENTITY_TYPE)ConstantTables.GetInt(1)).ToString());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(24), ((HtmlEntityEncoder.ENTITY_TYPE)ConstantTables.GetInt(1)).ToString());
    else if (this.FooterTabCheckOne.Checked)
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(24), ((HtmlEntityEncoder.ENTITY_TYPE)ConstantTables.GetInt(2)).ToString());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(24), ((HtmlEntityEncoder.ENTITY_TYPE)ConstantTables.GetInt(2)).ToString());
    else
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(24), ((HtmlEntityEncoder.ENTITY_TYPE)ConstantTables.GetInt(0)).ToString());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(24), ((HtmlEntityEncoder.ENTITY_TYPE)ConstantTables.GetInt(0)).ToString());
    if (this.AlternateModeCheckBox.Checked)
    {
     // A blank field only shows a message. Key 60 is still written below, with the encoded empty
@@ -284,12 +285,12 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
     {
      DevComponents.DotNetBar.MessageBoxEx.Show(ResourceLookup.GetResourceString(46167), MessageCaptions.TertiaryValue);
     }
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(60), LineFormatter.gej(this.FooterTabTextBox.Text.Trim()));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(33), this.FooterTabFieldThree.Text.Trim());
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(64), this.FooterTabFieldTwo.Text.Trim());
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(15), this.FooterTabFieldOne.Text.Trim());
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(73), FlagFormatter.gew(this.FooterTabCheckBox.Checked));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(47), FlagFormatter.gew(this.FooterTabOptionCheckBox.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(60), HttpUtility.UrlEncode(this.FooterTabTextBox.Text.Trim()));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(33), this.FooterTabFieldThree.Text.Trim());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(64), this.FooterTabFieldTwo.Text.Trim());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(15), this.FooterTabFieldOne.Text.Trim());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(73), OutputFolder.BooleanToText(this.FooterTabCheckBox.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(47), OutputFolder.BooleanToText(this.FooterTabOptionCheckBox.Checked));
     string @get = "";
     // Joins the list rows into one value. 46116 goes between rows but not before the first. Each
     // row adds its text, then 46114 and the encoded second column. For rows (A, b, c) and (D, e,
@@ -298,7 +299,7 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
     {
      if (@get.Length > ConstantTables.GetInt(0))
       @get += ResourceLookup.GetResourceString(46116);
-     @get += item.Text + ResourceLookup.GetResourceString(46114) + TextEncoder.gey(item.SubItems[ConstantTables.GetInt(1)].Text);
+     @get += item.Text + ResourceLookup.GetResourceString(46114) + HttpUtility.UrlEncode(item.SubItems[ConstantTables.GetInt(1)].Text);
      // Each row must carry at least three sub-items, because the indexer throws when index 2 does
      // not exist. A blank or whitespace-only third column ends the row after the second column.
      if (item.SubItems[ConstantTables.GetInt(2)] == null || item.SubItems[ConstantTables.GetInt(2)].Text.Trim().Length <= ConstantTables.GetInt(0))
@@ -307,63 +308,63 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
      // columns empty gets no marker.
      if (item.SubItems[ConstantTables.GetInt(1)].Text.Length == 0)
       @get += ResourceLookup.GetResourceString(46112);
-     @get += ResourceLookup.GetResourceString(46114) + TextEncoder.gey(item.SubItems[ConstantTables.GetInt(2)].Text);
+     @get += ResourceLookup.GetResourceString(46114) + HttpUtility.UrlEncode(item.SubItems[ConstantTables.GetInt(2)].Text);
     }
     // An empty list only shows a message. Key 51 is still written, with an empty value.
     if (@get.Length == 0)
      DevComponents.DotNetBar.MessageBoxEx.Show(ResourceLookup.GetResourceString(46132), MessageCaptions.TertiaryValue);
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(51), @get);
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(51), @get);
    }
-   result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(261), FlagFormatter.gew(this.FooterEditorPlainCheckBox.Checked));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(261), OutputFolder.BooleanToText(this.FooterEditorPlainCheckBox.Checked));
    if (this.FooterEditorInfoCheckBoxFive.Checked || this.PeriodSpacingCheckBox.Checked || this.BackupCheckBox.Checked || this.ConfirmDeleteCheckBox.Checked)
    {
     // Key 313 is written only when checked. Its neighbours write both states.
     if (this.ShowPreviewCheckBox.Checked)
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(313), FlagFormatter.gew(this.ShowPreviewCheckBox.Checked));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(105), FlagFormatter.gew(this.FooterEditorOptionOne.Checked));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(87), FlagFormatter.gew(this.PreviewCheckBoxFortyEight.Checked));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(314), FlagFormatter.gew(this.FooterEditorOptionFour.Checked));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(170), FlagFormatter.gew(this.FooterEditorOptionFive.Checked));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(58), FlagFormatter.gew(this.PreviewCheckBoxTen.Checked));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(246), FlagFormatter.gew(this.PreviewCheckBoxEleven.Checked));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(273), FlagFormatter.gew(this.PreviewCheckBoxTwelve.Checked));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(160), FlagFormatter.gew(this.PreviewCheckBoxSeventeen.Checked));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(158), FlagFormatter.gew(this.PreviewCheckBoxEighteen.Checked));
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(313), OutputFolder.BooleanToText(this.ShowPreviewCheckBox.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(105), OutputFolder.BooleanToText(this.FooterEditorOptionOne.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(87), OutputFolder.BooleanToText(this.PreviewCheckBoxFortyEight.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(314), OutputFolder.BooleanToText(this.FooterEditorOptionFour.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(170), OutputFolder.BooleanToText(this.FooterEditorOptionFive.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(58), OutputFolder.BooleanToText(this.PreviewCheckBoxTen.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(246), OutputFolder.BooleanToText(this.PreviewCheckBoxEleven.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(273), OutputFolder.BooleanToText(this.PreviewCheckBoxTwelve.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(160), OutputFolder.BooleanToText(this.PreviewCheckBoxSeventeen.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(158), OutputFolder.BooleanToText(this.PreviewCheckBoxEighteen.Checked));
     if (this.PreviewCheckBoxFourteen.Checked)
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(181), ((ApolloListType)ConstantTables.GetInt(1)).ToString());
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(181), ((ApolloListType)ConstantTables.GetInt(1)).ToString());
     else if (this.PreviewCheckBoxThirteen.Checked)
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(181), ((ApolloListType)ConstantTables.GetInt(2)).ToString());
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(181), ((ApolloListType)ConstantTables.GetInt(2)).ToString());
     else
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(181), ((ApolloListType)ConstantTables.GetInt(0)).ToString());
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(181), ((ApolloListType)ConstantTables.GetInt(0)).ToString());
     if (this.PreviewCheckBoxThirtySeven.Checked)
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(180), ((ApolloMathMode)ConstantTables.GetInt(0)).ToString());
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(180), ((ApolloMathMode)ConstantTables.GetInt(0)).ToString());
     else if (this.PreviewCheckBoxThirtyFive.Checked)
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(180), ((ApolloMathMode)ConstantTables.GetInt(2)).ToString());
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(180), ((ApolloMathMode)ConstantTables.GetInt(2)).ToString());
     else
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(180), ((ApolloMathMode)ConstantTables.GetInt(1)).ToString());
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(315), FlagFormatter.gew(this.PreviewCheckBoxSixteen.Checked));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(286), FlagFormatter.gew(this.PreviewCheckBoxFortyNine.Checked));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(258), FlagFormatter.gew(this.FooterEditorOptionThree.Checked));
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(180), ((ApolloMathMode)ConstantTables.GetInt(1)).ToString());
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(315), OutputFolder.BooleanToText(this.PreviewCheckBoxSixteen.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(286), OutputFolder.BooleanToText(this.PreviewCheckBoxFortyNine.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(258), OutputFolder.BooleanToText(this.FooterEditorOptionThree.Checked));
     // Index 0 maps to GetInt(0) and index 1 to GetInt(1). Anything else, including -1 for no
     // selection, falls to GetInt(2).
     if (this.FooterEditorSecondComboBox.SelectedIndex == 0)
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(271), ((ImagesSaveType)ConstantTables.GetInt(0)).ToString());
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(271), ((ImagesSaveType)ConstantTables.GetInt(0)).ToString());
     else if (this.FooterEditorSecondComboBox.SelectedIndex == ConstantTables.GetInt(1))
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(271), ((ImagesSaveType)ConstantTables.GetInt(1)).ToString());
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(271), ((ImagesSaveType)ConstantTables.GetInt(1)).ToString());
     else
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(271), ((ImagesSaveType)ConstantTables.GetInt(2)).ToString());
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(271), ((ImagesSaveType)ConstantTables.GetInt(2)).ToString());
     if (this.FooterEditorInfoCheckBoxFour.Checked)
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(281), ((HeadersAndFootersMode)ConstantTables.GetInt(0)).ToString());
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(281), ((HeadersAndFootersMode)ConstantTables.GetInt(0)).ToString());
     else if (this.FooterEditorInfoCheckBoxThree.Checked)
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(281), ((HeadersAndFootersMode)ConstantTables.GetInt(1)).ToString());
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(281), ((HeadersAndFootersMode)ConstantTables.GetInt(1)).ToString());
     else
-     result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(281), ((HeadersAndFootersMode)ConstantTables.GetInt(2)).ToString());
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(281), ((HeadersAndFootersMode)ConstantTables.GetInt(2)).ToString());
    }
    if (this.FooterEditorInfoCheckBoxFive.Checked || this.PeriodSpacingCheckBox.Checked || this.BackupCheckBox.Checked || this.PreviewCheckBoxThirtyEight.Checked)
    {
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(26), FlagFormatter.gew(this.PreviewCheckBoxFiftyThree.Checked));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(91), LineFormatter.gej(this.PreviewTextBoxTen.Text));
-    result += OptionWriter.gep((CleanupAction)ConstantTables.GetInt(194), FlagFormatter.gew(this.PreviewCheckBoxFiftyFour.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(26), OutputFolder.BooleanToText(this.PreviewCheckBoxFiftyThree.Checked));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(91), HttpUtility.UrlEncode(this.PreviewTextBoxTen.Text));
+    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(194), OutputFolder.BooleanToText(this.PreviewCheckBoxFiftyFour.Checked));
    }
   }
   // Fixed text between the option entries and the section blocks. Like the opening pair and 46217
@@ -375,45 +376,45 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
   if (this.FooterEditorInfoCheckBoxFive.Checked || this.PeriodSpacingCheckBox.Checked || this.BackupCheckBox.Checked || this.PreviewCheckBoxThirtyEight.Checked)
   {
    if (this.ShowStatusBarCheckBox.Checked)
-    result += HeaderWriter.gfa(this, (TemplateKind)ConstantTables.GetInt(0));
+    result += FindLookupItem((TemplateKind)ConstantTables.GetInt(0));
    if (this.BackupOnExitCheckBox.Checked)
-    result += HeaderWriter.gfa(this, (TemplateKind)ConstantTables.GetInt(2));
+    result += FindLookupItem((TemplateKind)ConstantTables.GetInt(2));
    // The body is written when any of the four lists has entries, or when the headers box is
    // checked even with all lists empty.
    if (this.entryItems.Count > ConstantTables.GetInt(0) || this.excludeList.Count > ConstantTables.GetInt(0) || this.colorEntries.Count > ConstantTables.GetInt(0) || this.fieldItems.Count > ConstantTables.GetInt(0) || this.ExportIncludeHeadersCheckBox.Checked)
-    result += BodyWriter.gfc(this);
+    result += BuildFullTemplate();
    if (this.linkItems.Count > ConstantTables.GetInt(0))
-    result += ImageSectionWriter.gfe(this);
+    result += BuildReplaceText();
    if (this.MatchCaseCheckBox.Checked)
    {
     // Margins need both MatchCaseCheckBox and at least one of the four spacing boxes.
     if (this.CollapseSpacesCheckBox.Checked || this.RemoveBlankLinesCheckBox.Checked || this.TrimSpacesCheckBox.Checked || this.IndentCheckBox.Checked)
-     result += MarginWriter.gfg(this);
+     result += BuildTemplateText2();
    }
    if (this.BackupFolderTextBox.Text.Trim().Length > ConstantTables.GetInt(0))
-    result += FooterWriter.gfi(this);
+    result += BuildTemplateText();
    if (this.optionItems.Count > ConstantTables.GetInt(0))
-    result += TableWriter.gfk(this);
+    result += BuildSnippetText();
    if (this.CompressBackupCheckBox.Checked)
-    result += HeaderWriter.gfa(this, (TemplateKind)ConstantTables.GetInt(1));
+    result += FindLookupItem((TemplateKind)ConstantTables.GetInt(1));
    if (this.FooterEditorScintillaTwo.Text.Length > ConstantTables.GetInt(0))
-    result += LinkWriter.gfm(this);
+    result += BuildHeaderSection();
    if (this.footerEditor.Text.Length > ConstantTables.GetInt(0))
-    result += NoteWriter.gfo(this);
+    result += BuildFooterSection();
    if (this.resultItems.Count > ConstantTables.GetInt(0))
-    result += AnnotationWriter.gfq(this);
+    result += BuildTokenText();
   }
   // This gate adds ConfirmDeleteCheckBox to the set used at 314. ExportWriter always runs inside
   // it.
   if (this.FooterEditorInfoCheckBoxFive.Checked || this.PeriodSpacingCheckBox.Checked || this.BackupCheckBox.Checked || this.ConfirmDeleteCheckBox.Checked || this.PreviewCheckBoxThirtyEight.Checked)
   {
    if (this.pendingOptions.Count > ConstantTables.GetInt(0))
-    result += FieldWriter.gfs(this);
-   result += ExportWriter.gdr(this.templateRepository, (TemplateKind)ConstantTables.GetInt(89), this.FooterEditor.Text);
+    result += BuildEntryText();
+   result += templateRepository.GetValue( (TemplateKind)ConstantTables.GetInt(89), this.FooterEditor.Text);
   }
   // The bookmark block depends only on its own pattern field, not on the format checkboxes.
   if (this.ExcludePatternTextBox.Text.Trim().Length > ConstantTables.GetInt(0))
-   result += BookmarkWriter.gfu(this);
+   result += BuildLinesText();
   // Closing text, always last.
   result += ResourceLookup.GetResourceString(46217);
   return result;

@@ -3,14 +3,13 @@ using DevComponents.DotNetBar.Rendering;
 using ScintillaNET;
 using System;
 using System.IO;
+using System.Web;
 using System.Windows.Forms;
 
 namespace WordCleaner
 {
     public partial class TemplateManagement : Office2007Form
     {
-        private static MessageCatalog templateRepository;
-
         private string BuildTokenText()
         {
             var text = "";
@@ -18,43 +17,43 @@ namespace WordCleaner
             // pair is always written.
             foreach (TaskRecord record in resultItems)
             {
-                if (record.SectionType == lSectionType.sSection)
+                if (record.Source == SearchKind.sSection)
                 {
                     text += ResourceLookup.GetResourceString(46250);
                 }
-                else if (record.SectionType == lSectionType.sSectionPageBreak)
+                else if (record.Source == SearchKind.sSectionPageBreak)
                 {
                     text += ResourceLookup.GetResourceString(46414);
                 }
-                else if (record.SectionType == lSectionType.sSectionEvenPageBreak)
+                else if (record.Source == SearchKind.sSectionEvenPageBreak)
                 {
                     text += ResourceLookup.GetResourceString(46437);
                 }
-                else if (record.SectionType == lSectionType.sSectionOddPageBreak)
+                else if (record.Source == SearchKind.sSectionOddPageBreak)
                 {
                     text += ResourceLookup.GetResourceString(46457);
                 }
 
                 // Section title and content are URL-encoded, so their characters cannot clash with
                 // the resource markers around them.
-                text = text + ResourceLookup.GetResourceString(46364) + LineFormatter.URLEncode(record.SectionText) + ResourceLookup.GetResourceString(46363) + LineFormatter.URLEncode(record.SectionContent) + ResourceLookup.GetResourceString(46375);
+                text = text + ResourceLookup.GetResourceString(46364) + HttpUtility.UrlEncode(record.Name) + ResourceLookup.GetResourceString(46363) + HttpUtility.UrlEncode(record.Key) + ResourceLookup.GetResourceString(46375);
             }
 
-            return templateRepository.FormatSection(TemplateKind.Body, text);
+            return templateRepository.GetValue(TemplateKind.Body, text);
         }
 
         private string BuildHeaderSection()
         {
             // The header body is read from FooterEditorScintillaTwo. Its text is URL-encoded
             // before the surrounding markers are added.
-            var text = ResourceLookup.GetResourceString(46369) + LineFormatter.URLEncode(FooterEditorScintillaTwo.Text) + ResourceLookup.GetResourceString(46397);
-            return templateRepository.FormatSection(TemplateKind.Header, text);
+            var text = ResourceLookup.GetResourceString(46369) + HttpUtility.UrlEncode(FooterEditorScintillaTwo.Text) + ResourceLookup.GetResourceString(46397);
+            return templateRepository.GetValue(TemplateKind.Header, text);
         }
 
         private string BuildFooterSection()
         {
-            var text = ResourceLookup.GetResourceString(46535) + LineFormatter.URLEncode(footerEditor.Text) + ResourceLookup.GetResourceString(46547);
-            return templateRepository.FormatSection(TemplateKind.Footer, text);
+            var text = ResourceLookup.GetResourceString(46535) + HttpUtility.UrlEncode(footerEditor.Text) + ResourceLookup.GetResourceString(46547);
+            return templateRepository.GetValue(TemplateKind.Footer, text);
         }
 
         private string BuildSnippetText()
@@ -66,7 +65,7 @@ namespace WordCleaner
                 text = text + ResourceLookup.GetResourceString(46557) + replacement.findText + ResourceLookup.GetResourceString(46568) + replacement.replaceText + ResourceLookup.GetResourceString(46580);
             }
 
-            return templateRepository.FormatSection(TemplateKind.Snippets, text);
+            return templateRepository.GetValue(TemplateKind.Snippets, text);
         }
 
         private string BuildLinesText()
@@ -81,7 +80,7 @@ namespace WordCleaner
                 text = text + ResourceLookup.GetResourceString(46590) + line + ResourceLookup.GetResourceString(46586);
             }
 
-            return templateRepository.FormatSection(TemplateKind.Lines, text);
+            return templateRepository.GetValue(TemplateKind.Lines, text);
         }
 
         private string BuildFullTemplate()
@@ -122,7 +121,7 @@ namespace WordCleaner
                 text += ResourceLookup.GetResourceString(46696);
             }
 
-            return templateRepository.FormatSection(TemplateKind.Options, text);
+            return templateRepository.GetValue(TemplateKind.Options, text);
         }
 
         private string BuildReplaceText()
@@ -133,7 +132,7 @@ namespace WordCleaner
                 text = text + ResourceLookup.GetResourceString(46607) + pair.Left + ResourceLookup.GetResourceString(46619) + pair.Right + ResourceLookup.GetResourceString(46631);
             }
 
-            return templateRepository.FormatSection(TemplateKind.Replace, text);
+            return templateRepository.GetValue(TemplateKind.Replace, text);
         }
 
         private string FindLookupItem(TemplateKind kind)
@@ -141,14 +140,14 @@ namespace WordCleaner
             foreach (SectionBlock sectionBlock in categoryItems)
             {
                 // The first block whose key matches wins, and later duplicates are ignored. With
-                // no match, the repository default for the kind is returned.
-                if (sectionBlock.Key == templateRepository.GetKey(kind))
+                // no match, the repository default for the kind is returned. Both are whole blocks.
+                if (sectionBlock.SectionName == templateRepository.GetMessage(kind))
                 {
-                    return sectionBlock.Content;
+                    return sectionBlock.FullBlock;
                 }
             }
 
-            return templateRepository.GetDefaultContent(kind);
+            return templateRepository.GetEntryText(kind);
         }
 
         private string BuildEntryText()
@@ -156,41 +155,41 @@ namespace WordCleaner
             var text = "";
             foreach (TemplateItem item in pendingOptions)
             {
-                if (item.UseStyle)
+                if (item.Enabled)
                 {
-                    if (item.StyleName.Length == 0)
+                    if (item.Condition.Length == 0)
                     {
                         // A null, zero or negative Position selects the form without a position.
                         // Only a value of 1 or more is written out.
-                        if (item.Position.HasValue && item.Position > 0)
+                        if (item.Width.HasValue && item.Width > 0)
                         {
-                            text = text + ResourceLookup.GetResourceString(46625) + item.Original + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46789) + item.Position.ToString() + ResourceLookup.GetResourceString(46785);
+                            text = text + ResourceLookup.GetResourceString(46625) + item.Source + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46789) + item.Width.ToString() + ResourceLookup.GetResourceString(46785);
                         }
                         else
                         {
-                            text = text + ResourceLookup.GetResourceString(46795) + item.Original + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46785);
+                            text = text + ResourceLookup.GetResourceString(46795) + item.Source + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46785);
                         }
                     }
-                    else if (item.Position.HasValue && item.Position > 0)
+                    else if (item.Width.HasValue && item.Width > 0)
                     {
-                        text = text + ResourceLookup.GetResourceString(46821) + item.StyleName + ResourceLookup.GetResourceString(46789) + item.Original + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46789) + item.Position.ToString() + ResourceLookup.GetResourceString(46785);
+                        text = text + ResourceLookup.GetResourceString(46821) + item.Condition + ResourceLookup.GetResourceString(46789) + item.Source + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46789) + item.Width.ToString() + ResourceLookup.GetResourceString(46785);
                     }
                     else
                     {
-                        text = text + ResourceLookup.GetResourceString(46734) + item.StyleName + ResourceLookup.GetResourceString(46789) + item.Original + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46785);
+                        text = text + ResourceLookup.GetResourceString(46734) + item.Condition + ResourceLookup.GetResourceString(46789) + item.Source + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46785);
                     }
                 }
-                else if (item.Position.HasValue && item.Position > 0)
+                else if (item.Width.HasValue && item.Width > 0)
                 {
-                    text = text + ResourceLookup.GetResourceString(46753) + item.Original + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46789) + item.Position.ToString() + ResourceLookup.GetResourceString(46785);
+                    text = text + ResourceLookup.GetResourceString(46753) + item.Source + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46789) + item.Width.ToString() + ResourceLookup.GetResourceString(46785);
                 }
                 else
                 {
-                    text = text + ResourceLookup.GetResourceString(46778) + item.Original + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46785);
+                    text = text + ResourceLookup.GetResourceString(46778) + item.Source + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46785);
                 }
             }
 
-            return templateRepository.FormatSection(TemplateKind.Entries, text);
+            return templateRepository.GetValue(TemplateKind.Entries, text);
         }
 
         private void UpdateEditorText()
@@ -200,27 +199,12 @@ namespace WordCleaner
             PageEditor.Text = text;
         }
 
-        private void LoadTemplate(string templateFileName)
-        {
-            // The editor tab is selected before the template text is loaded into it.
-            MainTabControl.SelectedTabIndex = 1;
-            var appSettings = SettingsFactory.Create();
-            var cleaner = new TextCleaner(ref Settings, ref appSettings);
-            cleaner.LoadTemplate(templateFileName);
-            // Settings is passed by ref to TextCleaner, so the encoding read here is whatever
-            // Settings holds after the cleaner has loaded the template.
-            var @string = File.ReadAllText(templateFileName, Settings.InputEncoding);
-            PageEditor.Encoding = Settings.InputEncoding;
-            PageEditor.Text = @string;
-            UpdatePreview();
-        }
-
         public void ShowDialog(string templateFileName, bool advancedEditor, DocumentConverter3 globalSettings, MainEasyForm mainFrm)
         {
             CurrentFilePath = templateFileName;
             TemplateDataStore = (DocumentConverter3)globalSettings.Clone();
             MainForm = mainFrm;
-            PrepareTemplate(templateFileName);
+            UpdateTitle(templateFileName);
             if (advancedEditor)
             {
                 advancedEdit(templateFileName);
@@ -239,13 +223,13 @@ namespace WordCleaner
             CurrentFilePath = templateFileName;
             TemplateDataStore = (DocumentConverter3)globalSettings.Clone();
             MainForm = mainFrm;
-            PrepareTemplate(templateFileName);
+            UpdateTitle(templateFileName);
             // Settings must be assigned before saveNewTemplate and ApplyTemplateSettings, since
             // both are given this object.
             Settings = (DocumentConverter3)TemplateDataStore.Clone();
             currentTitle = saveNewTemplate(Settings);
             initNewTemplate();
-            ApplyTemplateSettings(Settings);
+            PopulateOptionControls(Settings);
             // This writes whatever PageEditor holds after the steps above, so simpleEdit receives
             // a file that already exists on disk.
             File.WriteAllText(templateFileName, PageEditor.Text, Settings.InputEncoding);
@@ -261,9 +245,9 @@ namespace WordCleaner
 
         private void OnFormLoad(object sender, EventArgs e)
         {
-            ShowHintsCheckBox.Checked = InstanceHolder13.GetFlag(SettingKeys.ShowHints);
-            FilePathBox.Text = SettingsProvider.GetSettings().TemplateFolder;
-            if (SettingsProvider.GetSettings().WindowMaximized)
+            ShowHintsCheckBox.Checked = AppSettings.GetBool(SettingKeys.ShowHints);
+            FilePathBox.Text = Properties.Settings.Default.TemplatePreviewFileName;
+            if (Properties.Settings.Default.TemplateManagementMaximized)
             {
                 WindowState = FormWindowState.Maximized;
             }
@@ -271,16 +255,16 @@ namespace WordCleaner
             {
                 // A stored size is applied only when both dimensions are positive. An unset zero
                 // size keeps the designer size.
-                if (SettingsProvider.GetSettings().WindowSize.Width > 0 && SettingsProvider.GetSettings().WindowSize.Height > 0)
+                if (Properties.Settings.Default.TemplateManagementSize.Width > 0 && Properties.Settings.Default.TemplateManagementSize.Height > 0)
                 {
-                    Size = SettingsProvider.GetSettings().WindowSize;
+                    Size = Properties.Settings.Default.TemplateManagementSize;
                 }
 
                 // Negative coordinates are not restored, which includes positions on a monitor
                 // left of or above the primary one.
-                if (SettingsProvider.GetSettings().WindowLocation.X >= 0 && SettingsProvider.GetSettings().WindowLocation.Y >= 0)
+                if (Properties.Settings.Default.TemplateManagementPosition.X >= 0 && Properties.Settings.Default.TemplateManagementPosition.Y >= 0)
                 {
-                    Location = SettingsProvider.GetSettings().WindowLocation;
+                    Location = Properties.Settings.Default.TemplateManagementPosition;
                 }
             }
 
@@ -297,10 +281,10 @@ namespace WordCleaner
             }
 
             // When no recent items are stored, the combo keeps its designer items.
-            if (SettingsProvider.GetSettings().RecentInfoItems != null)
+            if (Properties.Settings.Default.FindCSSRules != null)
             {
                 FooterEditorInfoComboBoxTwo.Items.Clear();
-                foreach (string infoItem in SettingsProvider.GetSettings().RecentInfoItems)
+                foreach (string infoItem in Properties.Settings.Default.FindCSSRules)
                 {
                     FooterEditorInfoComboBoxTwo.Items.Add(infoItem);
                 }
@@ -308,14 +292,14 @@ namespace WordCleaner
 
             // Names and values are paired by index. InfoValues must hold at least as many entries
             // as InfoNames.
-            if (SettingsProvider.GetSettings().InfoNames != null && SettingsProvider.GetSettings().InfoValues != null)
+            if (Properties.Settings.Default.ReplaceCSSRules != null && Properties.Settings.Default.ReplaceCSSRulesWithCode != null)
             {
                 FooterEditorInfoComboBox.Items.Clear();
-                for (var i = 0; i < SettingsProvider.GetSettings().InfoNames.Count; i++)
+                for (var i = 0; i < Properties.Settings.Default.ReplaceCSSRules.Count; i++)
                 {
                     var comboItem = new ComboBoxItem();
-                    comboItem.Text = SettingsProvider.GetSettings().InfoNames[i];
-                    comboItem.Tag = SettingsProvider.GetSettings().InfoValues[i];
+                    comboItem.Text = Properties.Settings.Default.ReplaceCSSRules[i];
+                    comboItem.Tag = Properties.Settings.Default.ReplaceCSSRulesWithCode[i];
                     FooterEditorInfoComboBox.Items.Add(comboItem);
                 }
             }
@@ -332,17 +316,17 @@ namespace WordCleaner
 
         private void SaveLayout()
         {
-            SettingsProvider.GetSettings().TemplateFolder = FilePathBox.Text;
-            SettingsProvider.GetSettings().WindowMaximized = WindowState == FormWindowState.Maximized;
+            Properties.Settings.Default.TemplatePreviewFileName = FilePathBox.Text;
+            Properties.Settings.Default.TemplateManagementMaximized = WindowState == FormWindowState.Maximized;
             // Bounds are stored only in the normal state. A maximized Size would overwrite the
             // restored window size.
             if (WindowState != FormWindowState.Maximized)
             {
-                SettingsProvider.GetSettings().WindowSize = Size;
-                SettingsProvider.GetSettings().WindowLocation = Location;
+                Properties.Settings.Default.TemplateManagementSize = Size;
+                Properties.Settings.Default.TemplateManagementPosition = Location;
             }
 
-            SettingsProvider.GetSettings().Save();
+            Properties.Settings.Default.Save();
         }
     }
 }

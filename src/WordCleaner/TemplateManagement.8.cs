@@ -27,19 +27,19 @@ namespace WordCleaner
             {
                 if(LanguageComboBox.SelectedIndex == 0)
                 {
-                    vx.gho(this);
+                    FillPresetList();
                 }
                 else
                 {
-                    si.gaj(this);
+                    FillFileTypeList();
                 }
 
                 bool visArg = true;
 
                 // Rows of the grid follow the order of the type selector's items. Columns 1, 2, 3
-                // and 39 hold the hint for each of the four value boxes.
+                // and 4 hold the hint for each of the four value boxes.
                 string tmp = OutputFolder.LocalizedTextGrid[LanguageComboBox.SelectedIndex, 1];
-                ToolTipHelper.SetToolTip(DescriptionTextBox, tmp);
+                toolTip.SetToolTip(DescriptionTextBox, tmp);
                 DescriptionTextBox.WatermarkText = tmp;
 
                 // An empty hint means the type has no such value. The box and its label are
@@ -57,7 +57,7 @@ namespace WordCleaner
                 visArg = true;
 
                 tmp = OutputFolder.LocalizedTextGrid[LanguageComboBox.SelectedIndex, 2];
-                ToolTipHelper.SetToolTip(PathTextBox, tmp);
+                toolTip.SetToolTip(PathTextBox, tmp);
                 PathTextBox.WatermarkText = tmp;
 
                 if (tmp.Length < 1)
@@ -71,7 +71,7 @@ namespace WordCleaner
                 visArg = true;
 
                 tmp = OutputFolder.LocalizedTextGrid[LanguageComboBox.SelectedIndex, 3];
-                ToolTipHelper.SetToolTip(NameTextBox, tmp);
+                toolTip.SetToolTip(NameTextBox, tmp);
                 NameTextBox.WatermarkText = tmp;
 
                 if (tmp.Length < 1)
@@ -84,8 +84,8 @@ namespace WordCleaner
 
                 visArg = true;
 
-                tmp = OutputFolder.LocalizedTextGrid[LanguageComboBox.SelectedIndex, 39];
-                ToolTipHelper.SetToolTip(FourthValueBox, tmp);
+                tmp = OutputFolder.LocalizedTextGrid[LanguageComboBox.SelectedIndex, 4];
+                toolTip.SetToolTip(FourthValueBox, tmp);
                 FourthValueBox.WatermarkText = tmp;
 
                 if (tmp.Length < 1)
@@ -111,6 +111,8 @@ namespace WordCleaner
             PathTextBox.WatermarkText = "";
             NameTextBox.Text = "";
             NameTextBox.WatermarkText = "";
+            FourthValueBox.Text = "";
+            FourthValueBox.WatermarkText = "";
         }
 
         /*
@@ -193,7 +195,7 @@ namespace WordCleaner
 
         private void ShowDocumentation(object sender, EventArgs e)
         {
-            vy.ghq(this);
+            ShowHelpTopic(sender, e);
         }
 
         /*
@@ -249,12 +251,11 @@ namespace WordCleaner
                 FourthValueBox.Text = split[7].Replace(ResourceLookup.GetResourceString(46864), ResourceLookup.GetResourceString(46886));
             }
 
-            // Once the line splits into seven or more pieces, the message is shown after the
-            // fields have been filled. This includes every line long enough to fill
-            // FourthValueBox.
-            if(split.Length > 6)
+            // A line with more pieces than four values give is reported after the fields have
+            // been filled.
+            if(split.Length > 9)
             {
-                ErrorNotifier.ffe(ResourceLookup.GetResourceString(46884), MessageCaptions.SecondaryValue);
+                MessageBoxEx.Show(ResourceLookup.GetResourceString(46884), MessageCaptions.SecondaryValue);
                 return;
             }
         }
@@ -290,7 +291,7 @@ namespace WordCleaner
         //When closing, delete the files created this session and hide the form instead of closing it.
         private void HandleFormClosing(object sender, FormClosingEventArgs e)
         {
-            vw.ghm(this);
+            SaveLayout();
 
             foreach (string file in OpenedFiles)
             {
@@ -320,9 +321,11 @@ namespace WordCleaner
             OpenedFiles = new ArrayList();
 
             // Cancelling and hiding keeps the same form instance for reuse. The list is reset
-            // above so the next session starts with no files.
-            e.Cancel = true;
-            Hide();
+            // above so the next session starts with no files. Other close reasons (application
+            // exit, shutdown) let the form close.
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
+            if (e.Cancel)
+                Hide();
         }
 
         //Open the browse for file dialog
@@ -332,7 +335,7 @@ namespace WordCleaner
             FileOpenDialog.FileName = "";
             var dialog = FileOpenDialog; //just keep the variable short
 
-            dialog.Filter = InstanceHolder01.fhy();
+            dialog.Filter = DocumentConverter3.GetDialogFilters();
             dialog.Multiselect = false;
 
             if (dialog.ShowDialog() == DialogResult.OK)
@@ -349,7 +352,7 @@ namespace WordCleaner
             // While this option is checked no preview is made; only the message is shown.
             if (ShiftShortcutCheckBox.Checked)
             {
-                ErrorNotifier.ffe(ResourceLookup.GetResourceString(47016), MessageCaptions.TertiaryValue);
+                MessageBoxEx.Show(ResourceLookup.GetResourceString(47016), MessageCaptions.TertiaryValue);
                 return;
             }
 
@@ -359,11 +362,11 @@ namespace WordCleaner
 
                 try
                 {
-                    vz.ghs(this);
+                    SaveLayout();
 
-                    var content = wa.ghu(PageEditor.Text, Settings.InputEncoding);
+                    var content = ConvertEncoding(PageEditor.Text, Encoding.UTF8, Settings.InputEncoding);
 
-                    CurrentOutputPath = wb.ghw(this, FilePathBox.Text, content);
+                    CurrentOutputPath = GetConvertedFilePathForTemplateCode(FilePathBox.Text, content);
 
                     // Keeping one entry per path means the close handler visits each preview once.
                     if (!OpenedFiles.Contains(CurrentOutputPath))
@@ -388,7 +391,7 @@ namespace WordCleaner
                     }
                     else
                     {
-                        ErrorNotifier.ffe("Sorry, we cannot read that template file. This may be a bug within WCP. Please, report this error and attach the file you were attempting to select.", MessageCaptions.PrimaryValue);
+                        MessageBoxEx.Show("Sorry, we cannot read that template file. This may be a bug within WCP. Please, report this error and attach the file you were attempting to select.", MessageCaptions.PrimaryValue);
                     }
                 }
                 catch (COMException err)
@@ -400,19 +403,19 @@ namespace WordCleaner
                     }
                     else
                     {
-                        ErrorNotifier.ffe("It looks like you are trying to open a file from a floppy or CD rom drive. We cannot convert files on floppy or CD drive(s) currently.", MessageCaptions.PrimaryValue);
+                        MessageBoxEx.Show("It looks like you are trying to open a file from a floppy or CD rom drive. We cannot convert files on floppy or CD drive(s) currently.", MessageCaptions.PrimaryValue);
                     }
                 }
                 catch (CacheException err)
                 {
                     Cursor = Cursors.Default;
-                    ErrorLogger.ffc(err.ToString());
-                    ErrorNotifier.ffe(err.Message, MessageCaptions.PrimaryValue);
+                    ErrorLogger.LogToFile(err.ToString());
+                    MessageBoxEx.Show(err.Message, MessageCaptions.PrimaryValue);
                 }
                 Cursor = Cursors.Default;
                 return;
             }
-            ErrorNotifier.ffe("File does not exit. Please select a valid path.", MessageCaptions.PrimaryValue);
+            MessageBoxEx.Show("File does not exist. Please select a valid path.", MessageCaptions.PrimaryValue);
         }
         #endregion
         //-------------------------------------------------
@@ -425,17 +428,17 @@ namespace WordCleaner
         {
             // When the setting is off, the file is saved without asking. When it is on, the dialog
             // is shown and the save goes ahead only on the matching result.
-            if (!InstanceHolder13.fiw(SettingKeys.eal) || (int)SaveWarningForm.ShowDialog() == ConstantTables.GetInt(4))
+            if (!AppSettings.GetBool(SettingKeys.ShowSaveTemplateWarning) || SaveWarningForm.ShowDialog() == DialogResult.OK)
             {
                 // The editor text is converted from UTF-8 to the input encoding, then written with
                 // that same encoding.
-                var content = sn.gat(PageEditor.Text, Encoding.UTF8, Settings.InputEncoding);
+                var content = ConvertEncoding(PageEditor.Text, Encoding.UTF8, Settings.InputEncoding);
 
                 File.WriteAllText(CurrentFilePath, content, Settings.InputEncoding);
 
-                sp.gax(this);
+                ClearModifiedFlags();
 
-                wh.gii(MainForm);
+                MainForm.AfterSaveTemplate();
             }
         }
 
@@ -449,14 +452,13 @@ namespace WordCleaner
             string docName = null, outPath = null;
             var oldTemplates = MainForm._converters;
 
-            t = ConverterBuilderFactory.fgu(ref converterOptions);
-            WorkerBinder.ghy(t, ConverterFactory.ffs());
-            sw.gbl(t, templateSourceCode);
+            t = new TextCleaner(ref converterOptions);
+            t.Options = new DocumentConverter3();
+            t.ParseOptions(templateSourceCode);
 
-            // The main form's converters are swapped for the preview and restored below. If the
-            // conversion throws, the restore, the temp file delete and the cursor reset are all
-            // skipped.
-            MainForm._converters = InstanceHolder31.fkg(t);
+            // The main form's converters are swapped for the preview and restored below, also
+            // when the conversion throws.
+            MainForm._converters = t.Options;
 
             var name = Path.GetFileNameWithoutExtension(fileName);
             // The output name depends only on the input file name, so previews of the same name
@@ -477,20 +479,25 @@ namespace WordCleaner
 
             // The template source goes to a randomly named file so that concurrent previews do not
             // share a file. It is deleted once the conversion returns.
-            var d = PathFactory.fdk();
-            docName = DirectoryReader.fdm(d) + Path.GetRandomFileName();
+            var d = new OutputFolder();
+            docName = d.OutputPath + Path.GetRandomFileName();
 
-            File.WriteAllText(docName, templateSourceCode, InstanceHolder31.fkg(t).OutputEncoding);
+            File.WriteAllText(docName, templateSourceCode, t.Options.OutputEncoding);
 
             Cursor = Cursors.WaitCursor;
 
-            wd.gia(MainForm, fileName, outPath, docName, t);
+            try
+            {
+                MainForm.ConvertSingleFile(fileName, outPath, docName, t);
+            }
+            finally
+            {
+                File.Delete(docName);
 
-            File.Delete(docName);
+                MainForm._converters = oldTemplates;
 
-            MainForm._converters = oldTemplates;
-
-            Cursor = Cursors.Default;
+                Cursor = Cursors.Default;
+            }
 
             return outPath;
         }
@@ -514,13 +521,13 @@ namespace WordCleaner
                     File.Move(CurrentFilePath, numPath);
 
                     CurrentFilePath = numPath;
-                    wf.gie(MainForm);
-                    wg.gig(MainForm, System.IO.Path.GetFileNameWithoutExtension(CurrentFilePath));
+                    MainForm.FillTemplates();
+                    MainForm.SetTemplateInTemplatesDropDownList(System.IO.Path.GetFileNameWithoutExtension(CurrentFilePath));
                     return true;
                 }
                 else
                 {
-                    ErrorNotifier.ffe("The specified template name already exists, so the template file could not be renamed. Please specify another name.", MessageCaptions.PrimaryValue);
+                    MessageBoxEx.Show("The specified template name already exists, so the template file could not be renamed. Please specify another name.", MessageCaptions.PrimaryValue);
                 }
 
                 // On failure the first tabs are shown and the name box is focused so the user can
@@ -552,7 +559,7 @@ namespace WordCleaner
 
         private void ShowDocumentationLink(object sender, EventArgs e)
         {
-            vy.ghq(this);
+            ShowHelpTopic(sender, e);
         }
         #endregion
 

@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 namespace WordCleaner
@@ -14,7 +15,7 @@ namespace WordCleaner
 				listViewItem.Checked = SnippetEnabledCheckBox.Checked;
 				listViewItem.Text = TemplateTypeComboBox.Text;
 				TemplateListView.Items.Add(listViewItem);
-				CleanupOption cleanupOption = ItemFactory2.CreateOption(listViewItem.Text, listViewItem.Checked);
+				CleanupOption cleanupOption = new CleanupOption(listViewItem.Text, listViewItem.Checked);
 				entryItems.Add(cleanupOption);
 			}
 		}
@@ -79,7 +80,7 @@ namespace WordCleaner
 				shapeWidth = PreviewIntegerInputFour.Value;
 			}
 			listViewItem.ToolTipText = listViewItem.Text;
-			pendingOptions.Add(ExtendedRuleFactory.CreateRule(LineFormatter.Normalize(PreviewTextBoxThree.Text), LineFormatter.Normalize(ReplaceWithTextBox.Text), LineFormatter.Normalize(ReplaceFindTextBox.Text), SnippetAutoCheckBox.Checked, shapeWidth));
+			pendingOptions.Add(new TemplateItem(HttpUtility.UrlEncode(PreviewTextBoxThree.Text), HttpUtility.UrlEncode(ReplaceWithTextBox.Text), HttpUtility.UrlEncode(ReplaceFindTextBox.Text), SnippetAutoCheckBox.Checked, shapeWidth));
 			ReplaceListView.Items.Add(listViewItem);
 			// The inputs are cleared and the width unticked so the next rule starts empty.
 			ReplaceWithTextBox.Text = "";
@@ -103,7 +104,7 @@ namespace WordCleaner
 
 		private void CloseForm(object sender, EventArgs e)
 		{
-			FormCloser.CloseForm(this);
+			Close();
 		}
 
 		private void ValidateAndClose()
@@ -118,7 +119,7 @@ namespace WordCleaner
 				MessageBoxEx.Show(ResourceLookup.GetResourceString(43657), MessageCaptions.SecondaryValue);
 				OptionTabs.SelectedTab = ShortcutsHelpTab;
 			}
-			SettingsSaver.Save(this);
+			SaveOptions();
 			ShowStatusBarCheckBox.Enabled = AutoSaveCheckBox.Checked;
 			PreviewCheckBoxFortyEight.Enabled = !AutoSaveCheckBox.Checked;
 			PreviewTextBoxNine.Visible = !AutoSaveCheckBox.Checked;
@@ -214,10 +215,10 @@ namespace WordCleaner
 			if (ReplaceListView.SelectedItems.Count > 0)
 			{
 				TemplateItem templateItem = pendingOptions[ReplaceListView.SelectedIndices[0]] as TemplateItem;
-				ReplaceWithTextBox.Text = TemplateValueParser.ToDisplayText(templateItem.Source);
-				ReplaceFindTextBox.Text = TemplateValueParser.ToDisplayText(templateItem.Replacement);
+				ReplaceWithTextBox.Text = HttpUtility.UrlDecode(templateItem.Source);
+				ReplaceFindTextBox.Text = HttpUtility.UrlDecode(templateItem.Replacement);
 				SnippetAutoCheckBox.Checked = templateItem.Enabled;
-				PreviewTextBoxThree.Text = TemplateValueParser.ToDisplayText(templateItem.Condition);
+				PreviewTextBoxThree.Text = HttpUtility.UrlDecode(templateItem.Condition);
 				// A width is loaded only if it is set and positive. Otherwise the width checkbox
 				// keeps its current state.
 				if (templateItem.Width.HasValue && templateItem.Width.Value > 0)
@@ -233,7 +234,7 @@ namespace WordCleaner
 
 		private void ShowHelp(object sender, EventArgs e)
 		{
-			HelpShower.Show(this, sender, e);
+			ShowHelpTopic(sender, e);
 		}
 
 		private void UpdateItem(object sender, EventArgs e)
@@ -245,7 +246,7 @@ namespace WordCleaner
 				{
 					shapeWidth = PreviewIntegerInputFour.Value;
 				}
-				TemplateItem templateItem = ExtendedRuleFactory.CreateRule(LineFormatter.Normalize(PreviewTextBoxThree.Text), LineFormatter.Normalize(ReplaceWithTextBox.Text), LineFormatter.Normalize(ReplaceFindTextBox.Text), SnippetAutoCheckBox.Checked, shapeWidth);
+				TemplateItem templateItem = new TemplateItem(HttpUtility.UrlEncode(PreviewTextBoxThree.Text), HttpUtility.UrlEncode(ReplaceWithTextBox.Text), HttpUtility.UrlEncode(ReplaceFindTextBox.Text), SnippetAutoCheckBox.Checked, shapeWidth);
 				int index = ReplaceListView.SelectedIndices[0];
 				// The edited rule replaces the old one at the same index, so the row and rule
 				// order stay as they were.

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Text;
+using System.Web;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using ScintillaNET;
@@ -10,7 +11,6 @@ namespace WordCleaner
 {
     public partial class TemplateManagement : Office2007Form
     {
-        private static MessageCatalog templateRepository;
         string PlaceholderText = ResourceLookup.GetResourceString(47403);
         string CurrentFilePath = "";
         string currentTitle = "";
@@ -26,8 +26,8 @@ namespace WordCleaner
         ArrayList optionItems = new ArrayList();
         ArrayList resultItems = new ArrayList();
         int selectedIndex = -1;
-        AppSettings converterOptions = SettingsFactory.Create();
-        DocumentConverter3 Settings = ConverterFactory.Create();
+        AppSettings converterOptions = new AppSettings();
+        DocumentConverter3 Settings = new DocumentConverter3();
         ArrayList OpenedFiles = new ArrayList();
         string CurrentOutputPath = string.Empty;
         SaveTemplateWarningForm SaveWarningForm = WordCleaner.SaveTemplateWarningForm.getInstance();
@@ -55,7 +55,6 @@ namespace WordCleaner
             {
                 QuoteStyleComboBox.Items.Add(j.ToString());
             }
-            Utils.setLanguages(this);
             InitializeEditors();
             InitializeLists();
 
@@ -72,7 +71,7 @@ namespace WordCleaner
             PreviewEditorTwo.LineWrapping.VisualFlags = (LineWrappingVisualFlags)ConstantTables.GetInt(3);
 
             PreviewComboBoxThree.Items.Clear();
-            foreach (object crrLocale in DCPWebServiceWrapper.Library.getSupportedLocales())
+            foreach (object crrLocale in WCWebService.DCPWebServiceWrapper.Library.getSupportedLocales())
             {
                 PreviewComboBoxThree.Items.Add(crrLocale);
             }
@@ -155,16 +154,16 @@ namespace WordCleaner
             // Switch to the first tab before loading so the loaded template is shown in the main
             // editor.
             MainTabControl.SelectedTabIndex = 0;
-            TextCleaner cleaner = ConverterBuilderFactory.Create(ref converterOptions);
+            TextCleaner cleaner = new TextCleaner(ref converterOptions);
             // The encoding is detected from the file itself; the text is then converted to UTF-8
             // and the editor is set to UTF-8, so the editor reads the text in the encoding it now
             // holds.
-            Encoding encoding = cleaner.GetFileEncoding(CurrentFilePath);
-            string content = ConvertEncoding(File.ReadAllText(CurrentFilePath, encoding), encoding, Encoding.UTF8);
+            Encoding encoding = cleaner.GetEncoding(fileName);
+            string content = ConvertEncoding(File.ReadAllText(fileName, encoding), encoding, Encoding.UTF8);
             PageEditor.Encoding = Encoding.UTF8;
             PageEditor.Text = content;
             ApplyContent(content);
-            UpdateEditorState();
+            ClearModifiedFlags();
         }
 
         private void ClearModifiedFlags()
@@ -176,67 +175,34 @@ namespace WordCleaner
             PreviewEditorTwo.Modified = false;
         }
 
-        private void SaveTemplate(string content)
-        {
-            currentTitle = GetTemplateTitle(content);
-            // The key depends on both the content and the application version, so the same text
-            // gives a different key under another version.
-            currentKey = ComputeKey(content, VersionInfoSource.GetVersion());
-            // An invalid title shows a message, reloads Settings from the store, rebuilds the
-            // title and returns without saving. Both paths end with selectedIndex at 0.
-            if (!IsValidTitle(currentTitle))
-            {
-                MessageBoxEx.Show(ResourceLookup.GetResourceString(47612), MessageCaptions.TertiaryValue);
-                Settings = (DocumentConverter3)InstanceHolder22.Copy(TemplateDataStore);
-                currentTitle = BuildTitle(Settings);
-                RefreshTemplateList();
-                ApplySettings(Settings);
-                selectedIndex = 0;
-                return;
-            }
-
-            Settings = (DocumentConverter3)InstanceHolder22.Copy(TemplateDataStore);
-            // Set after the reload so the prefix applies to the Settings object that the cleaner
-            // receives.
-            Settings.TempFolderPrefix = CurrentFilePath;
-            AppSettings options = SettingsFactory.Create();
-            TextCleaner cleaner = InstanceHolder23.Create(ref Settings, ref options);
-            cleaner.Save(currentTitle);
-            ApplySettings(Settings);
-            SelectTemplate(currentTitle);
-            FormCloser.CloseForm(this);
-            selectedIndex = 0;
-        }
-
         /// <summary>
         /// The key is taken from the current editor text, so it tracks unsaved edits.
         /// </summary>
         private void RefreshCurrentKey()
         {
-            currentKey = ComputeKey(PageEditor.Text, VersionInfoSource.GetVersion());
-            currentTitle = GetCurrentTitle();
-            RefreshTemplateList();
+            currentKey = StringHasher.ComputeHash(PageEditor.Text + Application.ProductVersion).ToString();
+            currentTitle = Path.GetFileNameWithoutExtension(CurrentFilePath);
+            MainForm.FillTemplates();
         }
 
         private void ApplyTemplateSettings(string content)
         {
             // Cleared first so nothing from an earlier template remains in it.
             categoryItems.Clear();
-            ReadCheckBox(content, (TemplateKind)ConstantTables.GetInt(0), ref ShowStatusBarCheckBox);
-            ReadCheckBox(content, (TemplateKind)ConstantTables.GetInt(1), ref CompressBackupCheckBox);
-            ReadCheckBox(content, (TemplateKind)ConstantTables.GetInt(2), ref BackupOnExitCheckBox);
-            ReadGeneralSection(content);
-            ReadCleanupSection(content);
-            ReadTagSection(content);
-            ReadAttributeSection(content);
+            LoadCheckState(content, (TemplateKind)ConstantTables.GetInt(0), ref ShowStatusBarCheckBox);
+            LoadCheckState(content, (TemplateKind)ConstantTables.GetInt(1), ref CompressBackupCheckBox);
+            LoadCheckState(content, (TemplateKind)ConstantTables.GetInt(2), ref BackupOnExitCheckBox);
+            PopulateLists(content);
+            ApplyOptions(content);
+            PopulateItemList(content);
+            ShowTemplateDetails(content);
             ExcludePatternTextBox.Text = ReadExcludePattern(content);
-            ReadStyleSection(content);
-            FooterEditor.Text = ReadSectionText(content, (TemplateKind)ConstantTables.GetInt(89));
-            ReadCheckBox(content, (TemplateKind)ConstantTables.GetInt(0), ref ShowStatusBarCheckBox);
-            ReadFontSection(content);
-            ReadEditorSection(content, (TemplateKind)ConstantTables.GetInt(19), ref FooterEditorScintillaTwo);
-            ReadEditorSection(content, (TemplateKind)ConstantTables.GetInt(88), ref footerEditor);
-            ReadLinkSection(content);
+            LoadSettingsControls(content);
+            FooterEditor.Text = templateRepository.FindEntry(content, (TemplateKind)ConstantTables.GetInt(89))?.Content ?? FooterEditor.Text;
+            ParseTemplateLines(content);
+            InsertTemplateText(content, (TemplateKind)ConstantTables.GetInt(19), ref FooterEditorScintillaTwo);
+            InsertTemplateText(content, (TemplateKind)ConstantTables.GetInt(88), ref footerEditor);
+            PopulateLinkList(content);
         }
 
         private void ParseTemplateLines(string content)
@@ -247,11 +213,11 @@ namespace WordCleaner
 
             // When the section is absent this returns after both lists were cleared above, so an
             // earlier template's rules never remain on screen.
-            SectionBlock section = TemplateLoader2.Load(templateRepository, content, (TemplateKind)ConstantTables.GetInt(36));
+            SectionBlock section = templateRepository.FindEntry(content, (TemplateKind)ConstantTables.GetInt(36));
             if (section == null)
                 return;
 
-            string text = TemplateReader.Read(section);
+            string text = section.Content;
             string[] lines = text.Split((char)ConstantTables.GetInt(19));
             for (tableIndex = 0; tableIndex < lines.Length; tableIndex++)
             {
@@ -292,14 +258,14 @@ namespace WordCleaner
             // A line with the wrong number of parts is logged and goes into neither list.
             if (parts.Length != ConstantTables.GetInt(5))
             {
-                ConsoleLogger.Log(ResourceLookup.GetResourceString(48015) + text);
+                Console.WriteLine(ResourceLookup.GetResourceString(48015) + text);
                 return;
             }
 
             // The leading part, which holds the prefix, is not used. Note that the record
             // constructor takes the value before the name.
-            string name = TemplateValueParser.Parse(parts[1]);
-            string value = TemplateValueParser.Parse(parts[ConstantTables.GetInt(3)]);
+            string name = HttpUtility.UrlDecode(parts[1]);
+            string value = HttpUtility.UrlDecode(parts[ConstantTables.GetInt(3)]);
             TaskRecord record = new TaskRecord(value, name, kind);
             // In this method the record and its list view row are always added together, and both
             // lists are cleared together above. A row index therefore matches the record at the
@@ -307,9 +273,125 @@ namespace WordCleaner
             resultItems.Add(record);
 
             ListViewItem item = new ListViewItem();
-            item.Text = FormatRecord(record);
+            item.Text = record.Describe();
             item.ToolTipText = item.Text;
             PreviewListView.Items.Add(item);
+        }
+
+        private bool IsUpdating;
+        private DocumentConverter3 TemplateDataStore;
+        private MainEasyForm MainForm;
+
+        private void InitializeEditors()
+        {
+            PageEditor.CharAdded += EnableOnCharAdded;
+        }
+
+        private void InitializeLists()
+        {
+            FillTemplateLists();
+            FillLanguageList();
+            FillPresetList();
+        }
+
+        /// <summary>
+        /// Re-encodes the text: characters the target encoding cannot hold are replaced as that
+        /// encoding does.
+        /// </summary>
+        private string ConvertEncoding(string text, Encoding from, Encoding to)
+        {
+            return to.GetString(Encoding.Convert(from, to, from.GetBytes(text)));
+        }
+
+        /// <summary>
+        /// Item text of the encoding boxes for an encoding, chosen as PopulateOptionControls
+        /// chooses the item: the flag gives item 0, the system default 2, ASCII 3, others 1.
+        /// </summary>
+        private string DescribeEncoding(Encoding encoding, bool flag)
+        {
+            int index = flag ? 0 : encoding.CodePage == Encoding.Default.CodePage ? 2 : encoding.CodePage == Encoding.ASCII.CodePage ? 3 : 1;
+            return LanguageSelectBox.Items[index].ToString();
+        }
+
+        /// <summary>
+        /// Loads the template's options into Settings and the option controls, then its sections
+        /// into the tabs.
+        /// </summary>
+        private void ApplyContent(string content)
+        {
+            Settings = (DocumentConverter3)TemplateDataStore.Clone();
+            TextCleaner cleaner = new TextCleaner(ref Settings, ref converterOptions);
+            cleaner.ParseOptions(content);
+            PopulateOptionControls(Settings);
+            ApplyTemplateSettings(content);
+        }
+
+        /// <summary>
+        /// Body of the Lines section (written by BuildLinesText), one entry a line.
+        /// </summary>
+        private string ReadExcludePattern(string content)
+        {
+            SectionBlock section = templateRepository.FindEntry(content, TemplateKind.Lines);
+            if (section == null)
+                return "";
+            string prefix = ResourceLookup.GetResourceString(46590);
+            string suffix = ResourceLookup.GetResourceString(46586).Trim();
+            StringBuilder text = new StringBuilder();
+            foreach (string line in section.Content.Split((char)ConstantTables.GetInt(19)))
+            {
+                string value = line.Trim();
+                if (!value.StartsWith(prefix))
+                    continue;
+                value = value.Substring(prefix.Length);
+                if (suffix.Length > 0 && value.EndsWith(suffix))
+                    value = value.Substring(0, value.Length - suffix.Length);
+                text.Append(value).Append("\r\n");
+            }
+            return text.ToString().TrimEnd();
+        }
+
+        private void advancedEdit(string templateFileName)
+        {
+            LoadFile(templateFileName);
+            MainTabControl.SelectedTabIndex = 1;
+        }
+
+        private void simpleEdit(string templateFileName)
+        {
+            LoadFile(templateFileName);
+        }
+
+        /// <summary>
+        /// Clears the lists, shows the given options and writes them as a new template text into
+        /// the source editor; returns the new template's title.
+        /// </summary>
+        private string saveNewTemplate(DocumentConverter3 options)
+        {
+            ApplyTemplateSettings("");
+            PopulateOptionControls(options);
+            PageEditor.Text = BuildSettingsText();
+            return Path.GetFileNameWithoutExtension(CurrentFilePath);
+        }
+
+        /// <summary>
+        /// A new template opens on its first option page.
+        /// </summary>
+        private void initNewTemplate()
+        {
+            MainTabControl.SelectedTabIndex = 0;
+            OptionTabs.SelectedTabIndex = 0;
+        }
+
+        /// <summary>
+        /// The options Save: a renamed template is moved first, then the text built from the
+        /// option tabs replaces the source and is saved.
+        /// </summary>
+        private void SaveOptions()
+        {
+            if (!RenameTemplateFile())
+                return;
+            PageEditor.Text = BuildSettingsText();
+            SaveTemplate();
         }
     }
 }

@@ -52,17 +52,17 @@ namespace WordCleaner {
             mConversionStartTime = DateTime.Now;
             // The per-file settings below (StartIndex, OutputFolder, FragmentOnly) are set on
             // these clones, not on the shared mConverters and mTemplateProcessor.
-            mConverter = (DocumentConverter3)InstanceHolder22.Clone(mConverters);
+            mConverter = (DocumentConverter3)mConverters.Clone();
             mConverter.StartIndex = mConvertedFileIndex;
-            mThreadTemplateProcessor = (TextCleaner)ProcessorUnwrapper.Clone(mTemplateProcessor);
-            WorkerBinder.AddLine(mThreadTemplateProcessor, mConverter);
+            mThreadTemplateProcessor = (TextCleaner)mTemplateProcessor.Clone();
+            mThreadTemplateProcessor.Options = mConverter;
             try {
                 // Only when both recursion flags are set is the output folder taken from the
                 // output file's own directory.
                 if (mRecurseSubDirs && mIncludeSubDirsForRecurse) {
                     mConverter.OutputFolder = Path.GetDirectoryName(mOutFileName);
                 }
-                ConversionRunner.ConvertFile(this, mFileName, mOutFileName, mTemplateName, mThreadTemplateProcessor);
+                ConvertFile(mFileName, mOutFileName, mTemplateName, mThreadTemplateProcessor);
             }
             catch (IOException e) {
                 // Only a locked source is retried, and the check is made on the start of the
@@ -75,7 +75,7 @@ namespace WordCleaner {
                     File.Copy(mFileName, newFileName, true);
                     // An exception from this retry is not handled by the later catch blocks, and
                     // the copy stays on disk.
-                    ConversionRunner.ConvertFile(this, newFileName, mOutFileName, mTemplateName, mThreadTemplateProcessor);
+                    ConvertFile(newFileName, mOutFileName, mTemplateName, mThreadTemplateProcessor);
                     File.Delete(newFileName);
                 }
                 else
@@ -121,10 +121,10 @@ namespace WordCleaner {
                     System.Threading.Thread.Sleep(TimeSpan.FromSeconds(r.Next(3, 97)));
                 }
             }
-            ContextPreparer.SetFileNameLogConverterWithTemplateName(mConverter, fileName, outFileName);
+            mConverter.LogMessage(fileName + " -> " + outFileName + " (" + templateName + ")", mSettings);
             // StartsWith also matches .docx and .docm, and files with unrecognised extensions take
             // this path too.
-            if (Path.GetExtension(fileName).ToLower().StartsWith(".doc") || !ExtensionChecker.IsKnownExtension(fileName)) {
+            if (Path.GetExtension(fileName).ToLower().StartsWith(".doc") || !FileFilters.IsSupportedFile(fileName)) {
                 // With KeepHtmlComments set, these files skip this block and go through the
                 // non-fragment path below.
                 if (!mConverter.KeepHtmlComments) {
@@ -133,93 +133,94 @@ namespace WordCleaner {
                     // extensions first go through ConvertDocFileToDocxLocally.
                     if (mConverter.OutputFormat == ProcessMethods.DocToXmlLib) {
                         if (Path.GetExtension(fileName).ToLower().StartsWith(".doc")) {
-                            ConversionDispatcher.ConvertFile(this, fileName, outFileName, templateName, templateProcessor);
+                            mConverter.ConvertDocumentPage(fileName, outFileName, templateName, templateProcessor, ref mSettings);
                             return;
                         }
                     }
-                    string convertedFileName = TemplateBuilder.ConvertDocFileToDocxLocally(templateProcessor, fileName,
-                        templateName, mConverter.EmbedImages);
-                    TemplateApplier.SetOutputFileExtensionOnConverterFromFileName(mConverter, convertedFileName, fileName,
-                        outFileName, ref mSettings);
+                    // The document library reads these files as they are, so no local copy is made.
+                    string convertedFileName = fileName;
+                    ConvertByFormat(convertedFileName, outFileName, templateName, templateProcessor);
                     return;
                 }
             }
             mConverter.FragmentOnly = false;
             if (mConverter.OutputFormat == ProcessMethods.DocToXmlLib) {
-                ConversionDispatcher.ConvertFile(this, fileName, outFileName, templateName, templateProcessor);
+                mConverter.ConvertDocumentPage(fileName, outFileName, templateName, templateProcessor, ref mSettings);
                 return;
             }
+            ConvertByFormat(fileName, outFileName, templateName, templateProcessor);
+        }
+
+        /// <summary>
+        /// The full version (registered copy) saves without the trial marks.
+        /// </summary>
+        private bool IsFullVersion
+        {
+            get { return mSettings.LicenseMode != LicenseMode.Trial; }
+        }
+
+        /// <summary>
+        /// Hands the file to the converter of the output format.
+        /// </summary>
+        private void ConvertByFormat(string fileName, string outFileName, string templateName, TextCleaner templateProcessor) {
             #region Converter Pipeline
-            // For each of these tools, an ExportTemplate of Pdf selects the Plain writer and any
-            // other value selects the Secured one. Only some Secured writers receive the
-            // console-output flag.
+            // Both branches of a tool save through the same converter method; whether the trial
+            // marks are added depends on the licence (IsFullVersion), not on ExportTemplate.
             switch(mConverter.OutputFormat) {
                 case ProcessMethods.PrimoPDF:
-                    if (mConverter.ExportTemplate == FileOutputTypes.Pdf) {
-                        ReportWriterPlain.ConvertFile(mConverter, fileName, outFileName,
-                            SettingsMapper.GetOptions(mSettings));
+                    if (mConverter.ExportTemplate == ExportSettings.NUMBERING) {
+                        mConverter.SavePdf(fileName, outFileName, IsFullVersion, false);
                         return;
                     }
-                    ReportWriterSecured.ConvertFile(mConverter, fileName, outFileName,
-                        SettingsMapper.GetOptions(mSettings), mSettings.FormatConsoleOutput);
+                    mConverter.SavePdf(fileName, outFileName, IsFullVersion, false);
                     return;
                 case ProcessMethods.CutePDF:
-                    if (mConverter.ExportTemplate == FileOutputTypes.Pdf) {
-                        ArchiveWriterPlain.ConvertFile(mConverter, fileName, outFileName,
-                            SettingsMapper.GetOptions(mSettings));
+                    if (mConverter.ExportTemplate == ExportSettings.NUMBERING) {
+                        mConverter.SaveAsDocx(fileName, outFileName, IsFullVersion, false);
                         return;
                     }
-                    ArchiveWriterSecured.ConvertFile(mConverter, fileName, outFileName,
-                        SettingsMapper.GetOptions(mSettings), mSettings.FormatConsoleOutput);
+                    mConverter.SaveAsDocx(fileName, outFileName, IsFullVersion, false);
                     return;
                 case ProcessMethods.PdfCreatorPro:
-                    if (mConverter.ExportTemplate == FileOutputTypes.Pdf) {
-                        ListWriterPlain.ConvertFile(mConverter, fileName, outFileName,
-                            SettingsMapper.GetOptions(mSettings));
+                    if (mConverter.ExportTemplate == ExportSettings.NUMBERING) {
+                        mConverter.SaveAsRtf(fileName, outFileName, IsFullVersion, false);
                         return;
                     }
-                    ListWriterSecured.ConvertFile(mConverter, fileName, outFileName,
-                        SettingsMapper.GetOptions(mSettings), mSettings.FormatConsoleOutput);
+                    mConverter.SaveAsRtf(fileName, outFileName, IsFullVersion, false);
                     return;
                 case ProcessMethods.PDFCreator10:
-                    if (mConverter.ExportTemplate == FileOutputTypes.Pdf) {
-                        TableWriterPlain.ConvertFile(mConverter, fileName, outFileName,
-                            SettingsMapper.GetOptions(mSettings));
+                    if (mConverter.ExportTemplate == ExportSettings.NUMBERING) {
+                        mConverter.SaveAsDoc(fileName, outFileName, IsFullVersion);
                         return;
                     }
-                    TableWriterSecured.ConvertFile(mConverter, fileName, outFileName,
-                        SettingsMapper.GetOptions(mSettings));
+                    mConverter.SaveAsDoc(fileName, outFileName, IsFullVersion);
                     return;
                 case ProcessMethods.WkHtmlToPdf:
-                    if (mConverter.ExportTemplate == FileOutputTypes.Pdf) {
-                        MarkupWriterPlain.ConvertFile(mConverter, fileName, outFileName,
-                            SettingsMapper.GetOptions(mSettings));
+                    if (mConverter.ExportTemplate == ExportSettings.NUMBERING) {
+                        mConverter.SaveAsOdt(fileName, outFileName, IsFullVersion);
                         return;
                     }
-                    MarkupWriterSecured.ConvertFile(mConverter, fileName, outFileName,
-                        SettingsMapper.GetOptions(mSettings));
+                    mConverter.SaveAsOdt(fileName, outFileName, IsFullVersion);
                     return;
                 case ProcessMethods.DocsToMarkdown:
-                    if (mConverter.ExportTemplate == FileOutputTypes.Pdf) {
-                        TextWriterPlain.ConvertFile(mConverter, fileName, outFileName,
-                            SettingsMapper.GetOptions(mSettings));
+                    if (mConverter.ExportTemplate == ExportSettings.NUMBERING) {
+                        mConverter.ExportPlainText(fileName, outFileName, IsFullVersion);
                         return;
                     }
-                    TextWriterSecured.ConvertFile(mConverter, fileName, outFileName,
-                        SettingsMapper.GetOptions(mSettings), mSettings.FormatConsoleOutput);
+                    mConverter.SaveTextFile(fileName, outFileName, templateName, templateProcessor, ref mSettings);
                     return;
                 case ProcessMethods.HtmlDocEmbedded:
                     // mSettings is passed by ref, so these writers may replace it for the rest of
                     // this instance's work.
-                    BinaryWriter2.ConvertFile(mConverter, fileName, outFileName, ref mSettings);
+                    mConverter.ExportFolderStructure(fileName, outFileName, ref mSettings);
                     return;
                 case ProcessMethods.PdfToX:
-                    BinaryWriterExtended.ConvertFile(mConverter, fileName, outFileName, templateName, templateProcessor,
+                    mConverter.ExportWithTemplate(fileName, outFileName, templateName, templateProcessor,
                         ref mSettings);
                     return;
             }
             // Output formats without a case above fall through to the default dispatcher.
-            DefaultDispatcher.ConvertFile(this, fileName, outFileName, templateName, templateProcessor);
+            mConverter.ConvertDocumentPage(fileName, outFileName, templateName, templateProcessor, ref mSettings);
             #endregion
         }
     }

@@ -217,6 +217,30 @@ namespace WordCleaner.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool GenerateUniqueID {
+            get {
+                return ((bool)(this["GenerateUniqueID"]));
+            }
+            set {
+                this["GenerateUniqueID"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool UseTempDir {
+            get {
+                return ((bool)(this["UseTempDir"]));
+            }
+            set {
+                this["UseTempDir"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public global::System.Collections.Specialized.StringCollection FindCSSRules {
             get {
                 return ((global::System.Collections.Specialized.StringCollection)(this["FindCSSRules"]));

@@ -1,0 +1,22 @@
+namespace WordCleaner
+{
+    /// <summary>
+    /// State of one conversion run of the main form, shared by the run and its parallel workers.
+    /// </summary>
+    public class ConversionJob
+    {
+        public MainEasyForm Form;
+
+        /// <summary>Files that failed or were cancelled.</summary>
+        public int ProcessedCount;
+
+        /// <summary>Set to 1 when the run was cancelled with Escape.</summary>
+        public int SucceededCount;
+
+        /// <summary>Watches for Escape between files.</summary>
+        public KeyboardMonitor Converter;
+
+        /// <summary>Position of the file being queued in the parallel branch.</summary>
+        public int FileIndex;
+    }
+}

@@ -1,0 +1,11 @@
+namespace WordCleaner
+{
+    /// <summary>
+    /// Trial is zero, so a settings object nobody licensed stays a trial.
+    /// </summary>
+    public enum LicenseMode
+    {
+        Trial,
+        SingleUser
+    }
+}

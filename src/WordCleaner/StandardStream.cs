@@ -1,0 +1,11 @@
+namespace WordCleaner
+{
+    /// <summary>
+    /// The console's standard streams.
+    /// </summary>
+    public enum StandardStream
+    {
+        Output,
+        Error
+    }
+}

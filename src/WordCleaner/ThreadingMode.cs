@@ -1,0 +1,8 @@
+namespace WordCleaner
+{
+    public enum ThreadingMode
+    {
+        Serial,
+        Parallel
+    }
+}

@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WordCleaner.Tests
+{
+    // The dialogs, driven through their own controls and handlers (run under Xvfb).
+    [Collection("UI")]
+    public class DialogTests
+    {
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        // Runs the action while every message box it opens is closed at once; returns the texts
+        // each box held (caption and message).
+        private static List<string> WithMessageBoxes(Action action)
+        {
+            var shown = new List<string>();
+            var known = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !known.Contains(f) && f.Modal).ToList())
+                {
+                    known.Add(box);
+                    shown.AddRange(box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box)).Where(t => t != null));
+                    shown.Add(box.Text);
+                    box.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return shown;
+        }
+
+        [Fact]
+        public void RegExFormListsMatchesWithTheirGroups()
+        {
+            var form = new RegExForm();
+            form.ShowRegExpForm("a1 b2", @"(\w)(\d)", null);
+            Field<Button>(form, "btonTestka").PerformClick();
+            string result = Field<Control>(form, "EditorRegEx").Text;
+            Assert.Contains("Match found at position 2: b2", result);
+            Assert.Contains("Match contains 3", result);
+            Assert.Contains("Group #3: 2", result);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void RegExFormReplacesEveryMatch()
+        {
+            var form = new RegExForm();
+            form.ShowRegExpForm("a1 b2", @"(\w)(\d)", "$2$1");
+            Field<Button>(form, "btonExcel").PerformClick();
+            Assert.Equal("1a 2b", Field<Control>(form, "EditorRegEx").Text);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void SettingsAreSavedOnOkAndLoadedAgain()
+        {
+            bool stored = AppSettings.GetBool(SettingKeys.Paste);
+            try
+            {
+                var form = new SettingsForm();
+                form.Show();
+                Field<CheckBox>(form, "checkBoxPaste").Checked = !stored;
+                WithMessageBoxes(() => Field<Button>(form, "buttonOK").PerformClick());
+                form.Dispose();
+
+                var again = new SettingsForm();
+                Assert.Equal(!stored, Field<CheckBox>(again, "checkBoxPaste").Checked);
+                again.Dispose();
+            }
+            finally
+            {
+                AppSettings.SetBool(SettingKeys.Paste, stored);
+            }
+        }
+
+        [Fact]
+        public void RegistrationRefusesTheSerialAndSaysSo()
+        {
+            var form = new RegistrationForm();
+            form.Show();
+            Field<TextBox>(form, "m_SerialNumberTextBox").Text = "AAAA-BBBB-CCCC-DDDD";
+            List<string> shown = WithMessageBoxes(() => Field<Button>(form, "btnOK").PerformClick());
+            Assert.Contains(ResourceLookup.GetResourceString(22326), shown);
+            Assert.False(form.IsRegistered());
+            form.Dispose();
+        }
+
+        [Fact]
+        public void ErrorReportIsStoredByTheReportService()
+        {
+            string reports = Path.Combine(Path.GetTempPath(), "WordCleaner", "reports");
+            var before = Directory.Exists(reports) ? Directory.GetDirectories(reports) : new string[0];
+            var form = new ReportErrorForm("It broke", "System.Exception: It broke", "", "");
+            form.Show();
+            Field<TextBox>(form, "txtEmailTo").Text = "tester@example.org";
+            Field<TextBox>(form, "txtDescription").Text = "Clicked convert";
+            List<string> shown = WithMessageBoxes(() => Field<Button>(form, "btnOpenLogFolder").PerformClick());
+
+            string folder = Directory.GetDirectories(reports).Except(before).Single();
+            string report = File.ReadAllText(Path.Combine(folder, "report.txt"));
+            Assert.Contains("tester@example.org", report);
+            Assert.Contains("Clicked convert", report);
+            Assert.Contains("Report was sent to developer successfully", shown);
+        }
+
+        [Fact]
+        public void MergeOptionsChosenOnOkAreReadBack()
+        {
+            var form = new MergeOptionsForm();
+            form.Show();
+            Field<CheckBox>(form, "chkHtml").Checked = true;
+            Field<TextBox>(form, "txtRenameConvertedFiles").Text = "  merged  ";
+            Field<Button>(form, "btnOk").PerformClick();
+
+            var again = new MergeOptionsForm();
+            again.Show();
+            Assert.Equal(OutputType.HTML, again.GetOutputFormat());
+            Assert.Equal("merged", again.GetOutputFileName());
+            form.Dispose();
+            again.Dispose();
+        }
+    }
+}

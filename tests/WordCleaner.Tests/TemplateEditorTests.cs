@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Web;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using Xunit;
+
+namespace WordCleaner.Tests
+{
+    // The template editor, driven through its own controls and handlers (run under Xvfb).
+    [Collection("UI")]
+    public class TemplateEditorTests
+    {
+        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        private static T Field<T>(TemplateManagement editor, string name)
+        {
+            return (T)typeof(TemplateManagement).GetField(name, Any).GetValue(editor);
+        }
+
+        private static string NewTemplate(string text)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "tm" + Guid.NewGuid().ToString("N") + OutputFolder.FileExtension);
+            File.WriteAllText(file, text);
+            return file;
+        }
+
+        // Opens the editor on the file as the main window does.
+        private static TemplateManagement Open(string file, bool advanced)
+        {
+            StartupHelper.Initialize();
+            AppSettings settings = new AppSettings();
+            TemplateManagement editor = new TemplateManagement(ref settings);
+            editor.ShowDialog(file, advanced, new DocumentConverter3(), new MainEasyForm());
+            Application.DoEvents();
+            return editor;
+        }
+
+        [Fact]
+        public void EditorInsertsACommandAndSavesIt()
+        {
+            string file = NewTemplate("");
+            TemplateManagement editor = Open(file, true);
+            // Row 5 of the command table takes no values, so only the command and its end go in.
+            Field<ComboBoxEx>(editor, "LanguageComboBox").SelectedIndex = 5;
+            Field<ButtonX>(editor, "buttonInsertTemplateIntoEditor").PerformClick();
+            Field<ButtonX>(editor, "SaveButton").PerformClick();
+            editor.Dispose();
+
+            Assert.Contains(OutputFolder.LocalizedTextGrid[5, 0] + "\r\nEND_DATA", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void TemplateSectionsAreLoadedIntoTheTabs()
+        {
+            MessageCatalog catalog = SettingsProvider2.GetInstance();
+            string header = ResourceLookup.GetResourceString(48029) + " \"h\" \"" + HttpUtility.UrlEncode("<p class=\"x\">") + "\"";
+            string file = NewTemplate(catalog.GetEntryText((TemplateKind)0)
+                + catalog.GetValue(TemplateKind.Lines, ResourceLookup.GetResourceString(46590) + "alpha" + ResourceLookup.GetResourceString(46586))
+                + catalog.GetValue(TemplateKind.Header, header));
+            TemplateManagement editor = Open(file, false);
+
+            Assert.True(Field<CheckBoxX>(editor, "ShowStatusBarCheckBox").Checked);
+            Assert.False(Field<CheckBoxX>(editor, "CompressBackupCheckBox").Checked);
+            Assert.Equal("alpha", Field<TextBoxX>(editor, "ExcludePatternTextBox").Text);
+            Assert.Equal("<p class=\"x\">", Field<ScintillaNET.Scintilla>(editor, "FooterEditorScintillaTwo").Text);
+            editor.Dispose();
+        }
+
+        [Fact]
+        public void SavedOptionsReadBackIntoTheTabs()
+        {
+            string file = NewTemplate("");
+            TemplateManagement editor = Open(file, false);
+            // An HTML type with the export switch on: the sections are written, without a warning.
+            Field<CheckBoxX>(editor, "FooterEditorInfoCheckBoxFive").Checked = true;
+            Field<CheckBoxX>(editor, "AutoSaveCheckBox").Checked = true;
+            Field<CheckBoxX>(editor, "ShowStatusBarCheckBox").Checked = true;
+            Field<TextBoxX>(editor, "ExcludePatternTextBox").Text = "beta";
+            Field<ScintillaNET.Scintilla>(editor, "FooterEditor").Text = "var x = 1;";
+            typeof(TemplateManagement).GetMethod("ValidateAndClose", Any).Invoke(editor, null);
+            editor.Dispose();
+
+            TemplateManagement reopened = Open(file, false);
+            Assert.True(Field<CheckBoxX>(reopened, "ShowStatusBarCheckBox").Checked);
+            Assert.Equal("beta", Field<TextBoxX>(reopened, "ExcludePatternTextBox").Text);
+            Assert.Equal("var x = 1;", Field<ScintillaNET.Scintilla>(reopened, "FooterEditor").Text.Trim());
+            reopened.Dispose();
+        }
+    }
+}
