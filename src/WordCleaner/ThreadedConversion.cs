@@ -133,7 +133,7 @@ namespace WordCleaner {
                     // extensions first go through ConvertDocFileToDocxLocally.
                     if (mConverter.OutputFormat == ProcessMethods.DocToXmlLib) {
                         if (Path.GetExtension(fileName).ToLower().StartsWith(".doc")) {
-                            mConverter.ConvertDocumentPage(fileName, outFileName, templateName, templateProcessor, ref mSettings);
+                            mConverter.SaveHtmlDocument(fileName, outFileName, templateName, templateProcessor, ref mSettings);
                             return;
                         }
                     }
@@ -145,7 +145,7 @@ namespace WordCleaner {
             }
             mConverter.FragmentOnly = false;
             if (mConverter.OutputFormat == ProcessMethods.DocToXmlLib) {
-                mConverter.ConvertDocumentPage(fileName, outFileName, templateName, templateProcessor, ref mSettings);
+                mConverter.SaveHtmlDocument(fileName, outFileName, templateName, templateProcessor, ref mSettings);
                 return;
             }
             ConvertByFormat(fileName, outFileName, templateName, templateProcessor);
@@ -207,7 +207,7 @@ namespace WordCleaner {
                         mConverter.ExportPlainText(fileName, outFileName, IsFullVersion);
                         return;
                     }
-                    mConverter.SaveTextFile(fileName, outFileName, templateName, templateProcessor, ref mSettings);
+                    mConverter.ExportCompressed(fileName, outFileName, templateName, templateProcessor, ref mSettings);
                     return;
                 case ProcessMethods.HtmlDocEmbedded:
                     // mSettings is passed by ref, so these writers may replace it for the rest of
@@ -215,12 +215,12 @@ namespace WordCleaner {
                     mConverter.ExportFolderStructure(fileName, outFileName, ref mSettings);
                     return;
                 case ProcessMethods.PdfToX:
-                    mConverter.ExportWithTemplate(fileName, outFileName, templateName, templateProcessor,
+                    mConverter.ExportAsWebPage(fileName, outFileName, templateName, templateProcessor,
                         ref mSettings);
                     return;
             }
             // Output formats without a case above fall through to the default dispatcher.
-            mConverter.ConvertDocumentPage(fileName, outFileName, templateName, templateProcessor, ref mSettings);
+            mConverter.SaveHtmlDocument(fileName, outFileName, templateName, templateProcessor, ref mSettings);
             #endregion
         }
     }

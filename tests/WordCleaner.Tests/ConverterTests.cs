@@ -61,6 +61,59 @@ namespace WordCleaner.Tests
         }
 
         [Fact]
+        public void WordDocumentBecomesHtmlThroughTheProgramsConversionCall()
+        {
+            // HtmlCleaner starts tidy.exe from Application.StartupPath, which under the test host
+            // is the host's folder, not this build's (where the build puts tidy.exe).
+            string tidy = Path.Combine(System.Windows.Forms.Application.StartupPath, "tidy.exe");
+            if (!File.Exists(tidy))
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tidy.exe"), tidy);
+            }
+            // The extension ids of FileHelpers.IsDocumentFile are hidden, so a ".docx" name would be
+            // read as text lines; a file without extension is loaded as a document.
+            Aspose.Words.DocumentBuilder builder = new Aspose.Words.DocumentBuilder();
+            builder.Writeln("Hello docx");
+            builder.Document.Save(PathIn("letter.docx"));
+            string input = PathIn("letter");
+            File.Move(PathIn("letter.docx"), input);
+            string rules = PathIn("rules.txt");
+            File.WriteAllText(rules, "");
+            DocumentConverter3 converter = NewConverter(PathIn("out"));
+            AppSettings settings = new AppSettings();
+            settings.ThrowErrors = true;
+            settings.ShowMessages = false;
+            TextCleaner cleaner = new TextCleaner(ref converter, ref settings);
+            string output = converter.ComputeOutputPath(input, settings);
+            ThreadedConversion conversion = new ThreadedConversion(input, output, 1, rules, false, false, converter, settings, cleaner);
+            conversion.RunThreadedConversion(null);
+            Assert.False(conversion.IsError, conversion.Error);
+            Assert.Matches("(?s)<body[^>]*>.*Hello docx.*</body>", File.ReadAllText(output));
+        }
+
+        [Fact]
+        public void MergeJoinsDocumentsIntoOnePdf()
+        {
+            string output = PathIn("merged.pdf");
+            DocumentConverter3 options = new DocumentConverter3 { OutputFormat = OutputType.PDF };
+            File.WriteAllText(PathIn("one.txt"), "First part");
+            File.WriteAllText(PathIn("two.txt"), "Second part");
+            MergeDocuments.Merge(new System.Collections.ArrayList { PathIn("one.txt"), PathIn("two.txt") }, output, options, new AppSettings());
+            Assert.Matches("(?s)First part.*Second part", PdfText(output));
+        }
+
+        private static string PdfText(string path)
+        {
+            System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + path + "\" -");
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(info))
+            {
+                return process.StandardOutput.ReadToEnd();
+            }
+        }
+
+        [Fact]
         public void BinaryOutputOfNonFullVersionIsWatermarkedAndReadOnly()
         {
             string input = PathIn("note.txt");

@@ -18,8 +18,9 @@ namespace WordCleaner.Tests
         }
 
         // Runs the action while every message box it opens is closed at once; returns the texts
-        // each box held (caption and message).
-        private static List<string> WithMessageBoxes(Action action)
+        // each box held (caption and message). A file dialog (Mono's) gets chosenFile typed in and
+        // is accepted.
+        private static List<string> WithMessageBoxes(Action action, string chosenFile = null)
         {
             var shown = new List<string>();
             var known = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -29,6 +30,13 @@ namespace WordCleaner.Tests
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !known.Contains(f) && f.Modal).ToList())
                 {
                     known.Add(box);
+                    var name = AllControls(box).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    if (chosenFile != null && name != null && box.AcceptButton != null)
+                    {
+                        name.Text = chosenFile;
+                        ((Button)box.AcceptButton).PerformClick();
+                        continue;
+                    }
                     shown.AddRange(box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
                         .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box)).Where(t => t != null));
                     shown.Add(box.Text);
@@ -45,6 +53,11 @@ namespace WordCleaner.Tests
                 timer.Stop();
             }
             return shown;
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
         }
 
         [Fact]
@@ -105,6 +118,34 @@ namespace WordCleaner.Tests
         }
 
         [Fact]
+        public void RegistrationLoadsASerialFileAndReportsItRefused()
+        {
+            string serial = GlobalVariables.SerialFilePath;
+            string kept = File.Exists(serial) ? File.ReadAllText(serial) : null;
+            string chosen = Path.GetTempFileName();
+            File.WriteAllText(chosen, "AAAA-BBBB-CCCC-DDDD");
+            Directory.CreateDirectory(Path.GetDirectoryName(serial));
+            var form = new RegistrationForm();
+            try
+            {
+                form.Show();
+                List<string> shown = WithMessageBoxes(() => Field<Button>(form, "btnLoadSerial").PerformClick(), chosen);
+                Assert.Equal("AAAA-BBBB-CCCC-DDDD", File.ReadAllText(serial));
+                Assert.Contains(ResourceLookup.GetResourceString(18559), shown);
+                Assert.False(form.IsRegistered());
+            }
+            finally
+            {
+                form.Dispose();
+                File.Delete(chosen);
+                if (kept != null)
+                    File.WriteAllText(serial, kept);
+                else
+                    File.Delete(serial);
+            }
+        }
+
+        [Fact]
         public void ErrorReportIsStoredByTheReportService()
         {
             string reports = Path.Combine(Path.GetTempPath(), "WordCleaner", "reports");
@@ -120,6 +161,108 @@ namespace WordCleaner.Tests
             Assert.Contains("tester@example.org", report);
             Assert.Contains("Clicked convert", report);
             Assert.Contains("Report was sent to developer successfully", shown);
+        }
+
+        [Fact]
+        public void RegExFormHighlightsTheMatches()
+        {
+            var form = new RegExForm();
+            form.ShowRegExpForm("a1 b2", @"b\d", null);
+            Field<CheckBox>(form, "cb_highLight").Checked = true;
+            Field<Button>(form, "btonTestka").PerformClick();
+            var editor = Field<RichTextBox>(form, "EditorTest");
+            editor.Select(3, 2);
+            Assert.Equal(System.Drawing.Color.Yellow.ToArgb(), editor.SelectionBackColor.ToArgb());
+            form.Dispose();
+        }
+
+        [Fact]
+        public void SettingsTempFolderIsCheckedAndStoredWithASeparator()
+        {
+            string stored = AppSettings.GetString(SettingKeys.TempDir);
+            string folder = Path.Combine(Path.GetTempPath(), "wc-temp-" + Guid.NewGuid().ToString("N"));
+            var form = new SettingsForm();
+            MethodInfo leave = typeof(SettingsForm).GetMethod("TextBoxTempDirPath_Leave", BindingFlags.NonPublic | BindingFlags.Instance);
+            try
+            {
+                form.Show();
+                Field<TextBox>(form, "textBoxTempDirPath").Text = folder;
+                List<string> shown = WithMessageBoxes(() => leave.Invoke(form, new object[] { form, EventArgs.Empty }));
+                Assert.Contains(ResourceLookup.GetResourceString(20114), shown);
+                Assert.Equal(stored, AppSettings.GetString(SettingKeys.TempDir));
+
+                Directory.CreateDirectory(folder);
+                leave.Invoke(form, new object[] { form, EventArgs.Empty });
+                Assert.Equal(folder + Path.DirectorySeparatorChar, AppSettings.GetString(SettingKeys.TempDir));
+            }
+            finally
+            {
+                AppSettings.SetString(SettingKeys.TempDir, stored);
+                form.Dispose();
+                Directory.Delete(folder);
+            }
+        }
+
+        [Fact]
+        public void EditorSavesTheChangedTextToTheFile()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "old text");
+            var form = new EditorForm();
+            try
+            {
+                form.LoadFile(file, System.Text.Encoding.UTF8, System.Text.Encoding.UTF8);
+                form.Show();
+                Assert.Equal("old text", Field<Control>(form, "textEditor").Text);
+                Field<Control>(form, "textEditor").Text = "new text";
+                Field<ToolStripButton>(form, "btnSave").PerformClick();
+                Assert.Equal("new text", File.ReadAllText(file));
+            }
+            finally
+            {
+                form.Dispose();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void SupportDialogShowsTheCopyAsUnregistered()
+        {
+            var form = new ContactSupportForm();
+            Assert.Equal(ResourceLookup.GetResourceString(6581), Field<Control>(form, "licenseStatusLabel").Text);
+            Assert.False(Field<Button>(form, "licenseButton").Enabled);
+            Assert.EndsWith(Application.ProductVersion, Field<Control>(form, "versionLabel").Text);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void TestFormDumpsTheEntityMap()
+        {
+            var encoder = new HtmlEntityEncoder();
+            var form = new TestForm();
+            MethodInfo copy = typeof(TestForm).GetMethod("copyButton_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+            List<string> shown = WithMessageBoxes(() => copy.Invoke(form, new object[] { form, EventArgs.Empty }));
+            string dump = Field<Control>(form, "textBoxX1").Text;
+            foreach (System.Collections.DictionaryEntry item in encoder.EncodeMap)
+            {
+                object mapped = encoder.CharEncodeMap[item.Value];
+                if (mapped != null)
+                    Assert.Contains("{\"" + item.Key + "\", \"" + mapped + "\"},", dump);
+                else
+                    Assert.Contains("xls: Style not found: " + item.Key, shown);
+            }
+            form.Dispose();
+        }
+
+        [Fact]
+        public void ImageViewerShowsTheImageInAWindowOfItsSize()
+        {
+            var form = new ViewImageForm();
+            var image = new System.Drawing.Bitmap(120, 80);
+            WithMessageBoxes(() => form.ShowImageDialog(image));
+            Assert.Same(image, Field<PictureBox>(form, "pictureBox1").Image);
+            Assert.Equal(image.Size, form.ClientSize);
+            form.Dispose();
         }
 
         [Fact]

@@ -27,12 +27,18 @@ namespace WordCleaner.Tests
             return file;
         }
 
+        private static TemplateManagement NewEditor()
+        {
+            StartupHelper.Initialize();
+            // Messages go to a log hook, as the main form sets one, rather than to message boxes.
+            AppSettings settings = new AppSettings { _raiseTemplatesEvent = message => { } };
+            return new TemplateManagement(ref settings);
+        }
+
         // Opens the editor on the file as the main window does.
         private static TemplateManagement Open(string file, bool advanced)
         {
-            StartupHelper.Initialize();
-            AppSettings settings = new AppSettings();
-            TemplateManagement editor = new TemplateManagement(ref settings);
+            TemplateManagement editor = NewEditor();
             editor.ShowDialog(file, advanced, new DocumentConverter3(), new MainEasyForm());
             Application.DoEvents();
             return editor;
@@ -88,6 +94,38 @@ namespace WordCleaner.Tests
             Assert.Equal("beta", Field<TextBoxX>(reopened, "ExcludePatternTextBox").Text);
             Assert.Equal("var x = 1;", Field<ScintillaNET.Scintilla>(reopened, "FooterEditor").Text.Trim());
             reopened.Dispose();
+        }
+
+        [Fact]
+        public void PreviewConvertsTheSampleDocumentWithTheEditedTemplate()
+        {
+            // The conversion starts tidy.exe from Application.StartupPath, under the test host the
+            // host's folder rather than the program's (where the build puts tidy.exe).
+            string tidy = Path.Combine(Application.StartupPath, "tidy.exe");
+            if (!File.Exists(tidy))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tidy.exe"), tidy, true);
+            string sample = Path.Combine(Path.GetTempPath(), "tms" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(sample, "Hello preview");
+            // 93940 is the regex-replace rule keyword of TextCleaner (a hidden string, so its id).
+            TemplateManagement editor = Open(NewTemplate("93940 \"Hello\" \"Goodbye\""), true);
+            Field<CheckBoxX>(editor, "ConfirmDeleteCheckBox").Checked = true;
+            Field<TextBoxX>(editor, "FilePathBox").Text = sample;
+            typeof(TemplateManagement).GetMethod("OpenAndPreviewFile", Any).Invoke(editor, new object[] { null, EventArgs.Empty });
+            string shown = Field<ScintillaNET.Scintilla>(editor, "FooterEditorScintilla").Text;
+            editor.Dispose();
+
+            Assert.Contains("Goodbye preview", shown);
+        }
+
+        [Fact]
+        public void NewTemplateIsWrittenWithTheGivenOptions()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "tmn" + Guid.NewGuid().ToString("N") + OutputFolder.FileExtension);
+            TemplateManagement editor = NewEditor();
+            editor.ShowDialogNewTemplate(file, false, new DocumentConverter3 { EmbedImages = true }, new MainEasyForm());
+            editor.Dispose();
+
+            Assert.Contains(TextCleaner.BuildActionCommand(CleanupAction.EmbedImages, OutputFolder.BooleanToText(true)), File.ReadAllText(file));
         }
     }
 }
