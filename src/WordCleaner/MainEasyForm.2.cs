@@ -141,7 +141,7 @@ namespace WordCleaner
 		/// </summary>
 		private void OnSettingsClick(object sender, EventArgs e)
 		{
-			settingsForm.ShowDialog(this);
+			settingsForm.OpenSettings(_settings);
 			ShowLog = AppSettings.GetBool(SettingKeys.ShowLog);
 
 			// If the output folder was changed in settings, the output path is cleared and the

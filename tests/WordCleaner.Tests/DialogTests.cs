@@ -84,6 +84,19 @@ namespace WordCleaner.Tests
         }
 
         [Fact]
+        public void RegExFormHighlightsTheMatches()
+        {
+            var form = new RegExForm();
+            form.ShowRegExpForm("a1 b2", @"b\d", null);
+            Field<CheckBox>(form, "cb_highLight").Checked = true;
+            Field<Button>(form, "btonTestka").PerformClick();
+            var editor = Field<RichTextBox>(form, "EditorTest");
+            editor.Select(3, 2);
+            Assert.Equal(System.Drawing.Color.Yellow.ToArgb(), editor.SelectionBackColor.ToArgb());
+            form.Dispose();
+        }
+
+        [Fact]
         public void SettingsAreSavedOnOkAndLoadedAgain()
         {
             bool stored = AppSettings.GetBool(SettingKeys.Paste);
@@ -102,6 +115,33 @@ namespace WordCleaner.Tests
             finally
             {
                 AppSettings.SetBool(SettingKeys.Paste, stored);
+            }
+        }
+
+        [Fact]
+        public void SettingsTempFolderIsCheckedAndStoredWithASeparator()
+        {
+            string stored = AppSettings.GetString(SettingKeys.TempDir);
+            string folder = Path.Combine(Path.GetTempPath(), "wc-temp-" + Guid.NewGuid().ToString("N"));
+            var form = new SettingsForm();
+            MethodInfo leave = typeof(SettingsForm).GetMethod("TextBoxTempDirPath_Leave", BindingFlags.NonPublic | BindingFlags.Instance);
+            try
+            {
+                form.Show();
+                Field<TextBox>(form, "textBoxTempDirPath").Text = folder;
+                List<string> shown = WithMessageBoxes(() => leave.Invoke(form, new object[] { form, EventArgs.Empty }));
+                Assert.Contains(ResourceLookup.GetResourceString(20114), shown);
+                Assert.Equal(stored, AppSettings.GetString(SettingKeys.TempDir));
+
+                Directory.CreateDirectory(folder);
+                leave.Invoke(form, new object[] { form, EventArgs.Empty });
+                Assert.Equal(folder + Path.DirectorySeparatorChar, AppSettings.GetString(SettingKeys.TempDir));
+            }
+            finally
+            {
+                AppSettings.SetString(SettingKeys.TempDir, stored);
+                form.Dispose();
+                Directory.Delete(folder);
             }
         }
 
@@ -161,46 +201,6 @@ namespace WordCleaner.Tests
             Assert.Contains("tester@example.org", report);
             Assert.Contains("Clicked convert", report);
             Assert.Contains("Report was sent to developer successfully", shown);
-        }
-
-        [Fact]
-        public void RegExFormHighlightsTheMatches()
-        {
-            var form = new RegExForm();
-            form.ShowRegExpForm("a1 b2", @"b\d", null);
-            Field<CheckBox>(form, "cb_highLight").Checked = true;
-            Field<Button>(form, "btonTestka").PerformClick();
-            var editor = Field<RichTextBox>(form, "EditorTest");
-            editor.Select(3, 2);
-            Assert.Equal(System.Drawing.Color.Yellow.ToArgb(), editor.SelectionBackColor.ToArgb());
-            form.Dispose();
-        }
-
-        [Fact]
-        public void SettingsTempFolderIsCheckedAndStoredWithASeparator()
-        {
-            string stored = AppSettings.GetString(SettingKeys.TempDir);
-            string folder = Path.Combine(Path.GetTempPath(), "wc-temp-" + Guid.NewGuid().ToString("N"));
-            var form = new SettingsForm();
-            MethodInfo leave = typeof(SettingsForm).GetMethod("TextBoxTempDirPath_Leave", BindingFlags.NonPublic | BindingFlags.Instance);
-            try
-            {
-                form.Show();
-                Field<TextBox>(form, "textBoxTempDirPath").Text = folder;
-                List<string> shown = WithMessageBoxes(() => leave.Invoke(form, new object[] { form, EventArgs.Empty }));
-                Assert.Contains(ResourceLookup.GetResourceString(20114), shown);
-                Assert.Equal(stored, AppSettings.GetString(SettingKeys.TempDir));
-
-                Directory.CreateDirectory(folder);
-                leave.Invoke(form, new object[] { form, EventArgs.Empty });
-                Assert.Equal(folder + Path.DirectorySeparatorChar, AppSettings.GetString(SettingKeys.TempDir));
-            }
-            finally
-            {
-                AppSettings.SetString(SettingKeys.TempDir, stored);
-                form.Dispose();
-                Directory.Delete(folder);
-            }
         }
 
         [Fact]
