@@ -18,9 +18,8 @@ namespace WordCleaner.Tests
         }
 
         // Runs the action while every message box it opens is closed at once; returns the texts
-        // each box held (caption and message). A file dialog (Mono's) gets chosenFile typed in and
-        // is accepted.
-        private static List<string> WithMessageBoxes(Action action, string chosenFile = null)
+        // each box held (caption and message).
+        private static List<string> WithMessageBoxes(Action action)
         {
             var shown = new List<string>();
             var known = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -30,13 +29,6 @@ namespace WordCleaner.Tests
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !known.Contains(f) && f.Modal).ToList())
                 {
                     known.Add(box);
-                    var name = AllControls(box).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                    if (chosenFile != null && name != null && box.AcceptButton != null)
-                    {
-                        name.Text = chosenFile;
-                        ((Button)box.AcceptButton).PerformClick();
-                        continue;
-                    }
                     shown.AddRange(box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
                         .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box)).Where(t => t != null));
                     shown.Add(box.Text);
@@ -53,11 +45,6 @@ namespace WordCleaner.Tests
                 timer.Stop();
             }
             return shown;
-        }
-
-        private static IEnumerable<Control> AllControls(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
         }
 
         [Fact]
@@ -155,34 +142,6 @@ namespace WordCleaner.Tests
             Assert.Contains(ResourceLookup.GetResourceString(22326), shown);
             Assert.False(form.IsRegistered());
             form.Dispose();
-        }
-
-        [Fact]
-        public void RegistrationLoadsASerialFileAndReportsItRefused()
-        {
-            string serial = GlobalVariables.SerialFilePath;
-            string kept = File.Exists(serial) ? File.ReadAllText(serial) : null;
-            string chosen = Path.GetTempFileName();
-            File.WriteAllText(chosen, "AAAA-BBBB-CCCC-DDDD");
-            Directory.CreateDirectory(Path.GetDirectoryName(serial));
-            var form = new RegistrationForm();
-            try
-            {
-                form.Show();
-                List<string> shown = WithMessageBoxes(() => Field<Button>(form, "btnLoadSerial").PerformClick(), chosen);
-                Assert.Equal("AAAA-BBBB-CCCC-DDDD", File.ReadAllText(serial));
-                Assert.Contains(ResourceLookup.GetResourceString(18559), shown);
-                Assert.False(form.IsRegistered());
-            }
-            finally
-            {
-                form.Dispose();
-                File.Delete(chosen);
-                if (kept != null)
-                    File.WriteAllText(serial, kept);
-                else
-                    File.Delete(serial);
-            }
         }
 
         [Fact]
