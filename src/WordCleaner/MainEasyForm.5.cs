@@ -449,17 +449,14 @@ namespace WordCleaner
                     // before that item leaves AllFiles.
                     _settings.AllProfilesConversionParametersBeforeSave.Remove(_settings.AllFiles[row.Index]);
 
-                    _settings.AllFiles.RemoveAt(row.Index);
-
                     // The backup entry is keyed by the AllLocalFiles path, so it is looked up and
-                    // removed before RemoveAt drops that path. AllFiles and AllLocalFiles are
+                    // removed before the lists drop that path. AllFiles and AllLocalFiles are
                     // indexed by grid row here.
                     if (_settings.AllLocalBackupFiles.ContainsKey(_settings.AllLocalFiles[row.Index].ToString()))
                     {
                         _settings.AllLocalBackupFiles.Remove(_settings.AllLocalFiles[row.Index].ToString());
 
                     }
-                    _settings.AllLocalFiles.RemoveAt(row.Index);
 
                     listOfRowIndexesToDelete.Add(row.Index);
 
@@ -477,6 +474,7 @@ namespace WordCleaner
                 listOfRowIndexesToDelete.Reverse();
                 foreach (var rowIndex in listOfRowIndexesToDelete)
                 {
+                    RemoveRowFiles(rowIndex); //Lists follow the rows, also from the bottom
                     this.FileGrid.PrimaryGrid.Rows.RemoveAt(rowIndex);
                 }
             }

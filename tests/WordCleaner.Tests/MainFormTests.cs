@@ -50,6 +50,46 @@ namespace WordCleaner.Tests
             return output.ToString();
         }
 
+
+        // Answers every InputBoxDialog the action opens with the given text (OK); other modal boxes are closed.
+        private static void Answering(string text, Action action)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms)
+                {
+                    if (box is InputBoxDialog && box.Visible)
+                    {
+                        ((TextBox)typeof(InputBoxDialog).GetField("txtInput", Any).GetValue(box)).Text = text;
+                        ((Button)typeof(InputBoxDialog).GetField("btnOK", Any).GetValue(box)).PerformClick();
+                        return;
+                    }
+                    if (box.Modal && !(box is MainEasyForm))
+                    {
+                        box.Close();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+        }
+
+        private static string NewFile(string text)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "maintest-" + Guid.NewGuid().ToString("N") + ".docx");
+            File.WriteAllText(file, text);
+            return file;
+        }
+
         [Fact]
         public void MainWindowComesUpWithItsControls()
         {
@@ -113,6 +153,137 @@ namespace WordCleaner.Tests
             Assert.Equal(expected, row.Cells[1].Value);
             Assert.Equal(Path.GetFileName(file), row.Cells[0].Value);
             File.Delete(file);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void ClosedWindowReopensWithItsSizeAndPlace()
+        {
+            MainEasyForm form = NewForm();
+            form.Show();
+            form.Size = new System.Drawing.Size(713, 517);
+            form.Location = new System.Drawing.Point(31, 47);
+            form.Close();
+            MainEasyForm again = NewForm();
+            again.Show();
+            Assert.Equal(new System.Drawing.Size(713, 517), again.Size);
+            Assert.Equal(new System.Drawing.Point(31, 47), again.Location);
+            again.Close();
+        }
+
+        [Fact]
+        public void ProfileFilesAreCreatedDuplicatedRenamedAndDeleted()
+        {
+            MainEasyForm form = NewForm();
+            OutputFolder folder = (OutputFolder)Field(form, "baseFolder");
+            string name = "maintest" + Guid.NewGuid().ToString("N");
+            Answering(name, () => Call(form, "SaveAsNewFile"));
+            Assert.True(File.Exists(folder.BuildFilePath(name)));
+            typeof(MainEasyForm).GetField("OutputPath", Any).SetValue(form, folder.BuildFilePath(name));
+            Answering(name + "b", () => Call(form, "DuplicateTemplate"));
+            Assert.Equal(File.ReadAllText(folder.BuildFilePath(name)), File.ReadAllText(folder.BuildFilePath(name + "b")));
+            // The hidden extension has no dot, so the copy is not found again by name: select it as the list would.
+            typeof(MainEasyForm).GetField("OutputPath", Any).SetValue(form, folder.BuildFilePath(name + "b"));
+            Answering(name + "c", () => Call(form, "RenameTemplate"));
+            Assert.False(File.Exists(folder.BuildFilePath(name + "b")));
+            Assert.True(File.Exists(folder.BuildFilePath(name + "c")));
+            InConsoleMode(() => Call(form, "DeleteTemplate"));
+            Assert.False(File.Exists(folder.BuildFilePath(name + "c")));
+            File.Delete(folder.BuildFilePath(name));
+            form.Dispose();
+        }
+
+        [Fact]
+        public void GridRowsAreInsertedMovedDeletedCopiedAndRenamed()
+        {
+            MainEasyForm form = NewForm();
+            string a = NewFile("text of a"), b = NewFile("text of b"), c = NewFile("text of c");
+            InConsoleMode(() => Call(form, "AddFilesToGrid", (object)new[] { a, b, c }));
+            GridPanel grid = ((SuperGridControl)Field(form, "FileGrid")).PrimaryGrid;
+            Func<int, object> nameAt = i => ((GridRow)grid.Rows[i]).Cells[0].Value;
+            MyGridRadialMenuEditControl menu = (MyGridRadialMenuEditControl)((GridRow)grid.Rows[0]).Cells[3].Value;
+            Action<int, int> click = (row, item) =>
+            {
+                grid.ClearSelectedCells();
+                grid.SetSelectedRows(row, 1, true);
+                typeof(MyGridRadialMenuEditControl).GetMethod("superGridControl1_ItemClick", Any).Invoke(menu, new object[] { menu.Items[item], EventArgs.Empty });
+            };
+            click(0, 5);    // down
+            Assert.Equal(Path.GetFileName(b), nameAt(0));
+            Assert.Equal(b, form._settings.AllFiles[0]);
+            click(2, 2);    // add below
+            Assert.Equal(4, grid.Rows.Count);
+            Assert.Equal("", form._settings.AllFiles[3]);
+            click(3, 1);    // delete
+            Assert.Equal(3, grid.Rows.Count);
+            grid.ClearSelectedCells();
+            grid.SetSelectedRows(0, 2, true);
+            form.DeleteSelectedFilesFromGrid(false);
+            Assert.Equal(new object[] { c }, form._settings.AllFiles.ToArray());
+            grid.SetSelectedRows(0, 1, true);
+            form.CopySelectedFileToClipboard();
+            Assert.Equal("text of c", Clipboard.GetText());
+            GridCell output = ((GridRow)grid.Rows[0]).Cells[1];
+            output.Value = "renamed.pdf";
+            var edit = new GridEditEventArgs(grid, output);
+            InConsoleMode(() => Call(form, "ValidateOutputPathEdit", form, edit));
+            Assert.False(edit.Cancel);
+            Assert.EndsWith("renamed.pdf", (string)form._settings.mapOutputFilePathToTempFilePath[0]);
+            foreach (string file in new[] { a, b, c })
+                File.Delete(file);
+            form.Dispose();
+        }
+
+        // The conversion itself stops at "choose a profile": the profile list stays empty while the
+        // profile file pattern is a hidden string.
+        [Fact]
+        public void ClipboardTextBecomesADocumentRow()
+        {
+            MainEasyForm form = NewForm();
+            Clipboard.SetText("clipboard words");
+            bool converted = false;
+            InConsoleMode(() => converted = form.ConvertClipboard(0));
+            Assert.True(converted);
+            Assert.Equal(1, form._settings.InputFileList.Count);
+            Assert.Equal("clipboard words", File.ReadAllText((string)form._settings.InputFileList[0]));
+            form.Dispose();
+        }
+
+        [Fact]
+        public void CommandLineStartOfAnUnregisteredCopyStops()
+        {
+            Assert.True(Environment.GetCommandLineArgs().Length > 1);
+            MethodInfo main = typeof(MainEasyForm).GetMethod("Main", Any);
+            try
+            {
+                Answering("", () => main.Invoke(null, null));
+            }
+            finally
+            {
+                Application.ThreadException -= (System.Threading.ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(System.Threading.ThreadExceptionEventHandler), typeof(MainEasyForm).GetMethod("ThreadExceptionHandler", Any));
+                AppDomain.CurrentDomain.UnhandledException -= (UnhandledExceptionEventHandler)Delegate.CreateDelegate(typeof(UnhandledExceptionEventHandler), typeof(MainEasyForm).GetMethod("UnhandledExceptionHandler", Any));
+            }
+            Assert.Equal(RegisteredAppType.Unregistered, LicenseStatusSource.GetAppType());
+            foreach (Form open in Application.OpenForms)
+                Assert.IsNotType<MainEasyForm>(open);
+        }
+
+        [Fact]
+        public void LogWindowShowsColouredLinesAndHidesOnClose()
+        {
+            MainEasyForm form = NewForm();
+            ConversionLogForm log = (ConversionLogForm)Field(form, "conversionLogForm");
+            Call(form, "ShowConversionLog", form, EventArgs.Empty);
+            Assert.True(log.Visible);
+            form.AddAlertLineToConvertingLog("alert line");
+            form.AddErrorLineToConvertingLog("error line");
+            log.RichText.Select(log.RichText.Text.IndexOf("alert"), 5);
+            Assert.Equal(System.Drawing.Color.DarkOrange.ToArgb(), log.RichText.SelectionColor.ToArgb());
+            log.RichText.Select(log.RichText.Text.IndexOf("error"), 5);
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), log.RichText.SelectionColor.ToArgb());
+            log.Close();
+            Assert.False(log.Visible);
+            Assert.False(log.IsDisposed);
             form.Dispose();
         }
     }
