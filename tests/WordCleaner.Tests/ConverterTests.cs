@@ -60,16 +60,19 @@ namespace WordCleaner.Tests
             Assert.Contains(output, settings.OutputFiles.ToArray());
         }
 
+        // HtmlCleaner starts tidy.exe from Application.StartupPath, which under the test host
+        // is the host's folder, not this build's (where the build puts tidy.exe).
+        internal static void PlaceTidyWhereTheProgramLooks()
+        {
+            string tidy = Path.Combine(System.Windows.Forms.Application.StartupPath, "tidy.exe");
+            if (!File.Exists(tidy))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tidy.exe"), tidy, true);
+        }
+
         [Fact]
         public void WordDocumentBecomesHtmlThroughTheProgramsConversionCall()
         {
-            // HtmlCleaner starts tidy.exe from Application.StartupPath, which under the test host
-            // is the host's folder, not this build's (where the build puts tidy.exe).
-            string tidy = Path.Combine(System.Windows.Forms.Application.StartupPath, "tidy.exe");
-            if (!File.Exists(tidy))
-            {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tidy.exe"), tidy);
-            }
+            PlaceTidyWhereTheProgramLooks();
             // The extension ids of FileHelpers.IsDocumentFile are hidden, so a ".docx" name would be
             // read as text lines; a file without extension is loaded as a document.
             Aspose.Words.DocumentBuilder builder = new Aspose.Words.DocumentBuilder();

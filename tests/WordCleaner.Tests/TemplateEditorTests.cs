@@ -99,11 +99,7 @@ namespace WordCleaner.Tests
         [Fact]
         public void PreviewConvertsTheSampleDocumentWithTheEditedTemplate()
         {
-            // The conversion starts tidy.exe from Application.StartupPath, under the test host the
-            // host's folder rather than the program's (where the build puts tidy.exe).
-            string tidy = Path.Combine(Application.StartupPath, "tidy.exe");
-            if (!File.Exists(tidy))
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tidy.exe"), tidy, true);
+            ConverterTests.PlaceTidyWhereTheProgramLooks();
             string sample = Path.Combine(Path.GetTempPath(), "tms" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(sample, "Hello preview");
             // 93940 is the regex-replace rule keyword of TextCleaner (a hidden string, so its id).
