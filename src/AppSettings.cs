@@ -29,7 +29,6 @@ public class AppSettings
     public ArrayList NewFilesCreated = new ArrayList();
     public ArrayList InputFilesPath = new ArrayList();
     public ArrayList OutputFilesPath = new ArrayList();
-    public Hashtable OutputFileOverrides = new Hashtable();
     public Hashtable Bools = new Hashtable();
     public ArrayList AllFiles = new ArrayList();
     public ArrayList AllLocalFiles = new ArrayList();

@@ -37,6 +37,15 @@ namespace WordCleaner
             this.copyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pasteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.duplicateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.renameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.regexMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.fileContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.editFileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.viewFileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.copyFileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.removeFileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.radialMenu = new DevComponents.DotNetBar.RadialMenu();
             this.cleanRadialItem = new DevComponents.DotNetBar.RadialMenuItem();
             this.previewRadialItem = new DevComponents.DotNetBar.RadialMenuItem();
@@ -91,6 +100,7 @@ namespace WordCleaner
             this.bottomSplitter.Panel2.SuspendLayout();
             this.bottomSplitter.SuspendLayout();
             this.gridContextMenu.SuspendLayout();
+            this.fileContextMenu.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.previewSplitter)).BeginInit();
             this.previewSplitter.Panel1.SuspendLayout();
             this.previewSplitter.Panel2.SuspendLayout();
@@ -218,7 +228,10 @@ namespace WordCleaner
             this.gridContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.copyMenuItem,
             this.pasteMenuItem,
-            this.deleteMenuItem});
+            this.deleteMenuItem,
+            this.duplicateMenuItem,
+            this.renameMenuItem,
+            this.regexMenuItem});
             this.gridContextMenu.Name = "contextMenuStrip1";
             this.gridContextMenu.Size = new System.Drawing.Size(109, 70);
             // 
@@ -245,6 +258,81 @@ namespace WordCleaner
             this.deleteMenuItem.Text = "remove";
             this.deleteMenuItem.ToolTipText = "you can remove a selected document type cleaning profile";
             this.deleteMenuItem.Click += new System.EventHandler(this.OnThirdModeClicked);
+            // 
+            // duplicateMenuItem
+            // 
+            this.duplicateMenuItem.Name = "duplicateMenuItem";
+            this.duplicateMenuItem.Size = new System.Drawing.Size(108, 22);
+            this.duplicateMenuItem.Text = "duplicate";
+            this.duplicateMenuItem.ToolTipText = "you can copy a selected document type cleaning profile under a new name";
+            this.duplicateMenuItem.Click += new System.EventHandler(this.OnDuplicateClicked);
+            // 
+            // renameMenuItem
+            // 
+            this.renameMenuItem.Name = "renameMenuItem";
+            this.renameMenuItem.Size = new System.Drawing.Size(108, 22);
+            this.renameMenuItem.Text = "rename";
+            this.renameMenuItem.ToolTipText = "you can rename a selected document type cleaning profile";
+            this.renameMenuItem.Click += new System.EventHandler(this.OnRenameClicked);
+            // 
+            // regexMenuItem
+            // 
+            this.regexMenuItem.Name = "regexMenuItem";
+            this.regexMenuItem.Size = new System.Drawing.Size(108, 22);
+            this.regexMenuItem.Text = "regex test";
+            this.regexMenuItem.ToolTipText = "you can test a regular expression on a sample text";
+            this.regexMenuItem.Click += new System.EventHandler(this.OnRegexTestClicked);
+            // 
+            // fileContextMenu
+            // 
+            this.fileContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.editFileMenuItem,
+            this.viewFileMenuItem,
+            this.openFolderMenuItem,
+            this.copyFileMenuItem,
+            this.removeFileMenuItem});
+            this.fileContextMenu.Name = "fileContextMenu";
+            this.fileContextMenu.Size = new System.Drawing.Size(109, 114);
+            // 
+            // editFileMenuItem
+            // 
+            this.editFileMenuItem.Name = "editFileMenuItem";
+            this.editFileMenuItem.Size = new System.Drawing.Size(108, 22);
+            this.editFileMenuItem.Text = "edit";
+            this.editFileMenuItem.ToolTipText = "you can edit the selected document in the editor";
+            this.editFileMenuItem.Click += new System.EventHandler(this.OnEditFileClicked);
+            // 
+            // viewFileMenuItem
+            // 
+            this.viewFileMenuItem.Name = "viewFileMenuItem";
+            this.viewFileMenuItem.Size = new System.Drawing.Size(108, 22);
+            this.viewFileMenuItem.Text = "view";
+            this.viewFileMenuItem.ToolTipText = "you can open the selected document with its program";
+            this.viewFileMenuItem.Click += new System.EventHandler(this.OnViewFileClicked);
+            // 
+            // openFolderMenuItem
+            // 
+            this.openFolderMenuItem.Name = "openFolderMenuItem";
+            this.openFolderMenuItem.Size = new System.Drawing.Size(108, 22);
+            this.openFolderMenuItem.Text = "open folder";
+            this.openFolderMenuItem.ToolTipText = "you can open the folder of the selected document";
+            this.openFolderMenuItem.Click += new System.EventHandler(this.OnOpenFolderClicked);
+            // 
+            // copyFileMenuItem
+            // 
+            this.copyFileMenuItem.Name = "copyFileMenuItem";
+            this.copyFileMenuItem.Size = new System.Drawing.Size(108, 22);
+            this.copyFileMenuItem.Text = "copy";
+            this.copyFileMenuItem.ToolTipText = "you can copy the text of the selected document";
+            this.copyFileMenuItem.Click += new System.EventHandler(this.OnCopyFileClicked);
+            // 
+            // removeFileMenuItem
+            // 
+            this.removeFileMenuItem.Name = "removeFileMenuItem";
+            this.removeFileMenuItem.Size = new System.Drawing.Size(108, 22);
+            this.removeFileMenuItem.Text = "remove";
+            this.removeFileMenuItem.ToolTipText = "you can remove the selected document from the list";
+            this.removeFileMenuItem.Click += new System.EventHandler(this.OnRemoveFileClicked);
             // 
             // radialMenu
             // 
@@ -579,6 +667,7 @@ namespace WordCleaner
             this.FileGrid.Size = new System.Drawing.Size(100, 119);
             this.FileGrid.TabIndex = 1;
             this.FileGrid.Text = "superGridControl1";
+            this.FileGrid.ContextMenuStrip = this.fileContextMenu;
             this.FileGrid.Visible = false;
             this.FileGrid.EndEdit += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridEditEventArgs>(this.ValidateOutputPathEdit);
             this.FileGrid.RowDeleting += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridRowDeletingEventArgs>(this.OnGridRowDeleting);
@@ -754,6 +843,7 @@ namespace WordCleaner
             ((System.ComponentModel.ISupportInitialize)(this.bottomSplitter)).EndInit();
             this.bottomSplitter.ResumeLayout(false);
             this.gridContextMenu.ResumeLayout(false);
+            this.fileContextMenu.ResumeLayout(false);
             this.previewSplitter.Panel1.ResumeLayout(false);
             this.previewSplitter.Panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.previewSplitter)).EndInit();

@@ -434,8 +434,8 @@ namespace WordCleaner {
 
 
         /// <summary>
-        /// Rebuilds one output path per input file. An entry in OutputFileOverrides keyed by the
-        /// input path replaces the generated name.
+        /// Rebuilds one output path per input file. An entry in mapTempFilePathToSourceFilePath keyed
+        /// by the input path (a renamed output) replaces the generated name.
         /// </summary>
         private void BuildOutputNames() {
             _settings.Bools.Clear();
@@ -453,8 +453,8 @@ namespace WordCleaner {
                         outputDir = CustomFolder;
 
                     string excludeDocOutput = _converters.ComputeOutputPath(_settings.InputFilesPath[loopNum].ToString(), _settings, outputDir);
-                    if (_settings.OutputFileOverrides.ContainsKey(_settings.InputFilesPath[loopNum].ToString()))
-                        excludeDocOutput = _settings.OutputFileOverrides[_settings.InputFilesPath[loopNum].ToString()] as string;
+                    if (_settings.mapTempFilePathToSourceFilePath.ContainsKey(_settings.InputFilesPath[loopNum].ToString()))
+                        excludeDocOutput = _settings.mapTempFilePathToSourceFilePath[_settings.InputFilesPath[loopNum].ToString()] as string;
 
                     // The output is added to OutputFilesPath before Bools, so OutputFilesPath
                     // already has the entry if Bools.Add fails.

@@ -471,8 +471,8 @@ namespace WordCleaner
                 {
                     string message = "Демо версию обновить нельзя";
                     // Commands are matched by the item's visible caption, so changing a caption in
-                    // the designer unbinds its command. A caption with no match does nothing.
-                    if (menuItem.Text == "Настройка")
+                    // the designer unbinds its command.
+                    if (menuItem.Text == "customize")
                     {
                         if (_settings.appType == WCWebService.AppType.Demo)
                         {
@@ -502,7 +502,7 @@ namespace WordCleaner
                         ResetResultsGrid(this, EventArgs.Empty);
                         return;
                     }
-                    if (menuItem.Text == "Переделать")
+                    if (menuItem.Text == "process resources")
                     {
                         ConvertFiles(false);
                         return;
@@ -512,7 +512,7 @@ namespace WordCleaner
                         System.Diagnostics.Process.Start(baseFolder.OutputPath);
                         return;
                     }
-                    if (menuItem.Text == "Добавить логотипы")
+                    if (menuItem.Text == "open document")
                     {
                         BrowseFolder();
                     }

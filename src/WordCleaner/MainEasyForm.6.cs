@@ -485,12 +485,14 @@ namespace WordCleaner
 		}
 		
 		/// <summary>
-		/// The grid rows and all four maps are cleared together because the maps are indexed by row
-		/// or keyed by the same temp paths.
+		/// The grid rows, their per-row lists and all four maps are cleared together because the maps
+		/// are indexed by row or keyed by the same temp paths.
 		/// </summary>
 		private void ResetResultsGrid(object sender, EventArgs e)
 		{
 			this.FileGrid.PrimaryGrid.Rows.Clear();
+			foreach (ArrayList list in RowFileLists())
+				list.Clear();
 			this._settings.mapSourceFilePathToTempFilePath.Clear();
 			this._settings.mapOutputFilePathToTempFilePath.Clear();
 			this._settings.mapTempOutputFileToInitialTempFile.Clear();

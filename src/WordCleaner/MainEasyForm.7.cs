@@ -58,7 +58,7 @@ Process.Start(e.HRef);
 
 private void OnFirstModeClicked(object sender, EventArgs e)
 {
-ConvertFiles2();
+ShowTemplateView(false, false);
 
 // Each mode records a different usage code after its dialog closes.
 UsageRecorder.UpdateRecordUse((byte)ConstantTables.GetInt(0));
@@ -66,16 +66,56 @@ UsageRecorder.UpdateRecordUse((byte)ConstantTables.GetInt(0));
 
 private void OnSecondModeClicked(object sender, EventArgs e)
 {
-ConvertFiles2();
+SaveAsNewFile();
 
 UsageRecorder.UpdateRecordUse((byte)ConstantTables.GetInt(1));
 }
 
 private void OnThirdModeClicked(object sender, EventArgs e)
 {
-ConvertFiles2();
+DeleteTemplate();
 
 UsageRecorder.UpdateRecordUse((byte)ConstantTables.GetInt(2));
+}
+
+private void OnDuplicateClicked(object sender, EventArgs e)
+{
+DuplicateTemplate();
+}
+
+private void OnRenameClicked(object sender, EventArgs e)
+{
+RenameTemplate();
+}
+
+private void OnRegexTestClicked(object sender, EventArgs e)
+{
+ShowRegExpModalForm("", "", "");
+}
+
+private void OnEditFileClicked(object sender, EventArgs e)
+{
+EditFileInEditor();
+}
+
+private void OnViewFileClicked(object sender, EventArgs e)
+{
+ViewConverterFile();
+}
+
+private void OnOpenFolderClicked(object sender, EventArgs e)
+{
+OpenSelectedFileFolder();
+}
+
+private void OnCopyFileClicked(object sender, EventArgs e)
+{
+CopySelectedFileToClipboard();
+}
+
+private void OnRemoveFileClicked(object sender, EventArgs e)
+{
+DeleteSelectedFilesFromGrid();
 }
 
 private void OnFormMouseDown(object sender, MouseEventArgs e)

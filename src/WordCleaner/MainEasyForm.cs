@@ -102,6 +102,15 @@ namespace WordCleaner {
 		private ToolStripMenuItem copyMenuItem;
 		private ToolStripMenuItem pasteMenuItem;
 		private ToolStripMenuItem deleteMenuItem;
+		private ToolStripMenuItem duplicateMenuItem;
+		private ToolStripMenuItem renameMenuItem;
+		private ToolStripMenuItem regexMenuItem;
+		private ContextMenuStrip fileContextMenu;
+		private ToolStripMenuItem editFileMenuItem;
+		private ToolStripMenuItem viewFileMenuItem;
+		private ToolStripMenuItem openFolderMenuItem;
+		private ToolStripMenuItem copyFileMenuItem;
+		private ToolStripMenuItem removeFileMenuItem;
 		private LabelItem infoLabel;
 		private ButtonItem runButton;
 		private ButtonItem stopButton;

@@ -153,7 +153,7 @@ namespace WordCleaner
             // Overrides the designer's SelectedTabIndex of 1 so the dialog always opens on the
             // General tab.
             tabControl.SelectedTabIndex = 0;
-			textBoxTempDirPath.Text = outputFolder.OutputPath;
+			textBoxTempDirPath.Text = AppSettings.GetString(SettingKeys.TempDir);
         }
 
         /// <summary>

@@ -19,6 +19,9 @@ namespace ScintillaNET
         /// <summary>Back colour that HighlightAll gives the ranges.</summary>
         internal Color HighlightColor { get; set; } = Color.Yellow;
 
+        /// <summary>Fore colour that HighlightAll gives the ranges; Mono's RichTextBox draws no back colour.</summary>
+        internal Color HighlightForeColor { get; set; } = Color.Red;
+
         public List<Range> FindAll(Regex regex)
         {
             var ranges = new List<Range>();
@@ -49,7 +52,7 @@ namespace ScintillaNET
         public void HighlightAll(IList<Range> ranges)
         {
             foreach (Range range in ranges)
-                range.Paint(Color.Empty, HighlightColor, null);
+                range.Paint(HighlightForeColor, HighlightColor, null);
         }
 
         /// <summary>Shows the non-modal Find window for this control.</summary>

@@ -50,14 +50,19 @@ namespace WordCleaner.Tests
         [Fact]
         public void RegExFormListsMatchesWithTheirGroups()
         {
-            var form = new RegExForm();
-            form.ShowRegExpForm("a1 b2", @"(\w)(\d)", null);
+            StartupHelper.Initialize();
+            var main = new MainEasyForm();
+            Field<ToolStripMenuItem>(main, "regexMenuItem").PerformClick();
+            var form = Field<RegExForm>(main, "_regExForm");
+            Assert.True(form.Visible);
+            Field<Control>(form, "EditorTest").Text = "a1 b2";
+            Field<Control>(form, "txtbFindRegEx").Text = @"(\w)(\d)";
             Field<Button>(form, "btonTestka").PerformClick();
             string result = Field<Control>(form, "EditorRegEx").Text;
             Assert.Contains("Match found at position 2: b2", result);
             Assert.Contains("Match contains 3", result);
             Assert.Contains("Group #3: 2", result);
-            form.Dispose();
+            main.Dispose();
         }
 
         [Fact]
@@ -80,6 +85,7 @@ namespace WordCleaner.Tests
             var editor = Field<RichTextBox>(form, "EditorTest");
             editor.Select(3, 2);
             Assert.Equal(System.Drawing.Color.Yellow.ToArgb(), editor.SelectionBackColor.ToArgb());
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), editor.SelectionColor.ToArgb());
             form.Dispose();
         }
 
@@ -123,6 +129,15 @@ namespace WordCleaner.Tests
                 Directory.CreateDirectory(folder);
                 leave.Invoke(form, new object[] { form, EventArgs.Empty });
                 Assert.Equal(folder + Path.DirectorySeparatorChar, AppSettings.GetString(SettingKeys.TempDir));
+
+                // Opened again, as the main window opens it, the dialog shows the stored folder.
+                form.Hide();
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) => { if (form.Modal) form.DialogResult = DialogResult.Cancel; };
+                timer.Start();
+                form.OpenSettings(new AppSettings());
+                timer.Stop();
+                Assert.Equal(folder + Path.DirectorySeparatorChar, Field<TextBox>(form, "textBoxTempDirPath").Text);
             }
             finally
             {
@@ -165,21 +180,39 @@ namespace WordCleaner.Tests
         [Fact]
         public void EditorSavesTheChangedTextToTheFile()
         {
-            string file = Path.GetTempFileName();
+            string file = Path.Combine(Path.GetTempPath(), "editortest-" + Guid.NewGuid().ToString("N") + ".docx");
             File.WriteAllText(file, "old text");
-            var form = new EditorForm();
+            bool clientEditor = AppSettings.GetBool(SettingKeys.UseClientEditor);
+            StartupHelper.Initialize();
+            var main = new MainEasyForm();
+            string shown = null;
+            // The grid menu's "edit" opens the row's file in the program's editor (a modal dialog).
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (EditorForm form in Application.OpenForms.OfType<EditorForm>().Where(f => f.Visible).ToList())
+                {
+                    shown = Field<Control>(form, "textEditor").Text;
+                    Field<Control>(form, "textEditor").Text = "new text";
+                    Field<ToolStripButton>(form, "btnSave").PerformClick();
+                    form.Close();
+                }
+            };
             try
             {
-                form.LoadFile(file, System.Text.Encoding.UTF8, System.Text.Encoding.UTF8);
-                form.Show();
-                Assert.Equal("old text", Field<Control>(form, "textEditor").Text);
-                Field<Control>(form, "textEditor").Text = "new text";
-                Field<ToolStripButton>(form, "btnSave").PerformClick();
+                AppSettings.SetBool(SettingKeys.UseClientEditor, true);
+                typeof(MainEasyForm).GetMethod("AddFilesToGrid", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { new[] { file } });
+                Field<DevComponents.DotNetBar.SuperGrid.SuperGridControl>(main, "FileGrid").PrimaryGrid.SetSelectedRows(0, 1, true);
+                timer.Start();
+                Field<ToolStripMenuItem>(main, "editFileMenuItem").PerformClick();
+                Assert.Equal("old text", shown);
                 Assert.Equal("new text", File.ReadAllText(file));
             }
             finally
             {
-                form.Dispose();
+                timer.Stop();
+                AppSettings.SetBool(SettingKeys.UseClientEditor, clientEditor);
+                main.Dispose();
                 File.Delete(file);
             }
         }

@@ -171,23 +171,33 @@ namespace WordCleaner.Tests
             again.Close();
         }
 
+        // Clicks the named item of the main window's context menus.
+        private static void Click(MainEasyForm form, string item)
+        {
+            ((ToolStripMenuItem)Field(form, item)).PerformClick();
+        }
+
         [Fact]
-        public void ProfileFilesAreCreatedDuplicatedRenamedAndDeleted()
+        public void ProfileFilesAreCreatedEditedDuplicatedRenamedAndDeleted()
         {
             MainEasyForm form = NewForm();
             OutputFolder folder = (OutputFolder)Field(form, "baseFolder");
             string name = "maintest" + Guid.NewGuid().ToString("N");
-            Answering(name, () => Call(form, "SaveAsNewFile"));
+            Answering(name, () => Click(form, "pasteMenuItem"));
             Assert.True(File.Exists(folder.BuildFilePath(name)));
+            // The chooser's file pattern is hidden, so the list stays empty: select the file as the list would.
             typeof(MainEasyForm).GetField("OutputPath", Any).SetValue(form, folder.BuildFilePath(name));
-            Answering(name + "b", () => Call(form, "DuplicateTemplate"));
+            Click(form, "copyMenuItem");
+            TemplateManagement editor = (TemplateManagement)Field(form, "templateManager");
+            Assert.True(editor.Visible);
+            editor.Dispose();
+            Answering(name + "b", () => Click(form, "duplicateMenuItem"));
             Assert.Equal(File.ReadAllText(folder.BuildFilePath(name)), File.ReadAllText(folder.BuildFilePath(name + "b")));
-            // The hidden extension has no dot, so the copy is not found again by name: select it as the list would.
             typeof(MainEasyForm).GetField("OutputPath", Any).SetValue(form, folder.BuildFilePath(name + "b"));
-            Answering(name + "c", () => Call(form, "RenameTemplate"));
+            Answering(name + "c", () => Click(form, "renameMenuItem"));
             Assert.False(File.Exists(folder.BuildFilePath(name + "b")));
             Assert.True(File.Exists(folder.BuildFilePath(name + "c")));
-            InConsoleMode(() => Call(form, "DeleteTemplate"));
+            InConsoleMode(() => Click(form, "deleteMenuItem"));
             Assert.False(File.Exists(folder.BuildFilePath(name + "c")));
             File.Delete(folder.BuildFilePath(name));
             form.Dispose();
@@ -218,17 +228,25 @@ namespace WordCleaner.Tests
             Assert.Equal(3, grid.Rows.Count);
             grid.ClearSelectedCells();
             grid.SetSelectedRows(0, 2, true);
-            form.DeleteSelectedFilesFromGrid(false);
-            Assert.Equal(new object[] { c }, form._settings.AllFiles.ToArray());
-            grid.SetSelectedRows(0, 1, true);
-            form.CopySelectedFileToClipboard();
+            Click(form, "removeFileMenuItem");    // the first selected row only
+            Assert.Equal(new object[] { a, c }, form._settings.AllFiles.ToArray());
+            grid.ClearSelectedCells();
+            grid.SetSelectedRows(1, 1, true);
+            Click(form, "copyFileMenuItem");
             Assert.Equal("text of c", Clipboard.GetText());
-            GridCell output = ((GridRow)grid.Rows[0]).Cells[1];
+            GridCell output = ((GridRow)grid.Rows[1]).Cells[1];
             output.Value = "renamed.pdf";
             var edit = new GridEditEventArgs(grid, output);
             InConsoleMode(() => Call(form, "ValidateOutputPathEdit", form, edit));
             Assert.False(edit.Cancel);
-            Assert.EndsWith("renamed.pdf", (string)form._settings.mapOutputFilePathToTempFilePath[0]);
+            Assert.EndsWith("renamed.pdf", (string)form._settings.mapOutputFilePathToTempFilePath[1]);
+            Call(form, "PrepareOutputFiles");
+            Assert.EndsWith("renamed.pdf", (string)form._settings.OutputFilesPath[1]);
+            // Clearing the grid lets its files be added again.
+            ((DevComponents.DotNetBar.ButtonItem)Field(form, "runButton")).RaiseClick();
+            string written = InConsoleMode(() => Call(form, "AddFilesToGrid", (object)new[] { c }));
+            Assert.DoesNotContain(c, written);
+            Assert.Equal(new object[] { c }, form._settings.InputFileList.ToArray());
             foreach (string file in new[] { a, b, c })
                 File.Delete(file);
             form.Dispose();
