@@ -109,7 +109,7 @@ internal class DynamicCode
             // An empty member name binds to the type's default member, with the value as its
             // single argument; a type without a matching default member throws here.
             object a = obj.GetType().InvokeMember("",
-                BindingFlags.InvokeMethod | BindingFlags.SetProperty |
+                BindingFlags.InvokeMethod |
                 BindingFlags.Public | BindingFlags.Instance,
                 null, obj, arguments);
             // A null result, including from a void member, is returned as null, not an empty
