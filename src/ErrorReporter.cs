@@ -6,11 +6,11 @@ internal class ErrorReporter
 	public static void ShowErrorMessage(string c, string e, AppSettings af)
 	{
 		// Throwing wins over all other output, even when Quiet is set.
-		if (af.ThrowErrors)
+		if (af != null && af.ThrowErrors)
 		{
 			throw ErrorFactory.Create(c);
 		}
-		if (af.ConsoleOutput)
+		if (af != null && af.ConsoleOutput)
 		{
 			// Quiet returns here, so console mode never falls back to a message box.
 			if (af.Quiet)
