@@ -127,7 +127,7 @@ class HtmlCleaner
         // becomes the REMOVED placeholder.
         if (!matchString.Groups[1].Value.Contains("gte mso 9"))
         {
-            Match m = Regex.Match(matchString.Value, @"vml[\s\S]*[^>]*-->", RegexOptions.IgnoreCase);
+            Match m = Regex.Match(matchString.Value, @"vml[^>]*>([\s\S]*)<!\[endif\]-->", RegexOptions.IgnoreCase);
             if (m.Success)
             {
                 return "<small><!--[if vml]> " + m.Groups[1].Value + " <![endif]--></small>";
