@@ -541,7 +541,7 @@ public partial class TextCleaner
                     // Height and Width come from the decoded image and are written in pixels.
                     Image image = Image.FromFile( file );
 
-                    string heightPattern = ResourceLookup.GetResourceString( 93467 ) + Path.GetFileName( file ) + ResourceLookup.GetResourceString( 93503 );
+                    string heightPattern = ResourceLookup.GetResourceString( 93467 ) + Regex.Escape( Path.GetFileName( file ) ) + ResourceLookup.GetResourceString( 93503 );
                     html = Regex.Replace(
                             html,
                             heightPattern,
@@ -549,7 +549,7 @@ public partial class TextCleaner
                             GetRegexFlags()
                         );
 
-                    string widthPattern = ResourceLookup.GetResourceString( 93467 ) + Path.GetFileName( file ) + ResourceLookup.GetResourceString( 93503 );
+                    string widthPattern = ResourceLookup.GetResourceString( 93467 ) + Regex.Escape( Path.GetFileName( file ) ) + ResourceLookup.GetResourceString( 93503 );
                     html = Regex.Replace(
                             html,
                             widthPattern,
