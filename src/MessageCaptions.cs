@@ -56,7 +56,7 @@ internal class MessageCaptions
     public static string CleanPunctuation(string c)
     {
         c = c.Replace(ResourceLookup.GetResourceString(112943), ResourceLookup.GetResourceString(112938));
-        c = c.Replace(ResourceLookup.GetResourceString(112943), ResourceLookup.GetResourceString(112944));
+        c = c.Replace(ResourceLookup.GetResourceString(112944), ResourceLookup.GetResourceString(112943));
         c = c.Replace(ResourceLookup.GetResourceString(112938), ResourceLookup.GetResourceString(112943));
         return c;
     }
