@@ -82,7 +82,14 @@ internal class PdfPermissionUtil
 				// disposed.
 				if (document != null)
 				{
-					document.Close();
+					try
+					{
+						document.Close();
+					}
+					catch (Exception)
+					{
+						result = false;
+					}
 				}
 			}
 		}
