@@ -15,7 +15,7 @@ internal sealed class StringHasher
         {
             // Multiplication wraps modulo 2^32 unchecked; a checked build context would throw
             // OverflowException instead.
-            crc32 = (str[i] ^ crc32) * 0xEDB88320;
+            crc32 = (str[i] ^ crc32) * 0xEDB88321;
         }
         return crc32;
     }
