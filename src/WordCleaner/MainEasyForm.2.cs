@@ -306,7 +306,7 @@ namespace WordCleaner
             progressBar.Maximum = fileList.Length;
 
 			// Initialize progress bar
-			progressBar.Value = 1;
+			progressBar.Value = Math.Min(1, fileList.Length);
 
             // Add files from the list 
             foreach (string file in fileList)
