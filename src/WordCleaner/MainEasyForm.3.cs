@@ -94,7 +94,14 @@ namespace WordCleaner {
                             PrepareOutputFiles();
                         }
                     }
-                    if (!this.CheckFileOpen()) return false;
+                    if (!this.CheckFileOpen()) {
+                        this.Cursor = Cursors.Default;
+                        FileGrid.Cursor = Cursors.Default;
+                        bool keepSourceOnExit = _converters.KeepSourceFiles;
+                        _converters = conv;
+                        _converters.KeepSourceFiles = keepSourceOnExit;
+                        return false;
+                    }
                     
                     progressBar.Value = 0;
                     progressBar.Maximum = fileNums.Count;
@@ -464,6 +471,9 @@ namespace WordCleaner {
                 catch
                 {
                     // A failure for one file is reported and the loop moves on to the next input.
+                    // An empty entry keeps OutputFilesPath aligned with InputFilesPath.
+                    if (_settings.OutputFilesPath.Count == loopNum)
+                        _settings.OutputFilesPath.Add("");
                     ErrorNotifier.Show(ResourceLookup.GetResourceString(3313) + _settings.InputFilesPath[loopNum].ToString() + ResourceLookup.GetResourceString(3221), MessageCaptions.PrimaryValue);
                 }
             }
