@@ -36,7 +36,7 @@ totalWidth = totalWidth + oScreen.WorkingArea.Width;
 
 Screen oScreenLocation = Screen.FromControl(oRD);
 
-oPoint = oRD.PointToScreen(oRD.Location);
+oPoint = oRD.PointToScreen(Point.Empty);
 
 // Worked example: total width 3840 and X 3800 give an overflow of 3800 + offset - 3840, which is
 // subtracted along with the fixed shift.

@@ -44,7 +44,7 @@ namespace WordCleaner
             }
 
             var radialmenu = (RadialMenu)sender;
-            var p = radialmenu.PointToScreen(radialmenu.Location);
+            var p = radialmenu.PointToScreen(Point.Empty);
 
             // For example, with p.X = 1800 and a limit of 1920, the overflow is 1971 - 1920 = 51.
             // The menu is then placed at X = 1800 - 186 - 51 = 1563 and Y = p.Y - 97.
