@@ -195,7 +195,7 @@ namespace WordCleaner
 		{
 			LabelItem menuItem = (LabelItem)c_sender;
 
-			EditorTest.Text = "<div id=\"FN_7.5_18_1\" epub:type=\"footnote\">";
+			txtbReplaceRegEx.Text = "<div id=\"FN_7.5_18_1\" epub:type=\"footnote\">";
 			labelTemplate.Text = menuItem.Text;
 			txtbFindRegEx.Text = "id=\"ftn_[\\d\\w]*\"";
 		}
@@ -206,7 +206,7 @@ namespace WordCleaner
 
 			txtbFindRegEx.Text = "id=\"fnr_[\\d\\w]*\"";
 			labelTemplate.Text = menuItem.Text;
-			EditorTest.Text = "</div>";
+			txtbReplaceRegEx.Text = "</div>";
 		}
 
 		private void btnShablon_Click2(object c_sender, EventArgs e)
@@ -215,7 +215,7 @@ namespace WordCleaner
 
 			txtbFindRegEx.Text = "href=\"#ftn_[\\d\\w]*\"|href=\"#fnr_[\\d\\w]*\"";
 			labelTemplate.Text = menuItem.Text;
-			EditorTest.Text = "<a epub:type=\"noteref\">3</a>";
+			txtbReplaceRegEx.Text = "<a epub:type=\"noteref\">3</a>";
 		}
 	}
 }
