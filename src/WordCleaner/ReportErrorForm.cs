@@ -596,10 +596,11 @@ namespace WordCleaner
 
 		private void txtEmailTo_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			Regex rg=new Regex(@"\w{1,}@\w{1,}\.\w{1,}");
+			Regex rg=new Regex(@"\w{1,}@[\w-]{1,}\.\w{1,}");
 
-			// Empty input is not checked here; the send handler rejects it instead.
-			if (this.txtEmailTo.Text.Length>0)
+			// Only text with an @ is checked as an email; a name alone passes, and the send handler
+			// rejects empty input.
+			if (this.txtEmailTo.Text.Contains("@"))
 			{
 				if (rg.IsMatch(txtEmailTo.Text)==false)
 				{
@@ -613,7 +614,6 @@ namespace WordCleaner
 
 		private void MyForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			this.tbInfo.Dispose();
 		}
 		
 
