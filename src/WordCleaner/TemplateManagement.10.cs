@@ -267,12 +267,12 @@ namespace WordCleaner
 
         private void ValidateNumericInput()
         {
-            // Only warns; the value is kept. The text must be an integer here, since int.Parse
-            // throws on anything else.
+            // Only warns; the value is kept. Text that is not an integer is passed over without
+            // a warning.
             if (this.ApplyOnSaveCheckBox.Checked && this.BoldCheckBox.Checked && !string.IsNullOrEmpty(this.FontComboBox.Text))
             {
-                int value = int.Parse(this.FontComboBox.Text);
-                if (value > ConstantTables.GetInt(171))
+                int value;
+                if (int.TryParse(this.FontComboBox.Text, out value) && value > ConstantTables.GetInt(171))
                 {
                     MessageBoxEx.Show(ResourceLookup.GetResourceString(44327), MessageCaptions.TertiaryValue, MessageBoxButtons.OK);
                 }
