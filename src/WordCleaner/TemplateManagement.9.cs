@@ -220,11 +220,15 @@ namespace WordCleaner
 				SnippetAutoCheckBox.Checked = templateItem.Enabled;
 				PreviewTextBoxThree.Text = HttpUtility.UrlDecode(templateItem.Condition);
 				// A width is loaded only if it is set and positive. Otherwise the width checkbox
-				// keeps its current state.
+				// is unticked.
 				if (templateItem.Width.HasValue && templateItem.Width.Value > 0)
 				{
 					PreviewIntegerInputFour.Value = templateItem.Width.Value;
 					PreviewIntegerInputFour.LockUpdateChecked = true;
+				}
+				else
+				{
+					PreviewIntegerInputFour.LockUpdateChecked = false;
 				}
 				QuoteResetButton.Enabled = true;
 				return;
