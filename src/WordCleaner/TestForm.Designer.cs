@@ -494,7 +494,7 @@ namespace WordCleaner
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(5F, 6F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            ClientSize = new System.Drawing.Size(487, 8);
+            ClientSize = new System.Drawing.Size(487, 555);
             Controls.Add(panelEx2);
             Controls.Add(expandableSplitter1);
             Controls.Add(panelEx1);
