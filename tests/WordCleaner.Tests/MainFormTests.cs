@@ -131,6 +131,8 @@ namespace WordCleaner.Tests
             File.WriteAllText(file, "x");
             string written = InConsoleMode(() =>
             {
+                // A browsed folder without files of an enabled format adds an empty list.
+                Call(form, "AddFilesToGrid", (object)new string[0]);
                 Call(form, "AddFilesToGrid", (object)new[] { file });
                 Call(form, "AddFilesToGrid", (object)new[] { file });
             });

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace WordCleaner.Tests
@@ -75,6 +76,26 @@ namespace WordCleaner.Tests
             MemoryStream output = new MemoryStream();
             Inflater.Inflate(new MemoryStream(input), output);
             Assert.Equal(text, output.ToArray());
+        }
+
+        // A profile's compiled transform is called through its default member with the text.
+        [System.Reflection.DefaultMember("Transform")]
+        public class UpperTransform
+        {
+            public string Transform(string text) { return text.ToUpper(); }
+        }
+
+        [Fact]
+        public void CompiledTransformIsCalledThroughItsDefaultMember()
+        {
+            Assert.Equal("ABC", DynamicCode.InvokeStringMethod(new UpperTransform(), "abc"));
+        }
+
+        [Fact]
+        public void VmlImageOfAConditionalCommentIsKept()
+        {
+            Match match = Regex.Match("<!--[if vml]><img src=\"a.png\"><![endif]-->", "(.*)");
+            Assert.Equal("<small><!--[if vml]> <img src=\"a.png\"> <![endif]--></small>", HtmlCleaner.RewriteImageTag(match));
         }
 
         [Fact]
