@@ -8,13 +8,13 @@ namespace WordCleaner
         public MainEasyForm Form;
 
         /// <summary>Files that failed or were cancelled.</summary>
-        public int ProcessedCount;
+        public int FailedCount;
 
         /// <summary>Set to 1 when the run was cancelled with Escape.</summary>
-        public int SucceededCount;
+        public int Cancelled;
 
         /// <summary>Watches for Escape between files.</summary>
-        public KeyboardMonitor Converter;
+        public KeyboardMonitor EscapeMonitor;
 
         /// <summary>Position of the file being queued in the parallel branch.</summary>
         public int FileIndex;

@@ -11,7 +11,7 @@ namespace WordCleaner
         public ConversionJob State;
 
         /// <summary>Grid row of the file.</summary>
-        public int Attempt;
+        public int Row;
 
         public string FileName;
 

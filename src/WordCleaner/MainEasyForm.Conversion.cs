@@ -40,7 +40,7 @@ namespace WordCleaner {
             // next run. KeepSourceFiles is the one value kept.
             DocumentConverter3 conv = (DocumentConverter3)_converters.Clone();
 
-            job.ProcessedCount = 0;
+            job.FailedCount = 0;
 
             try {
                 _settings.Text01 = new ArrayList();
@@ -70,7 +70,7 @@ namespace WordCleaner {
 
                 #endregion advanced access
 
-                job.Converter = new KeyboardMonitor();
+                job.EscapeMonitor = new KeyboardMonitor();
 
                 // The condition is true when selectdFileOnly is false. In that case every row is
                 // selected, so the whole grid is converted.
@@ -85,7 +85,7 @@ namespace WordCleaner {
                 ArrayList fileNums = this.GetSelectedRowIndexes();
                 DateTime start = System.DateTime.Now;
 
-                job.SucceededCount = 0;
+                job.Cancelled = 0;
 
                 if (fileNums.Count > 0) {
                     if (!SuppressUi) {
@@ -178,9 +178,9 @@ namespace WordCleaner {
                             // Queue the work item.
                             ConversionWorker obj = new ConversionWorker();
                             obj.State = job;
-                            obj.Attempt = (int)fileNums[obj.State.FileIndex];
-                            obj.FileName = _settings.InputFilesPath[obj.Attempt].ToString();
-                            string workerOutput = _settings.OutputFilesPath[obj.Attempt].ToString();
+                            obj.Row = (int)fileNums[obj.State.FileIndex];
+                            obj.FileName = _settings.InputFilesPath[obj.Row].ToString();
+                            string workerOutput = _settings.OutputFilesPath[obj.Row].ToString();
                             // The log header is written once per run, using the first file's
                             // output path.
                             if (printHdr)
@@ -276,10 +276,10 @@ namespace WordCleaner {
                                 } else {
                                     this.AddErrorLineToConvertingLog(ioe.Message);
                                     this.LogElapsed (ResourceLookup.GetResourceString (2644), start1, i);
-                                    // In this loop ProcessedCount grows only on failure or
+                                    // In this loop FailedCount grows only on failure or
                                     // cancellation, and the summary and closing messages below
                                     // read it that way.
-                                    job.ProcessedCount = job.ProcessedCount + 1;
+                                    job.FailedCount = job.FailedCount + 1;
                                 }
                             } catch (System.Runtime.InteropServices.COMException cex) {
                                 ErrorLogger.LogToFile (cex.ToString ());
@@ -290,11 +290,11 @@ namespace WordCleaner {
                                     this.AddErrorLineToConvertingLog(cex.Message);
                                 }
                                 this.LogElapsed (ResourceLookup.GetResourceString (2644), start1, i);
-                                job.ProcessedCount = job.ProcessedCount + 1;
+                                job.FailedCount = job.FailedCount + 1;
                             } catch (CacheException mex) {
                                 this.AddErrorLineToConvertingLog(mex.Message);
                                 this.LogElapsed(ResourceLookup.GetResourceString(2644), start1, i);
-                                job.ProcessedCount = job.ProcessedCount + 1;
+                                job.FailedCount = job.FailedCount + 1;
                             } catch (Exception oex) {
                                 // The default cursor is shown while the error is reported, and the
                                 // wait cursor comes back before the next file.
@@ -302,7 +302,7 @@ namespace WordCleaner {
                                 FileGrid.Cursor = Cursors.Default;
                                 ErrorLogger.LogToFile(oex.ToString());
 
-                                job.ProcessedCount = job.ProcessedCount + 1;
+                                job.FailedCount = job.FailedCount + 1;
 
                                 if (oex.Message.Contains(ResourceLookup.GetResourceString(2614)))
                                 {
@@ -337,19 +337,19 @@ namespace WordCleaner {
                                 }
                                 // Escape is checked once per file, so cancelling takes effect only
                                 // after the current file has finished.
-                                job.Converter.CheckKey(KeyboardMonitor.KeyCode.Escape);
-                                if (job.Converter.KeyWasDown)
+                                job.EscapeMonitor.CheckKey(KeyboardMonitor.KeyCode.Escape);
+                                if (job.EscapeMonitor.KeyWasDown)
                                 {
                                     this.AddErrorLineToConvertingLog(ResourceLookup.GetResourceString(3047));
                                     if (fileNum < TotalConversionCount - 1)
                                         fileNum += 1;
 
-                                    job.ProcessedCount = job.ProcessedCount + (TotalConversionCount - fileNum);
+                                    job.FailedCount = job.FailedCount + (TotalConversionCount - fileNum);
                                     this.LogElapsed(ResourceLookup.GetResourceString(3056) + _settings.InputFilesPath[(int)fileNums[fileNum]].ToString(), System.DateTime.Now, (int)fileNums[fileNum]);
-                                    // A non-zero SucceededCount switches the closing alert to its
+                                    // A non-zero Cancelled switches the closing alert to its
                                     // other text and suppresses the closing message box. In the
                                     // serial loop, only Escape sets it.
-                                    job.SucceededCount = 1;
+                                    job.Cancelled = 1;
                                     break;
                                 }
                             }
@@ -367,7 +367,7 @@ namespace WordCleaner {
                     if (!SuppressUi)
                     {
                         SystemSounds.Beep.Play();
-                        if (job.SucceededCount > 0)
+                        if (job.Cancelled > 0)
                             DesktopAlert.Show(ResourceLookup.GetResourceString(2993), ResourceLookup.GetResourceString(3147), eSymbolSet.Awesome, Color.Empty, (eDesktopAlertColor)1, (eAlertPosition)2, 5, 0, null);
                         else
                             DesktopAlert.Show(fileNums.Count > 1 ? ResourceLookup.GetResourceString(3171) : ResourceLookup.GetResourceString(3159), ResourceLookup.GetResourceString(3196), eSymbolSet.Awesome, Color.Empty, (eDesktopAlertColor)5, (eAlertPosition)2, 5, 0, null);
@@ -375,22 +375,22 @@ namespace WordCleaner {
                 }
                 // Whether the closing message is a message box or a desktop alert depends on
                 // ReportErrors.
-                if (job.SucceededCount == 0) {
+                if (job.Cancelled == 0) {
                     string message = ResourceLookup.GetResourceString(3192);
                     if (Properties.Settings.Default.DisplayErrors)
                     {
-                        if (job.ProcessedCount > 0)
+                        if (job.FailedCount > 0)
                             MessageBox.Show(this, message, MessageCaptions.DefaultValue);
                         else if (!HasConverted)
                             MessageBox.Show(this, ResourceLookup.GetResourceString(3280), MessageCaptions.DefaultValue);
                     }
-                    else if (job.ProcessedCount > 0)
+                    else if (job.FailedCount > 0)
                     {
                         DesktopAlert.Show(message, ResourceLookup.GetResourceString(3147), eSymbolSet.Awesome, Color.Empty, (eDesktopAlertColor)1, (eAlertPosition)2, 5, 0, null);
                     }
                 }
 
-                LogSummary(fileNums.Count, job.ProcessedCount, start);
+                LogSummary(fileNums.Count, job.FailedCount, start);
             }
             #region Exceptions
             catch (CacheException cex) {
@@ -552,7 +552,7 @@ namespace WordCleaner {
                 if (worker.Error == null) {
                     HasConverted = true;
                 } else {
-                    worker.State.ProcessedCount = worker.State.ProcessedCount + 1;
+                    worker.State.FailedCount = worker.State.FailedCount + 1;
                     ErrorLogger.LogToFile(worker.FileName + ": " + worker.Error);
                 }
                 PendingCount = PendingCount - 1;
