@@ -89,7 +89,7 @@ namespace WordCleaner {
 
                 if (fileNums.Count > 0) {
                     if (!SuppressUi) {
-                        if (ProfileName.Length == 0 || _converters.UseTempFile) {
+                        if (OutputFileName.Length == 0 || _converters.UseTempFile) {
                             ApplyProfile();
                             PrepareOutputFiles();
                         }

@@ -344,9 +344,9 @@ namespace WordCleaner
 			if (this.droppedFiles.Count > 0)
 			{
 				AddFilesToGrid((string[])this.droppedFiles.ToArray(typeof(string)));
-				// A profile name stands in for the single output path, so more than one input is
+				// An output file name stands in for the single output path, so more than one input is
 				// refused except in a dry run.
-				if (this.ProfileName.Length > 0)
+				if (this.OutputFileName.Length > 0)
 				{
 					if (this.droppedFiles.Count > 1 && !this.isDryRun)
 					{
@@ -358,7 +358,7 @@ namespace WordCleaner
 						return;
 					}
 					this._settings.mapOutputFilePathToTempFilePath.Clear();
-					this._settings.mapOutputFilePathToTempFilePath.Add(this.ProfileName);
+					this._settings.mapOutputFilePathToTempFilePath.Add(this.OutputFileName);
 				}
 			}
 			else
@@ -384,7 +384,7 @@ namespace WordCleaner
 			// A dry run writes the report and never converts.
 			if (this.isDryRun)
 			{
-				WriteOutput(this.outputType, this.ProfileName);
+				WriteOutput(this.outputType, this.OutputFileName);
 				return;
 			}
 			ConvertFiles(false);
@@ -397,16 +397,16 @@ namespace WordCleaner
 		/// </summary>
 		private bool ValidateInputFile()
 		{
-			if (this.hasInputPath)
+			if (this.hasProfilePath)
 			{
-				if (File.Exists(this.inputFilePath))
+				if (File.Exists(this.profilePath))
 				{
-					this.OutputPath = this.inputFilePath;
+					this.OutputPath = this.profilePath;
 					ApplyProfile();
-					ShowMessage(ResourceLookup.GetResourceString(30778) + this.inputFilePath);
+					ShowMessage(ResourceLookup.GetResourceString(30778) + this.profilePath);
 					return true;
 				}
-				Console.WriteLine(ResourceLookup.GetResourceString(30923) + this.inputFilePath);
+				Console.WriteLine(ResourceLookup.GetResourceString(30923) + this.profilePath);
 				base.Close();
 				return false;
 			}
@@ -502,12 +502,12 @@ namespace WordCleaner
 		/// <summary>
 		/// Dry run: lists each input with the output it would get, without converting.
 		/// </summary>
-		private void WriteOutput(OutputType type, string profileName)
+		private void WriteOutput(OutputType type, string outputFileName)
 		{
 			PrepareOutputFiles();
 			for (int i = 0; i < this._settings.InputFilesPath.Count && i < this._settings.OutputFilesPath.Count; i++)
 			{
-				ShowMessage(this._settings.InputFilesPath[i] + " -> " + (profileName.Length > 0 ? profileName : this._settings.OutputFilesPath[i]) + " (" + type + ")");
+				ShowMessage(this._settings.InputFilesPath[i] + " -> " + (outputFileName.Length > 0 ? outputFileName : this._settings.OutputFilesPath[i]) + " (" + type + ")");
 			}
 		}
 

@@ -125,15 +125,15 @@ namespace WordCleaner {
 
 		private bool UseSourceFolder;
 
-		private bool hasInputPath;
+		private bool hasProfilePath;
 
-		private string inputFilePath;
+		private string profilePath;
 
 		private ArrayList droppedFiles;
 
 		private string CustomFolder;
 
-		private string ProfileName;
+		private string OutputFileName;
 
 		private bool autoSave;
 
@@ -292,10 +292,10 @@ namespace WordCleaner {
 			this.CompletionEvent = new ManualResetEvent(false);
 			this.outputFolder = string.Empty;
 			this.mergeOptionsForm = new MergeOptionsForm();
-			this.inputFilePath = "";
+			this.profilePath = "";
 			this.droppedFiles = new ArrayList();
 			this.CustomFolder = "";
-			this.ProfileName = "";
+			this.OutputFileName = "";
 			this.IsBatchMode = true;
 			this.outputType = OutputType.UNDEFINED;
 
@@ -572,8 +572,8 @@ namespace WordCleaner {
 					case "folder": m.CustomFolder = value; break;
 					case "recurse": m.IncludeSubfolders = true; break;
 					case "keepfolders": m.UseSourceFolder = true; break;
-					case "profile": m.hasInputPath = true; m.inputFilePath = value; break;
-					case "out": m.ProfileName = value; break;
+					case "profile": m.hasProfilePath = true; m.profilePath = value; break;
+					case "out": m.OutputFileName = value; break;
 					case "open": m.autoSave = true; break;
 					case "nobatch": m.IsBatchMode = false; break;
 					case "log": m.ShowLog = true; break;

@@ -117,7 +117,7 @@ namespace WordCleaner.Tests
             Assert.True((bool)Field(form, "IncludeSubfolders"));
             Assert.True((bool)Field(form, "isDryRun"));
             Assert.Equal("C:\\in", Field(form, "CustomFolder"));
-            Assert.Equal("C:\\out\\a.pdf", Field(form, "ProfileName"));
+            Assert.Equal("C:\\out\\a.pdf", Field(form, "OutputFileName"));
             Assert.Equal(OutputType.PDF, Field(form, "outputType"));
             Assert.Equal(new object[] { "a.docx" }, ((ArrayList)Field(form, "droppedFiles")).ToArray());
             form.Dispose();
