@@ -301,7 +301,7 @@ namespace WordCleaner
 		
 		private void OnFormShown(object sender, EventArgs e)
 		{
-			if (this.autoSave)
+			if (this.openFilesInGrid)
 			{
 				AddFilesToGrid((string[])this.droppedFiles.ToArray(typeof(string)));
 			}
@@ -322,11 +322,11 @@ namespace WordCleaner
 			{
 				return;
 			}
-			// This output-format check applies only when no export template is set and autoSave is
+			// This output-format check applies only when no export template is set and openFilesInGrid is
 			// off.
 			if ((int)this._converters.ExportTemplate == 0)
 			{
-				if (!this.autoSave)
+				if (!this.openFilesInGrid)
 				{
 					if ((int)this._converters.OutputFormat == ConstantTables.GetInt(89) || (int)this._converters.OutputFormat == ConstantTables.GetInt(7) || (int)this._converters.OutputFormat == ConstantTables.GetInt(6))
 					{

@@ -276,11 +276,11 @@ namespace WordCleaner
 
         /// <summary>
         /// Проверка обновлений. Сервиса обновлений у программы нет (сервис поставщика недоступен),
-        /// поэтому сообщение об обновлении в outputFolder не оставляется.
+        /// поэтому сообщение об обновлении в updateMessage не оставляется.
         /// </summary>
         private void CheckForUpdates()
         {
-            outputFolder = string.Empty;
+            updateMessage = string.Empty;
         }
 
         /// <summary>
@@ -288,10 +288,10 @@ namespace WordCleaner
         /// </summary>
         private void OnUpdateCheckCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // The folder text is written to the log only when it is not empty.
-            if (outputFolder != string.Empty)
+            // The update message is written to the log only when it is not empty.
+            if (updateMessage != string.Empty)
             {
-                DisplayMessageOnConvertingLogForm(outputFolder, true);
+                DisplayMessageOnConvertingLogForm(updateMessage, true);
                 Refresh();
             }
         }

@@ -42,7 +42,7 @@ namespace WordCleaner {
 
 		private int PendingCount;
 
-		private string outputFolder;
+		private string updateMessage;
 
 		private BackgroundWorker backgroundWorker;
 
@@ -135,7 +135,7 @@ namespace WordCleaner {
 
 		private string OutputFileName;
 
-		private bool autoSave;
+		private bool openFilesInGrid;
 
 		private bool IsBatchMode;
 
@@ -290,7 +290,7 @@ namespace WordCleaner {
 			this.settingsForm = new SettingsForm();
 			this.OutputPath = "";
 			this.CompletionEvent = new ManualResetEvent(false);
-			this.outputFolder = string.Empty;
+			this.updateMessage = string.Empty;
 			this.mergeOptionsForm = new MergeOptionsForm();
 			this.profilePath = "";
 			this.droppedFiles = new ArrayList();
@@ -574,7 +574,7 @@ namespace WordCleaner {
 					case "keepfolders": m.UseSourceFolder = true; break;
 					case "profile": m.hasProfilePath = true; m.profilePath = value; break;
 					case "out": m.OutputFileName = value; break;
-					case "open": m.autoSave = true; break;
+					case "open": m.openFilesInGrid = true; break;
 					case "nobatch": m.IsBatchMode = false; break;
 					case "log": m.ShowLog = true; break;
 					case "dryrun": m.isDryRun = true; break;
