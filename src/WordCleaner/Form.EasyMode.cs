@@ -241,7 +241,7 @@ namespace WordCleaner
             this.copyMenuItem.Size = new System.Drawing.Size(108, 22);
             this.copyMenuItem.Text = "edit";
             this.copyMenuItem.ToolTipText = "you can edit a selected document type cleaning profile";
-            this.copyMenuItem.Click += new System.EventHandler(this.OnFirstModeClicked);
+            this.copyMenuItem.Click += new System.EventHandler(this.OnEditProfileClicked);
             // 
             // pasteMenuItem
             // 
@@ -249,7 +249,7 @@ namespace WordCleaner
             this.pasteMenuItem.Size = new System.Drawing.Size(108, 22);
             this.pasteMenuItem.Text = "add";
             this.pasteMenuItem.ToolTipText = "you can add a totallly new document type cleaning profile";
-            this.pasteMenuItem.Click += new System.EventHandler(this.OnSecondModeClicked);
+            this.pasteMenuItem.Click += new System.EventHandler(this.OnAddProfileClicked);
             // 
             // deleteMenuItem
             // 
@@ -257,7 +257,7 @@ namespace WordCleaner
             this.deleteMenuItem.Size = new System.Drawing.Size(108, 22);
             this.deleteMenuItem.Text = "remove";
             this.deleteMenuItem.ToolTipText = "you can remove a selected document type cleaning profile";
-            this.deleteMenuItem.Click += new System.EventHandler(this.OnThirdModeClicked);
+            this.deleteMenuItem.Click += new System.EventHandler(this.OnDeleteProfileClicked);
             // 
             // duplicateMenuItem
             // 
@@ -510,7 +510,7 @@ namespace WordCleaner
             this.cleanButton.Name = "cleanButton";
             this.cleanButton.SymbolSize = 12F;
             this.cleanButton.Text = "clean document";
-            this.cleanButton.Click += new System.EventHandler(this.OnOpenLinkClick);
+            this.cleanButton.Click += new System.EventHandler(this.OnBrowseFolderClick);
             // 
             // previewButton
             // 
@@ -521,7 +521,7 @@ namespace WordCleaner
             this.previewButton.Name = "previewButton";
             this.previewButton.SymbolSize = 12F;
             this.previewButton.Text = "open document";
-            this.previewButton.Click += new System.EventHandler(this.OnShowAboutClick);
+            this.previewButton.Click += new System.EventHandler(this.OnBrowseFilesClick);
             // 
             // openButton
             // 
@@ -532,7 +532,7 @@ namespace WordCleaner
             this.openButton.Name = "openButton";
             this.openButton.SymbolSize = 12F;
             this.openButton.Text = "save document";
-            this.openButton.Click += new System.EventHandler(this.OnRefreshClick);
+            this.openButton.Click += new System.EventHandler(this.OnConvertAllClick);
             // 
             // settingsButton
             // 
@@ -546,7 +546,7 @@ namespace WordCleaner
             this.superTooltip.SetSuperTooltip(this.settingsButton, new DevComponents.DotNetBar.SuperTooltipInfo("save as native office", "", "save document as", null, null, DevComponents.DotNetBar.eTooltipColor.Gray));
             this.settingsButton.SymbolSize = 12F;
             this.settingsButton.Text = "save as native office";
-            this.settingsButton.Click += new System.EventHandler(this.UpdateStatusLabel);
+            this.settingsButton.Click += new System.EventHandler(this.OnClipboardConvertClick);
             // 
             // runButton
             // 
@@ -623,7 +623,7 @@ namespace WordCleaner
             this.previewSplitter.Panel1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.previewSplitter.Panel1.Controls.Add(this.FileGrid);
             this.previewSplitter.Panel1.ForeColor = System.Drawing.Color.Black;
-            this.previewSplitter.Panel1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OnFormMouseDown);
+            this.previewSplitter.Panel1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OnGridPanelClick);
             // 
             // previewSplitter.Panel2
             // 
@@ -674,7 +674,7 @@ namespace WordCleaner
             this.FileGrid.RowMoved += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridRowMovedEventArgs>(this.OnGridRowMoved);
             this.FileGrid.RowMoving += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridRowMovingEventArgs>(this.OnGridRowMoving);
             this.FileGrid.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnFileDragDrop);
-            this.FileGrid.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnFormDragDrop);
+            this.FileGrid.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnFileDragEnter);
             // 
             // nameColumn
             // 

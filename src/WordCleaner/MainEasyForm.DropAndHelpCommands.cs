@@ -56,7 +56,7 @@ namespace WordCleaner
 		}
 
 		
-		private void OnFormDragDrop(object sender, DragEventArgs e)
+		private void OnFileDragEnter(object sender, DragEventArgs e)
 		{
 			SetDragEffect(e);
 		}
@@ -199,7 +199,7 @@ namespace WordCleaner
 		}
 
 		
-		private void UpdateStatusLabel(object sender, EventArgs e)
+		private void OnClipboardConvertClick(object sender, EventArgs e)
 		{
 			((BaseItem)this.statusLabel).Text = "";
 			if (ConvertClipboard((AppSettings.CopyBackMode)ConstantTables.GetInt(2)))
@@ -274,7 +274,7 @@ namespace WordCleaner
 			// duplicate rows.
 			if (!flag)
 			{
-				ConvertPaths(text);
+				AddFileToGrid(text);
 			}
 			this.Refresh();
 			// The copy-back mode applies only during this conversion and is reset to 0 afterward.

@@ -18,7 +18,7 @@ namespace WordCleaner
 		/// <summary>
 		/// pop-up Open Files Dialog
 		/// </summary>
-		private void ConvertFiles2()
+		private void BrowseFiles()
 		{
 			int gridCount = 0;
 			try
@@ -119,7 +119,7 @@ namespace WordCleaner
 			FileGrid.ArrangeGrid();
 		}
 
-		private void ConvertPaths(string path)
+		private void AddFileToGrid(string path)
 		{
 			string[] fileList = new string[1];
 			fileList[0] = path;
@@ -157,17 +157,17 @@ namespace WordCleaner
 			}
 		}
 
-		private void OnOpenLinkClick(object sender, EventArgs e)
+		private void OnBrowseFolderClick(object sender, EventArgs e)
 		{
 			BrowseFolder();
 		}
 
-		private void OnShowAboutClick(object sender, EventArgs e)
+		private void OnBrowseFilesClick(object sender, EventArgs e)
 		{
-			ConvertFiles2();
+			BrowseFiles();
 		}
 
-		private void OnRefreshClick(object sender, EventArgs e)
+		private void OnConvertAllClick(object sender, EventArgs e)
 		{
 			ConvertFiles(false);
 		}

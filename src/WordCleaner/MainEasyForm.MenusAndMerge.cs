@@ -56,7 +56,7 @@ private void OpenMarkupLink(object sender, DevComponents.DotNetBar.MarkupLinkCli
 Process.Start(e.HRef);
 }
 
-private void OnFirstModeClicked(object sender, EventArgs e)
+private void OnEditProfileClicked(object sender, EventArgs e)
 {
 ShowTemplateView(false, false);
 
@@ -64,14 +64,14 @@ ShowTemplateView(false, false);
 UsageRecorder.UpdateRecordUse((byte)ConstantTables.GetInt(0));
 }
 
-private void OnSecondModeClicked(object sender, EventArgs e)
+private void OnAddProfileClicked(object sender, EventArgs e)
 {
 SaveAsNewFile();
 
 UsageRecorder.UpdateRecordUse((byte)ConstantTables.GetInt(1));
 }
 
-private void OnThirdModeClicked(object sender, EventArgs e)
+private void OnDeleteProfileClicked(object sender, EventArgs e)
 {
 DeleteTemplate();
 
@@ -118,9 +118,9 @@ private void OnRemoveFileClicked(object sender, EventArgs e)
 DeleteSelectedFilesFromGrid();
 }
 
-private void OnFormMouseDown(object sender, MouseEventArgs e)
+private void OnGridPanelClick(object sender, MouseEventArgs e)
 {
-ConvertFiles2();
+BrowseFiles();
 }
 
 private void OnMergeOptionsConfirmed(object sender, EventArgs e)

@@ -15,7 +15,7 @@ namespace WordCleaner
         /// <summary>
         /// Add file into list files for convert using explorer
         /// </summary>
-        private void BrowseSourceFile()
+        private void ImportProfileFiles()
         {
             // Cleared so the dialog opens with no preselected name.
             openFileDialog.FileName = "";
@@ -327,7 +327,7 @@ namespace WordCleaner
         /// <param name="mess">Message</param>
         /// <param name="title">Title</param>
         /// <returns></returns>
-        private static DialogResult ShowMessage2(string mess, string title)
+        private static DialogResult ShowOkMessage(string mess, string title)
         {
             return ShowMessage(mess, title, MessageBoxButtons.OK);
         }

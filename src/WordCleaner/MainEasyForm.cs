@@ -429,7 +429,7 @@ namespace WordCleaner {
 			// through to the unsorted list.
 			switch (Properties.Settings.Default.TemplateSortingMode) {
 				case SORT_TEMPLATES_BY_NAME: {
-					LoadOutputTypes();
+					LoadTemplatesSortedByName();
 					break;
 				}
 				case SORT_TEMPLATES_BY_MODIFICATION_DATE: {
@@ -476,7 +476,7 @@ namespace WordCleaner {
 			AddTemplateTooltips(arrayListTemplates);
 		}
 
-		private void LoadOutputTypes() {
+		private void LoadTemplatesSortedByName() {
 			ArrayList arrayListTemplates = null;
 
 			choiceComboBox.Items.Clear();
