@@ -17,9 +17,9 @@ namespace WordCleaner
         public MyGridRadialMenuEditControl(MainEasyForm easyForm)
         {
             _easyform = easyForm;
-            gridRadialMenuEditControl_Load();
-            base.ItemClick += new System.EventHandler(superGridControl1_ItemClick);
-            base.BeforeMenuOpen += new CancelableEventSourceHandler(superGridControl1_BeforeMenuOpen);
+            AddMenuItems();
+            base.ItemClick += new System.EventHandler(OnMenuItemClick);
+            base.BeforeMenuOpen += new CancelableEventSourceHandler(PositionMenu);
             base.AccessibleRole = System.Windows.Forms.AccessibleRole.ButtonMenu;
             base.AccessibleName = "RadialMenu";
         }
@@ -35,7 +35,7 @@ namespace WordCleaner
         /// The right limit is the sum of every screen's working-area width, which treats all
         /// monitors as one row starting at x = 0.
         /// </summary>
-        private void superGridControl1_BeforeMenuOpen(object sender, CancelableEventSourceArgs e)
+        private void PositionMenu(object sender, CancelableEventSourceArgs e)
         {
             int MaxZoneWidth = 0;
             foreach (System.Windows.Forms.Screen scrn in Screen.AllScreens)
@@ -61,17 +61,17 @@ namespace WordCleaner
 
         /// <summary>
         /// Items are recognised only by their exact Text, so these strings must match the ones set
-        /// in gridRadialMenuEditControl_Load. Every action, including closing, is skipped when
+        /// in AddMenuItems. Every action, including closing, is skipped when
         /// there is no working row.
         /// </summary>
-        private void superGridControl1_ItemClick(object sender, System.EventArgs e)
+        private void OnMenuItemClick(object sender, System.EventArgs e)
         {
             var rmi = sender as RadialMenuItem;
             if (rmi != null)
             {
                 if (!String.IsNullOrEmpty(rmi.Text))
                 {
-                    var gr = (GridRow)_easyform.WorkingRow;
+                    var gr = _easyform.WorkingRow;
                     if (gr != null)
                     {
                         if (rmi.Text == "トップに追加")
@@ -106,10 +106,10 @@ namespace WordCleaner
 
         #region Constructor
         /// <summary>
-        /// Each item's Text doubles as its command key in superGridControl1_ItemClick, so renaming
+        /// Each item's Text doubles as its command key in OnMenuItemClick, so renaming
         /// an item silently disables its action.
         /// </summary>
-        void gridRadialMenuEditControl_Load()
+        void AddMenuItems()
         {
             base.Symbol = "61538";
             {

@@ -218,7 +218,7 @@ namespace WordCleaner.Tests
             {
                 grid.ClearSelectedCells();
                 grid.SetSelectedRows(row, 1, true);
-                typeof(MyGridRadialMenuEditControl).GetMethod("superGridControl1_ItemClick", Any).Invoke(menu, new object[] { menu.Items[item], EventArgs.Empty });
+                typeof(MyGridRadialMenuEditControl).GetMethod("OnMenuItemClick", Any).Invoke(menu, new object[] { menu.Items[item], EventArgs.Empty });
             };
             click(0, 5);    // down
             Assert.Equal(Path.GetFileName(b), nameAt(0));
