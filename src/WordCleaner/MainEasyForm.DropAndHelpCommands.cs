@@ -281,7 +281,7 @@ namespace WordCleaner
 			// The method returns true whatever the conversion did.
 			this._settings.clipboardOperation = copyBackToClipboard;
 			ConvertFiles(true);
-			this._settings.clipboardOperation = 0;
+			this._settings.clipboardOperation = AppSettings.CopyBackMode.FileOnly;
 			return true;
 		}
 
@@ -324,7 +324,7 @@ namespace WordCleaner
 			}
 			// This output-format check applies only when no export template is set and openFilesInGrid is
 			// off.
-			if ((int)this._converters.ExportTemplate == 0)
+			if (this._converters.ExportTemplate == ExportSettings.NUMBERING)
 			{
 				if (!this.openFilesInGrid)
 				{

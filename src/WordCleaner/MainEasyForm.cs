@@ -460,7 +460,7 @@ namespace WordCleaner {
 				cbi.TextAlignment = StringAlignment.Center;
 				// This tag value must match the check in OnTemplateSelectionChanged, which skips
 				// items tagged this way.
-				cbi.Tag = "Separator";
+				cbi.Tag = SeparatorKey;
 				choiceComboBox.Items.Add(cbi);
 			}
 
@@ -512,7 +512,7 @@ namespace WordCleaner {
 				}
 
 				SuperTooltipInfo sttTemplateName = new SuperTooltipInfo(template.TempFolderPrefix, "", template.LastOutputFile, null,
-											null, (eTooltipColor)14, true, false, new System.Drawing.Size(0, 0));
+											null, eTooltipColor.Teal, true, false, new System.Drawing.Size(0, 0));
 				superTooltip.SetSuperTooltip(cbi, sttTemplateName);
 				choiceComboBox.Items.Add(cbi);
 			}
@@ -528,7 +528,7 @@ namespace WordCleaner {
 				ComboItem cbi = choiceComboBox.SelectedItem as ComboItem;
 				// A null Tag casts to null and fails the comparison. A Tag holding a non-string
 				// value throws InvalidCastException.
-				if ((string)cbi.Tag == "Separator") {
+				if ((string)cbi.Tag == SeparatorKey) {
 					// Changing SelectedIndex raises this handler again for the following item.
 					choiceComboBox.SelectedIndex = choiceComboBox.SelectedIndex + 1; // select the next item which is not a separator
 
