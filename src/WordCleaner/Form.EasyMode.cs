@@ -34,8 +34,8 @@ namespace WordCleaner
             this.progressLabel = new DevComponents.DotNetBar.LabelX();
             this.choiceComboBox = new DevComponents.DotNetBar.Controls.ComboBoxEx();
             this.gridContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.copyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.pasteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.editProfileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addProfileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.duplicateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.renameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -226,8 +226,8 @@ namespace WordCleaner
             // gridContextMenu
             // 
             this.gridContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.copyMenuItem,
-            this.pasteMenuItem,
+            this.editProfileMenuItem,
+            this.addProfileMenuItem,
             this.deleteMenuItem,
             this.duplicateMenuItem,
             this.renameMenuItem,
@@ -235,21 +235,21 @@ namespace WordCleaner
             this.gridContextMenu.Name = "contextMenuStrip1";
             this.gridContextMenu.Size = new System.Drawing.Size(109, 70);
             // 
-            // copyMenuItem
+            // editProfileMenuItem
             // 
-            this.copyMenuItem.Name = "copyMenuItem";
-            this.copyMenuItem.Size = new System.Drawing.Size(108, 22);
-            this.copyMenuItem.Text = "edit";
-            this.copyMenuItem.ToolTipText = "you can edit a selected document type cleaning profile";
-            this.copyMenuItem.Click += new System.EventHandler(this.OnEditProfileClicked);
+            this.editProfileMenuItem.Name = "editProfileMenuItem";
+            this.editProfileMenuItem.Size = new System.Drawing.Size(108, 22);
+            this.editProfileMenuItem.Text = "edit";
+            this.editProfileMenuItem.ToolTipText = "you can edit a selected document type cleaning profile";
+            this.editProfileMenuItem.Click += new System.EventHandler(this.OnEditProfileClicked);
             // 
-            // pasteMenuItem
+            // addProfileMenuItem
             // 
-            this.pasteMenuItem.Name = "pasteMenuItem";
-            this.pasteMenuItem.Size = new System.Drawing.Size(108, 22);
-            this.pasteMenuItem.Text = "add";
-            this.pasteMenuItem.ToolTipText = "you can add a totallly new document type cleaning profile";
-            this.pasteMenuItem.Click += new System.EventHandler(this.OnAddProfileClicked);
+            this.addProfileMenuItem.Name = "addProfileMenuItem";
+            this.addProfileMenuItem.Size = new System.Drawing.Size(108, 22);
+            this.addProfileMenuItem.Text = "add";
+            this.addProfileMenuItem.ToolTipText = "you can add a totallly new document type cleaning profile";
+            this.addProfileMenuItem.Click += new System.EventHandler(this.OnAddProfileClicked);
             // 
             // deleteMenuItem
             // 

@@ -99,8 +99,8 @@ namespace WordCleaner {
 		private LabelX progressLabel;
 		private ProgressBarX progressBar;
 		private ContextMenuStrip gridContextMenu;
-		private ToolStripMenuItem copyMenuItem;
-		private ToolStripMenuItem pasteMenuItem;
+		private ToolStripMenuItem editProfileMenuItem;
+		private ToolStripMenuItem addProfileMenuItem;
 		private ToolStripMenuItem deleteMenuItem;
 		private ToolStripMenuItem duplicateMenuItem;
 		private ToolStripMenuItem renameMenuItem;

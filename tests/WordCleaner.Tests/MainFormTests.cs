@@ -185,11 +185,11 @@ namespace WordCleaner.Tests
             MainEasyForm form = NewForm();
             OutputFolder folder = (OutputFolder)Field(form, "baseFolder");
             string name = "maintest" + Guid.NewGuid().ToString("N");
-            Answering(name, () => Click(form, "pasteMenuItem"));
+            Answering(name, () => Click(form, "addProfileMenuItem"));
             Assert.True(File.Exists(folder.BuildFilePath(name)));
             // The chooser's file pattern is hidden, so the list stays empty: select the file as the list would.
             typeof(MainEasyForm).GetField("OutputPath", Any).SetValue(form, folder.BuildFilePath(name));
-            Click(form, "copyMenuItem");
+            Click(form, "editProfileMenuItem");
             TemplateManagement editor = (TemplateManagement)Field(form, "templateManager");
             Assert.True(editor.Visible);
             editor.Dispose();
