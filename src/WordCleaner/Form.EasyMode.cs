@@ -70,7 +70,7 @@ namespace WordCleaner
             this.nameColumn = new DevComponents.DotNetBar.SuperGrid.GridColumn();
             this.pathColumn = new DevComponents.DotNetBar.SuperGrid.GridColumn();
             this.statusColumn = new DevComponents.DotNetBar.SuperGrid.GridColumn();
-            this.dateColumn = new DevComponents.DotNetBar.SuperGrid.GridColumn();
+            this.menuColumn = new DevComponents.DotNetBar.SuperGrid.GridColumn();
             this.statusBar = new DevComponents.DotNetBar.Metro.MetroStatusBar();
             this.statusLabel = new DevComponents.DotNetBar.LabelItem();
             this.toolsButton = new DevComponents.DotNetBar.ButtonItem();
@@ -653,7 +653,7 @@ namespace WordCleaner
             this.FileGrid.PrimaryGrid.Columns.Add(this.nameColumn);
             this.FileGrid.PrimaryGrid.Columns.Add(this.pathColumn);
             this.FileGrid.PrimaryGrid.Columns.Add(this.statusColumn);
-            this.FileGrid.PrimaryGrid.Columns.Add(this.dateColumn);
+            this.FileGrid.PrimaryGrid.Columns.Add(this.menuColumn);
             this.FileGrid.PrimaryGrid.DefaultVisualStyles.CellStyles.Selected.Background = new DevComponents.DotNetBar.SuperGrid.Style.Background(System.Drawing.SystemColors.ActiveCaption, System.Drawing.SystemColors.ActiveCaption);
             this.FileGrid.PrimaryGrid.DefaultVisualStyles.GridPanelStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
             this.FileGrid.PrimaryGrid.GridLines = DevComponents.DotNetBar.SuperGrid.GridLines.None;
@@ -702,11 +702,11 @@ namespace WordCleaner
             this.statusColumn.Name = "imageColumn";
             this.statusColumn.Width = 105;
             // 
-            // dateColumn
+            // menuColumn
             // 
-            this.dateColumn.EditorType = typeof(DevComponents.DotNetBar.SuperGrid.GridRadialMenuEditControl);
-            this.dateColumn.Name = "buttonsColumn";
-            this.dateColumn.Width = 87;
+            this.menuColumn.EditorType = typeof(DevComponents.DotNetBar.SuperGrid.GridRadialMenuEditControl);
+            this.menuColumn.Name = "buttonsColumn";
+            this.menuColumn.Width = 87;
             // 
             // statusBar
             // 

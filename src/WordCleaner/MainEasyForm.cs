@@ -75,7 +75,7 @@ namespace WordCleaner {
 		private DevComponents.DotNetBar.SuperGrid.SuperGridControl FileGrid;
 		private DevComponents.DotNetBar.SuperGrid.GridColumn nameColumn;
 		private DevComponents.DotNetBar.SuperGrid.GridColumn pathColumn;
-		private DevComponents.DotNetBar.SuperGrid.GridColumn dateColumn;
+		private DevComponents.DotNetBar.SuperGrid.GridColumn menuColumn;
 		private DevComponents.DotNetBar.SuperGrid.GridColumn statusColumn;
 		private DevComponents.DotNetBar.Metro.MetroShell metroShell;
 		private DevComponents.DotNetBar.StyleManager styleManager;
