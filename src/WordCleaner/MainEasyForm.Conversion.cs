@@ -191,8 +191,7 @@ namespace WordCleaner {
                             // The position passed here is one-based. The first queued file gets 1.
                             obj.Conversion = new ThreadedConversion(obj.FileName, workerOutput, job.FileIndex + 1, OutputPath, IncludeSubfolders, UseSourceFolder, _converters, _settings, dcp);
 
-                            WaitCallback workItemCallbackActionWithDependencies = new WaitCallback(obj.Execute);
-                            ThreadPool.QueueUserWorkItem(workItemCallbackActionWithDependencies, job.FileIndex);
+                            ThreadPool.QueueUserWorkItem(new WaitCallback(obj.Execute), job.FileIndex);
                         }
                         // This blocks the UI thread with no timeout. It returns only once
                         // CompletionEvent is set.

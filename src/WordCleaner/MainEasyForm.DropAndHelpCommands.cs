@@ -110,7 +110,7 @@ namespace WordCleaner
 		{
 			if (e.GridCell.GridColumn.Name == "typeColumn")
 			{
-				int index = ((GridContainer)e.GridCell.GridRow).Index;
+				int index = e.GridCell.GridRow.Index;
 				string text = null;
 				if (e.GridCell.Value != null)
 				{
@@ -173,7 +173,7 @@ namespace WordCleaner
 					else
 					{
 						ErrorNotifier.Show("Invalid file output name", MessageCaptions.PrimaryValue);
-						((CancelEventArgs)e).Cancel = true;
+						e.Cancel = true;
 					}
 				}
 			}
@@ -183,7 +183,7 @@ namespace WordCleaner
 		private void OnUpgradeClicked(object sender, EventArgs e)
 		{
 			ContactSupportForm contactSupportForm = new ContactSupportForm();
-			((Form)contactSupportForm).ShowDialog();
+			contactSupportForm.ShowDialog();
 			// Registration info is refreshed only when the dialog reports an upgrade.
 			if (contactSupportForm.IsUpgraded)
 			{
@@ -201,10 +201,10 @@ namespace WordCleaner
 		
 		private void OnClipboardConvertClick(object sender, EventArgs e)
 		{
-			((BaseItem)this.statusLabel).Text = "";
+			this.statusLabel.Text = "";
 			if (ConvertClipboard((AppSettings.CopyBackMode)ConstantTables.GetInt(2)))
 			{
-				((BaseItem)this.statusLabel).Text = ResourceLookup.GetResourceString(1532);
+				this.statusLabel.Text = ResourceLookup.GetResourceString(1532);
 			}
 		}
 
@@ -289,7 +289,7 @@ namespace WordCleaner
 		private void ShowContactSupport(object sender, EventArgs e)
 		{
 			ContactSupportForm contactSupportForm = new ContactSupportForm();
-			((Form)contactSupportForm).ShowDialog();
+			contactSupportForm.ShowDialog();
 		}
 
 		

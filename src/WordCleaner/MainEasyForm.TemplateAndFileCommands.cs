@@ -315,8 +315,7 @@ namespace WordCleaner
             TextCleaner userSettingsGetter = new TextCleaner(ref _settings);
             userSettingsGetter.TryLoadSource(fileName);
 
-            DocumentConverter3 getterConvertors = userSettingsGetter.Options;
-            return getterConvertors;
+            return userSettingsGetter.Options;
         }
 
 

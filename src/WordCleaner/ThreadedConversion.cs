@@ -138,8 +138,7 @@ namespace WordCleaner {
                         }
                     }
                     // The document library reads these files as they are, so no local copy is made.
-                    string convertedFileName = fileName;
-                    ConvertByFormat(convertedFileName, outFileName, templateName, templateProcessor);
+                    ConvertByFormat(fileName, outFileName, templateName, templateProcessor);
                     return;
                 }
             }
