@@ -31,7 +31,7 @@ namespace WordCleaner
             this.progressBar = new DevComponents.DotNetBar.Controls.ProgressBarX();
             this.contentSplitter = new System.Windows.Forms.SplitContainer();
             this.bottomSplitter = new System.Windows.Forms.SplitContainer();
-            this.progressLabel = new DevComponents.DotNetBar.LabelX();
+            this.profileLabel = new DevComponents.DotNetBar.LabelX();
             this.choiceComboBox = new DevComponents.DotNetBar.Controls.ComboBoxEx();
             this.gridContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.editProfileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -182,7 +182,7 @@ namespace WordCleaner
             // 
             // bottomSplitter.Panel1
             // 
-            this.bottomSplitter.Panel1.Controls.Add(this.progressLabel);
+            this.bottomSplitter.Panel1.Controls.Add(this.profileLabel);
             this.bottomSplitter.Panel1.ForeColor = System.Drawing.Color.Black;
             // 
             // bottomSplitter.Panel2
@@ -194,16 +194,16 @@ namespace WordCleaner
             this.bottomSplitter.SplitterDistance = 107;
             this.bottomSplitter.TabIndex = 1;
             // 
-            // progressLabel
+            // profileLabel
             // 
-            this.progressLabel.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.progressLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
-            this.progressLabel.ForeColor = System.Drawing.Color.Black;
-            this.progressLabel.Location = new System.Drawing.Point(17, 89);
-            this.progressLabel.Name = "progressLabel";
-            this.progressLabel.Size = new System.Drawing.Size(54, 13);
-            this.progressLabel.TabIndex = 0;
-            this.progressLabel.Text = "choose profile:";
+            this.profileLabel.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.profileLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
+            this.profileLabel.ForeColor = System.Drawing.Color.Black;
+            this.profileLabel.Location = new System.Drawing.Point(17, 89);
+            this.profileLabel.Name = "profileLabel";
+            this.profileLabel.Size = new System.Drawing.Size(54, 13);
+            this.profileLabel.TabIndex = 0;
+            this.profileLabel.Text = "choose profile:";
             // 
             // choiceComboBox
             // 

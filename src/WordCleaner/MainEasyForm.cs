@@ -96,7 +96,7 @@ namespace WordCleaner {
 		private ButtonItem removeButton;
 		private LabelItem countLabel;
 		private SplitContainer bottomSplitter;
-		private LabelX progressLabel;
+		private LabelX profileLabel;
 		private ProgressBarX progressBar;
 		private ContextMenuStrip gridContextMenu;
 		private ToolStripMenuItem editProfileMenuItem;
