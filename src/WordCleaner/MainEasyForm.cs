@@ -363,7 +363,7 @@ namespace WordCleaner {
 
 			OutputPath = baseFolder.BuildFilePath(Path.GetFileNameWithoutExtension(templateName));
 
-			TextCleaner oldTemplateManagementdescription = new TextCleaner(ref _settings);
+			TextCleaner templateWriter = new TextCleaner(ref _settings);
 
 			if (!File.Exists(OutputPath)) {
 				ErrorNotifier.Show("Current template path does not exist: " + OutputPath, MessageCaptions.TertiaryValue);
@@ -374,7 +374,7 @@ namespace WordCleaner {
 				// If the fallback template is also missing, the settings description is written to
 				// that path and the form is refreshed.
 				if (!File.Exists(OutputPath)) {
-					oldTemplateManagementdescription.WriteBlankFile(OutputPath);
+					templateWriter.WriteBlankFile(OutputPath);
 					FillTemplates();
 				}
 			}
