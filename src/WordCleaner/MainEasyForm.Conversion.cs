@@ -176,11 +176,11 @@ namespace WordCleaner {
                         for (job.FileIndex = 0; job.FileIndex < TotalConversionCount; job.FileIndex++)
                         {
                             // Queue the work item.
-                            ConversionWorker obj = new ConversionWorker();
-                            obj.State = job;
-                            obj.Row = (int)fileNums[obj.State.FileIndex];
-                            obj.FileName = _settings.InputFilesPath[obj.Row].ToString();
-                            string workerOutput = _settings.OutputFilesPath[obj.Row].ToString();
+                            ConversionWorker worker = new ConversionWorker();
+                            worker.State = job;
+                            worker.Row = (int)fileNums[worker.State.FileIndex];
+                            worker.FileName = _settings.InputFilesPath[worker.Row].ToString();
+                            string workerOutput = _settings.OutputFilesPath[worker.Row].ToString();
                             // The log header is written once per run, using the first file's
                             // output path.
                             if (printHdr)
@@ -189,9 +189,9 @@ namespace WordCleaner {
                                 printHdr = false;
                             }
                             // The position passed here is one-based. The first queued file gets 1.
-                            obj.Conversion = new ThreadedConversion(obj.FileName, workerOutput, job.FileIndex + 1, OutputPath, IncludeSubfolders, UseSourceFolder, _converters, _settings, dcp);
+                            worker.Conversion = new ThreadedConversion(worker.FileName, workerOutput, job.FileIndex + 1, OutputPath, IncludeSubfolders, UseSourceFolder, _converters, _settings, dcp);
 
-                            ThreadPool.QueueUserWorkItem(new WaitCallback(obj.Execute), job.FileIndex);
+                            ThreadPool.QueueUserWorkItem(new WaitCallback(worker.Execute), job.FileIndex);
                         }
                         // This blocks the UI thread with no timeout. It returns only once
                         // CompletionEvent is set.
