@@ -458,14 +458,14 @@ namespace WordCleaner {
                     if (IncludeSubfolders && UseSourceFolder)
                         outputDir = CustomFolder;
 
-                    string excludeDocOutput = _converters.ComputeOutputPath(_settings.InputFilesPath[loopNum].ToString(), _settings, outputDir);
+                    string outputFile = _converters.ComputeOutputPath(_settings.InputFilesPath[loopNum].ToString(), _settings, outputDir);
                     if (_settings.mapTempFilePathToSourceFilePath.ContainsKey(_settings.InputFilesPath[loopNum].ToString()))
-                        excludeDocOutput = _settings.mapTempFilePathToSourceFilePath[_settings.InputFilesPath[loopNum].ToString()] as string;
+                        outputFile = _settings.mapTempFilePathToSourceFilePath[_settings.InputFilesPath[loopNum].ToString()] as string;
 
                     // The output is added to OutputFilesPath before Bools, so OutputFilesPath
                     // already has the entry if Bools.Add fails.
-                    _settings.OutputFilesPath.Add(excludeDocOutput);
-                    _settings.Bools.Add(excludeDocOutput, 1);
+                    _settings.OutputFilesPath.Add(outputFile);
+                    _settings.Bools.Add(outputFile, 1);
                 }
                 catch
                 {
