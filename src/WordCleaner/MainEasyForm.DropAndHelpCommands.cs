@@ -324,7 +324,7 @@ namespace WordCleaner
 			}
 			// This output-format check applies only when no export template is set and openFilesInGrid is
 			// off.
-			if (this._converters.ExportTemplate == ExportSettings.NUMBERING)
+			if ((int)this._converters.ExportTemplate == 0)
 			{
 				if (!this.openFilesInGrid)
 				{

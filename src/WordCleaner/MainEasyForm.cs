@@ -512,7 +512,7 @@ namespace WordCleaner {
 				}
 
 				SuperTooltipInfo sttTemplateName = new SuperTooltipInfo(template.TempFolderPrefix, "", template.LastOutputFile, null,
-											null, eTooltipColor.Teal, true, false, new System.Drawing.Size(0, 0));
+											null, (eTooltipColor)14, true, false, new System.Drawing.Size(0, 0));
 				superTooltip.SetSuperTooltip(cbi, sttTemplateName);
 				choiceComboBox.Items.Add(cbi);
 			}
