@@ -376,7 +376,7 @@ namespace WordCleaner
 
                     var result = File.ReadAllText(CurrentOutputPath, Settings.InputEncoding);
 
-                    FooterEditorScintilla.Text = result;
+                    PreviewOutputEditor.Text = result;
                     PreviewBrowser.Navigate(CurrentOutputPath);
                     FooterEditorInfoButtonFive.Enabled = true;
                 }

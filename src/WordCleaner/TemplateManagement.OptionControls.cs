@@ -176,7 +176,7 @@ namespace WordCleaner
                 else
                     ShowLineNumbersCheckBox.Checked = true;
 
-                PreviewEditorTwo.Text = HttpUtility.UrlDecode(options.ImageUrlPrefix);
+                ImageUrlPrefixEditor.Text = HttpUtility.UrlDecode(options.ImageUrlPrefix);
                 PreviewTextBoxSeven.Text = options.FooterText;
                 PreviewTextBoxSix.Text = options.HeaderText;
                 FooterEditorInfoCheckBox.Checked = options.ShowWatermark;
@@ -369,7 +369,7 @@ namespace WordCleaner
                 }
 
                 ShowPreviewCheckBox.Checked = options.ShowProgress;
-                FooterEditor.Text = options.SourceRoot;
+                CodeEditor.Text = options.SourceRoot;
                 FooterEditorPlainCheckBox.Checked = options.DisableCache;
                 FooterEditorOptionOne.Checked = options.UseSubfolders;
                 PreviewCheckBoxFortyEight.Checked = options.IncludeHiddenText;

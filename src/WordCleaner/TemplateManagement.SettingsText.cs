@@ -251,8 +251,8 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
       result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(19), ResourceLookup.GetResourceString(46159));
      else
       result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(19), ResourceLookup.GetResourceString(46154));
-     if (this.PreviewEditorTwo.Text.Trim().Length > ConstantTables.GetInt(0))
-      result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(18), HttpUtility.UrlEncode(this.PreviewEditorTwo.Text));
+     if (this.ImageUrlPrefixEditor.Text.Trim().Length > ConstantTables.GetInt(0))
+      result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(18), HttpUtility.UrlEncode(this.ImageUrlPrefixEditor.Text));
      // Footer (key 312) and header (key 248) are each written when they hold text.
      if (this.PreviewTextBoxSeven.Text.Trim().Length > ConstantTables.GetInt(0))
       result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(312), HttpUtility.UrlEncode(this.PreviewTextBoxSeven.Text));
@@ -397,9 +397,9 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
     result += BuildSnippetText();
    if (this.CompressBackupCheckBox.Checked)
     result += FindLookupItem((TemplateKind)ConstantTables.GetInt(1));
-   if (this.FooterEditorScintillaTwo.Text.Length > ConstantTables.GetInt(0))
+   if (this.HeaderEditor.Text.Length > ConstantTables.GetInt(0))
     result += BuildHeaderSection();
-   if (this.footerEditor.Text.Length > ConstantTables.GetInt(0))
+   if (this.FooterEditor.Text.Length > ConstantTables.GetInt(0))
     result += BuildFooterSection();
    if (this.resultItems.Count > ConstantTables.GetInt(0))
     result += BuildTokenText();
@@ -410,7 +410,7 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
   {
    if (this.pendingOptions.Count > ConstantTables.GetInt(0))
     result += BuildEntryText();
-   result += templateRepository.GetValue( (TemplateKind)ConstantTables.GetInt(89), this.FooterEditor.Text);
+   result += templateRepository.GetValue( (TemplateKind)ConstantTables.GetInt(89), this.CodeEditor.Text);
   }
   // The bookmark block depends only on its own pattern field, not on the format checkboxes.
   if (this.ExcludePatternTextBox.Text.Trim().Length > ConstantTables.GetInt(0))

@@ -44,15 +44,15 @@ namespace WordCleaner
 
         private string BuildHeaderSection()
         {
-            // The header body is read from FooterEditorScintillaTwo. Its text is URL-encoded
+            // The header body is read from HeaderEditor. Its text is URL-encoded
             // before the surrounding markers are added.
-            var text = ResourceLookup.GetResourceString(46369) + HttpUtility.UrlEncode(FooterEditorScintillaTwo.Text) + ResourceLookup.GetResourceString(46397);
+            var text = ResourceLookup.GetResourceString(46369) + HttpUtility.UrlEncode(HeaderEditor.Text) + ResourceLookup.GetResourceString(46397);
             return templateRepository.GetValue(TemplateKind.Header, text);
         }
 
         private string BuildFooterSection()
         {
-            var text = ResourceLookup.GetResourceString(46535) + HttpUtility.UrlEncode(footerEditor.Text) + ResourceLookup.GetResourceString(46547);
+            var text = ResourceLookup.GetResourceString(46535) + HttpUtility.UrlEncode(FooterEditor.Text) + ResourceLookup.GetResourceString(46547);
             return templateRepository.GetValue(TemplateKind.Footer, text);
         }
 
@@ -268,10 +268,10 @@ namespace WordCleaner
                 }
             }
 
-            FooterEditorScintilla.Margins[0].Width = ConstantTables.GetInt(41);
-            FooterEditorScintilla.ConfigurationManager.Language = ResourceLookup.GetResourceString(46945);
-            FooterEditorScintilla.LineWrapping.Mode = LineWrappingMode.Char;
-            FooterEditorScintilla.LineWrapping.VisualFlags = LineWrappingVisualFlags.End | LineWrappingVisualFlags.Start;
+            PreviewOutputEditor.Margins[0].Width = ConstantTables.GetInt(41);
+            PreviewOutputEditor.ConfigurationManager.Language = ResourceLookup.GetResourceString(46945);
+            PreviewOutputEditor.LineWrapping.Mode = LineWrappingMode.Char;
+            PreviewOutputEditor.LineWrapping.VisualFlags = LineWrappingVisualFlags.End | LineWrappingVisualFlags.Start;
             FooterEditorComboBox.Items.Clear();
             foreach (LanguageItem language in activeProfile.Languages)
             {

@@ -62,13 +62,13 @@ namespace WordCleaner
             PageEditor.LineWrapping.Mode = (LineWrappingMode)ConstantTables.GetInt(2);
             PageEditor.LineWrapping.VisualFlags = (LineWrappingVisualFlags)ConstantTables.GetInt(3);
 
-            FooterEditor.Margins[0].Width = ConstantTables.GetInt(73);
-            FooterEditor.LineWrapping.Mode = (LineWrappingMode)ConstantTables.GetInt(2);
-            FooterEditor.LineWrapping.VisualFlags = (LineWrappingVisualFlags)ConstantTables.GetInt(3);
+            CodeEditor.Margins[0].Width = ConstantTables.GetInt(73);
+            CodeEditor.LineWrapping.Mode = (LineWrappingMode)ConstantTables.GetInt(2);
+            CodeEditor.LineWrapping.VisualFlags = (LineWrappingVisualFlags)ConstantTables.GetInt(3);
 
-            PreviewEditorTwo.Margins[0].Width = ConstantTables.GetInt(73);
-            PreviewEditorTwo.LineWrapping.Mode = (LineWrappingMode)ConstantTables.GetInt(2);
-            PreviewEditorTwo.LineWrapping.VisualFlags = (LineWrappingVisualFlags)ConstantTables.GetInt(3);
+            ImageUrlPrefixEditor.Margins[0].Width = ConstantTables.GetInt(73);
+            ImageUrlPrefixEditor.LineWrapping.Mode = (LineWrappingMode)ConstantTables.GetInt(2);
+            ImageUrlPrefixEditor.LineWrapping.VisualFlags = (LineWrappingVisualFlags)ConstantTables.GetInt(3);
 
             PreviewComboBoxThree.Items.Clear();
             foreach (object crrLocale in WCWebService.DCPWebServiceWrapper.Library.getSupportedLocales())
@@ -82,11 +82,11 @@ namespace WordCleaner
             if (PageEditor != null)
                 PageEditor.Dispose();
 
-            if (FooterEditorScintilla != null)
-                FooterEditorScintilla.Dispose();
+            if (PreviewOutputEditor != null)
+                PreviewOutputEditor.Dispose();
 
-            if (PreviewEditorTwo != null)
-                PreviewEditorTwo.Dispose();
+            if (ImageUrlPrefixEditor != null)
+                ImageUrlPrefixEditor.Dispose();
 
         }
 
@@ -169,10 +169,10 @@ namespace WordCleaner
         private void ClearModifiedFlags()
         {
             PageEditor.Modified = false;
-            FooterEditorScintillaTwo.Modified = false;
-            footerEditor.Modified = false;
+            HeaderEditor.Modified = false;
             FooterEditor.Modified = false;
-            PreviewEditorTwo.Modified = false;
+            CodeEditor.Modified = false;
+            ImageUrlPrefixEditor.Modified = false;
         }
 
         /// <summary>
@@ -198,10 +198,10 @@ namespace WordCleaner
             ShowTemplateDetails(content);
             ExcludePatternTextBox.Text = ReadExcludePattern(content);
             LoadSettingsControls(content);
-            FooterEditor.Text = templateRepository.FindEntry(content, (TemplateKind)ConstantTables.GetInt(89))?.Content ?? FooterEditor.Text;
+            CodeEditor.Text = templateRepository.FindEntry(content, (TemplateKind)ConstantTables.GetInt(89))?.Content ?? CodeEditor.Text;
             ParseTemplateLines(content);
-            InsertTemplateText(content, (TemplateKind)ConstantTables.GetInt(19), ref FooterEditorScintillaTwo);
-            InsertTemplateText(content, (TemplateKind)ConstantTables.GetInt(88), ref footerEditor);
+            InsertTemplateText(content, (TemplateKind)ConstantTables.GetInt(19), ref HeaderEditor);
+            InsertTemplateText(content, (TemplateKind)ConstantTables.GetInt(88), ref FooterEditor);
             PopulateLinkList(content);
         }
 

@@ -71,7 +71,7 @@ namespace WordCleaner.Tests
             Assert.True(Field<CheckBoxX>(editor, "ShowStatusBarCheckBox").Checked);
             Assert.False(Field<CheckBoxX>(editor, "CompressBackupCheckBox").Checked);
             Assert.Equal("alpha", Field<TextBoxX>(editor, "ExcludePatternTextBox").Text);
-            Assert.Equal("<p class=\"x\">", Field<ScintillaNET.Scintilla>(editor, "FooterEditorScintillaTwo").Text);
+            Assert.Equal("<p class=\"x\">", Field<ScintillaNET.Scintilla>(editor, "HeaderEditor").Text);
             editor.Dispose();
         }
 
@@ -85,14 +85,14 @@ namespace WordCleaner.Tests
             Field<CheckBoxX>(editor, "AutoSaveCheckBox").Checked = true;
             Field<CheckBoxX>(editor, "ShowStatusBarCheckBox").Checked = true;
             Field<TextBoxX>(editor, "ExcludePatternTextBox").Text = "beta";
-            Field<ScintillaNET.Scintilla>(editor, "FooterEditor").Text = "var x = 1;";
+            Field<ScintillaNET.Scintilla>(editor, "CodeEditor").Text = "var x = 1;";
             typeof(TemplateManagement).GetMethod("ValidateAndClose", Any).Invoke(editor, null);
             editor.Dispose();
 
             TemplateManagement reopened = Open(file, false);
             Assert.True(Field<CheckBoxX>(reopened, "ShowStatusBarCheckBox").Checked);
             Assert.Equal("beta", Field<TextBoxX>(reopened, "ExcludePatternTextBox").Text);
-            Assert.Equal("var x = 1;", Field<ScintillaNET.Scintilla>(reopened, "FooterEditor").Text.Trim());
+            Assert.Equal("var x = 1;", Field<ScintillaNET.Scintilla>(reopened, "CodeEditor").Text.Trim());
             reopened.Dispose();
         }
 
@@ -107,7 +107,7 @@ namespace WordCleaner.Tests
             Field<CheckBoxX>(editor, "ConfirmDeleteCheckBox").Checked = true;
             Field<TextBoxX>(editor, "FilePathBox").Text = sample;
             typeof(TemplateManagement).GetMethod("OpenAndPreviewFile", Any).Invoke(editor, new object[] { null, EventArgs.Empty });
-            string shown = Field<ScintillaNET.Scintilla>(editor, "FooterEditorScintilla").Text;
+            string shown = Field<ScintillaNET.Scintilla>(editor, "PreviewOutputEditor").Text;
             editor.Dispose();
 
             Assert.Contains("Goodbye preview", shown);
