@@ -462,13 +462,13 @@ namespace WordCleaner
 
             var name = Path.GetFileNameWithoutExtension(fileName);
             // The output name depends only on the input file name, so previews of the same name
-            // overwrite each other. Example: "report.docx" with ConfirmDeleteCheckBox checked
+            // overwrite each other. Example: "report.docx" with TxtOutputCheckBox checked
             // becomes "<temp>\report.html". The .html extension takes precedence over .tex, and
             // .tex over .rtf.
             outPath = Path.GetTempPath() + name;
 
             // preview html
-            if (ConfirmDeleteCheckBox.Checked)
+            if (TxtOutputCheckBox.Checked)
                 outPath += ".html";
             else
             {

@@ -114,7 +114,7 @@ namespace WordCleaner
 			{
 				MessageBoxEx.Show(ResourceLookup.GetResourceString(43600), MessageCaptions.SecondaryValue);
 			}
-			else if (AutoSaveCheckBox.Checked && !ShowStatusBarCheckBox.Checked && (PeriodSpacingCheckBox.Checked || FooterEditorInfoCheckBoxFive.Checked || BackupCheckBox.Checked))
+			else if (AutoSaveCheckBox.Checked && !ShowStatusBarCheckBox.Checked && (Html5OutputCheckBox.Checked || HtmlOutputCheckBox.Checked || XhtmlOutputCheckBox.Checked))
 			{
 				MessageBoxEx.Show(ResourceLookup.GetResourceString(43657), MessageCaptions.SecondaryValue);
 				OptionTabs.SelectedTab = ShortcutsHelpTab;
@@ -123,11 +123,11 @@ namespace WordCleaner
 			ShowStatusBarCheckBox.Enabled = AutoSaveCheckBox.Checked;
 			PreviewCheckBoxFortyEight.Enabled = !AutoSaveCheckBox.Checked;
 			PreviewTextBoxNine.Visible = !AutoSaveCheckBox.Checked;
-			if (!PreviewCheckBoxThirtyEight.Checked)
+			if (!FixedHtmlOutputCheckBox.Checked)
 			{
 				FooterTabGroupThree.Enabled = !AutoSaveCheckBox.Checked;
 			}
-			if (PreviewCheckBoxNineteen.Checked)
+			if (PdfOutputCheckBox.Checked)
 			{
 				PreviewTabFour.Visible = !AutoSaveCheckBox.Checked;
 			}

@@ -102,31 +102,31 @@ namespace WordCleaner
 
                 // The first match wins, so if a table value equals an earlier literal, the earlier
                 // box is chosen. Any unmatched value, including a negative one, falls back to
-                // BackupCheckBox.
+                // XhtmlOutputCheckBox.
                 if ((int)options.OutputFormat == 1)
-                    FooterEditorInfoCheckBoxFive.Checked = true;
+                    HtmlOutputCheckBox.Checked = true;
                 else if ((int)options.OutputFormat == 0)
-                    PeriodSpacingCheckBox.Checked = true;
+                    Html5OutputCheckBox.Checked = true;
                 else if ((int)options.OutputFormat == ConstantTables.GetInt(88))
-                    PreviewCheckBoxThirtyEight.Checked = true;
+                    FixedHtmlOutputCheckBox.Checked = true;
                 else if ((int)options.OutputFormat == 3)
-                    ConfirmDeleteCheckBox.Checked = true;
+                    TxtOutputCheckBox.Checked = true;
                 else if ((int)options.OutputFormat == 4)
                     FooterEditorCheckSix.Checked = true;
                 else if ((int)options.OutputFormat == 5)
-                    PreviewCheckBoxNineteen.Checked = true;
+                    PdfOutputCheckBox.Checked = true;
                 else if ((int)options.OutputFormat == 6)
-                    PreviewCheckBoxThirtyOne.Checked = true;
+                    DocxOutputCheckBox.Checked = true;
                 else if ((int)options.OutputFormat == 7)
-                    PreviewCheckBoxFiftySix.Checked = true;
+                    DotxOutputCheckBox.Checked = true;
                 else if ((int)options.OutputFormat == ConstantTables.GetInt(89))
-                    PreviewCheckBoxThirtyFour.Checked = true;
+                    DocOutputCheckBox.Checked = true;
                 else if ((int)options.OutputFormat == ConstantTables.GetInt(6))
-                    PreviewCheckBoxThirtyThree.Checked = true;
+                    OdtOutputCheckBox.Checked = true;
                 else if ((int)options.OutputFormat == ConstantTables.GetInt(19))
-                    PreviewCheckBoxThirtyTwo.Checked = true;
+                    RtfOutputCheckBox.Checked = true;
                 else
-                    BackupCheckBox.Checked = true;
+                    XhtmlOutputCheckBox.Checked = true;
 
                 // PrettyPrintOutput takes precedence when MinifyHtml is also set.
                 if (options.PrettyPrintOutput)

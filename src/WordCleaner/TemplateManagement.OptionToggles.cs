@@ -348,7 +348,7 @@ namespace WordCleaner
                 this.IncludePatternTextBox.Text = ResourceLookup.GetResourceString(44882);
             }
 
-            bool visible = !this.ConfirmDeleteCheckBox.Checked;
+            bool visible = !this.TxtOutputCheckBox.Checked;
             this.ShortcutsHelpTab.Visible = visible;
             this.ThemeTab.Visible = visible;
             this.AdvancedTab.Visible = visible;
@@ -363,7 +363,7 @@ namespace WordCleaner
             this.PreviewTabFour.Visible = visible;
             this.PreviewTabFive.Visible = visible;
             // PreviewTabSix stays hidden and FooterEditorInfoTab stays shown whatever
-            // ConfirmDeleteCheckBox says.
+            // TxtOutputCheckBox says.
             this.PreviewTabSix.Visible = false;
 
             // These values are forced every time the handler runs, not just when the tabs become
@@ -386,7 +386,7 @@ namespace WordCleaner
             this.FooterTabGroupFour.Enabled = visible;
 
             this.ExportOverwriteCheckBox.Checked = true;
-            this.ExportOverwriteCheckBox.Enabled = !this.PreviewCheckBoxNineteen.Checked;
+            this.ExportOverwriteCheckBox.Enabled = !this.PdfOutputCheckBox.Checked;
             this.FooterEditorInfoTab.Visible = true;
         }
 

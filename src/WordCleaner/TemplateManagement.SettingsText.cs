@@ -37,27 +37,27 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(3), TextCleaner.SwitchStateToText((ExportSettings)ConstantTables.GetInt(0)));
   // The first checked box decides the output type, so earlier boxes win when several are checked.
   // If none is checked, OutputType from GetInt(2) is written.
-  if (this.ConfirmDeleteCheckBox.Checked)
+  if (this.TxtOutputCheckBox.Checked)
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(3)).ToString());
-  else if (this.FooterEditorInfoCheckBoxFive.Checked)
+  else if (this.HtmlOutputCheckBox.Checked)
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(1)).ToString());
-  else if (this.PeriodSpacingCheckBox.Checked)
+  else if (this.Html5OutputCheckBox.Checked)
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(0)).ToString());
-  else if (this.PreviewCheckBoxThirtyEight.Checked)
+  else if (this.FixedHtmlOutputCheckBox.Checked)
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(88)).ToString());
   else if (this.FooterEditorCheckSix.Checked)
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(39)).ToString());
-  else if (this.PreviewCheckBoxNineteen.Checked)
+  else if (this.PdfOutputCheckBox.Checked)
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(5)).ToString());
-  else if (this.PreviewCheckBoxThirtyOne.Checked)
+  else if (this.DocxOutputCheckBox.Checked)
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(4)).ToString());
-  else if (this.PreviewCheckBoxFiftySix.Checked)
+  else if (this.DotxOutputCheckBox.Checked)
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(7)).ToString());
-  else if (this.PreviewCheckBoxThirtyFour.Checked)
+  else if (this.DocOutputCheckBox.Checked)
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(89)).ToString());
-  else if (this.PreviewCheckBoxThirtyThree.Checked)
+  else if (this.OdtOutputCheckBox.Checked)
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(6)).ToString());
-  else if (this.PreviewCheckBoxThirtyTwo.Checked)
+  else if (this.RtfOutputCheckBox.Checked)
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(19)).ToString());
   else
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(0), ((OutputType)ConstantTables.GetInt(2)).ToString());
@@ -134,10 +134,10 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(79), ((PropertyState)ConstantTables.GetInt(1)).ToString());
   else
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(79), ((PropertyState)ConstantTables.GetInt(2)).ToString());
-  // PreviewCheckBoxNineteen is also one branch of the output type chain above. This block is
+  // PdfOutputCheckBox is also one branch of the output type chain above. This block is
   // written whenever it is checked, even if an earlier box in that chain set a different output
   // type.
-  if (this.PreviewCheckBoxNineteen.Checked)
+  if (this.PdfOutputCheckBox.Checked)
   {
    if (this.PreviewCheckBoxTwentyNine.Checked)
     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(16), ((PdfCompliance)ConstantTables.GetInt(0)).ToString());
@@ -164,7 +164,7 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
    else
     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(5), ((ImageType)ConstantTables.GetInt(0)).ToString());
   }
-  if (this.PreviewCheckBoxThirtyEight.Checked)
+  if (this.FixedHtmlOutputCheckBox.Checked)
   {
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(113), OutputFolder.BooleanToText(this.PreviewCheckBoxFortySeven.Checked));
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(176), OutputFolder.BooleanToText(this.PreviewCheckBoxFortySix.Checked));
@@ -185,13 +185,13 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(275), this.PreviewDoubleInputSix.Value.ToString());
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(22), OutputFolder.BooleanToText(this.PreviewCheckBoxSixtyThree.Checked));
   }
-  // Outer gate for the format-specific options. ConfirmDeleteCheckBox and
-  // PreviewCheckBoxThirtyEight pass this gate but not the one at 166, so for them the text jumps
+  // Outer gate for the format-specific options. TxtOutputCheckBox and
+  // FixedHtmlOutputCheckBox pass this gate but not the one at 166, so for them the text jumps
   // straight to the language entry. The blocks at 265, 306, 314 and 342 each test a different
   // subset of these same boxes, so adding a box to one gate does not add it to the others.
-  if (this.FooterEditorInfoCheckBoxFive.Checked || this.PeriodSpacingCheckBox.Checked || this.BackupCheckBox.Checked || this.ConfirmDeleteCheckBox.Checked || this.PreviewCheckBoxThirtyEight.Checked || this.FooterEditorCheckSix.Checked)
+  if (this.HtmlOutputCheckBox.Checked || this.Html5OutputCheckBox.Checked || this.XhtmlOutputCheckBox.Checked || this.TxtOutputCheckBox.Checked || this.FixedHtmlOutputCheckBox.Checked || this.FooterEditorCheckSix.Checked)
   {
-   if (this.FooterEditorInfoCheckBoxFive.Checked || this.PeriodSpacingCheckBox.Checked || this.BackupCheckBox.Checked || this.FooterEditorCheckSix.Checked)
+   if (this.HtmlOutputCheckBox.Checked || this.Html5OutputCheckBox.Checked || this.XhtmlOutputCheckBox.Checked || this.FooterEditorCheckSix.Checked)
    {
     // With FooterEditorCheckSix checked, the backup, shortcut and style entries are skipped, but
     // the encoding and font entries below are still written.
@@ -316,7 +316,7 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(51), @get);
    }
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(261), OutputFolder.BooleanToText(this.FooterEditorPlainCheckBox.Checked));
-   if (this.FooterEditorInfoCheckBoxFive.Checked || this.PeriodSpacingCheckBox.Checked || this.BackupCheckBox.Checked || this.ConfirmDeleteCheckBox.Checked)
+   if (this.HtmlOutputCheckBox.Checked || this.Html5OutputCheckBox.Checked || this.XhtmlOutputCheckBox.Checked || this.TxtOutputCheckBox.Checked)
    {
     // Key 313 is written only when checked. Its neighbours write both states.
     if (this.ShowPreviewCheckBox.Checked)
@@ -360,7 +360,7 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
     else
      result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(281), ((HeadersAndFootersMode)ConstantTables.GetInt(2)).ToString());
    }
-   if (this.FooterEditorInfoCheckBoxFive.Checked || this.PeriodSpacingCheckBox.Checked || this.BackupCheckBox.Checked || this.PreviewCheckBoxThirtyEight.Checked)
+   if (this.HtmlOutputCheckBox.Checked || this.Html5OutputCheckBox.Checked || this.XhtmlOutputCheckBox.Checked || this.FixedHtmlOutputCheckBox.Checked)
    {
     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(26), OutputFolder.BooleanToText(this.PreviewCheckBoxFiftyThree.Checked));
     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(91), HttpUtility.UrlEncode(this.PreviewTextBoxTen.Text));
@@ -373,7 +373,7 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
   // Section blocks are appended in this order: header kind 0, header kind 2, body, images,
   // margins, footer, table, header kind 1, links, notes, annotations. Each is added only when its
   // own condition holds.
-  if (this.FooterEditorInfoCheckBoxFive.Checked || this.PeriodSpacingCheckBox.Checked || this.BackupCheckBox.Checked || this.PreviewCheckBoxThirtyEight.Checked)
+  if (this.HtmlOutputCheckBox.Checked || this.Html5OutputCheckBox.Checked || this.XhtmlOutputCheckBox.Checked || this.FixedHtmlOutputCheckBox.Checked)
   {
    if (this.ShowStatusBarCheckBox.Checked)
     result += FindLookupItem((TemplateKind)ConstantTables.GetInt(0));
@@ -404,9 +404,9 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
    if (this.resultItems.Count > ConstantTables.GetInt(0))
     result += BuildTokenText();
   }
-  // This gate adds ConfirmDeleteCheckBox to the set used at 314. ExportWriter always runs inside
+  // This gate adds TxtOutputCheckBox to the set used at 314. ExportWriter always runs inside
   // it.
-  if (this.FooterEditorInfoCheckBoxFive.Checked || this.PeriodSpacingCheckBox.Checked || this.BackupCheckBox.Checked || this.ConfirmDeleteCheckBox.Checked || this.PreviewCheckBoxThirtyEight.Checked)
+  if (this.HtmlOutputCheckBox.Checked || this.Html5OutputCheckBox.Checked || this.XhtmlOutputCheckBox.Checked || this.TxtOutputCheckBox.Checked || this.FixedHtmlOutputCheckBox.Checked)
   {
    if (this.pendingOptions.Count > ConstantTables.GetInt(0))
     result += BuildEntryText();

@@ -81,7 +81,7 @@ namespace WordCleaner.Tests
             string file = NewTemplate("");
             TemplateManagement editor = Open(file, false);
             // An HTML type with the export switch on: the sections are written, without a warning.
-            Field<CheckBoxX>(editor, "FooterEditorInfoCheckBoxFive").Checked = true;
+            Field<CheckBoxX>(editor, "HtmlOutputCheckBox").Checked = true;
             Field<CheckBoxX>(editor, "AutoSaveCheckBox").Checked = true;
             Field<CheckBoxX>(editor, "ShowStatusBarCheckBox").Checked = true;
             Field<TextBoxX>(editor, "ExcludePatternTextBox").Text = "beta";
@@ -104,7 +104,7 @@ namespace WordCleaner.Tests
             File.WriteAllText(sample, "Hello preview");
             // 93940 is the regex-replace rule keyword of TextCleaner (a hidden string, so its id).
             TemplateManagement editor = Open(NewTemplate("93940 \"Hello\" \"Goodbye\""), true);
-            Field<CheckBoxX>(editor, "ConfirmDeleteCheckBox").Checked = true;
+            Field<CheckBoxX>(editor, "TxtOutputCheckBox").Checked = true;
             Field<TextBoxX>(editor, "FilePathBox").Text = sample;
             typeof(TemplateManagement).GetMethod("OpenAndPreviewFile", Any).Invoke(editor, new object[] { null, EventArgs.Empty });
             string shown = Field<ScintillaNET.Scintilla>(editor, "PreviewOutputEditor").Text;
