@@ -9,16 +9,16 @@ namespace WordCleaner
         public string Condition;
         public string Source;
         public string Replacement;
-        public bool Enabled;
-        public int? Width;
+        public bool IsRegex;
+        public int? Count;
 
-        public TemplateItem(string condition, string source, string replacement, bool enabled, int? width)
+        public TemplateItem(string condition, string source, string replacement, bool isRegex, int? count)
         {
             Condition = condition;
             Source = source;
             Replacement = replacement;
-            Enabled = enabled;
-            Width = width;
+            IsRegex = isRegex;
+            Count = count;
         }
     }
 }

@@ -18,8 +18,8 @@ namespace WordCleaner
         private Scintilla PageEditor, PreviewOutputEditor;
         private TextBoxX FileNameBox, DefaultFolderTextBox, IncludePatternTextBox, PreviewTextBoxNine, PreviewTextBox, CustomDictionaryTextBox;
         private TextBoxX QuoteSampleTextBox, ExtensionTextBox, MaxFileSizeTextBox, PreviewTextBoxSix, PreviewTextBoxSeven, PreviewTextBoxEight;
-        private TextBoxX PreviewTextBoxTen, IndentTextBox, ReplaceMaxTextBox, PrefixTextBox, SuffixTextBox, ReplaceWithTextBox;
-        private TextBoxX ReplaceFindTextBox, PreviewTextBoxThree, FooterEditorTextBox, FooterEditorInfoTextBox, BackupFolderTextBox, ExcludePatternTextBox;
+        private TextBoxX PreviewTextBoxTen, IndentTextBox, ReplaceMaxTextBox, PrefixTextBox, SuffixTextBox, RuleFindTextBox;
+        private TextBoxX RuleReplaceTextBox, RuleConditionTextBox, FooterEditorTextBox, FooterEditorInfoTextBox, BackupFolderTextBox, ExcludePatternTextBox;
         private TextBoxX FooterTabTextBox, FooterTabFieldOne, FooterTabFieldTwo, FooterTabFieldThree, DescriptionTextBox, PathTextBox;
         private TextBoxX NameTextBox, FourthValueBox, FilePathBox;
         private CheckBoxX Html5OutputCheckBox, HtmlOutputCheckBox, XhtmlOutputCheckBox, TxtOutputCheckBox, FooterEditorCheckSix, PdfOutputCheckBox;
@@ -35,7 +35,7 @@ namespace WordCleaner
         private CheckBoxX PreviewCheckBoxFortyTwo, PreviewCheckBoxFortyThree, PreviewCheckBoxFortyFour, PreviewCheckBoxFortyFive, PreviewCheckBoxFortySix, PreviewCheckBoxFortySeven;
         private CheckBoxX PreviewCheckBoxFortyNine, MatchCaseCheckBox, CollapseSpacesCheckBox, ReplaceMaxCheckBox, RemoveBlankLinesCheckBox, SuffixCheckBox;
         private CheckBoxX IndentCheckBox, MatchWholeWordCheckBox, TrimSpacesCheckBox, PrefixCheckBox, SnippetEnabledCheckBox, ExportIncludeHeadersCheckBox;
-        private CheckBoxX SnippetAutoCheckBox, PreviewCheckBoxTwentyNine, PreviewCheckBoxTwentyEight, PreviewCheckBoxThirty, PreviewCheckBoxTwenty, PreviewCheckBoxTwentyOne;
+        private CheckBoxX RuleRegexCheckBox, PreviewCheckBoxTwentyNine, PreviewCheckBoxTwentyEight, PreviewCheckBoxThirty, PreviewCheckBoxTwenty, PreviewCheckBoxTwentyOne;
         private CheckBoxX PreviewCheckBoxTwentyTwo, PreviewCheckBoxTwentyThree, PreviewCheckBoxTwentyFour, PreviewCheckBoxFiftyEight, PreviewCheckBoxFiftySeven, PreviewCheckBoxFiftyNine;
         private CheckBoxX PreviewCheckBoxTwentyFive, PreviewCheckBoxTwentySix, PreviewCheckBoxTwentySeven, PreviewCheckBoxFifty, PreviewCheckBoxFiftyTwo, PreviewCheckBoxFiftyOne;
         private CheckBoxX PreviewCheckBoxFourteen, PreviewCheckBoxThirteen, PreviewCheckBoxFifteen, PreviewCheckBoxThirtySeven, PreviewCheckBoxThirtyFive, PreviewCheckBoxThirtySix;
@@ -45,7 +45,7 @@ namespace WordCleaner
         private CheckBoxX PreviewCheckBoxSixteen, PreviewCheckBoxSeventeen, PreviewCheckBoxEighteen, AlternateModeCheckBox, FooterTabCheckBox, FooterTabOptionCheckBox;
         private ButtonX ExtensionButton, DefaultFolderButton, buttonAddEntry, buttonRemoveEntry, buttonAddKeyword, buttonRemoveKeyword;
         private ButtonX buttonAddTextEntry, buttonRemoveSelectedEntry, buttonAddFolderEntry, buttonRemoveFolderEntry, buttonSaveItem, buttonLoadSelectedItem;
-        private ButtonX QuoteResetButton, buttonDeleteItem, buttonMoveItem, buttonMoveSelectedTemplateDown, buttonImportFromFile, buttonImportAlternateFile;
+        private ButtonX buttonUpdateRule, buttonDeleteItem, buttonMoveItem, buttonMoveSelectedTemplateDown, buttonImportFromFile, buttonImportAlternateFile;
         private ButtonX buttonLoadComboItemsFromFile, buttonReplaceFromOpenedFile, buttonAddListEntry, buttonLoadSelectedEntry, FooterEditorActionButtonTwo, buttonRemoveSelectedEntry2;
         private ButtonX buttonInsertTemplateIntoEditor, buttonResetTemplateSelection, buttonSelectCurrentTemplateLine, buttonUndoEdit, SaveButton, buttonShowDocumentation;
         private ButtonX buttonAppendInsertToFirstValue, buttonAppendInsertToSecondValue, buttonAppendInsertToThirdValue, buttonBrowseTemplateFile, buttonOpenAndPreviewFile, FooterEditorInfoButtonFive;
@@ -55,7 +55,7 @@ namespace WordCleaner
         private ComboBoxEx ThemeComboBox, FooterComboBox, TemplateTypeComboBox, SnippetTypeComboBox, ListBulletComboBox, ExportFormatComboBox;
         private ComboBoxEx FooterEditorInfoComboBoxTwo, FooterEditorInfoComboBox, FooterEditorComboBox, PreviewComboBoxThree, PreviewComboBoxTwo, LanguageComboBox;
         private ComboBoxEx CategoryComboBox;
-        private IntegerInput PreviewIntegerInput, PreviewIntegerInputFour, PreviewIntegerInputTwo, PreviewIntegerInputThree;
+        private IntegerInput PreviewIntegerInput, RuleCountInput, PreviewIntegerInputTwo, PreviewIntegerInputThree;
         private Scintilla ImageUrlPrefixEditor, HeaderEditor, FooterEditor, CodeEditor;
         private DoubleInput PreviewDoubleInput, PreviewDoubleInputSix, PreviewDoubleInputFour, PreviewDoubleInputFive, PreviewDoubleInputThree, PreviewDoubleInputTwo;
         private GroupPanel FooterTabGroupFour, SpacingGroup, FooterTabGroupThree, CaseOptionsGroup, FooterTabSettingsGroup;
@@ -228,14 +228,14 @@ namespace WordCleaner
             buttonAddFolderEntry = new ButtonX { Name = "buttonAddFolderEntry", Text = "Add", AutoSize = true };
             buttonRemoveFolderEntry = new ButtonX { Name = "buttonRemoveFolderEntry", Text = "Remove", AutoSize = true };
             ExportListView = new ListView { Name = "ExportListView", View = View.Details, FullRowSelect = true, HideSelection = false, Size = new Size(520, 150) };
-            ReplaceWithTextBox = new TextBoxX { Name = "ReplaceWithTextBox", Width = 220 };
-            ReplaceFindTextBox = new TextBoxX { Name = "ReplaceFindTextBox", Width = 220 };
-            PreviewTextBoxThree = new TextBoxX { Name = "PreviewTextBoxThree", Width = 220 };
-            PreviewIntegerInputFour = new IntegerInput { Name = "PreviewIntegerInputFour", Width = 80 };
-            SnippetAutoCheckBox = new CheckBoxX { Name = "SnippetAutoCheckBox", Text = "Regex", AutoSize = true };
+            RuleFindTextBox = new TextBoxX { Name = "RuleFindTextBox", Width = 220 };
+            RuleReplaceTextBox = new TextBoxX { Name = "RuleReplaceTextBox", Width = 220 };
+            RuleConditionTextBox = new TextBoxX { Name = "RuleConditionTextBox", Width = 220 };
+            RuleCountInput = new IntegerInput { Name = "RuleCountInput", Width = 80 };
+            RuleRegexCheckBox = new CheckBoxX { Name = "RuleRegexCheckBox", Text = "Regex", AutoSize = true };
             buttonSaveItem = new ButtonX { Name = "buttonSaveItem", Text = "Add", AutoSize = true };
             buttonLoadSelectedItem = new ButtonX { Name = "buttonLoadSelectedItem", Text = "Edit", AutoSize = true };
-            QuoteResetButton = new ButtonX { Name = "QuoteResetButton", Text = "Update", AutoSize = true };
+            buttonUpdateRule = new ButtonX { Name = "buttonUpdateRule", Text = "Update", AutoSize = true };
             buttonDeleteItem = new ButtonX { Name = "buttonDeleteItem", Text = "Delete", AutoSize = true };
             buttonMoveItem = new ButtonX { Name = "buttonMoveItem", Text = "Up", AutoSize = true };
             buttonMoveSelectedTemplateDown = new ButtonX { Name = "buttonMoveSelectedTemplateDown", Text = "Down", AutoSize = true };
@@ -379,7 +379,7 @@ namespace WordCleaner
             Page(OptionTabs, PreviewTabThree, Flow(SnippetTypeComboBox, buttonAddKeyword, buttonRemoveKeyword), Flow(SnippetListView));
             Page(OptionTabs, FooterEditorTabTwo, Flow(ListBulletComboBox, buttonAddTextEntry, buttonRemoveSelectedEntry), Flow(ListItemsListView));
             Page(OptionTabs, ExportTab, Flow(ExportFormatComboBox, buttonAddFolderEntry, buttonRemoveFolderEntry), Flow(ExportListView));
-            Page(OptionTabs, ReplaceTab, Flow(Lab("Find"), ReplaceWithTextBox, Lab("Replace"), ReplaceFindTextBox, Lab("Condition"), PreviewTextBoxThree), Flow(Lab("Count"), PreviewIntegerInputFour, SnippetAutoCheckBox, buttonSaveItem, buttonLoadSelectedItem, QuoteResetButton, buttonDeleteItem, buttonMoveItem, buttonMoveSelectedTemplateDown), Flow(ReplaceListView));
+            Page(OptionTabs, ReplaceTab, Flow(Lab("Find"), RuleFindTextBox, Lab("Replace"), RuleReplaceTextBox, Lab("Condition"), RuleConditionTextBox), Flow(Lab("Count"), RuleCountInput, RuleRegexCheckBox, buttonSaveItem, buttonLoadSelectedItem, buttonUpdateRule, buttonDeleteItem, buttonMoveItem, buttonMoveSelectedTemplateDown), Flow(ReplaceListView));
             Page(OptionTabs, FooterEditorInfoTab, Flow(Lab("Find"), FooterEditorTextBox, FooterEditorInfoComboBoxTwo, buttonImportFromFile, buttonImportAlternateFile), Flow(Lab("Replace"), FooterEditorInfoTextBox, FooterEditorInfoComboBox, buttonLoadComboItemsFromFile, buttonReplaceFromOpenedFile), Flow(buttonAddListEntry, buttonLoadSelectedEntry, FooterEditorActionButtonTwo, buttonRemoveSelectedEntry2), Flow(FooterEditorListView));
             Page(OptionTabs, FooterTab, Flow(Lab("Header"), HeaderEditor), Flow(Lab("Footer"), FooterEditor));
             Page(OptionTabs, ReviewTab, Flow(Lab("Folders"), BackupFolderTextBox), Flow(Lab("Lines"), ExcludePatternTextBox));
@@ -406,7 +406,7 @@ namespace WordCleaner
             buttonRemoveFolderEntry.Click += RemoveFolderEntry;
             buttonSaveItem.Click += SaveItem;
             buttonLoadSelectedItem.Click += LoadSelectedItem;
-            QuoteResetButton.Click += UpdateItem;
+            buttonUpdateRule.Click += UpdateItem;
             buttonDeleteItem.Click += DeleteItem;
             buttonMoveItem.Click += MoveItem;
             buttonMoveSelectedTemplateDown.Click += MoveSelectedTemplateDown;

@@ -54,39 +54,39 @@ namespace WordCleaner
 
 		private void SaveItem(object sender, EventArgs e)
 		{
-			// The replace-with text is required, but the find text and condition may be empty.
-			if (ReplaceWithTextBox.Text.Length == 0)
+			// The find text is required, but the replace text and condition may be empty.
+			if (RuleFindTextBox.Text.Length == 0)
 			{
 				MessageBoxEx.Show(ResourceLookup.GetResourceString(43399), MessageCaptions.PrimaryValue);
-				ReplaceWithTextBox.Focus();
+				RuleFindTextBox.Focus();
 				return;
 			}
 			ListViewItem listViewItem = new ListViewItem();
-			listViewItem.Checked = SnippetAutoCheckBox.Checked;
+			listViewItem.Checked = RuleRegexCheckBox.Checked;
 			// A rule with a condition gets a longer display text. The stored rule always gets the
 			// normalized fields, even an empty condition.
-			if (PreviewTextBoxThree.Text.Length > 0)
+			if (RuleConditionTextBox.Text.Length > 0)
 			{
-				listViewItem.Text = ResourceLookup.GetResourceString(43416) + TextEscaper2.Escape(PreviewTextBoxThree.Text) + ResourceLookup.GetResourceString(43430) + TextEscaper2.Escape(ReplaceWithTextBox.Text) + ResourceLookup.GetResourceString(43425) + TextEscaper2.Escape(ReplaceFindTextBox.Text) + ResourceLookup.GetResourceString(43432);
+				listViewItem.Text = ResourceLookup.GetResourceString(43416) + TextEscaper2.Escape(RuleConditionTextBox.Text) + ResourceLookup.GetResourceString(43430) + TextEscaper2.Escape(RuleFindTextBox.Text) + ResourceLookup.GetResourceString(43425) + TextEscaper2.Escape(RuleReplaceTextBox.Text) + ResourceLookup.GetResourceString(43432);
 			}
 			else
 			{
-				listViewItem.Text = ResourceLookup.GetResourceString(43432) + TextEscaper2.Escape(ReplaceWithTextBox.Text) + ResourceLookup.GetResourceString(43425) + TextEscaper2.Escape(ReplaceFindTextBox.Text) + ResourceLookup.GetResourceString(43432);
+				listViewItem.Text = ResourceLookup.GetResourceString(43432) + TextEscaper2.Escape(RuleFindTextBox.Text) + ResourceLookup.GetResourceString(43425) + TextEscaper2.Escape(RuleReplaceTextBox.Text) + ResourceLookup.GetResourceString(43432);
 			}
-			int? shapeWidth = null;
-			if (PreviewIntegerInputFour.LockUpdateChecked)
+			int? count = null;
+			if (RuleCountInput.LockUpdateChecked)
 			{
-				listViewItem.Text = listViewItem.Text + ResourceLookup.GetResourceString(43446) + PreviewIntegerInputFour.Value + ResourceLookup.GetResourceString(43445);
-				shapeWidth = PreviewIntegerInputFour.Value;
+				listViewItem.Text = listViewItem.Text + ResourceLookup.GetResourceString(43446) + RuleCountInput.Value + ResourceLookup.GetResourceString(43445);
+				count = RuleCountInput.Value;
 			}
 			listViewItem.ToolTipText = listViewItem.Text;
-			pendingOptions.Add(new TemplateItem(HttpUtility.UrlEncode(PreviewTextBoxThree.Text), HttpUtility.UrlEncode(ReplaceWithTextBox.Text), HttpUtility.UrlEncode(ReplaceFindTextBox.Text), SnippetAutoCheckBox.Checked, shapeWidth));
+			pendingOptions.Add(new TemplateItem(HttpUtility.UrlEncode(RuleConditionTextBox.Text), HttpUtility.UrlEncode(RuleFindTextBox.Text), HttpUtility.UrlEncode(RuleReplaceTextBox.Text), RuleRegexCheckBox.Checked, count));
 			ReplaceListView.Items.Add(listViewItem);
-			// The inputs are cleared and the width unticked so the next rule starts empty.
-			ReplaceWithTextBox.Text = "";
-			ReplaceFindTextBox.Text = "";
-			PreviewTextBoxThree.Text = "";
-			PreviewIntegerInputFour.LockUpdateChecked = false;
+			// The inputs are cleared and the count unticked so the next rule starts empty.
+			RuleFindTextBox.Text = "";
+			RuleReplaceTextBox.Text = "";
+			RuleConditionTextBox.Text = "";
+			RuleCountInput.LockUpdateChecked = false;
 		}
 
 		private void DeleteItem(object sender, EventArgs e)
@@ -195,7 +195,7 @@ namespace WordCleaner
 			if (e.Item.Index < pendingOptions.Count)
 			{
 				TemplateItem templateItem = pendingOptions[e.Item.Index] as TemplateItem;
-				templateItem.Enabled = e.Item.Checked;
+				templateItem.IsRegex = e.Item.Checked;
 			}
 		}
 
@@ -215,22 +215,22 @@ namespace WordCleaner
 			if (ReplaceListView.SelectedItems.Count > 0)
 			{
 				TemplateItem templateItem = pendingOptions[ReplaceListView.SelectedIndices[0]] as TemplateItem;
-				ReplaceWithTextBox.Text = HttpUtility.UrlDecode(templateItem.Source);
-				ReplaceFindTextBox.Text = HttpUtility.UrlDecode(templateItem.Replacement);
-				SnippetAutoCheckBox.Checked = templateItem.Enabled;
-				PreviewTextBoxThree.Text = HttpUtility.UrlDecode(templateItem.Condition);
-				// A width is loaded only if it is set and positive. Otherwise the width checkbox
+				RuleFindTextBox.Text = HttpUtility.UrlDecode(templateItem.Source);
+				RuleReplaceTextBox.Text = HttpUtility.UrlDecode(templateItem.Replacement);
+				RuleRegexCheckBox.Checked = templateItem.IsRegex;
+				RuleConditionTextBox.Text = HttpUtility.UrlDecode(templateItem.Condition);
+				// A count is loaded only if it is set and positive. Otherwise the count checkbox
 				// is unticked.
-				if (templateItem.Width.HasValue && templateItem.Width.Value > 0)
+				if (templateItem.Count.HasValue && templateItem.Count.Value > 0)
 				{
-					PreviewIntegerInputFour.Value = templateItem.Width.Value;
-					PreviewIntegerInputFour.LockUpdateChecked = true;
+					RuleCountInput.Value = templateItem.Count.Value;
+					RuleCountInput.LockUpdateChecked = true;
 				}
 				else
 				{
-					PreviewIntegerInputFour.LockUpdateChecked = false;
+					RuleCountInput.LockUpdateChecked = false;
 				}
-				QuoteResetButton.Enabled = true;
+				buttonUpdateRule.Enabled = true;
 				return;
 			}
 			MessageBoxEx.Show(ResourceLookup.GetResourceString(44025), MessageCaptions.TertiaryValue);
@@ -245,31 +245,31 @@ namespace WordCleaner
 		{
 			if (ReplaceListView.SelectedItems.Count > 0)
 			{
-				int? shapeWidth = null;
-				if (PreviewIntegerInputFour.LockUpdateChecked)
+				int? count = null;
+				if (RuleCountInput.LockUpdateChecked)
 				{
-					shapeWidth = PreviewIntegerInputFour.Value;
+					count = RuleCountInput.Value;
 				}
-				TemplateItem templateItem = new TemplateItem(HttpUtility.UrlEncode(PreviewTextBoxThree.Text), HttpUtility.UrlEncode(ReplaceWithTextBox.Text), HttpUtility.UrlEncode(ReplaceFindTextBox.Text), SnippetAutoCheckBox.Checked, shapeWidth);
+				TemplateItem templateItem = new TemplateItem(HttpUtility.UrlEncode(RuleConditionTextBox.Text), HttpUtility.UrlEncode(RuleFindTextBox.Text), HttpUtility.UrlEncode(RuleReplaceTextBox.Text), RuleRegexCheckBox.Checked, count);
 				int index = ReplaceListView.SelectedIndices[0];
 				// The edited rule replaces the old one at the same index, so the row and rule
 				// order stay as they were.
 				pendingOptions[index] = templateItem;
 				ListViewItem listViewItem = ReplaceListView.Items[index];
-				listViewItem.Checked = SnippetAutoCheckBox.Checked;
-				if (PreviewTextBoxThree.Text.Length > 0)
+				listViewItem.Checked = RuleRegexCheckBox.Checked;
+				if (RuleConditionTextBox.Text.Length > 0)
 				{
-					listViewItem.Text = ResourceLookup.GetResourceString(43942) + TextEscaper2.Escape(PreviewTextBoxThree.Text) + ResourceLookup.GetResourceString(43940) + TextEscaper2.Escape(ReplaceWithTextBox.Text) + ResourceLookup.GetResourceString(43951) + TextEscaper2.Escape(ReplaceFindTextBox.Text) + ResourceLookup.GetResourceString(43958);
+					listViewItem.Text = ResourceLookup.GetResourceString(43942) + TextEscaper2.Escape(RuleConditionTextBox.Text) + ResourceLookup.GetResourceString(43940) + TextEscaper2.Escape(RuleFindTextBox.Text) + ResourceLookup.GetResourceString(43951) + TextEscaper2.Escape(RuleReplaceTextBox.Text) + ResourceLookup.GetResourceString(43958);
 				}
 				else
 				{
-					listViewItem.Text = ResourceLookup.GetResourceString(43958) + TextEscaper2.Escape(ReplaceWithTextBox.Text) + ResourceLookup.GetResourceString(43951) + TextEscaper2.Escape(ReplaceFindTextBox.Text) + ResourceLookup.GetResourceString(43958);
+					listViewItem.Text = ResourceLookup.GetResourceString(43958) + TextEscaper2.Escape(RuleFindTextBox.Text) + ResourceLookup.GetResourceString(43951) + TextEscaper2.Escape(RuleReplaceTextBox.Text) + ResourceLookup.GetResourceString(43958);
 				}
-				// The width is shown only when its checkbox is ticked, matching the rule, which
-				// gets a null width otherwise.
-				if (shapeWidth.HasValue)
+				// The count is shown only when its checkbox is ticked, matching the rule, which
+				// gets a null count otherwise.
+				if (count.HasValue)
 				{
-					listViewItem.Text = listViewItem.Text + ResourceLookup.GetResourceString(43956) + shapeWidth.ToString() + ResourceLookup.GetResourceString(43955);
+					listViewItem.Text = listViewItem.Text + ResourceLookup.GetResourceString(43956) + count.ToString() + ResourceLookup.GetResourceString(43955);
 				}
 				listViewItem.ToolTipText = listViewItem.Text;
 				return;

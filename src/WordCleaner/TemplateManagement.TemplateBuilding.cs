@@ -155,33 +155,33 @@ namespace WordCleaner
             var text = "";
             foreach (TemplateItem item in pendingOptions)
             {
-                if (item.Enabled)
+                if (item.IsRegex)
                 {
                     if (item.Condition.Length == 0)
                     {
-                        // A null, zero or negative Position selects the form without a position.
+                        // A null, zero or negative Count selects the form without a count.
                         // Only a value of 1 or more is written out.
-                        if (item.Width.HasValue && item.Width > 0)
+                        if (item.Count.HasValue && item.Count > 0)
                         {
-                            text = text + ResourceLookup.GetResourceString(46625) + item.Source + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46789) + item.Width.ToString() + ResourceLookup.GetResourceString(46785);
+                            text = text + ResourceLookup.GetResourceString(46625) + item.Source + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46789) + item.Count.ToString() + ResourceLookup.GetResourceString(46785);
                         }
                         else
                         {
                             text = text + ResourceLookup.GetResourceString(46795) + item.Source + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46785);
                         }
                     }
-                    else if (item.Width.HasValue && item.Width > 0)
+                    else if (item.Count.HasValue && item.Count > 0)
                     {
-                        text = text + ResourceLookup.GetResourceString(46821) + item.Condition + ResourceLookup.GetResourceString(46789) + item.Source + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46789) + item.Width.ToString() + ResourceLookup.GetResourceString(46785);
+                        text = text + ResourceLookup.GetResourceString(46821) + item.Condition + ResourceLookup.GetResourceString(46789) + item.Source + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46789) + item.Count.ToString() + ResourceLookup.GetResourceString(46785);
                     }
                     else
                     {
                         text = text + ResourceLookup.GetResourceString(46734) + item.Condition + ResourceLookup.GetResourceString(46789) + item.Source + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46785);
                     }
                 }
-                else if (item.Width.HasValue && item.Width > 0)
+                else if (item.Count.HasValue && item.Count > 0)
                 {
-                    text = text + ResourceLookup.GetResourceString(46753) + item.Source + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46789) + item.Width.ToString() + ResourceLookup.GetResourceString(46785);
+                    text = text + ResourceLookup.GetResourceString(46753) + item.Source + ResourceLookup.GetResourceString(46789) + item.Replacement + ResourceLookup.GetResourceString(46789) + item.Count.ToString() + ResourceLookup.GetResourceString(46785);
                 }
                 else
                 {
