@@ -25,7 +25,7 @@ namespace WordCleaner
         private CheckBoxX Html5OutputCheckBox, HtmlOutputCheckBox, XhtmlOutputCheckBox, TxtOutputCheckBox, FooterEditorCheckSix, PdfOutputCheckBox;
         private CheckBoxX DocxOutputCheckBox, DotxOutputCheckBox, DocOutputCheckBox, OdtOutputCheckBox, RtfOutputCheckBox, FixedHtmlOutputCheckBox;
         private CheckBoxX AutoSaveCheckBox, ParagraphIndentCheckBox, KeepOldBackupsCheckBox, ShiftShortcutCheckBox, ShowHintsCheckBox, ShowStatusBarCheckBox;
-        private CheckBoxX CompressBackupCheckBox, BackupOnExitCheckBox, ApostropheCheckBox, StraightQuotesCheckBox, PreviewCheckBoxEight, PreviewCheckBoxSeven;
+        private CheckBoxX CompressBackupCheckBox, BackupOnExitCheckBox, SameOutputFolderCheckBox, CustomOutputFolderCheckBox, PreviewCheckBoxEight, PreviewCheckBoxSeven;
         private CheckBoxX PreviewCheckBoxNine, PreviewCheckBoxSix, PreviewCheckBoxFive, LimitsEnabledCheckBox, CtrlShortcutCheckBox, AltShortcutCheckBox;
         private CheckBoxX FooterShowCheckBox, GrammarCheckBox, AutoCorrectCheckBox, SpellCheckCheckBox, CustomDictionaryCheckBox, DoubleQuoteCheckBox;
         private CheckBoxX SingleQuoteCheckBox, SmartQuotesCheckBox, BoldCheckBox, ItalicCheckBox, ApplyOnSaveCheckBox, BackupOnSaveCheckBox;
@@ -43,10 +43,10 @@ namespace WordCleaner
         private CheckBoxX PreviewCheckBoxFortyOne, PreviewCheckBoxThirtyNine, PreviewCheckBoxForty, FooterEditorOptionOne, FooterEditorOptionTwo, FooterEditorOptionThree;
         private CheckBoxX FooterEditorOptionFour, FooterEditorOptionFive, FooterEditorPlainCheckBox, PreviewCheckBoxTen, PreviewCheckBoxEleven, PreviewCheckBoxTwelve;
         private CheckBoxX PreviewCheckBoxSixteen, PreviewCheckBoxSeventeen, PreviewCheckBoxEighteen, AlternateModeCheckBox, FooterTabCheckBox, FooterTabOptionCheckBox;
-        private ButtonX ExtensionButton, DefaultFolderButton, buttonAddEntry, buttonRemoveEntry, buttonAddKeyword, buttonRemoveKeyword;
+        private ButtonX OutputFolderButton, ImageFolderButton, buttonAddEntry, buttonRemoveEntry, buttonAddKeyword, buttonRemoveKeyword;
         private ButtonX buttonAddTextEntry, buttonRemoveSelectedEntry, buttonAddFolderEntry, buttonRemoveFolderEntry, buttonSaveItem, buttonLoadSelectedItem;
         private ButtonX buttonUpdateRule, buttonDeleteItem, buttonMoveItem, buttonMoveSelectedTemplateDown, buttonImportFromFile, buttonImportAlternateFile;
-        private ButtonX buttonLoadComboItemsFromFile, buttonReplaceFromOpenedFile, buttonAddListEntry, buttonLoadSelectedEntry, FooterEditorActionButtonTwo, buttonRemoveSelectedEntry2;
+        private ButtonX buttonLoadComboItemsFromFile, buttonReplaceFromOpenedFile, buttonAddListEntry, buttonLoadSelectedEntry, FooterEditorActionButtonTwo, buttonRemoveListEntry;
         private ButtonX buttonInsertTemplateIntoEditor, buttonResetTemplateSelection, buttonSelectCurrentTemplateLine, buttonUndoEdit, SaveButton, buttonShowDocumentation;
         private ButtonX buttonAppendInsertToFirstValue, buttonAppendInsertToSecondValue, buttonAppendInsertToThirdValue, buttonBrowseTemplateFile, buttonOpenAndPreviewFile, FooterEditorInfoButtonFive;
         private ButtonX buttonShowDocumentationLink, buttonShowHelp, buttonHideTemplateForm, buttonCloseForm;
@@ -119,10 +119,10 @@ namespace WordCleaner
             ShowStatusBarCheckBox = new CheckBoxX { Name = "ShowStatusBarCheckBox", Text = "Section 0", AutoSize = true };
             CompressBackupCheckBox = new CheckBoxX { Name = "CompressBackupCheckBox", Text = "Section 1", AutoSize = true };
             BackupOnExitCheckBox = new CheckBoxX { Name = "BackupOnExitCheckBox", Text = "Section 2", AutoSize = true };
-            ApostropheCheckBox = new CheckBoxX { Name = "ApostropheCheckBox", Text = "Same folder", AutoSize = true, CheckBoxStyle = eCheckBoxStyle.RadioButton };
-            StraightQuotesCheckBox = new CheckBoxX { Name = "StraightQuotesCheckBox", Text = "Folder:", AutoSize = true, CheckBoxStyle = eCheckBoxStyle.RadioButton };
+            SameOutputFolderCheckBox = new CheckBoxX { Name = "SameOutputFolderCheckBox", Text = "Same folder", AutoSize = true, CheckBoxStyle = eCheckBoxStyle.RadioButton };
+            CustomOutputFolderCheckBox = new CheckBoxX { Name = "CustomOutputFolderCheckBox", Text = "Folder:", AutoSize = true, CheckBoxStyle = eCheckBoxStyle.RadioButton };
             DefaultFolderTextBox = new TextBoxX { Name = "DefaultFolderTextBox", Width = 220 };
-            ExtensionButton = new ButtonX { Name = "ExtensionButton", Text = "...", AutoSize = true };
+            OutputFolderButton = new ButtonX { Name = "OutputFolderButton", Text = "...", AutoSize = true };
             IncludePatternTextBox = new TextBoxX { Name = "IncludePatternTextBox", Width = 220 };
             PreviewTextBoxNine = new TextBoxX { Name = "PreviewTextBoxNine", Width = 220 };
             PreviewTextBox = new TextBoxX { Name = "PreviewTextBox", Width = 220 };
@@ -148,7 +148,7 @@ namespace WordCleaner
             SmartQuotesCheckBox = new CheckBoxX { Name = "SmartQuotesCheckBox", Text = "Absolute:", AutoSize = true, CheckBoxStyle = eCheckBoxStyle.RadioButton };
             QuoteSampleTextBox = new TextBoxX { Name = "QuoteSampleTextBox", Width = 220 };
             ExtensionTextBox = new TextBoxX { Name = "ExtensionTextBox", Width = 220 };
-            DefaultFolderButton = new ButtonX { Name = "DefaultFolderButton", Text = "...", AutoSize = true };
+            ImageFolderButton = new ButtonX { Name = "ImageFolderButton", Text = "...", AutoSize = true };
             EncodingComboBox = new ComboBoxEx { Name = "EncodingComboBox", Width = 200 };
             QuoteStyleComboBox = new ComboBoxEx { Name = "QuoteStyleComboBox", Width = 200 };
             FontComboBox = new ComboBoxEx { Name = "FontComboBox", Width = 200 };
@@ -251,7 +251,7 @@ namespace WordCleaner
             buttonAddListEntry = new ButtonX { Name = "buttonAddListEntry", Text = "Add", AutoSize = true };
             buttonLoadSelectedEntry = new ButtonX { Name = "buttonLoadSelectedEntry", Text = "Edit", AutoSize = true };
             FooterEditorActionButtonTwo = new ButtonX { Name = "FooterEditorActionButtonTwo", Text = "Update", AutoSize = true };
-            buttonRemoveSelectedEntry2 = new ButtonX { Name = "buttonRemoveSelectedEntry2", Text = "Remove", AutoSize = true };
+            buttonRemoveListEntry = new ButtonX { Name = "buttonRemoveListEntry", Text = "Remove", AutoSize = true };
             FooterEditorListView = new ListView { Name = "FooterEditorListView", View = View.Details, FullRowSelect = true, HideSelection = false, Size = new Size(520, 150) };
             HeaderEditor = new Scintilla { Name = "HeaderEditor", Size = new Size(520, 160) };
             FooterEditor = new Scintilla { Name = "FooterEditor", Size = new Size(520, 160) };
@@ -370,8 +370,8 @@ namespace WordCleaner
             PreviewListViewTwo.Columns.Add("", 500); PreviewListViewTwo.HeaderStyle = ColumnHeaderStyle.None;
             Page(OptionTabs, GeneralTab, Flow(Lab("Template name"), FileNameBox), Flow(Lab("Output type"), Html5OutputCheckBox, HtmlOutputCheckBox, XhtmlOutputCheckBox, TxtOutputCheckBox, FooterEditorCheckSix, PdfOutputCheckBox, DocxOutputCheckBox, DotxOutputCheckBox, DocOutputCheckBox, OdtOutputCheckBox, RtfOutputCheckBox, FixedHtmlOutputCheckBox), Flow(Lab("Export template"), AutoSaveCheckBox, ParagraphIndentCheckBox), Flow(KeepOldBackupsCheckBox, ShiftShortcutCheckBox, ShowHintsCheckBox));
             Page(OptionTabs, ShortcutsHelpTab, Flow(ShowStatusBarCheckBox, CompressBackupCheckBox, BackupOnExitCheckBox));
-            Page(OptionTabs, PreviewTabTwo, Flow(Lab("Output folder"), ApostropheCheckBox, StraightQuotesCheckBox), Flow(DefaultFolderTextBox, ExtensionButton), Flow(Lab("Extension"), IncludePatternTextBox, Lab("Output file name"), PreviewTextBoxNine, Lab("Separator"), PreviewTextBox), Flow(Lab("File name case"), PreviewCheckBoxEight, PreviewCheckBoxSeven, PreviewCheckBoxNine), Flow(PreviewCheckBoxSix, PreviewCheckBoxFive, LimitsEnabledCheckBox), Put(FooterPanel, Flow(Lab("Page token"), CtrlShortcutCheckBox, AltShortcutCheckBox, ListStyleComboBox, FooterShowCheckBox, Lab("Counter"), PreviewIntegerInput)), Flow(Lab("Section template"), GrammarCheckBox, AutoCorrectCheckBox, SpellCheckCheckBox, CustomDictionaryCheckBox), Flow(CustomDictionaryTextBox));
-            Page(OptionTabs, PreviewTab, Flow(Lab("Image folder"), DoubleQuoteCheckBox, SingleQuoteCheckBox, SmartQuotesCheckBox), Flow(QuoteSampleTextBox, ExtensionTextBox, DefaultFolderButton), Flow(Lab("Format"), EncodingComboBox, Lab("Quality"), QuoteStyleComboBox, Lab("Max width"), FontComboBox), Flow(BoldCheckBox, ItalicCheckBox, ApplyOnSaveCheckBox, BackupOnSaveCheckBox), Flow(Lab("Image URL prefix"), ImageUrlPrefixEditor), Flow(Lab("Scale"), PreviewDoubleInput, PreviewCheckBoxSixtyThree, PreviewDoubleInputSix, Lab("Images"), FooterEditorSecondComboBox));
+            Page(OptionTabs, PreviewTabTwo, Flow(Lab("Output folder"), SameOutputFolderCheckBox, CustomOutputFolderCheckBox), Flow(DefaultFolderTextBox, OutputFolderButton), Flow(Lab("Extension"), IncludePatternTextBox, Lab("Output file name"), PreviewTextBoxNine, Lab("Separator"), PreviewTextBox), Flow(Lab("File name case"), PreviewCheckBoxEight, PreviewCheckBoxSeven, PreviewCheckBoxNine), Flow(PreviewCheckBoxSix, PreviewCheckBoxFive, LimitsEnabledCheckBox), Put(FooterPanel, Flow(Lab("Page token"), CtrlShortcutCheckBox, AltShortcutCheckBox, ListStyleComboBox, FooterShowCheckBox, Lab("Counter"), PreviewIntegerInput)), Flow(Lab("Section template"), GrammarCheckBox, AutoCorrectCheckBox, SpellCheckCheckBox, CustomDictionaryCheckBox), Flow(CustomDictionaryTextBox));
+            Page(OptionTabs, PreviewTab, Flow(Lab("Image folder"), DoubleQuoteCheckBox, SingleQuoteCheckBox, SmartQuotesCheckBox), Flow(QuoteSampleTextBox, ExtensionTextBox, ImageFolderButton), Flow(Lab("Format"), EncodingComboBox, Lab("Quality"), QuoteStyleComboBox, Lab("Max width"), FontComboBox), Flow(BoldCheckBox, ItalicCheckBox, ApplyOnSaveCheckBox, BackupOnSaveCheckBox), Flow(Lab("Image URL prefix"), ImageUrlPrefixEditor), Flow(Lab("Scale"), PreviewDoubleInput, PreviewCheckBoxSixtyThree, PreviewDoubleInputSix, Lab("Images"), FooterEditorSecondComboBox));
             Page(OptionTabs, ThemeTab, Flow(Lab("CSS"), HighlightCheckBox, FooterEnabledCheckBox, MaxFileSizeCheckBox, WordWrapCheckBox, ShowLineNumbersCheckBox), Flow(MaxFileSizeTextBox, FooterEditorInfoCheckBox), Flow(Lab("Header"), PreviewTextBoxSix, Lab("Footer"), PreviewTextBoxSeven), Flow(Lab("Custom CSS"), PreviewTextBoxEight));
             Page(OptionTabs, AdvancedTab, Put(FooterTabGroupFour, Flow(Lab("Entities"), FooterTabCheckTwo, FooterTabCheckOne, FooterAutoCheckBox)), Put(SpacingGroup, Flow(Lab("Output"), PreviewCheckBoxFiftyThree, PreviewCheckBoxFiftyFour, PreviewCheckBoxFiftyFive, Lab("Indent"), PreviewTextBoxTen)), Flow(Lab("Input encoding"), LanguageSelectBox, Lab("Output encoding"), ThemeComboBox, Lab("Line ends"), FooterComboBox), Flow(FooterEditorCheckBox, PromptRestoreCheckBox, ExportOverwriteCheckBox, ShowPreviewCheckBox, PreviewCheckBoxFortyEight), Put(FooterTabGroupThree, Flow(PreviewCheckBoxFortyTwo, PreviewCheckBoxFortyThree, PreviewCheckBoxFortyFour, PreviewCheckBoxFortyFive, PreviewCheckBoxFortySix, PreviewCheckBoxFortySeven, PreviewCheckBoxFortyNine)));
             Page(OptionTabs, FooterEditorTab, Flow(MatchCaseCheckBox), Put(CaseOptionsGroup, Flow(CollapseSpacesCheckBox, ReplaceMaxCheckBox, IndentTextBox), Flow(RemoveBlankLinesCheckBox, SuffixCheckBox, ReplaceMaxTextBox), Flow(IndentCheckBox, MatchWholeWordCheckBox, PrefixTextBox), Flow(TrimSpacesCheckBox, PrefixCheckBox, SuffixTextBox)));
@@ -380,7 +380,7 @@ namespace WordCleaner
             Page(OptionTabs, FooterEditorTabTwo, Flow(ListBulletComboBox, buttonAddTextEntry, buttonRemoveSelectedEntry), Flow(ListItemsListView));
             Page(OptionTabs, ExportTab, Flow(ExportFormatComboBox, buttonAddFolderEntry, buttonRemoveFolderEntry), Flow(ExportListView));
             Page(OptionTabs, ReplaceTab, Flow(Lab("Find"), RuleFindTextBox, Lab("Replace"), RuleReplaceTextBox, Lab("Condition"), RuleConditionTextBox), Flow(Lab("Count"), RuleCountInput, RuleRegexCheckBox, buttonSaveItem, buttonLoadSelectedItem, buttonUpdateRule, buttonDeleteItem, buttonMoveItem, buttonMoveSelectedTemplateDown), Flow(ReplaceListView));
-            Page(OptionTabs, FooterEditorInfoTab, Flow(Lab("Find"), FooterEditorTextBox, FooterEditorInfoComboBoxTwo, buttonImportFromFile, buttonImportAlternateFile), Flow(Lab("Replace"), FooterEditorInfoTextBox, FooterEditorInfoComboBox, buttonLoadComboItemsFromFile, buttonReplaceFromOpenedFile), Flow(buttonAddListEntry, buttonLoadSelectedEntry, FooterEditorActionButtonTwo, buttonRemoveSelectedEntry2), Flow(FooterEditorListView));
+            Page(OptionTabs, FooterEditorInfoTab, Flow(Lab("Find"), FooterEditorTextBox, FooterEditorInfoComboBoxTwo, buttonImportFromFile, buttonImportAlternateFile), Flow(Lab("Replace"), FooterEditorInfoTextBox, FooterEditorInfoComboBox, buttonLoadComboItemsFromFile, buttonReplaceFromOpenedFile), Flow(buttonAddListEntry, buttonLoadSelectedEntry, FooterEditorActionButtonTwo, buttonRemoveListEntry), Flow(FooterEditorListView));
             Page(OptionTabs, FooterTab, Flow(Lab("Header"), HeaderEditor), Flow(Lab("Footer"), FooterEditor));
             Page(OptionTabs, ReviewTab, Flow(Lab("Folders"), BackupFolderTextBox), Flow(Lab("Lines"), ExcludePatternTextBox));
             Page(OptionTabs, ShortcutTab, Flow(PreviewListView), Flow(PreviewListViewTwo));
@@ -394,8 +394,8 @@ namespace WordCleaner
             Page(MainTabControl, new TabItem { Text = "Preview" }, Flow(Lab("Document"), FilePathBox, buttonBrowseTemplateFile, buttonOpenAndPreviewFile, FooterEditorInfoButtonFive, buttonShowDocumentationLink), PreviewOutputEditor, PreviewBrowser);
             Controls.Add(MainTabControl);
             Controls.Add(Docked(DockStyle.Bottom, Btn("Save options", (s, e) => ValidateAndClose()), buttonShowHelp, buttonHideTemplateForm, buttonCloseForm));
-            ExtensionButton.Click += BrowseSourceFolder;
-            DefaultFolderButton.Click += BrowseTargetFolder;
+            OutputFolderButton.Click += BrowseOutputFolder;
+            ImageFolderButton.Click += BrowseImageFolder;
             buttonAddEntry.Click += AddEntry;
             buttonRemoveEntry.Click += RemoveEntry;
             buttonAddKeyword.Click += AddKeyword;
@@ -417,7 +417,7 @@ namespace WordCleaner
             buttonAddListEntry.Click += AddListEntry;
             buttonLoadSelectedEntry.Click += LoadSelectedEntry;
             FooterEditorActionButtonTwo.Click += UpdateSelectedEntry;
-            buttonRemoveSelectedEntry2.Click += RemoveSelectedEntry2;
+            buttonRemoveListEntry.Click += RemoveListEntry;
             buttonInsertTemplateIntoEditor.Click += InsertTemplateIntoEditor;
             buttonResetTemplateSelection.Click += ResetTemplateSelection;
             buttonSelectCurrentTemplateLine.Click += SelectCurrentTemplateLine;
@@ -441,8 +441,8 @@ namespace WordCleaner
             MatchWholeWordCheckBox.CheckedChanged += TextCheckChanged;
             ReplaceListView.ItemChecked += RuleItemChecked;
             TemplateListView.ItemChecked += EntryItemChecked;
-            ApostropheCheckBox.CheckedChanged += ToggleFirstGroupEnabled;
-            StraightQuotesCheckBox.CheckedChanged += ToggleSecondGroupEnabled;
+            SameOutputFolderCheckBox.CheckedChanged += ToggleFirstGroupEnabled;
+            CustomOutputFolderCheckBox.CheckedChanged += ToggleSecondGroupEnabled;
             DoubleQuoteCheckBox.CheckedChanged += UpdateFileOptionControls;
             SingleQuoteCheckBox.CheckedChanged += RefreshRemovalOptions;
             SmartQuotesCheckBox.CheckedChanged += RefreshReplacementOptions;

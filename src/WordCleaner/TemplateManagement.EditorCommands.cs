@@ -563,9 +563,9 @@ namespace WordCleaner
         }
         #endregion
 
-        private void BrowseSourceFolder(object sender, EventArgs e)
+        private void BrowseOutputFolder(object sender, EventArgs e)
         {
-            // The folder dialog is shared with BrowseTargetFolder. When the box holds no existing
+            // The folder dialog is shared with BrowseImageFolder. When the box holds no existing
             // folder, the dialog opens at its last path.
             if(Directory.Exists(DefaultFolderTextBox.Text))
             {
@@ -578,7 +578,7 @@ namespace WordCleaner
             }
         }
 
-        private void BrowseTargetFolder(object sender, EventArgs e)
+        private void BrowseImageFolder(object sender, EventArgs e)
         {
             if (Directory.Exists(ExtensionTextBox.Text))
             {

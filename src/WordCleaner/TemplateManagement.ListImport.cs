@@ -147,7 +147,7 @@ namespace WordCleaner
             }
         }
 
-        private void RemoveSelectedEntry2(object sender, EventArgs e)
+        private void RemoveListEntry(object sender, EventArgs e)
         {
             if (this.FooterEditorListView.SelectedItems.Count > ConstantTables.GetInt(0))
             {

@@ -227,10 +227,10 @@ namespace WordCleaner
                 // Only null counts as no folder. An empty string takes the custom branch and
                 // leaves an empty path in the text box.
                 if (options.OutputFolder == null)
-                    ApostropheCheckBox.Checked = true;
+                    SameOutputFolderCheckBox.Checked = true;
                 else
                 {
-                    StraightQuotesCheckBox.Checked = true;
+                    CustomOutputFolderCheckBox.Checked = true;
                     DefaultFolderTextBox.Text = options.OutputFolder;
                 }
 

@@ -55,20 +55,20 @@ namespace WordCleaner
         private void ToggleFirstGroupEnabled(object sender, System.EventArgs e)
         {
             // Only the checked state acts; unchecking leaves the controls as they are.
-            if (this.ApostropheCheckBox.Checked == true)
+            if (this.SameOutputFolderCheckBox.Checked == true)
             {
                 this.DefaultFolderTextBox.Enabled = false;
-                this.ExtensionButton.Enabled = false;
+                this.OutputFolderButton.Enabled = false;
             }
         }
 
         private void ToggleSecondGroupEnabled(object sender, System.EventArgs e)
         {
             // Only the checked state acts; unchecking leaves the controls as they are.
-            if (this.StraightQuotesCheckBox.Checked == true)
+            if (this.CustomOutputFolderCheckBox.Checked == true)
             {
                 this.DefaultFolderTextBox.Enabled = true;
-                this.ExtensionButton.Enabled = true;
+                this.OutputFolderButton.Enabled = true;
             }
         }
 
@@ -78,7 +78,7 @@ namespace WordCleaner
             {
                 this.QuoteSampleTextBox.Enabled = false;
                 this.ExtensionTextBox.Enabled = false;
-                this.DefaultFolderButton.Enabled = false;
+                this.ImageFolderButton.Enabled = false;
             }
         }
 
@@ -94,7 +94,7 @@ namespace WordCleaner
             {
                 this.QuoteSampleTextBox.Enabled = true;
                 this.ExtensionTextBox.Enabled = false;
-                this.DefaultFolderButton.Enabled = false;
+                this.ImageFolderButton.Enabled = false;
             }
         }
 
@@ -110,7 +110,7 @@ namespace WordCleaner
             {
                 this.QuoteSampleTextBox.Enabled = false;
                 this.ExtensionTextBox.Enabled = true;
-                this.DefaultFolderButton.Enabled = true;
+                this.ImageFolderButton.Enabled = true;
             }
         }
 

@@ -90,7 +90,7 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(41), ResourceLookup.GetResourceString(46059));
   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(55), OutputFolder.BooleanToText(this.ExportOverwriteCheckBox.Checked));
   // The text is tested after trimming but stored untrimmed, so surrounding spaces are kept.
-  if (this.StraightQuotesCheckBox.Checked && this.DefaultFolderTextBox.Text.Trim().Length > ConstantTables.GetInt(0))
+  if (this.CustomOutputFolderCheckBox.Checked && this.DefaultFolderTextBox.Text.Trim().Length > ConstantTables.GetInt(0))
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(1), this.DefaultFolderTextBox.Text);
   // Both of these boxes write key GetInt(2). With both checked, the key appears twice, extension
   // first.
