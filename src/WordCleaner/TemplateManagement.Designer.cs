@@ -24,9 +24,9 @@ namespace WordCleaner
         private TextBoxX NameTextBox, FourthValueBox, FilePathBox;
         private CheckBoxX Html5OutputCheckBox, HtmlOutputCheckBox, XhtmlOutputCheckBox, TxtOutputCheckBox, FooterEditorCheckSix, PdfOutputCheckBox;
         private CheckBoxX DocxOutputCheckBox, DotxOutputCheckBox, DocOutputCheckBox, OdtOutputCheckBox, RtfOutputCheckBox, FixedHtmlOutputCheckBox;
-        private CheckBoxX AutoSaveCheckBox, ParagraphIndentCheckBox, KeepOldBackupsCheckBox, ShiftShortcutCheckBox, ShowHintsCheckBox, ShowStatusBarCheckBox;
+        private CheckBoxX AutoSaveCheckBox, ParagraphIndentCheckBox, KeepOldBackupsCheckBox, KeepSourceFilesCheckBox, ShowHintsCheckBox, ShowStatusBarCheckBox;
         private CheckBoxX CompressBackupCheckBox, BackupOnExitCheckBox, SameOutputFolderCheckBox, CustomOutputFolderCheckBox, PreviewCheckBoxEight, PreviewCheckBoxSeven;
-        private CheckBoxX PreviewCheckBoxNine, PreviewCheckBoxSix, PreviewCheckBoxFive, LimitsEnabledCheckBox, CtrlShortcutCheckBox, AltShortcutCheckBox;
+        private CheckBoxX PreviewCheckBoxNine, PreviewCheckBoxSix, PreviewCheckBoxFive, LimitsEnabledCheckBox, CustomPageTokenCheckBox, DefaultPageTokenCheckBox;
         private CheckBoxX FooterShowCheckBox, GrammarCheckBox, AutoCorrectCheckBox, SpellCheckCheckBox, CustomDictionaryCheckBox, DoubleQuoteCheckBox;
         private CheckBoxX SingleQuoteCheckBox, SmartQuotesCheckBox, BoldCheckBox, ItalicCheckBox, ApplyOnSaveCheckBox, BackupOnSaveCheckBox;
         private CheckBoxX PreviewCheckBoxSixtyThree, HighlightCheckBox, FooterEnabledCheckBox, MaxFileSizeCheckBox, WordWrapCheckBox, ShowLineNumbersCheckBox;
@@ -114,7 +114,7 @@ namespace WordCleaner
             AutoSaveCheckBox = new CheckBoxX { Name = "AutoSaveCheckBox", Text = "Yes", AutoSize = true, CheckBoxStyle = eCheckBoxStyle.RadioButton };
             ParagraphIndentCheckBox = new CheckBoxX { Name = "ParagraphIndentCheckBox", Text = "No", AutoSize = true, CheckBoxStyle = eCheckBoxStyle.RadioButton };
             KeepOldBackupsCheckBox = new CheckBoxX { Name = "KeepOldBackupsCheckBox", Text = "Enable scripts", AutoSize = true };
-            ShiftShortcutCheckBox = new CheckBoxX { Name = "ShiftShortcutCheckBox", Text = "Keep source files", AutoSize = true };
+            KeepSourceFilesCheckBox = new CheckBoxX { Name = "KeepSourceFilesCheckBox", Text = "Keep source files", AutoSize = true };
             ShowHintsCheckBox = new CheckBoxX { Name = "ShowHintsCheckBox", Text = "Show hints", AutoSize = true };
             ShowStatusBarCheckBox = new CheckBoxX { Name = "ShowStatusBarCheckBox", Text = "Section 0", AutoSize = true };
             CompressBackupCheckBox = new CheckBoxX { Name = "CompressBackupCheckBox", Text = "Section 1", AutoSize = true };
@@ -133,8 +133,8 @@ namespace WordCleaner
             PreviewCheckBoxFive = new CheckBoxX { Name = "PreviewCheckBoxFive", Text = "Use temp file", AutoSize = true };
             LimitsEnabledCheckBox = new CheckBoxX { Name = "LimitsEnabledCheckBox", Text = "Back up originals", AutoSize = true };
             FooterPanel = new PanelEx { Name = "FooterPanel", AutoSize = true };
-            CtrlShortcutCheckBox = new CheckBoxX { Name = "CtrlShortcutCheckBox", Text = "Custom:", AutoSize = true, CheckBoxStyle = eCheckBoxStyle.RadioButton };
-            AltShortcutCheckBox = new CheckBoxX { Name = "AltShortcutCheckBox", Text = "Default", AutoSize = true, CheckBoxStyle = eCheckBoxStyle.RadioButton };
+            CustomPageTokenCheckBox = new CheckBoxX { Name = "CustomPageTokenCheckBox", Text = "Custom:", AutoSize = true, CheckBoxStyle = eCheckBoxStyle.RadioButton };
+            DefaultPageTokenCheckBox = new CheckBoxX { Name = "DefaultPageTokenCheckBox", Text = "Default", AutoSize = true, CheckBoxStyle = eCheckBoxStyle.RadioButton };
             ListStyleComboBox = new ComboBoxEx { Name = "ListStyleComboBox", Width = 200 };
             FooterShowCheckBox = new CheckBoxX { Name = "FooterShowCheckBox", Text = "Custom file names", AutoSize = true };
             PreviewIntegerInput = new IntegerInput { Name = "PreviewIntegerInput", Width = 80 };
@@ -368,9 +368,9 @@ namespace WordCleaner
             FooterEditorListView.Columns.Add("", 500); FooterEditorListView.HeaderStyle = ColumnHeaderStyle.None;
             PreviewListView.Columns.Add("", 500); PreviewListView.HeaderStyle = ColumnHeaderStyle.None;
             PreviewListViewTwo.Columns.Add("", 500); PreviewListViewTwo.HeaderStyle = ColumnHeaderStyle.None;
-            Page(OptionTabs, GeneralTab, Flow(Lab("Template name"), FileNameBox), Flow(Lab("Output type"), Html5OutputCheckBox, HtmlOutputCheckBox, XhtmlOutputCheckBox, TxtOutputCheckBox, FooterEditorCheckSix, PdfOutputCheckBox, DocxOutputCheckBox, DotxOutputCheckBox, DocOutputCheckBox, OdtOutputCheckBox, RtfOutputCheckBox, FixedHtmlOutputCheckBox), Flow(Lab("Export template"), AutoSaveCheckBox, ParagraphIndentCheckBox), Flow(KeepOldBackupsCheckBox, ShiftShortcutCheckBox, ShowHintsCheckBox));
+            Page(OptionTabs, GeneralTab, Flow(Lab("Template name"), FileNameBox), Flow(Lab("Output type"), Html5OutputCheckBox, HtmlOutputCheckBox, XhtmlOutputCheckBox, TxtOutputCheckBox, FooterEditorCheckSix, PdfOutputCheckBox, DocxOutputCheckBox, DotxOutputCheckBox, DocOutputCheckBox, OdtOutputCheckBox, RtfOutputCheckBox, FixedHtmlOutputCheckBox), Flow(Lab("Export template"), AutoSaveCheckBox, ParagraphIndentCheckBox), Flow(KeepOldBackupsCheckBox, KeepSourceFilesCheckBox, ShowHintsCheckBox));
             Page(OptionTabs, ShortcutsHelpTab, Flow(ShowStatusBarCheckBox, CompressBackupCheckBox, BackupOnExitCheckBox));
-            Page(OptionTabs, PreviewTabTwo, Flow(Lab("Output folder"), SameOutputFolderCheckBox, CustomOutputFolderCheckBox), Flow(DefaultFolderTextBox, OutputFolderButton), Flow(Lab("Extension"), IncludePatternTextBox, Lab("Output file name"), PreviewTextBoxNine, Lab("Separator"), PreviewTextBox), Flow(Lab("File name case"), PreviewCheckBoxEight, PreviewCheckBoxSeven, PreviewCheckBoxNine), Flow(PreviewCheckBoxSix, PreviewCheckBoxFive, LimitsEnabledCheckBox), Put(FooterPanel, Flow(Lab("Page token"), CtrlShortcutCheckBox, AltShortcutCheckBox, ListStyleComboBox, FooterShowCheckBox, Lab("Counter"), PreviewIntegerInput)), Flow(Lab("Section template"), GrammarCheckBox, AutoCorrectCheckBox, SpellCheckCheckBox, CustomDictionaryCheckBox), Flow(CustomDictionaryTextBox));
+            Page(OptionTabs, PreviewTabTwo, Flow(Lab("Output folder"), SameOutputFolderCheckBox, CustomOutputFolderCheckBox), Flow(DefaultFolderTextBox, OutputFolderButton), Flow(Lab("Extension"), IncludePatternTextBox, Lab("Output file name"), PreviewTextBoxNine, Lab("Separator"), PreviewTextBox), Flow(Lab("File name case"), PreviewCheckBoxEight, PreviewCheckBoxSeven, PreviewCheckBoxNine), Flow(PreviewCheckBoxSix, PreviewCheckBoxFive, LimitsEnabledCheckBox), Put(FooterPanel, Flow(Lab("Page token"), CustomPageTokenCheckBox, DefaultPageTokenCheckBox, ListStyleComboBox, FooterShowCheckBox, Lab("Counter"), PreviewIntegerInput)), Flow(Lab("Section template"), GrammarCheckBox, AutoCorrectCheckBox, SpellCheckCheckBox, CustomDictionaryCheckBox), Flow(CustomDictionaryTextBox));
             Page(OptionTabs, PreviewTab, Flow(Lab("Image folder"), DoubleQuoteCheckBox, SingleQuoteCheckBox, SmartQuotesCheckBox), Flow(QuoteSampleTextBox, ExtensionTextBox, ImageFolderButton), Flow(Lab("Format"), EncodingComboBox, Lab("Quality"), QuoteStyleComboBox, Lab("Max width"), FontComboBox), Flow(BoldCheckBox, ItalicCheckBox, ApplyOnSaveCheckBox, BackupOnSaveCheckBox), Flow(Lab("Image URL prefix"), ImageUrlPrefixEditor), Flow(Lab("Scale"), PreviewDoubleInput, PreviewCheckBoxSixtyThree, PreviewDoubleInputSix, Lab("Images"), FooterEditorSecondComboBox));
             Page(OptionTabs, ThemeTab, Flow(Lab("CSS"), HighlightCheckBox, FooterEnabledCheckBox, MaxFileSizeCheckBox, WordWrapCheckBox, ShowLineNumbersCheckBox), Flow(MaxFileSizeTextBox, FooterEditorInfoCheckBox), Flow(Lab("Header"), PreviewTextBoxSix, Lab("Footer"), PreviewTextBoxSeven), Flow(Lab("Custom CSS"), PreviewTextBoxEight));
             Page(OptionTabs, AdvancedTab, Put(FooterTabGroupFour, Flow(Lab("Entities"), FooterTabCheckTwo, FooterTabCheckOne, FooterAutoCheckBox)), Put(SpacingGroup, Flow(Lab("Output"), PreviewCheckBoxFiftyThree, PreviewCheckBoxFiftyFour, PreviewCheckBoxFiftyFive, Lab("Indent"), PreviewTextBoxTen)), Flow(Lab("Input encoding"), LanguageSelectBox, Lab("Output encoding"), ThemeComboBox, Lab("Line ends"), FooterComboBox), Flow(FooterEditorCheckBox, PromptRestoreCheckBox, ExportOverwriteCheckBox, ShowPreviewCheckBox, PreviewCheckBoxFortyEight), Put(FooterTabGroupThree, Flow(PreviewCheckBoxFortyTwo, PreviewCheckBoxFortyThree, PreviewCheckBoxFortyFour, PreviewCheckBoxFortyFive, PreviewCheckBoxFortySix, PreviewCheckBoxFortySeven, PreviewCheckBoxFortyNine)));
@@ -448,7 +448,7 @@ namespace WordCleaner
             SmartQuotesCheckBox.CheckedChanged += RefreshReplacementOptions;
             QuoteSampleTextBox.Leave += ResetTextFromBackup;
             QuoteSampleTextBox.KeyUp += CaptureTextOnKeyUp;
-            CtrlShortcutCheckBox.CheckedChanged += UpdateDisplayControls;
+            CustomPageTokenCheckBox.CheckedChanged += UpdateDisplayControls;
             ShowHintsCheckBox.CheckedChanged += SaveOptionSetting;
             GrammarCheckBox.CheckedChanged += DisableAndClearField;
             AutoCorrectCheckBox.CheckedChanged += EnableWithDefaultText;

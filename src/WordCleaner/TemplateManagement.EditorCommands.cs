@@ -350,7 +350,7 @@ namespace WordCleaner
         private void OpenAndPreviewFile(object sender, EventArgs e)
         {
             // While this option is checked no preview is made; only the message is shown.
-            if (ShiftShortcutCheckBox.Checked)
+            if (KeepSourceFilesCheckBox.Checked)
             {
                 MessageBoxEx.Show(ResourceLookup.GetResourceString(47016), MessageCaptions.TertiaryValue);
                 return;

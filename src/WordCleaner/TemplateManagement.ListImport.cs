@@ -60,7 +60,7 @@ namespace WordCleaner
             this.MatchCaseCheckBox.Checked = ConstantTables.GetInt(0) != 0;
             this.WordWrapCheckBox.Checked = ConstantTables.GetInt(1) != 0;
             this.GrammarCheckBox.Checked = ConstantTables.GetInt(1) != 0;
-            this.AltShortcutCheckBox.Checked = ConstantTables.GetInt(1) != 0;
+            this.DefaultPageTokenCheckBox.Checked = ConstantTables.GetInt(1) != 0;
             this.PreviewCheckBoxFortyNine.Checked = ConstantTables.GetInt(0) != 0;
             this.FooterEditorOptionThree.Checked = ConstantTables.GetInt(0) != 0;
             this.FooterEditorOptionFour.Checked = ConstantTables.GetInt(0) != 0;

@@ -137,7 +137,7 @@ namespace WordCleaner
                     PreviewCheckBoxFiftyFive.Checked = true;
 
                 PreviewTextBoxTen.Text = HttpUtility.UrlDecode(options.IndentString);
-                ShiftShortcutCheckBox.Checked = options.KeepSourceFiles;
+                KeepSourceFilesCheckBox.Checked = options.KeepSourceFiles;
                 FooterPanel.Enabled = options.KeepSourceFiles;
 
                 // When KeepSourceFiles is false, the naming controls and the page counter keep
@@ -149,12 +149,12 @@ namespace WordCleaner
                     // contents.
                     if (options.PageNumberToken != ResourceLookup.GetResourceString(45442))
                     {
-                        CtrlShortcutCheckBox.Checked = true;
+                        CustomPageTokenCheckBox.Checked = true;
                         ListStyleComboBox.Text = options.PageNumberToken;
                         FooterShowCheckBox.Checked = options.UseCustomFileNames;
                     }
                     else
-                        AltShortcutCheckBox.Checked = true;
+                        DefaultPageTokenCheckBox.Checked = true;
                     PreviewIntegerInput.Value = options.PageCounter;
                 }
 

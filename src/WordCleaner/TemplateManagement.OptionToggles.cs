@@ -163,8 +163,8 @@ namespace WordCleaner
 
         private void UpdateDisplayControls(object sender, System.EventArgs e)
         {
-            this.ListStyleComboBox.Enabled = this.CtrlShortcutCheckBox.Checked;
-            this.FooterShowCheckBox.Enabled = this.CtrlShortcutCheckBox.Checked;
+            this.ListStyleComboBox.Enabled = this.CustomPageTokenCheckBox.Checked;
+            this.FooterShowCheckBox.Enabled = this.CustomPageTokenCheckBox.Checked;
             this.CustomDictionaryCheckBox.Checked = true;
             this.CustomDictionaryTextBox.Text = ResourceLookup.GetResourceString(44398);
         }
@@ -221,9 +221,9 @@ namespace WordCleaner
         private void UpdateDefaultValueText(object sender, System.EventArgs e)
         {
             this.CustomDictionaryTextBox.Enabled = true;
-            // Default text appears only when both shortcut boxes are checked; otherwise the field
+            // Default text appears only when both of these boxes are checked; otherwise the field
             // is cleared, but it stays enabled either way.
-            if (this.CtrlShortcutCheckBox.Checked && this.ShiftShortcutCheckBox.Checked)
+            if (this.CustomPageTokenCheckBox.Checked && this.KeepSourceFilesCheckBox.Checked)
             {
                 this.CustomDictionaryTextBox.Text = ResourceLookup.GetResourceString(44296);
                 return;
@@ -378,10 +378,10 @@ namespace WordCleaner
             this.MatchCaseCheckBox.Checked = false;
             this.WordWrapCheckBox.Checked = true;
             this.GrammarCheckBox.Checked = true;
-            this.AltShortcutCheckBox.Checked = true;
+            this.DefaultPageTokenCheckBox.Checked = true;
 
             this.ShowHintsCheckBox.Enabled = visible;
-            this.CtrlShortcutCheckBox.Enabled = visible;
+            this.CustomPageTokenCheckBox.Enabled = visible;
             this.SpacingGroup.Enabled = visible;
             this.FooterTabGroupFour.Enabled = visible;
 

@@ -193,15 +193,15 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
   {
    if (this.HtmlOutputCheckBox.Checked || this.Html5OutputCheckBox.Checked || this.XhtmlOutputCheckBox.Checked || this.FooterEditorCheckSix.Checked)
    {
-    // With FooterEditorCheckSix checked, the backup, shortcut and style entries are skipped, but
+    // With FooterEditorCheckSix checked, the image, source and page token entries are skipped, but
     // the encoding and font entries below are still written.
     if (!this.FooterEditorCheckSix.Checked)
     {
      result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(14), OutputFolder.BooleanToText(this.BackupOnSaveCheckBox.Checked));
-     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(28), OutputFolder.BooleanToText(this.ShiftShortcutCheckBox.Checked));
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(28), OutputFolder.BooleanToText(this.KeepSourceFilesCheckBox.Checked));
      // If the style box is blank, a message is shown and neither key 85 nor key 23 is written.
      // Building still carries on.
-     if (this.CtrlShortcutCheckBox.Checked)
+     if (this.CustomPageTokenCheckBox.Checked)
      {
       if (this.ListStyleComboBox.Text.Trim().Length > ConstantTables.GetInt(0))
       {
