@@ -52,10 +52,10 @@ namespace WordCleaner
             this.PreviewTabFive.Visible = (this.FooterEditorCheckSix.Checked ? 1 : 0) == ConstantTables.GetInt(0);
             this.ShowHintsCheckBox.Checked = ConstantTables.GetInt(0) != 0;
             this.BackupOnSaveCheckBox.Checked = ConstantTables.GetInt(0) != 0;
-            this.PromptRestoreCheckBox.Checked = ConstantTables.GetInt(0) != 0;
+            this.MinifyContentCheckBox.Checked = ConstantTables.GetInt(0) != 0;
             this.CompressBackupCheckBox.Checked = ConstantTables.GetInt(0) != 0;
             this.BackupOnExitCheckBox.Checked = ConstantTables.GetInt(0) != 0;
-            this.ShowPreviewCheckBox.Checked = ConstantTables.GetInt(0) != 0;
+            this.ShowProgressCheckBox.Checked = ConstantTables.GetInt(0) != 0;
             this.ShowStatusBarCheckBox.Checked = ConstantTables.GetInt(0) != 0;
             this.MatchCaseCheckBox.Checked = ConstantTables.GetInt(0) != 0;
             this.WordWrapCheckBox.Checked = ConstantTables.GetInt(1) != 0;

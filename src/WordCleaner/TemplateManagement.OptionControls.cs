@@ -92,7 +92,7 @@ namespace WordCleaner
             if (options != null)
             {
                 IsUpdating = true;
-                KeepOldBackupsCheckBox.Checked = options.EnableScripts;
+                EnableScriptsCheckBox.Checked = options.EnableScripts;
                 BackupOnSaveCheckBox.Checked = options.EmbedImages;
 
                 if ((int)options.ExportTemplate == 1)
@@ -214,7 +214,7 @@ namespace WordCleaner
                 else
                     ThemeComboBox.SelectedIndex = 1;
 
-                FooterEditorCheckBox.Checked = options.UseBom;
+                UseBomCheckBox.Checked = options.UseBom;
 
                 // An unknown style falls back to index 0, the same as style 0.
                 if ((int)options.LineEndingStyle == 1)
@@ -275,9 +275,9 @@ namespace WordCleaner
 
                 PreviewCheckBoxFive.Checked = options.UseTempFile;
                 IncludePatternTextBox.Text = options.OutputExtension;
-                LimitsEnabledCheckBox.Checked = options.BackupOriginals;
-                PromptRestoreCheckBox.Checked = options.MinifyContent;
-                ExportOverwriteCheckBox.Checked = options.KeepHtmlComments;
+                BackupOriginalsCheckBox.Checked = options.BackupOriginals;
+                MinifyContentCheckBox.Checked = options.MinifyContent;
+                KeepCommentsCheckBox.Checked = options.KeepHtmlComments;
                 // Every control change after this point happens with IsUpdating false, so a
                 // handler that checks the flag sees these as ordinary changes.
                 IsUpdating = false;
@@ -368,7 +368,7 @@ namespace WordCleaner
                     }
                 }
 
-                ShowPreviewCheckBox.Checked = options.ShowProgress;
+                ShowProgressCheckBox.Checked = options.ShowProgress;
                 CodeEditor.Text = options.SourceRoot;
                 FooterEditorPlainCheckBox.Checked = options.DisableCache;
                 FooterEditorOptionOne.Checked = options.UseSubfolders;

@@ -370,10 +370,10 @@ namespace WordCleaner
             // hidden.
             this.ShowHintsCheckBox.Checked = false;
             this.BackupOnSaveCheckBox.Checked = false;
-            this.PromptRestoreCheckBox.Checked = false;
+            this.MinifyContentCheckBox.Checked = false;
             this.CompressBackupCheckBox.Checked = false;
             this.BackupOnExitCheckBox.Checked = false;
-            this.ShowPreviewCheckBox.Checked = false;
+            this.ShowProgressCheckBox.Checked = false;
             this.ShowStatusBarCheckBox.Checked = false;
             this.MatchCaseCheckBox.Checked = false;
             this.WordWrapCheckBox.Checked = true;
@@ -385,8 +385,8 @@ namespace WordCleaner
             this.SpacingGroup.Enabled = visible;
             this.FooterTabGroupFour.Enabled = visible;
 
-            this.ExportOverwriteCheckBox.Checked = true;
-            this.ExportOverwriteCheckBox.Enabled = !this.PdfOutputCheckBox.Checked;
+            this.KeepCommentsCheckBox.Checked = true;
+            this.KeepCommentsCheckBox.Enabled = !this.PdfOutputCheckBox.Checked;
             this.FooterEditorInfoTab.Visible = true;
         }
 

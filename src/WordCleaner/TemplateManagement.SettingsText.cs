@@ -25,7 +25,7 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
  {
   string result = ResourceLookup.GetResourceString(45893);
   result += ResourceLookup.GetResourceString(45866);
-  if (this.KeepOldBackupsCheckBox.Checked)
+  if (this.EnableScriptsCheckBox.Checked)
    result += ResourceLookup.GetResourceString(46023);
   else
    result += ResourceLookup.GetResourceString(46035);
@@ -84,11 +84,11 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
   else
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(229), ResourceLookup.GetResourceString(46059));
   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(39), this.IncludePatternTextBox.Text);
-  if (this.LimitsEnabledCheckBox.Checked)
+  if (this.BackupOriginalsCheckBox.Checked)
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(41), ResourceLookup.GetResourceString(46060));
   else
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(41), ResourceLookup.GetResourceString(46059));
-  result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(55), OutputFolder.BooleanToText(this.ExportOverwriteCheckBox.Checked));
+  result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(55), OutputFolder.BooleanToText(this.KeepCommentsCheckBox.Checked));
   // The text is tested after trimming but stored untrimmed, so surrounding spaces are kept.
   if (this.CustomOutputFolderCheckBox.Checked && this.DefaultFolderTextBox.Text.Trim().Length > ConstantTables.GetInt(0))
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(1), this.DefaultFolderTextBox.Text);
@@ -259,12 +259,12 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
      if (this.PreviewTextBoxSix.Text.Trim().Length > ConstantTables.GetInt(0))
       result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(248), HttpUtility.UrlEncode(this.PreviewTextBoxSix.Text));
      result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(220), OutputFolder.BooleanToText(this.FooterEditorInfoCheckBox.Checked));
-     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(17), OutputFolder.BooleanToText(this.PromptRestoreCheckBox.Checked));
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(17), OutputFolder.BooleanToText(this.MinifyContentCheckBox.Checked));
     }
    }
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(88), this.LanguageSelectBox.SelectedItem.ToString());
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(36), this.ThemeComboBox.SelectedItem.ToString());
-   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(117), OutputFolder.BooleanToText(this.FooterEditorCheckBox.Checked));
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(117), OutputFolder.BooleanToText(this.UseBomCheckBox.Checked));
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(29), this.FooterComboBox.SelectedItem.ToString());
    // Unlike the other text fields, this one is not trimmed before the length test, so
    // whitespace-only text is written.
@@ -319,8 +319,8 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
    if (this.HtmlOutputCheckBox.Checked || this.Html5OutputCheckBox.Checked || this.XhtmlOutputCheckBox.Checked || this.TxtOutputCheckBox.Checked)
    {
     // Key 313 is written only when checked. Its neighbours write both states.
-    if (this.ShowPreviewCheckBox.Checked)
-     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(313), OutputFolder.BooleanToText(this.ShowPreviewCheckBox.Checked));
+    if (this.ShowProgressCheckBox.Checked)
+     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(313), OutputFolder.BooleanToText(this.ShowProgressCheckBox.Checked));
     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(105), OutputFolder.BooleanToText(this.FooterEditorOptionOne.Checked));
     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(87), OutputFolder.BooleanToText(this.PreviewCheckBoxFortyEight.Checked));
     result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(314), OutputFolder.BooleanToText(this.FooterEditorOptionFour.Checked));
