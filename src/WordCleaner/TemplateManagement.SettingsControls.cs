@@ -299,7 +299,7 @@ namespace WordCleaner
         /// lines, collapse. Each block is a header, then a line built from the text box value and
         /// the form path. The closing string is appended even when nothing is ticked.
         /// </summary>
-        private string BuildTemplateText2()
+        private string BuildSpacingSection()
         {
             string result = "";
             if (TrimSpacesCheckBox.Checked) 

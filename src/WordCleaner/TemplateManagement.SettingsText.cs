@@ -382,17 +382,17 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
    // The body is written when any of the four lists has entries, or when the headers box is
    // checked even with all lists empty.
    if (this.entryItems.Count > ConstantTables.GetInt(0) || this.excludeList.Count > ConstantTables.GetInt(0) || this.colorEntries.Count > ConstantTables.GetInt(0) || this.fieldItems.Count > ConstantTables.GetInt(0) || this.ExportIncludeHeadersCheckBox.Checked)
-    result += BuildFullTemplate();
+    result += BuildListsSection();
    if (this.linkItems.Count > ConstantTables.GetInt(0))
-    result += BuildReplaceText();
+    result += BuildLinksSection();
    if (this.MatchCaseCheckBox.Checked)
    {
     // Margins need both MatchCaseCheckBox and at least one of the four spacing boxes.
     if (this.CollapseSpacesCheckBox.Checked || this.RemoveBlankLinesCheckBox.Checked || this.TrimSpacesCheckBox.Checked || this.IndentCheckBox.Checked)
-     result += BuildTemplateText2();
+     result += BuildSpacingSection();
    }
    if (this.BackupFolderTextBox.Text.Trim().Length > ConstantTables.GetInt(0))
-    result += BuildTemplateText();
+    result += BuildBackupFoldersSection();
    if (this.optionItems.Count > ConstantTables.GetInt(0))
     result += BuildSnippetText();
    if (this.CompressBackupCheckBox.Checked)

@@ -83,7 +83,7 @@ namespace WordCleaner
             return templateRepository.GetValue(TemplateKind.Lines, text);
         }
 
-        private string BuildFullTemplate()
+        private string BuildListsSection()
         {
             var text = "";
             foreach (CleanupOption option in entryItems)
@@ -124,7 +124,7 @@ namespace WordCleaner
             return templateRepository.GetValue(TemplateKind.Options, text);
         }
 
-        private string BuildReplaceText()
+        private string BuildLinksSection()
         {
             var text = "";
             foreach (StringPair pair in linkItems)

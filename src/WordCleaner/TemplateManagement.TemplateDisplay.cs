@@ -119,9 +119,9 @@ namespace WordCleaner
 			listViewItem.ToolTipText = listViewItem.Text;
 			this.FooterEditorListView.Items.Add(listViewItem);
 		}
-		private void ShowTemplateDetails(string name)
+		private void LoadBackupFolders(string name)
 		{
-			// This is cleared first because AppendTemplateText appends to the existing box text.
+			// This is cleared first because AppendBackupFolder appends to the existing box text.
 			this.BackupFolderTextBox.Text = "";
 			SectionBlock section = TemplateManagement.templateRepository.FindEntry(name, TemplateKind.BackupFolders);
 			if (section != null)
@@ -139,13 +139,13 @@ namespace WordCleaner
 					string lower = line.Trim().ToLower();
 					if (lower.Length > 5 && !lower.StartsWith(ResourceLookup.GetResourceString(48182)) && lower.StartsWith(ResourceLookup.GetResourceString(48181)))
 					{
-						AppendTemplateText(trimmed);
+						AppendBackupFolder(trimmed);
 					}
 					index++;
 				}
 			}
 		}
-		private void AppendTemplateText(string line)
+		private void AppendBackupFolder(string line)
 		{
 			line = line.Replace(ResourceLookup.GetResourceString(48343), ResourceLookup.GetResourceString(48338));
 			string[] fields = line.Split(new char[]
@@ -168,7 +168,7 @@ namespace WordCleaner
 			// entry per stored line.
 			this.BackupFolderTextBox.Text = this.BackupFolderTextBox.Text + segment + ResourceLookup.GetResourceString(48361);
 		}
-		private string BuildTemplateText()
+		private string BuildBackupFoldersSection()
 		{
 			string[] lines = this.BackupFolderTextBox.Lines;
 			int i = 0;

@@ -195,7 +195,7 @@ namespace WordCleaner
             PopulateLists(content);
             ApplyOptions(content);
             PopulateItemList(content);
-            ShowTemplateDetails(content);
+            LoadBackupFolders(content);
             ExcludePatternTextBox.Text = ReadExcludePattern(content);
             LoadSettingsControls(content);
             CodeEditor.Text = templateRepository.FindEntry(content, (TemplateKind)ConstantTables.GetInt(89))?.Content ?? CodeEditor.Text;
