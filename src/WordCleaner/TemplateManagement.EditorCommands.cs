@@ -374,9 +374,7 @@ namespace WordCleaner
                         OpenedFiles.Add(CurrentOutputPath);
                     }
 
-                    var result = File.ReadAllText(CurrentOutputPath, Settings.InputEncoding);
-
-                    PreviewOutputEditor.Text = result;
+                    PreviewOutputEditor.Text = File.ReadAllText(CurrentOutputPath, Settings.InputEncoding);
                     PreviewBrowser.Navigate(CurrentOutputPath);
                     FooterEditorInfoButtonFive.Enabled = true;
                 }

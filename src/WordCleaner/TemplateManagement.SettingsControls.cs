@@ -290,8 +290,7 @@ namespace WordCleaner
 
         private string GetDefaultName()
         {
-            string result = ResourceLookup.GetResourceString(48789);
-            return result;
+            return ResourceLookup.GetResourceString(48789);
         }
 
         /// <summary>

@@ -195,8 +195,7 @@ namespace WordCleaner
         private void UpdateEditorText()
         {
             // The editor shows the title immediately followed by the key, with no separator.
-            var text = currentTitle + currentKey;
-            PageEditor.Text = text;
+            PageEditor.Text = currentTitle + currentKey;
         }
 
         public void ShowDialog(string templateFileName, bool advancedEditor, DocumentConverter3 globalSettings, MainEasyForm mainFrm)
