@@ -97,10 +97,7 @@ public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
   if (this.SmartQuotesCheckBox.Checked && this.ExtensionTextBox.Text.Trim().Length > ConstantTables.GetInt(0))
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(2), this.ExtensionTextBox.Text);
   if (this.SingleQuoteCheckBox.Checked && this.QuoteSampleTextBox.Text.Trim().Length > ConstantTables.GetInt(0))
-  {
-   string by = this.QuoteSampleTextBox.Text;
-   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(2), by);
-  }
+   result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(2), this.QuoteSampleTextBox.Text);
   if (this.PreviewTextBoxNine.Text.Trim().Length > ConstantTables.GetInt(0))
    result += TextCleaner.BuildActionCommand((CleanupAction)ConstantTables.GetInt(56), this.PreviewTextBoxNine.Text);
   // The flag is always written. The four margin values follow only when it is on.
