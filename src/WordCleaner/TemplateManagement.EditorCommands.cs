@@ -477,8 +477,8 @@ namespace WordCleaner
 
             // The template source goes to a randomly named file so that concurrent previews do not
             // share a file. It is deleted once the conversion returns.
-            var d = new OutputFolder();
-            docName = d.OutputPath + Path.GetRandomFileName();
+            var folder = new OutputFolder();
+            docName = folder.OutputPath + Path.GetRandomFileName();
 
             File.WriteAllText(docName, templateSourceCode, t.Options.OutputEncoding);
 
