@@ -446,17 +446,17 @@ namespace WordCleaner
          */
         public string GetConvertedFilePathForTemplateCode(string fileName, string templateSourceCode)
         {
-            TextCleaner t = null;
+            TextCleaner cleaner = null;
             string docName = null, outPath = null;
             var oldTemplates = MainForm._converters;
 
-            t = new TextCleaner(ref converterOptions);
-            t.Options = new DocumentConverter3();
-            t.ParseOptions(templateSourceCode);
+            cleaner = new TextCleaner(ref converterOptions);
+            cleaner.Options = new DocumentConverter3();
+            cleaner.ParseOptions(templateSourceCode);
 
             // The main form's converters are swapped for the preview and restored below, also
             // when the conversion throws.
-            MainForm._converters = t.Options;
+            MainForm._converters = cleaner.Options;
 
             var name = Path.GetFileNameWithoutExtension(fileName);
             // The output name depends only on the input file name, so previews of the same name
@@ -480,13 +480,13 @@ namespace WordCleaner
             var folder = new OutputFolder();
             docName = folder.OutputPath + Path.GetRandomFileName();
 
-            File.WriteAllText(docName, templateSourceCode, t.Options.OutputEncoding);
+            File.WriteAllText(docName, templateSourceCode, cleaner.Options.OutputEncoding);
 
             Cursor = Cursors.WaitCursor;
 
             try
             {
-                MainForm.ConvertSingleFile(fileName, outPath, docName, t);
+                MainForm.ConvertSingleFile(fileName, outPath, docName, cleaner);
             }
             finally
             {
