@@ -46,7 +46,7 @@ namespace WordCleaner
         private ButtonX OutputFolderButton, ImageFolderButton, buttonAddEntry, buttonRemoveEntry, buttonAddKeyword, buttonRemoveKeyword;
         private ButtonX buttonAddTextEntry, buttonRemoveSelectedEntry, buttonAddFolderEntry, buttonRemoveFolderEntry, buttonSaveItem, buttonLoadSelectedItem;
         private ButtonX buttonUpdateRule, buttonDeleteItem, buttonMoveItem, buttonMoveSelectedTemplateDown, buttonImportFromFile, buttonImportAlternateFile;
-        private ButtonX buttonLoadComboItemsFromFile, buttonReplaceFromOpenedFile, buttonAddListEntry, buttonLoadSelectedEntry, FooterEditorActionButtonTwo, buttonRemoveListEntry;
+        private ButtonX buttonLoadComboItemsFromFile, buttonReplaceFromOpenedFile, buttonAddListEntry, buttonLoadSelectedEntry, buttonUpdateListEntry, buttonRemoveListEntry;
         private ButtonX buttonInsertTemplateIntoEditor, buttonResetTemplateSelection, buttonSelectCurrentTemplateLine, buttonUndoEdit, SaveButton, buttonShowDocumentation;
         private ButtonX buttonAppendInsertToFirstValue, buttonAppendInsertToSecondValue, buttonAppendInsertToThirdValue, buttonBrowseTemplateFile, buttonOpenAndPreviewFile, FooterEditorInfoButtonFive;
         private ButtonX buttonShowDocumentationLink, buttonShowHelp, buttonHideTemplateForm, buttonCloseForm;
@@ -250,7 +250,7 @@ namespace WordCleaner
             buttonReplaceFromOpenedFile = new ButtonX { Name = "buttonReplaceFromOpenedFile", Text = "Import from HTML", AutoSize = true };
             buttonAddListEntry = new ButtonX { Name = "buttonAddListEntry", Text = "Add", AutoSize = true };
             buttonLoadSelectedEntry = new ButtonX { Name = "buttonLoadSelectedEntry", Text = "Edit", AutoSize = true };
-            FooterEditorActionButtonTwo = new ButtonX { Name = "FooterEditorActionButtonTwo", Text = "Update", AutoSize = true };
+            buttonUpdateListEntry = new ButtonX { Name = "buttonUpdateListEntry", Text = "Update", AutoSize = true };
             buttonRemoveListEntry = new ButtonX { Name = "buttonRemoveListEntry", Text = "Remove", AutoSize = true };
             FooterEditorListView = new ListView { Name = "FooterEditorListView", View = View.Details, FullRowSelect = true, HideSelection = false, Size = new Size(520, 150) };
             HeaderEditor = new Scintilla { Name = "HeaderEditor", Size = new Size(520, 160) };
@@ -380,7 +380,7 @@ namespace WordCleaner
             Page(OptionTabs, FooterEditorTabTwo, Flow(ListBulletComboBox, buttonAddTextEntry, buttonRemoveSelectedEntry), Flow(ListItemsListView));
             Page(OptionTabs, ExportTab, Flow(ExportFormatComboBox, buttonAddFolderEntry, buttonRemoveFolderEntry), Flow(ExportListView));
             Page(OptionTabs, ReplaceTab, Flow(Lab("Find"), RuleFindTextBox, Lab("Replace"), RuleReplaceTextBox, Lab("Condition"), RuleConditionTextBox), Flow(Lab("Count"), RuleCountInput, RuleRegexCheckBox, buttonSaveItem, buttonLoadSelectedItem, buttonUpdateRule, buttonDeleteItem, buttonMoveItem, buttonMoveSelectedTemplateDown), Flow(ReplaceListView));
-            Page(OptionTabs, FooterEditorInfoTab, Flow(Lab("Find"), FooterEditorTextBox, FooterEditorInfoComboBoxTwo, buttonImportFromFile, buttonImportAlternateFile), Flow(Lab("Replace"), FooterEditorInfoTextBox, FooterEditorInfoComboBox, buttonLoadComboItemsFromFile, buttonReplaceFromOpenedFile), Flow(buttonAddListEntry, buttonLoadSelectedEntry, FooterEditorActionButtonTwo, buttonRemoveListEntry), Flow(FooterEditorListView));
+            Page(OptionTabs, FooterEditorInfoTab, Flow(Lab("Find"), FooterEditorTextBox, FooterEditorInfoComboBoxTwo, buttonImportFromFile, buttonImportAlternateFile), Flow(Lab("Replace"), FooterEditorInfoTextBox, FooterEditorInfoComboBox, buttonLoadComboItemsFromFile, buttonReplaceFromOpenedFile), Flow(buttonAddListEntry, buttonLoadSelectedEntry, buttonUpdateListEntry, buttonRemoveListEntry), Flow(FooterEditorListView));
             Page(OptionTabs, FooterTab, Flow(Lab("Header"), HeaderEditor), Flow(Lab("Footer"), FooterEditor));
             Page(OptionTabs, ReviewTab, Flow(Lab("Folders"), BackupFolderTextBox), Flow(Lab("Lines"), ExcludePatternTextBox));
             Page(OptionTabs, ShortcutTab, Flow(PreviewListView), Flow(PreviewListViewTwo));
@@ -416,7 +416,7 @@ namespace WordCleaner
             buttonReplaceFromOpenedFile.Click += ReplaceFromOpenedFile;
             buttonAddListEntry.Click += AddListEntry;
             buttonLoadSelectedEntry.Click += LoadSelectedEntry;
-            FooterEditorActionButtonTwo.Click += UpdateSelectedEntry;
+            buttonUpdateListEntry.Click += UpdateSelectedEntry;
             buttonRemoveListEntry.Click += RemoveListEntry;
             buttonInsertTemplateIntoEditor.Click += InsertTemplateIntoEditor;
             buttonResetTemplateSelection.Click += ResetTemplateSelection;

@@ -170,7 +170,7 @@ namespace WordCleaner
                     this.optionItems[this.FooterEditorListView.SelectedIndices[ConstantTables.GetInt(0)]] as Replacement;
                 this.FooterEditorTextBox.Text = HttpUtility.UrlDecode(replacement.findText);
                 this.FooterEditorInfoTextBox.Text = HttpUtility.UrlDecode(replacement.replaceText);
-                this.FooterEditorActionButtonTwo.Enabled = ConstantTables.GetInt(1) != 0;
+                this.buttonUpdateListEntry.Enabled = ConstantTables.GetInt(1) != 0;
             }
             else
             {
