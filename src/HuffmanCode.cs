@@ -1,8 +1,8 @@
 /// <summary>
-/// One symbol's Huffman code: fbh is its bit length (0 = unused), Code its canonical code.
+/// One symbol's Huffman code: Length is its bit length (0 = unused), Code its canonical code.
 /// </summary>
 internal struct HuffmanCode
 {
-    public int fbh;
+    public int Length;
     public int Code;
 }

@@ -1,8 +1,8 @@
 /// <summary>
-/// The decode trees of one Inflater block: fbm for literals/lengths, fbn for distances.
+/// The decode trees of one Inflater block: LiteralTree for literals/lengths, DistanceTree for distances.
 /// </summary>
 internal sealed class HuffmanTables
 {
-    public HuffmanNode fbm;
-    public HuffmanNode fbn;
+    public HuffmanNode LiteralTree;
+    public HuffmanNode DistanceTree;
 }

@@ -106,7 +106,7 @@ internal sealed class Inflater
             else if (blockType == FixedBlock)
             {
                 storedRemaining = 0;
-                tables = DeflateTables.fap;
+                tables = DeflateTables.FixedTables;
                 blockDone = false;
             }
             else if (blockType == DynamicBlock)
@@ -115,7 +115,7 @@ internal sealed class Inflater
                 HuffmanCode[] distanceCodes;
                 ReadDynamicCodes(input, out literalCodes, out distanceCodes);
                 storedRemaining = 0;
-                tables = DeflateTables.fav(literalCodes, distanceCodes);
+                tables = DeflateTables.BuildTables(literalCodes, distanceCodes);
                 blockDone = false;
             }
 
@@ -149,7 +149,7 @@ internal sealed class Inflater
 
                 while (count > 0)
                 {
-                    int symbol = DecodeSymbol(input, tables.fbm);
+                    int symbol = DecodeSymbol(input, tables.LiteralTree);
                     // After the end-of-block symbol, later calls return 0, which makes Read fetch
                     // the next header.
                     blockDone = symbol == EndOfBlockSymbol;
@@ -167,7 +167,7 @@ internal sealed class Inflater
                     else if (symbol <= LastLengthSymbol)
                     {
                         int length = DecodeLength(input, symbol);
-                        int distance = DecodeDistance(input, tables.fbn);
+                        int distance = DecodeDistance(input, tables.DistanceTree);
                         // Stored in fields so a match cut short by a full buffer can finish on the
                         // next call.
                         copyDistance = distance;
@@ -236,15 +236,15 @@ internal sealed class Inflater
         }
 
         /// <summary>
-        /// A 1 bit follows fbl, a 0 bit follows fbk. Stops at a node whose fbi is set.
+        /// A 1 bit follows One, a 0 bit follows Zero. Stops at a node whose IsLeaf is set.
         /// </summary>
         private static int DecodeSymbol(BitInput bits, HuffmanNode node)
         {
-            while (node != null && !node.fbi)
+            while (node != null && !node.IsLeaf)
             {
-                node = bits.ReadBits(1) > 0 ? node.fbl : node.fbk;
+                node = bits.ReadBits(1) > 0 ? node.One : node.Zero;
             }
-            return node.fbj;
+            return node.Symbol;
         }
 
         /// <summary>
@@ -254,7 +254,7 @@ internal sealed class Inflater
         {
             int baseLength;
             int extraBits;
-            DeflateTables.fav(symbol, out baseLength, out extraBits);
+            DeflateTables.GetLengthBase(symbol, out baseLength, out extraBits);
             if (extraBits > 0)
             {
                 return baseLength + bits.ReadBits(extraBits);
@@ -265,8 +265,8 @@ internal sealed class Inflater
         private static int DecodeDistance(BitInput bits, HuffmanNode tree)
         {
             int symbol = DecodeSymbol(bits, tree);
-            int baseDistance = DeflateTables.fat[symbol];
-            int extraBits = DeflateTables.fau[symbol];
+            int baseDistance = DeflateTables.DistanceBase[symbol];
+            int extraBits = DeflateTables.DistanceExtraBits[symbol];
             if (extraBits <= 0)
             {
                 return baseDistance;
@@ -283,30 +283,30 @@ internal sealed class Inflater
             int literalCount = bits.ReadBits(5) + 257;
             int distanceCount = bits.ReadBits(5) + 1;
             int codeLengthCount = bits.ReadBits(4) + 4;
-            int[] order = DeflateTables.faq;
+            int[] order = DeflateTables.CodeLengthOrder;
             int[] codeLengthLengths = new int[19];
             for (int i = 0; i < codeLengthCount; i++)
             {
                 codeLengthLengths[order[i]] = bits.ReadBits(3);
             }
 
-            HuffmanNode codeLengthTree = DeflateTables.ien(DeflateTables.fav(codeLengthLengths));
+            HuffmanNode codeLengthTree = DeflateTables.BuildTree(DeflateTables.CodesFromLengths(codeLengthLengths));
             // One length sequence covers literals then distances and is split at literalCount.
             int[] lengths = ReadCodeLengths(bits, codeLengthTree, literalCount + distanceCount);
 
             literalCodes = new HuffmanCode[literalCount];
             for (int i = 0; i < literalCount; i++)
             {
-                literalCodes[i].fbh = lengths[i];
+                literalCodes[i].Length = lengths[i];
             }
-            DeflateTables.fav(literalCodes);
+            DeflateTables.AssignCodes(literalCodes);
 
             distanceCodes = new HuffmanCode[distanceCount];
             for (int i = 0; i < distanceCount; i++)
             {
-                distanceCodes[i].fbh = lengths[i + literalCount];
+                distanceCodes[i].Length = lengths[i + literalCount];
             }
-            DeflateTables.fav(distanceCodes);
+            DeflateTables.AssignCodes(distanceCodes);
         }
 
         /// <summary>
