@@ -1211,7 +1211,7 @@ public class HtmlEntityEncoder
             c1 = Regex.Replace(c, ResourceLookup.GetResourceString(68820), evaluator2, (RegexOptions)ConstantTables.GetInt(14));
         }
         // This pass runs last, so it sees the output of the earlier replacements, including text
-        // produced by goq. It is skipped for every other entity type.
+        // produced by EncodeText. It is skipped for every other entity type.
         if ((int)this.entityType == ConstantTables.GetInt(2))
             c1 = Regex.Replace(c1, ResourceLookup.GetResourceString(68856), new MatchEvaluator(this.ReplaceFromMap), (RegexOptions)ConstantTables.GetInt(14));
         return c1;

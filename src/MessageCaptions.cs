@@ -161,7 +161,7 @@ internal class MessageCaptions
         {
             MemoryStream memoryStream = new MemoryStream();
             XmlSerializer xmlSerializer = new XmlSerializer(typeof(T0));
-            // Encoding.UTF8 writes a byte order mark, so the array passed to hpm starts with it.
+            // Encoding.UTF8 writes a byte order mark, so the array passed to DecodeUtf8 starts with it.
             XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, System.Text.Encoding.UTF8);
             xmlSerializer.Serialize(xmlTextWriter, c);
             result = DecodeUtf8(((MemoryStream)xmlTextWriter.BaseStream).ToArray());

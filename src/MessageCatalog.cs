@@ -41,7 +41,7 @@ internal class MessageCatalog
 		texts[ConstantTables.GetInt(88)] = ResourceLookup.GetResourceString(82659);
 		texts[ConstantTables.GetInt(36)] = ResourceLookup.GetResourceString(82677);
 		texts[ConstantTables.GetInt(28)] = ResourceLookup.GetResourceString(82561);
-		// Set before the blocks below are built, since each build passes this catalog to hoy.
+		// Set before the blocks below are built, since each build reads this catalog through GetMessage.
 		messages = texts;
 		string key = ResourceLookup.GetResourceString(82590);
 		SectionBlock val = new SectionBlock(GetMessage((TemplateKind)ConstantTables.GetInt(0)), key);

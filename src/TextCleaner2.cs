@@ -129,7 +129,7 @@ internal class TextCleaner2
     {
         if (match.Captures.Count > ConstantTables.GetInt(0))
         {
-            // Captures[0] is the whole matched text. It goes through hhy and then hia, the same
+            // Captures[0] is the whole matched text. It goes through TransformText and then StripPattern, the same
             // order ReplaceInFile uses.
             string value = TransformText(match.Captures[ConstantTables.GetInt(0)].Value);
             value = StripPattern(value);
