@@ -37,16 +37,16 @@ class HtmlCleaner
         File.WriteAllText(temporigFilePath, HTMLContent, options.InputEncoding);
 
         var tidyEncoding = GetEncodingName(options.InputEncoding);
-        var FileConnector = GetEncodingName(System.Text.Encoding.UTF8);
+        var outputEncoding = GetEncodingName(System.Text.Encoding.UTF8);
 
         // The argument order is options, then error file, output file and input file. DocTypeMode
         // is passed by its enum name, so renaming a member changes what tidy receives.
         string configValue =
             ResourceLookup.GetResourceString(110329) +
-            ((int)options.OutputFormat == 2 ? ResourceLookup.GetResourceString(110237) : ResourceLookup.GetResourceString(110224)) +
+            (options.OutputFormat == WordCleaner.OutputType.XHTML ? ResourceLookup.GetResourceString(110237) : ResourceLookup.GetResourceString(110224)) +
             ResourceLookup.GetResourceString(110247) + tidyEncoding +
             ResourceLookup.GetResourceString(110270) + tidyEncoding +
-            ResourceLookup.GetResourceString(110413) + FileConnector +
+            ResourceLookup.GetResourceString(110413) + outputEncoding +
             ResourceLookup.GetResourceString(110425) + DocTypeMode.ToString() +
             ((int)options.ExportTemplate == 1 ? ResourceLookup.GetResourceString(110366) : "") +
             ResourceLookup.GetResourceString(110381) + temperrFilePath + //errors on this file
@@ -56,19 +56,19 @@ class HtmlCleaner
 
         // The executable next to the application is tried first. If the fallback throws, the error
         // is logged and the startup path is still used.
-        string errors_string = Application.StartupPath + Path.DirectorySeparatorChar + "tidy.exe";
-        if (!File.Exists(errors_string))
+        string tidyPath = Application.StartupPath + Path.DirectorySeparatorChar + "tidy.exe";
+        if (!File.Exists(tidyPath))
         {
             try
             {
-                errors_string = HttpRuntime.BinDirectory + Path.DirectorySeparatorChar + "tidy.exe";
+                tidyPath = HttpRuntime.BinDirectory + Path.DirectorySeparatorChar + "tidy.exe";
             }
             catch (Exception exc)
             {
-                ErrorLogger.LogToFile(exc.Message + "\rLike here: " + errors_string);
+                ErrorLogger.LogToFile(exc.Message + "\rLike here: " + tidyPath);
             }
         }
-        ProcessStartInfo psi = new ProcessStartInfo(errors_string, configValue);
+        ProcessStartInfo psi = new ProcessStartInfo(tidyPath, configValue);
         psi.CreateNoWindow = true;
         psi.WindowStyle = ProcessWindowStyle.Hidden;
 
@@ -97,8 +97,8 @@ class HtmlCleaner
         {
             MatchEvaluator breakEvaluator = new MatchEvaluator(CollapseBreakTag);
             FinalTransformedHTMLContent = Regex.Replace(FinalTransformedHTMLContent, ResourceLookup.GetResourceString(106502), breakEvaluator, RegexOptions.IgnoreCase);
-            MatchEvaluator ml = new MatchEvaluator(RewriteAnchorTag);
-            FinalTransformedHTMLContent = Regex.Replace(FinalTransformedHTMLContent, ResourceLookup.GetResourceString(106615), ml, RegexOptions.IgnoreCase);
+            MatchEvaluator breakTagEvaluator = new MatchEvaluator(RewriteBreakTag);
+            FinalTransformedHTMLContent = Regex.Replace(FinalTransformedHTMLContent, ResourceLookup.GetResourceString(106615), breakTagEvaluator, RegexOptions.IgnoreCase);
             MatchEvaluator imageEvaluator = new MatchEvaluator(RewriteImageTag);
             FinalTransformedHTMLContent = Regex.Replace(FinalTransformedHTMLContent, ResourceLookup.GetResourceString(106523), imageEvaluator, RegexOptions.IgnoreCase);
             FinalTransformedHTMLContent = Regex.Replace(FinalTransformedHTMLContent, ResourceLookup.GetResourceString(106545), ResourceLookup.GetResourceString(106719), RegexOptions.IgnoreCase);
@@ -136,7 +136,7 @@ class HtmlCleaner
         return "<small><!-- REMOVED --></small>";
     }
 
-    public static string RewriteAnchorTag(Match matchString)
+    public static string RewriteBreakTag(Match matchString)
     {
         // TrimEnd with an empty array trims whitespace. A trailing "/" is cut and re-appended at
         // the end, so a group value "a/" becomes "abr/".
