@@ -102,13 +102,13 @@ internal class OutputFolder
     }
 
     /// <summary>
-    /// Returns converted results only for files whose output type is in op. A failed folder check,
+    /// Returns converted results only for files whose output type is in outputTypes. A failed folder check,
     /// an empty folder and a folder without matches all return an empty list. Only the empty-folder
-    /// case reports no files; an empty op returns nothing without a message.
+    /// case reports no files; an empty outputTypes returns nothing without a message.
     /// </summary>
-    public ArrayList ListMatchingFiles(WordCleaner.OutputType[] op, AppSettings updwf)
+    public ArrayList ListMatchingFiles(WordCleaner.OutputType[] outputTypes, AppSettings settings)
     {
-        if (!GetFolderExists(updwf))
+        if (!GetFolderExists(settings))
         {
             return new ArrayList();
         }
@@ -119,18 +119,18 @@ internal class OutputFolder
         string[] files = Directory.GetFiles(OutputPath, ResourceLookup.GetResourceString(113354) + OutputFolder.FileExtension);
         if (files.Length == 0)
         {
-            GetFile(updwf);
+            ReportNoFiles(settings);
             return tmpExtFiles;
         }
         for (int i = 0; i < files.Length; i++)
         {
-            // A new cleaner is built for every file. updwf is passed by ref, so a replacement made
+            // A new cleaner is built for every file. settings is passed by ref, so a replacement made
             // by the factory is seen by later iterations.
-            TextCleaner cleaner = new TextCleaner(ref updwf);
+            TextCleaner cleaner = new TextCleaner(ref settings);
             string file = files[i];
             // The output type is read before the file is loaded, so files that do not match are
             // never loaded.
-            if (op.Contains(cleaner.GetOutputType(file)))
+            if (outputTypes.Contains(cleaner.GetOutputType(file)))
             {
                 cleaner.TryLoadSource(file);
                 tmpExtFiles.Add(cleaner.Options);
@@ -139,20 +139,20 @@ internal class OutputFolder
         return tmpExtFiles;
     }
 
-    private void GetFile(AppSettings updwf)
+    private void ReportNoFiles(AppSettings settings)
     {
-        ErrorReporter.ShowErrorMessage(OutputPath + ResourceLookup.GetResourceString(113352), MessageCaptions.TertiaryValue, updwf);
+        ErrorReporter.ShowErrorMessage(OutputPath + ResourceLookup.GetResourceString(113352), MessageCaptions.TertiaryValue, settings);
     }
 
     /// <summary>
     /// Reports a missing folder to the user and returns false. The folder path is fetched again for
     /// the message.
     /// </summary>
-    private bool GetFolderExists(AppSettings updwf)
+    private bool GetFolderExists(AppSettings settings)
     {
         if (!Directory.Exists(OutputPath))
         {
-            ErrorReporter.ShowErrorMessage(string.Concat(OutputPath, ResourceLookup.GetResourceString(113474)), MessageCaptions.PrimaryValue, updwf);
+            ErrorReporter.ShowErrorMessage(string.Concat(OutputPath, ResourceLookup.GetResourceString(113474)), MessageCaptions.PrimaryValue, settings);
             return false;
         }
         return true;
@@ -162,9 +162,9 @@ internal class OutputFolder
     /// Loads every file that matches the pattern, whatever its output type. It returns empty for
     /// the same three cases as ListMatchingFiles.
     /// </summary>
-    public ArrayList ListDocuments(AppSettings updwf)
+    public ArrayList ListDocuments(AppSettings settings)
     {
-        if (!GetFolderExists(updwf))
+        if (!GetFolderExists(settings))
         {
             return new ArrayList();
         }
@@ -172,7 +172,7 @@ internal class OutputFolder
         string[] files = Directory.GetFiles(OutputPath, ResourceLookup.GetResourceString(113532) + OutputFolder.FileExtension);
         if (files.Length == 0)
         {
-            GetFile(updwf);
+            ReportNoFiles(settings);
             return tmpExtFiles;
         }
         List<string> names = new List<string>(files);
@@ -180,7 +180,7 @@ internal class OutputFolder
         for (int i = 0; i < array.Length; i++)
         {
             string path = array[i];
-            TextCleaner cleaner = new TextCleaner(ref updwf);
+            TextCleaner cleaner = new TextCleaner(ref settings);
             cleaner.TryLoadSource(path);
             tmpExtFiles.Add(cleaner.Options);
         }
@@ -190,9 +190,9 @@ internal class OutputFolder
     /// <summary>
     /// Same as ListDocuments, but the results are ordered by creation time, newest first.
     /// </summary>
-    public ArrayList ListFilesNewestFirst(AppSettings updwf)
+    public ArrayList ListFilesNewestFirst(AppSettings settings)
     {
-        if (!GetFolderExists(updwf))
+        if (!GetFolderExists(settings))
         {
             return new ArrayList();
         }
@@ -204,13 +204,13 @@ internal class OutputFolder
         FileInfo[] files = found.OrderByDescending(f => f.CreationTime).ToArray();
         if (files.Length == 0)
         {
-            GetFile(updwf);
+            ReportNoFiles(settings);
             return tmpExtFiles;
         }
         for (int i = 0; i < files.Length; i++)
         {
             FileInfo file = files[i];
-            TextCleaner cleaner = new TextCleaner(ref updwf);
+            TextCleaner cleaner = new TextCleaner(ref settings);
             cleaner.TryLoadSource(file.FullName);
             tmpExtFiles.Add(cleaner.Options);
         }
@@ -231,7 +231,7 @@ internal class OutputFolder
     /// wording for one copied file and for several. Returns the path of the last file copied, or ""
     /// when none was copied.
     /// </summary>
-    public string CopyFilesToOutput(string[] files, AppSettings updwf)
+    public string CopyFilesToOutput(string[] files, AppSettings settings)
     {
         string copiedNames = "";
         string target = "";
@@ -261,7 +261,7 @@ internal class OutputFolder
             }
             else
             {
-                ErrorReporter.ShowErrorMessage(file + ResourceLookup.GetResourceString(113528), MessageCaptions.PrimaryValue, updwf);
+                ErrorReporter.ShowErrorMessage(file + ResourceLookup.GetResourceString(113528), MessageCaptions.PrimaryValue, settings);
             }
         }
         // With files [a, missing, b], the missing file gets its own message, copiedNames holds
@@ -269,30 +269,30 @@ internal class OutputFolder
         // value is b's target.
         if (copied == 1)
         {
-            ErrorReporter.ShowErrorMessage(copiedNames + ResourceLookup.GetResourceString(113462), MessageCaptions.DefaultValue, updwf);
+            ErrorReporter.ShowErrorMessage(copiedNames + ResourceLookup.GetResourceString(113462), MessageCaptions.DefaultValue, settings);
         }
         if (copied > 1)
         {
-            ErrorReporter.ShowErrorMessage(copiedNames + ResourceLookup.GetResourceString(113602), MessageCaptions.DefaultValue, updwf);
+            ErrorReporter.ShowErrorMessage(copiedNames + ResourceLookup.GetResourceString(113602), MessageCaptions.DefaultValue, settings);
         }
         return target;
     }
 
     /// <summary>
-    /// Only the base name of ln is kept; its directory and extension are dropped. The first
+    /// Only the base name of sourceFile is kept; its directory and extension are dropped. The first
     /// candidate is the bare base name. Later candidates are always built from that base, never
     /// from the previous candidate, so suffixes do not pile up. For example: report, then report
     /// plus separator plus 1, then plus 2, until a free path turns up.
     /// </summary>
-    public string GetUniqueFilePath(string ln)
+    public string GetUniqueFilePath(string sourceFile)
     {
-        string result = BuildFilePath(Path.GetFileNameWithoutExtension(ln));
+        string result = BuildFilePath(Path.GetFileNameWithoutExtension(sourceFile));
         int num = 1;
         // The loop ends only when a candidate does not exist. The check says nothing about whether
         // the file is still free when the caller writes it.
         while (File.Exists(result))
         {
-            result = BuildFilePath(Path.GetFileNameWithoutExtension(ln) + ResourceLookup.GetResourceString(113631) + num.ToString());
+            result = BuildFilePath(Path.GetFileNameWithoutExtension(sourceFile) + ResourceLookup.GetResourceString(113631) + num.ToString());
             num++;
         }
         return result;
