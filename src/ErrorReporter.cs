@@ -3,31 +3,31 @@ using System.Windows.Forms;
 
 internal class ErrorReporter
 {
-	public static void ShowErrorMessage(string c, string e, AppSettings af)
+	public static void ShowErrorMessage(string message, string caption, AppSettings settings)
 	{
 		// Throwing wins over all other output, even when Quiet is set.
-		if (af != null && af.ThrowErrors)
+		if (settings != null && settings.ThrowErrors)
 		{
-			throw ErrorFactory.Create(c);
+			throw ErrorFactory.Create(message);
 		}
-		if (af != null && af.ConsoleOutput)
+		if (settings != null && settings.ConsoleOutput)
 		{
 			// Quiet returns here, so console mode never falls back to a message box.
-			if (af.Quiet)
+			if (settings.Quiet)
 			{
 				return;
 			}
-			Console.Write(e + ResourceLookup.GetResourceString(82348));
-			Console.WriteLine(c);
+			Console.Write(caption + ResourceLookup.GetResourceString(82348));
+			Console.WriteLine(message);
 			return;
 		}
-		if (af != null && af.MessageTarget != null)
+		if (settings != null && settings.MessageTarget != null)
 		{
-			af.MessageTarget(c);
+			settings.MessageTarget(message);
 		}
 		else
 		{
-			MessageBox.Show(c, e);
+			MessageBox.Show(message, caption);
 		}
 	}
 }
