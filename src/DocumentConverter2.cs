@@ -1029,11 +1029,11 @@ internal class DocumentConverter2
         SaveFormat format = (SaveFormat)ConstantTables.GetInt(92);
         // Formats 1, 5 and 3 share one save format, 2 has its own, and any other value keeps the
         // default.
-        if (((int)Config.ImageFormat == 1) || ((int)Config.ImageFormat == 5) || ((int)Config.ImageFormat == 3))
+        if ((Config.ImageFormat == WordCleaner.ImageType.PNG) || (Config.ImageFormat == WordCleaner.ImageType.GIF) || (Config.ImageFormat == WordCleaner.ImageType.WMF))
         {
             format = (SaveFormat)ConstantTables.GetInt(237);
         }
-        else if ((int)Config.ImageFormat == 2)
+        else if (Config.ImageFormat == WordCleaner.ImageType.BMP)
         {
             format = (SaveFormat)ConstantTables.GetInt(211);
         }
@@ -1068,17 +1068,17 @@ internal class DocumentConverter2
             string imageFile = string.Concat(outF, ResourceLookup.GetResourceString(81977), num.ToString(), ImageConverter.GetImageTypeExtension(Config.ImageFormat));
             // Formats 5 and 3 are first saved with the extension of type 1. The post-step then
             // reads that file, and the file is deleted.
-            if (((int)Config.ImageFormat == 5) || ((int)Config.ImageFormat == 3))
+            if ((Config.ImageFormat == WordCleaner.ImageType.GIF) || (Config.ImageFormat == WordCleaner.ImageType.WMF))
             {
-                imageFile = string.Concat(outF, ResourceLookup.GetResourceString(81977), num.ToString(), ImageConverter.GetImageTypeExtension((WordCleaner.ImageType)1));
+                imageFile = string.Concat(outF, ResourceLookup.GetResourceString(81977), num.ToString(), ImageConverter.GetImageTypeExtension(WordCleaner.ImageType.PNG));
             }
             doc.Save(imageFile, options2);
-            if ((int)Config.ImageFormat == 5)
+            if (Config.ImageFormat == WordCleaner.ImageType.GIF)
             {
                 ImageConverter.ConvertToGif(imageFile);
                 File.Delete(imageFile);
             }
-            else if ((int)Config.ImageFormat == 3)
+            else if (Config.ImageFormat == WordCleaner.ImageType.WMF)
             {
                 ImageConverter.ConvertToWmf(imageFile);
                 File.Delete(imageFile);

@@ -1976,7 +1976,7 @@ public class DocumentConverter3 : ICloneable
             OutputFileName = baseName;
         }
         // Images are always exported with image type 0 here, whatever ImageFormat says.
-        ImageConverter.QueueImageConversion(imagesFolder, imagesFolder, OutputFileName, (ImageType)0, ImageResolution, MaxImageWidth, EmbedResources, settings.ConsoleOutput);
+        ImageConverter.QueueImageConversion(imagesFolder, imagesFolder, OutputFileName, ImageType.AUTO, ImageResolution, MaxImageWidth, EmbedResources, settings.ConsoleOutput);
         result = cleaner.ReplaceWithEvaluator(result, string.Concat(Path.GetDirectoryName(imagesFolder), Path.DirectorySeparatorChar.ToString()));
         // MinifyCssOption gates the ImageCompactor pass.
         if (MinifyCssOption)
@@ -2300,7 +2300,7 @@ public class DocumentConverter3 : ICloneable
         options.UseAntiAliasing = true;
         // ImageFormat 4 selects JPEG compression and uses ImageResolution as the JPEG quality
         // value.
-        if ((int)ImageFormat == 4)
+        if (ImageFormat == ImageType.JPG)
         {
             options.ImageCompression = (Aspose.Words.Saving.PdfImageCompression)1;
             options.JpegQuality = ImageResolution;
