@@ -106,7 +106,7 @@ internal class DocumentConverter2
                 Directory.Delete(imagesFolder, false);
             }
         }
-        if (((int)Config.CssPlacement == 4) || ((int)Config.CssPlacement == 3))
+        if ((Config.CssPlacement == WordCleaner.CSSType.CSSInSeparateCustomFile) || (Config.CssPlacement == WordCleaner.CSSType.CSSInSeparateFile))
         {
             DropLeadingLines(saveOptions.CssStyleSheetFileName);
         }
@@ -144,11 +144,11 @@ internal class DocumentConverter2
         options.ExportTextInputFormFieldAsText = Config.ExportNotes;
         options.ExportDropDownFormFieldAsText = Config.ExportNotes;
         options.PrettyFormat = true;
-        if ((int)Config.OutputFormat == 1)
+        if (Config.OutputFormat == WordCleaner.OutputType.HTML)
         {
             options.ExportXhtmlTransitional = false;
         }
-        else if ((int)Config.OutputFormat == 2)
+        else if (Config.OutputFormat == WordCleaner.OutputType.XHTML)
         {
             options.HtmlVersion = HtmlVersion.Xhtml;
             options.ExportXhtmlTransitional = true;
@@ -159,11 +159,11 @@ internal class DocumentConverter2
             options.ExportXhtmlTransitional = false;
         }
         options.Encoding = Encoding.UTF8;
-        if ((int)Config.ListStyle == 1)
+        if (Config.ListStyle == WordCleaner.ApolloListType.HTML_TAGS)
         {
             options.ExportListLabels = ExportListLabels.ByHtmlTags;
         }
-        else if ((int)Config.ListStyle == 2)
+        else if (Config.ListStyle == WordCleaner.ApolloListType.AS_TEXT)
         {
             options.ExportListLabels = ExportListLabels.AsInlineText;
         }
@@ -172,11 +172,11 @@ internal class DocumentConverter2
             options.ExportListLabels = ExportListLabels.Auto;
         }
         options.ExportRoundtripInformation = false;
-        if ((int)Config.MathRendering == 0)
+        if (Config.MathRendering == WordCleaner.ApolloMathMode.IMAGES)
         {
             options.OfficeMathOutputMode = HtmlOfficeMathOutputMode.Image;
         }
-        else if ((int)Config.MathRendering == 2)
+        else if (Config.MathRendering == WordCleaner.ApolloMathMode.TEXT)
         {
             options.OfficeMathOutputMode = HtmlOfficeMathOutputMode.Text;
         }
@@ -184,15 +184,15 @@ internal class DocumentConverter2
         {
             options.OfficeMathOutputMode = HtmlOfficeMathOutputMode.MathML;
         }
-        if ((int)Config.CssPlacement == 0)
+        if (Config.CssPlacement == WordCleaner.CSSType.InlineCSSClassAttribute)
         {
             options.CssStyleSheetType = CssStyleSheetType.Inline;
         }
-        if ((int)Config.CssPlacement == 0)
+        if (Config.CssPlacement == WordCleaner.CSSType.InlineCSSClassAttribute)
         {
             options.CssStyleSheetType = CssStyleSheetType.Inline;
         }
-        else if (((int)Config.CssPlacement == 4) || ((int)Config.CssPlacement == 3))
+        else if ((Config.CssPlacement == WordCleaner.CSSType.CSSInSeparateCustomFile) || (Config.CssPlacement == WordCleaner.CSSType.CSSInSeparateFile))
         {
             options.CssStyleSheetType = CssStyleSheetType.External;
             options.CssStyleSheetFileName = Config.CssFilePath;
@@ -201,11 +201,11 @@ internal class DocumentConverter2
         {
             options.CssStyleSheetType = CssStyleSheetType.Embedded;
         }
-        if ((int)Config.HeaderFooterMode == 0)
+        if (Config.HeaderFooterMode == WordCleaner.HeadersAndFootersMode.NONE)
         {
             options.ExportHeadersFootersMode = ExportHeadersFootersMode.None;
         }
-        else if ((int)Config.HeaderFooterMode == 1)
+        else if (Config.HeaderFooterMode == WordCleaner.HeadersAndFootersMode.PER_SECTION)
         {
             options.ExportHeadersFootersMode = ExportHeadersFootersMode.PerSection;
         }
@@ -900,7 +900,7 @@ internal class DocumentConverter2
             suffix = string.Concat(ResourceLookup.GetResourceString(81974), pageIndex.ToString());
         }
         string outFile = string.Concat(Path.GetDirectoryName(strHtmlFileName), Path.DirectorySeparatorChar.ToString(), Path.GetFileNameWithoutExtension(strHtmlFileName), suffix, Config.OutputExtension);
-        if (((int)Config.CssPlacement == 4) || ((int)Config.CssPlacement == 3))
+        if ((Config.CssPlacement == WordCleaner.CSSType.CSSInSeparateCustomFile) || (Config.CssPlacement == WordCleaner.CSSType.CSSInSeparateFile))
         {
             if (Config.CssFilePath.Trim().Length > 0)
             {
@@ -931,7 +931,7 @@ internal class DocumentConverter2
         {
             Directory.Delete(imagesFolder);
         }
-        if (((int)Config.CssPlacement == 4) || ((int)Config.CssPlacement == 3))
+        if ((Config.CssPlacement == WordCleaner.CSSType.CSSInSeparateCustomFile) || (Config.CssPlacement == WordCleaner.CSSType.CSSInSeparateFile))
         {
             DropLeadingLines(saveOptions.CssStyleSheetFileName);
         }
@@ -946,7 +946,7 @@ internal class DocumentConverter2
         // Each list level is indented by one tab.
         saveOptions.ListIndentation.Character = '\t';
         saveOptions.ListIndentation.Count = 1;
-        if ((int)Config.HeaderFooterMode == 0)
+        if (Config.HeaderFooterMode == WordCleaner.HeadersAndFootersMode.NONE)
         {
             saveOptions.ExportHeadersFootersMode = TxtExportHeadersFootersMode.None;
         }
@@ -977,7 +977,7 @@ internal class DocumentConverter2
         saveOptions.PrettyFormat = true;
         saveOptions.PreserveTableLayout = Config.AllowEmptyOutput;
         saveOptions.Encoding = Encoding.UTF8;
-        if ((int)Config.HeaderFooterMode == 0)
+        if (Config.HeaderFooterMode == WordCleaner.HeadersAndFootersMode.NONE)
         {
             saveOptions.ExportHeadersFootersMode = TxtExportHeadersFootersMode.None;
         }
@@ -1342,11 +1342,11 @@ internal class DocumentConverter2
         saveOptions.ExportEmbeddedSvg = Config.AllowOverwrite;
         saveOptions.ExportFormFields = Config.GenerateIndex;
         saveOptions.ShowPageBorder = Config.EmbedStyles;
-        if ((int)Config.PageAlignment == 0)
+        if (Config.PageAlignment == WordCleaner.FixedHtmlPageAlignment.LEFT)
         {
             saveOptions.PageHorizontalAlignment = HtmlFixedPageHorizontalAlignment.Left;
         }
-        else if ((int)Config.PageAlignment == 2)
+        else if (Config.PageAlignment == WordCleaner.FixedHtmlPageAlignment.RIGHT)
         {
             saveOptions.PageHorizontalAlignment = HtmlFixedPageHorizontalAlignment.Right;
         }
