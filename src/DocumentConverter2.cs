@@ -1047,7 +1047,7 @@ internal class DocumentConverter2
         {
             options2.UseAntiAliasing = true;
             options2.UseHighQualityRendering = true;
-            options2.Resolution = (float)Config.MaxImageWidth;
+            options2.Resolution = Config.MaxImageWidth;
         }
         Document doc = new Document(inF);
         propOut = ReadDocumentProperties(ref doc, inF, outF);

@@ -1089,7 +1089,7 @@ public class HtmlEntityEncoder
             // The lookup key is one UTF-16 code unit. A character outside the Basic Multilingual
             // Plane is looked up as two separate halves and can only match keys of length one.
             char ch = c[index];
-            object obj = (object)null;
+            object obj = null;
             // Only the value equal to ConstantTables.GetInt(2) selects CharEncodeMap. Every other
             // entity type, NONE included, uses DecodeMap, so neither branch leaves text unencoded.
             if ((int)this.entityType != ConstantTables.GetInt(2))
@@ -1173,7 +1173,7 @@ public class HtmlEntityEncoder
         // This check uses pattern 68651, a different pattern from the Match below. The Match runs
         // only when this check succeeds. Otherwise match1 stays null.
         bool hasMatch = Regex.IsMatch(c, ResourceLookup.GetResourceString(68651));
-        Match match1 = (Match)null;
+        Match match1 = null;
         if (hasMatch)
             match1 = Regex.Match(c, ResourceLookup.GetResourceString(68669), (RegexOptions)ConstantTables.GetInt(11));
         // hasMatch must stay first. The && stops evaluation before match1.Success is read when

@@ -240,7 +240,7 @@ internal class ImageConverter
         {
             if (graphics != null)
             {
-                ((System.IDisposable)graphics).Dispose();
+                graphics.Dispose();
             }
         }
         // The caller owns the returned bitmap and must dispose it. The source image is not
@@ -461,7 +461,7 @@ internal class ImageConverter
         {
             if (graphics != null)
             {
-                ((System.IDisposable)graphics).Dispose();
+                graphics.Dispose();
             }
         }
         return bitmap;

@@ -180,7 +180,7 @@ internal class MessageCaptions
         XmlSerializer xmlSerializer = new XmlSerializer(typeof(T0));
         MemoryStream stream = new MemoryStream(EncodeUtf8(c));
         // Unlike SerializeToXml, errors here propagate to the caller.
-        return (T0)((object)xmlSerializer.Deserialize(stream));
+        return (T0)xmlSerializer.Deserialize(stream);
     }
 
     public static string FormatNumber(double c)
