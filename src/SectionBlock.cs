@@ -7,26 +7,26 @@ class SectionBlock
     public const string StartSuffix = " START";
     public const string EndSuffix = " END";
 
-    private string _remark;
+    private string sectionName;
     private string startTag = "";
     private string endTag = "";
     private string tagValue = "";
-    public SectionBlock(string remarkstring, string remark_header_footer_value)
+    public SectionBlock(string name, string content)
     {
-        this.SectionName = remarkstring;
-        this.Content = remark_header_footer_value;
+        this.SectionName = name;
+        this.Content = content;
     }
     public string SectionName
     {
-        get { return _remark;}
+        get { return sectionName;}
         set
         {
-            _remark = value;
+            sectionName = value;
             // Both markers are rebuilt whenever the name is set, and setting Content leaves them
             // alone. For example, "intro" gives "// INTRO START" and "// INTRO END". A null name
             // throws in ToUpper.
-            startTag = "// " + _remark.ToUpper() + " START";
-            endTag   = "// " + _remark.ToUpper() + " END";
+            startTag = "// " + sectionName.ToUpper() + " START";
+            endTag   = "// " + sectionName.ToUpper() + " END";
         }
     }
     public string StartMarker
