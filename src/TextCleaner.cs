@@ -206,16 +206,16 @@ public partial class TextCleaner
 		this.owner = new AppSettings();
 	}
 
-	public TextCleaner(ref DocumentConverter3 op, ref AppSettings lg)
+	public TextCleaner(ref DocumentConverter3 options, ref AppSettings appSettings)
 	{
-		this.settings = op;
-		this.owner = lg;
+		this.settings = options;
+		this.owner = appSettings;
 	}
 
-	public TextCleaner(ref AppSettings lg)
+	public TextCleaner(ref AppSettings appSettings)
 	{
 		this.settings = new DocumentConverter3();
-		this.owner = lg;
+		this.owner = appSettings;
 	}
 
 	/// <summary>
@@ -724,9 +724,9 @@ public partial class TextCleaner
 	/// <summary>
 	/// A missing file reads as empty and therefore gives the second state.
 	/// </summary>
-	public ExportSettings ReadSwitchState(string rank)
+	public ExportSettings ReadSwitchState(string path)
 	{
-		string value = this.ReadFileText(rank);
+		string value = this.ReadFileText(path);
 		if (this.ContainsText(value, ResourceLookup.GetResourceString(92569)))
 		{
 			return (ExportSettings)ConstantTables.GetInt(1);
