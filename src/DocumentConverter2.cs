@@ -514,14 +514,14 @@ internal class DocumentConverter2
             {
                 continue;
             }
-            string str = string.Empty;
+            string fieldCode = string.Empty;
             string text = string.Empty;
             Node nextSibling = current;
             while (nextSibling.NodeType != NodeType.FieldSeparator)
             {
                 if (nextSibling.NodeType == NodeType.Run)
                 {
-                    str += (nextSibling as Run).Text;
+                    fieldCode += (nextSibling as Run).Text;
                 }
                 runsList.Add(nextSibling);
                 nextSibling = nextSibling.NextSibling;
@@ -537,9 +537,9 @@ internal class DocumentConverter2
                     runsList.Add(nextSibling);
                 }
                 runsList.Add(nextSibling);
-                string str2 = new Regex(ResourceLookup.GetResourceString(85815)).Match(str).Groups[ResourceLookup.GetResourceString(85976)].Value;
+                string bookmarkName = new Regex(ResourceLookup.GetResourceString(85815)).Match(fieldCode).Groups[ResourceLookup.GetResourceString(85976)].Value;
                 builder.MoveTo(current);
-                builder.InsertHyperlink(text, str2, true);
+                builder.InsertHyperlink(text, bookmarkName, true);
             }
             catch (NullReferenceException)
             {
@@ -675,19 +675,19 @@ internal class DocumentConverter2
                         {
                             linkText = linkText.Substring(0, linkText.Length - 1);
                         }
-                        string str3 = match.Groups[1].Value;
+                        string prefix = match.Groups[1].Value;
                         // An empty group 1 gets the stored prefix in front of the address.
                         // Otherwise the address is used as matched.
-                        if (str3.Length == 0)
+                        if (prefix.Length == 0)
                         {
-                            str3 = ResourceLookup.GetResourceString(81958);
+                            prefix = ResourceLookup.GetResourceString(81958);
                         }
                         else
                         {
-                            str3 = "";
+                            prefix = "";
                         }
                         string address = Uri.UnescapeDataString(linkText);
-                        builder.InsertHyperlink(address, string.Concat(str3, address), false);
+                        builder.InsertHyperlink(address, string.Concat(prefix, address), false);
                     }
                     else
                     {
@@ -702,9 +702,9 @@ internal class DocumentConverter2
                     string rest = text.Substring(insertedUpTo);
                     if (rest.Length > 0)
                     {
-                        Run run3 = (Run)node.Clone(false);
-                        run3.Text = rest;
-                        builder.InsertNode(run3);
+                        Run restRun = (Run)node.Clone(false);
+                        restRun.Text = rest;
+                        builder.InsertNode(restRun);
                     }
                     list.Add(node);
                 }
