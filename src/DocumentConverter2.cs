@@ -1474,8 +1474,7 @@ internal class DocumentConverter2
         void IImageSavingCallback.ImageSaving(ImageSavingArgs args)
         {
             imageCount++;
-            string val = string.Format(ResourceLookup.GetResourceString(82419), imagesFile, imageCount, Path.GetExtension(args.ImageFileName));
-            args.ImageFileName = val;
+            args.ImageFileName = string.Format(ResourceLookup.GetResourceString(82419), imagesFile, imageCount, Path.GetExtension(args.ImageFileName));
         }
     }
 
@@ -1504,21 +1503,18 @@ internal class DocumentConverter2
             if (args.ResourceFileName.StartsWith(ResourceLookup.GetResourceString(82425)) || args.ResourceFileName.StartsWith(ResourceLookup.GetResourceString(82307)))
             {
                 resourceCount++;
-                string text = string.Format(ResourceLookup.GetResourceString(82319), resourceName, resourceCount, Path.GetExtension(args.ResourceFileName));
-                args.ResourceFileName = text;
+                args.ResourceFileName = string.Format(ResourceLookup.GetResourceString(82319), resourceName, resourceCount, Path.GetExtension(args.ResourceFileName));
                 return;
             }
             if (args.ResourceFileName.StartsWith(ResourceLookup.GetResourceString(82325)))
             {
                 fontCount++;
-                string text2 = string.Format(ResourceLookup.GetResourceString(82319), fontAlias, fontCount, Path.GetExtension(args.ResourceFileName));
-                args.ResourceFileName = text2;
+                args.ResourceFileName = string.Format(ResourceLookup.GetResourceString(82319), fontAlias, fontCount, Path.GetExtension(args.ResourceFileName));
                 return;
             }
             if (args.ResourceFileName.StartsWith(ResourceLookup.GetResourceString(82334)))
             {
-                string text3 = styleAlias + Path.GetExtension(args.ResourceFileName);
-                args.ResourceFileName = text3;
+                args.ResourceFileName = styleAlias + Path.GetExtension(args.ResourceFileName);
             }
         }
     }
