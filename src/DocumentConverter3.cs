@@ -40,7 +40,7 @@ public class DocumentConverter3 : ICloneable
     public string OutputFileName;
     public bool UseSubfolders;
     public string CustomCss = string.Empty;
-    public CSSType CssPlacement = (CSSType)1;
+    public CSSType CssPlacement = CSSType.NormalCSS;
     public string CssFileName = string.Empty;
     public string CssFilePath = string.Empty;
     public Encoding InputEncoding = Encoding.UTF8;
@@ -92,10 +92,10 @@ public class DocumentConverter3 : ICloneable
     public bool ExportBookmarks;
     public bool ExportHyperlinks;
     public ApolloMathMode MathRendering;
-    public PdfConversionMode PdfMode = (PdfConversionMode)1;
-    public PropertyState MetadataState = (PropertyState)2;
-    public PdfCompliance PdfComplianceLevel = (PdfCompliance)2;
-    public PdfFontEmbeddingMode PdfFontEmbedding = (PdfFontEmbeddingMode)1;
+    public PdfConversionMode PdfMode = PdfConversionMode.CONTINOUS;
+    public PropertyState MetadataState = PropertyState.AUTO;
+    public PdfCompliance PdfComplianceLevel = PdfCompliance.PDF17;
+    public PdfFontEmbeddingMode PdfFontEmbedding = PdfFontEmbeddingMode.NON_STANDARD;
     public bool EmbedFullFonts;
     public bool PreserveFormFields;
     public bool ExportStructure;
@@ -111,7 +111,7 @@ public class DocumentConverter3 : ICloneable
     public bool MinifyCssOption = true;
     public bool AllowOverwrite = true;
     public bool GenerateIndex;
-    public FixedHtmlPageAlignment PageAlignment = (FixedHtmlPageAlignment)1;
+    public FixedHtmlPageAlignment PageAlignment = FixedHtmlPageAlignment.CENTER;
     public bool EmbedStyles = true;
     public double ImageScaleFactor = ConstantTables.GetDouble(8);
     public bool ScaleImages = true;
@@ -124,11 +124,11 @@ public class DocumentConverter3 : ICloneable
     public string HeaderText = string.Empty;
     public string FooterText = string.Empty;
     public bool ShowWatermark;
-    public HeadersAndFootersMode HeaderFooterMode = (HeadersAndFootersMode)2;
+    public HeadersAndFootersMode HeaderFooterMode = HeadersAndFootersMode.FIRST_SECTION_HEADER_LAST_SECTION_FOOTER;
     public bool ApplyFileNameFilter = true;
     public string FileNameSeparator = ResourceLookup.GetResourceString(96760);
     public bool UseTempFile;
-    public FileNameCase FileNameCaseMode = (FileNameCase)1;
+    public FileNameCase FileNameCaseMode = FileNameCase.LOWER_CASE;
     public bool ForceOverwrite;
     public string ConvertMessages = "";
     /// <summary>
