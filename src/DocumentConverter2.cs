@@ -1167,12 +1167,12 @@ internal class DocumentConverter2
     /// The new document's body is cleared, so it holds only the imported nodes. The nodes must come
     /// from doc and fit in a Body.
     /// </summary>
-    public static Document BuildDocumentFromNodes(Document doc, ArrayList sl)
+    public static Document BuildDocumentFromNodes(Document doc, ArrayList nodes)
     {
         Document doc2 = new Document();
         doc2.FirstSection.Body.RemoveAllChildren();
         NodeImporter importer = new NodeImporter(doc, doc2, ImportFormatMode.KeepSourceFormatting);
-        foreach (Node node in sl)
+        foreach (Node node in nodes)
         {
             Node node2 = importer.ImportNode(node, true);
             doc2.FirstSection.Body.AppendChild(node2);
