@@ -154,7 +154,7 @@ namespace WordCleaner
             btnContinue.Style = DevComponents.DotNetBar.eDotNetBarStyle.Metro;
             btnContinue.TabIndex = 2;
             btnContinue.Text = "Continue";
-            btnContinue.Click += new System.EventHandler(BtnCancel_Click);
+            btnContinue.Click += new System.EventHandler(BtnContinue_Click);
             // 
             // btnSendDetails
             // 
@@ -166,7 +166,7 @@ namespace WordCleaner
             btnSendDetails.Style = DevComponents.DotNetBar.eDotNetBarStyle.Metro;
             btnSendDetails.TabIndex = 4;
             btnSendDetails.Text = "Details ↓";
-            btnSendDetails.Click += new System.EventHandler(BtnGrabber_Click);
+            btnSendDetails.Click += new System.EventHandler(BtnSendDetails_Click);
             // 
             // btnCancel
             // 
@@ -179,7 +179,7 @@ namespace WordCleaner
             btnCancel.Style = DevComponents.DotNetBar.eDotNetBarStyle.Metro;
             btnCancel.TabIndex = 5;
             btnCancel.Text = "Close";
-            btnCancel.Click += new System.EventHandler(BtnExit2_Click);
+            btnCancel.Click += new System.EventHandler(BtnCancel_Click);
             // 
             // chkSendTemplateFile
             // 
@@ -321,8 +321,8 @@ namespace WordCleaner
             Name = "ReportErrorForm";
             StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             Text = "Report Error";
-            FormClosing += new System.Windows.Forms.FormClosingEventHandler(MyForm_FormClosing);
-            Load += new System.EventHandler(MyForm_Shown);
+            FormClosing += new System.Windows.Forms.FormClosingEventHandler(ReportErrorForm_FormClosing);
+            Load += new System.EventHandler(ReportErrorForm_Load);
             ((System.ComponentModel.ISupportInitialize)(tbInfo)).EndInit();
             ResumeLayout(false);
 
@@ -337,7 +337,7 @@ namespace WordCleaner
 
 		}
 
-		private void MyForm_Shown(object sender, EventArgs e)
+		private void ReportErrorForm_Load(object sender, EventArgs e)
 		{
 		   label1.Text=m_ErrorMessage;
 			this.Refresh();
@@ -525,17 +525,17 @@ namespace WordCleaner
 
 		}
 
-		private void BtnCancel_Click(object sender, System.EventArgs e)
+		private void BtnContinue_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
 		}
 
-		private void BtnGrabber_Click(object sender, System.EventArgs e)
+		private void BtnSendDetails_Click(object sender, System.EventArgs e)
 		{
 			DevComponents.DotNetBar.MessageBoxEx.Show(m_FullException,"Error Details");
 		}
 
-		private void BtnExit2_Click(object sender, System.EventArgs e)
+		private void BtnCancel_Click(object sender, System.EventArgs e)
 		{
             Application.Exit();
 		}
@@ -612,7 +612,7 @@ namespace WordCleaner
 			}
 		}
 
-		private void MyForm_FormClosing(object sender, FormClosingEventArgs e)
+		private void ReportErrorForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
 		}
 		
