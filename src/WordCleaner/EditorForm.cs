@@ -59,7 +59,7 @@ namespace WordCleaner
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
-		private void formClosedEvent(object sender, EventArgs e)
+		private void btnClose_Click(object sender, EventArgs e)
 		{
 			// This handler is wired to the close button's Click, so it saves the window state and
 			// hides the form without raising FormClosing.
@@ -354,7 +354,7 @@ namespace WordCleaner
 			btnClose.Name = "btnClose";
 			btnClose.Size = new System.Drawing.Size(23, 55);
 			btnClose.Text = "关闭";
-			btnClose.Click += new System.EventHandler(this.formClosedEvent);
+			btnClose.Click += new System.EventHandler(this.btnClose_Click);
 			pnlEditor.Controls.Add(this.tabstyleOffice2007);
 			pnlEditor.Dock = System.Windows.Forms.DockStyle.Fill;
 			pnlEditor.Location = new System.Drawing.Point(0, 0);
