@@ -180,7 +180,7 @@ namespace WordCleaner
 		private void formLoadEvent(object sender, EventArgs e)
 		{
             int intRestoreMaximized;
-            if ((bool)Properties.Settings.Default.EditorFormMaximized)
+            if (Properties.Settings.Default.EditorFormMaximized)
             {
                 intRestoreMaximized = 0;
             }
@@ -197,26 +197,26 @@ namespace WordCleaner
 			}
 			WindowState = FormWindowState.Normal;
 
-            System.Drawing.Size size = (System.Drawing.Size)Properties.Settings.Default.EditorFormSize;
+            System.Drawing.Size size = Properties.Settings.Default.EditorFormSize;
             // The stored size is used only when width and height are both above zero, so the
             // default Size(0, 0) keeps the designer's size.
             if (size.Width > 0)
             {
-                size = (System.Drawing.Size)Properties.Settings.Default.EditorFormSize;
+                size = Properties.Settings.Default.EditorFormSize;
                 if (size.Height > 0)
                 {
-                    Size = (System.Drawing.Size)Properties.Settings.Default.EditorFormSize;
+                    Size = Properties.Settings.Default.EditorFormSize;
                 }
             }
-            Point point = (Point)Properties.Settings.Default.EditorFormPositon;
+            Point point = Properties.Settings.Default.EditorFormPositon;
 			// The default Point(-1, 1) fails this test, so without a stored location the form
 			// keeps its CenterScreen start position.
 			if (point.X >= 0)
 			{
-				point= (Point)Properties.Settings.Default.EditorFormPositon;
+				point= Properties.Settings.Default.EditorFormPositon;
                 if (point.Y >= 0)
                 {
-                    Location = (Point)Properties.Settings.Default.EditorFormPositon;
+                    Location = Properties.Settings.Default.EditorFormPositon;
                 }
             }
 		}
