@@ -177,7 +177,7 @@ namespace WordCleaner
 			this.label13.Tag = "footnote";
 			this.label13.Text = "начало";
 			this.label13.Tooltip = "Начало сноски";
-			this.label13.Click += new System.EventHandler(this.btnShablon_Click);
+			this.label13.Click += new System.EventHandler(this.FootnoteStartTemplate_Click);
 			// 
 			// label14
 			// 
@@ -185,7 +185,7 @@ namespace WordCleaner
 			this.label14.Name = "label14";
 			this.label14.Text = "конец";
 			this.label14.Tooltip = "конец";
-			this.label14.Click += new System.EventHandler(this.btnShablon_Click1);
+			this.label14.Click += new System.EventHandler(this.FootnoteEndTemplate_Click);
 			// 
 			// labelItem1
 			// 
@@ -193,7 +193,7 @@ namespace WordCleaner
 			this.labelItem1.Name = "labelItem1";
 			this.labelItem1.Text = "ссылка";
 			this.labelItem1.Tooltip = "Ссылка на сноску";
-			this.labelItem1.Click += new System.EventHandler(this.btnShablon_Click2);
+			this.labelItem1.Click += new System.EventHandler(this.FootnoteLinkTemplate_Click);
 			// 
 			// labXXXX
 			// 

@@ -191,7 +191,7 @@ namespace WordCleaner
 
 		}
 
-		private void btnShablon_Click(object c_sender, EventArgs e)
+		private void FootnoteStartTemplate_Click(object c_sender, EventArgs e)
 		{
 			LabelItem menuItem = (LabelItem)c_sender;
 
@@ -200,7 +200,7 @@ namespace WordCleaner
 			txtbFindRegEx.Text = "id=\"ftn_[\\d\\w]*\"";
 		}
 
-		private void btnShablon_Click1(object c_sender, EventArgs e)
+		private void FootnoteEndTemplate_Click(object c_sender, EventArgs e)
 		{
 			LabelItem menuItem = (LabelItem)c_sender;
 
@@ -209,7 +209,7 @@ namespace WordCleaner
 			txtbReplaceRegEx.Text = "</div>";
 		}
 
-		private void btnShablon_Click2(object c_sender, EventArgs e)
+		private void FootnoteLinkTemplate_Click(object c_sender, EventArgs e)
 		{
 			LabelItem menuItem = (LabelItem)c_sender;
 
