@@ -8,7 +8,7 @@ namespace WordCleaner
 		private ScintillaNET.Scintilla EditorRegEx;
 		private ScintillaNET.Scintilla EditorTest;
 		private DevComponents.DotNetBar.ButtonX btonTestka;
-		private DevComponents.DotNetBar.ButtonX btonExcel;
+		private DevComponents.DotNetBar.ButtonX btnReplace;
 		private DevComponents.DotNetBar.Controls.TextBoxX txtbReplaceRegEx;
 		private DevComponents.DotNetBar.Controls.TextBoxX txtbFindRegEx;
 		private System.Windows.Forms.SplitContainer splitContainer2;
@@ -45,7 +45,7 @@ namespace WordCleaner
 			this.label14 = new DevComponents.DotNetBar.LabelItem();
 			this.labelItem1 = new DevComponents.DotNetBar.LabelItem();
 			this.labXXXX = new DevComponents.DotNetBar.LabelX();
-			this.btonExcel = new DevComponents.DotNetBar.ButtonX();
+			this.btnReplace = new DevComponents.DotNetBar.ButtonX();
 			this.txtbFindRegEx = new DevComponents.DotNetBar.Controls.TextBoxX();
 			this.txtbReplaceRegEx = new DevComponents.DotNetBar.Controls.TextBoxX();
 			this.splitResultat = new System.Windows.Forms.SplitContainer();
@@ -92,7 +92,7 @@ namespace WordCleaner
 			this.splitContainer2.Panel1.Controls.Add(this.btonTestka);
 			this.splitContainer2.Panel1.Controls.Add(this.btnShablon);
 			this.splitContainer2.Panel1.Controls.Add(this.labXXXX);
-			this.splitContainer2.Panel1.Controls.Add(this.btonExcel);
+			this.splitContainer2.Panel1.Controls.Add(this.btnReplace);
 			this.splitContainer2.Panel1.Controls.Add(this.txtbFindRegEx);
 			this.splitContainer2.Panel1.Controls.Add(this.txtbReplaceRegEx);
 			this.splitContainer2.Size = new System.Drawing.Size(900, 156);
@@ -207,21 +207,21 @@ namespace WordCleaner
 			this.labXXXX.TabIndex = 13;
 			this.labXXXX.Visible = false;
 			// 
-			// btonExcel
+			// btnReplace
 			// 
-			this.btonExcel.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
-			this.btonExcel.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-			this.btonExcel.Location = new System.Drawing.Point(610, 80);
-			this.btonExcel.Name = "btonExcel";
-			this.btonExcel.Size = new System.Drawing.Size(140, 23);
-			this.btonExcel.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-			this.btonExcel.Symbol = "\uf021";
-			this.btonExcel.SymbolColor = System.Drawing.Color.FromArgb(29, 121, 122);
-			this.btonExcel.SymbolSize = 13F;
-			this.btonExcel.TabIndex = 3;
-			this.btonExcel.Text = "Заменить";
-			this.btonExcel.TextAlignment = DevComponents.DotNetBar.eButtonTextAlignment.Left;
-			this.btonExcel.Click += new System.EventHandler(this.btonExcel_Click);
+			this.btnReplace.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+			this.btnReplace.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+			this.btnReplace.Location = new System.Drawing.Point(610, 80);
+			this.btnReplace.Name = "btnReplace";
+			this.btnReplace.Size = new System.Drawing.Size(140, 23);
+			this.btnReplace.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+			this.btnReplace.Symbol = "\uf021";
+			this.btnReplace.SymbolColor = System.Drawing.Color.FromArgb(29, 121, 122);
+			this.btnReplace.SymbolSize = 13F;
+			this.btnReplace.TabIndex = 3;
+			this.btnReplace.Text = "Заменить";
+			this.btnReplace.TextAlignment = DevComponents.DotNetBar.eButtonTextAlignment.Left;
+			this.btnReplace.Click += new System.EventHandler(this.btnReplace_Click);
 			// 
 			// txtbFindRegEx
 			// 

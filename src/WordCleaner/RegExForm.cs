@@ -176,7 +176,7 @@ namespace WordCleaner
 			Hide();
 		}
 
-		private void btonExcel_Click(object c_sender, EventArgs e)
+		private void btnReplace_Click(object c_sender, EventArgs e)
 		{
 			try
 			{

@@ -70,7 +70,7 @@ namespace WordCleaner.Tests
         {
             var form = new RegExForm();
             form.ShowRegExpForm("a1 b2", @"(\w)(\d)", "$2$1");
-            Field<Button>(form, "btonExcel").PerformClick();
+            Field<Button>(form, "btnReplace").PerformClick();
             Assert.Equal("1a 2b", Field<Control>(form, "EditorRegEx").Text);
             form.Dispose();
         }
