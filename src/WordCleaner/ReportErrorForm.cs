@@ -30,7 +30,7 @@ namespace WordCleaner
 		private DevComponents.DotNetBar.ButtonX btnExit;
 		private DevComponents.DotNetBar.Controls.CheckBoxX chkSendInputFile;
 		private DevComponents.DotNetBar.Controls.CheckBoxX chkSendTemplateFile;
-		private DevComponents.DotNetBar.ButtonX btnOpenLogFolder;
+		private DevComponents.DotNetBar.ButtonX btnSend;
 		private DevComponents.DotNetBar.LabelX lblEmailAddress;
 		private DevComponents.DotNetBar.Controls.TextBoxX txtDescription;
 		private System.Windows.Forms.ToolTip toolTip1;
@@ -105,7 +105,7 @@ namespace WordCleaner
             btnCancel = new DevComponents.DotNetBar.ButtonX();
             chkSendTemplateFile = new DevComponents.DotNetBar.Controls.CheckBoxX();
             chkSendInputFile = new DevComponents.DotNetBar.Controls.CheckBoxX();
-            btnOpenLogFolder = new DevComponents.DotNetBar.ButtonX();
+            btnSend = new DevComponents.DotNetBar.ButtonX();
             lblEmailAddress = new DevComponents.DotNetBar.LabelX();
             txtDescription = new DevComponents.DotNetBar.Controls.TextBoxX();
             toolTip1 = new System.Windows.Forms.ToolTip(components);
@@ -205,17 +205,17 @@ namespace WordCleaner
             chkSendInputFile.TabIndex = 7;
             chkSendInputFile.Text = "Include source file which caused the error.";
             // 
-            // btnOpenLogFolder
+            // btnSend
             // 
-            btnOpenLogFolder.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
-            btnOpenLogFolder.ColorTable = DevComponents.DotNetBar.eButtonColor.Blue;
-            btnOpenLogFolder.Location = new System.Drawing.Point(217, 218);
-            btnOpenLogFolder.Name = "btnOpenLogFolder";
-            btnOpenLogFolder.Size = new System.Drawing.Size(79, 24);
-            btnOpenLogFolder.Style = DevComponents.DotNetBar.eDotNetBarStyle.Metro;
-            btnOpenLogFolder.TabIndex = 9;
-            btnOpenLogFolder.Text = "Log file";
-            btnOpenLogFolder.Click += new System.EventHandler(BtnSend_Click);
+            btnSend.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            btnSend.ColorTable = DevComponents.DotNetBar.eButtonColor.Blue;
+            btnSend.Location = new System.Drawing.Point(217, 218);
+            btnSend.Name = "btnSend";
+            btnSend.Size = new System.Drawing.Size(79, 24);
+            btnSend.Style = DevComponents.DotNetBar.eDotNetBarStyle.Metro;
+            btnSend.TabIndex = 9;
+            btnSend.Text = "Log file";
+            btnSend.Click += new System.EventHandler(BtnSend_Click);
             // 
             // lblEmailAddress
             // 
@@ -306,7 +306,7 @@ namespace WordCleaner
             Controls.Add(txtEmailTo);
             Controls.Add(txtDescription);
             Controls.Add(lblEmailAddress);
-            Controls.Add(btnOpenLogFolder);
+            Controls.Add(btnSend);
             Controls.Add(chkSendInputFile);
             Controls.Add(chkSendTemplateFile);
             Controls.Add(btnCancel);

@@ -168,7 +168,7 @@ namespace WordCleaner.Tests
             form.Show();
             Field<TextBox>(form, "txtEmailTo").Text = "tester@example.org";
             Field<TextBox>(form, "txtDescription").Text = "Clicked convert";
-            List<string> shown = WithMessageBoxes(() => Field<Button>(form, "btnOpenLogFolder").PerformClick());
+            List<string> shown = WithMessageBoxes(() => Field<Button>(form, "btnSend").PerformClick());
 
             string folder = Directory.GetDirectories(reports).Except(before).Single();
             string report = File.ReadAllText(Path.Combine(folder, "report.txt"));
