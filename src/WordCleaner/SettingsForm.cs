@@ -57,7 +57,7 @@ namespace WordCleaner
         private DevComponents.DotNetBar.SuperTabItem tabAssociation;
         private DevComponents.DotNetBar.LabelX labelAssociationInfo;
         private System.Windows.Forms.CheckBox checkBoxSaveSize;
-        private System.Windows.Forms.CheckBox checkBoxParse;
+        private System.Windows.Forms.CheckBox checkBoxDisplayErrors;
         private DevComponents.DotNetBar.LabelX labelGeneralHeader;
         private DevComponents.DotNetBar.LabelX labelTemplateHeader;
         private DevComponents.DotNetBar.LabelX labelAssociationHeader;
@@ -147,7 +147,7 @@ namespace WordCleaner
             checkBoxGenerateUniqueID.Checked = Properties.Settings.Default.GenerateUniqueID;
             checkBoxStartupOption.Checked = AppSettings.GetBool(SettingKeys.StartupOption);
             buttonAssociation.Checked = Properties.Settings.Default.IsShellExMenuEnabled;
-            checkBoxParse.Checked = Properties.Settings.Default.DisplayErrors;
+            checkBoxDisplayErrors.Checked = Properties.Settings.Default.DisplayErrors;
             checkBoxTempDir.Checked = Properties.Settings.Default.UseTempDir;
 
             // Overrides the designer's SelectedTabIndex of 1 so the dialog always opens on the
@@ -272,7 +272,7 @@ namespace WordCleaner
             // All three writes go to the settings object first. The single Save below persists
             // them together.
             Properties.Settings.Default.GenerateUniqueID = checkBoxGenerateUniqueID.Checked;
-            Properties.Settings.Default.DisplayErrors = checkBoxParse.Checked;
+            Properties.Settings.Default.DisplayErrors = checkBoxDisplayErrors.Checked;
             Properties.Settings.Default.UseTempDir = checkBoxTempDir.Checked;
             Properties.Settings.Default.Save();
         }
@@ -499,7 +499,7 @@ namespace WordCleaner
             this.groupBoxTempDir = new System.Windows.Forms.GroupBox();
             this.textBoxTempDirPath = new System.Windows.Forms.TextBox();
             this.buttonBrowseTempDir = new DevComponents.DotNetBar.ButtonX();
-            this.checkBoxParse = new System.Windows.Forms.CheckBox();
+            this.checkBoxDisplayErrors = new System.Windows.Forms.CheckBox();
             this.checkBoxGenerateUniqueID = new System.Windows.Forms.CheckBox();
             this.checkBoxStartupOption = new System.Windows.Forms.CheckBox();
             this.tabGeneral = new DevComponents.DotNetBar.SuperTabItem();
@@ -1016,7 +1016,7 @@ namespace WordCleaner
             this.groupBoxGeneral.BackColor = System.Drawing.Color.Transparent;
             this.groupBoxGeneral.Controls.Add(this.checkBoxTempDir);
             this.groupBoxGeneral.Controls.Add(this.groupBoxTempDir);
-            this.groupBoxGeneral.Controls.Add(this.checkBoxParse);
+            this.groupBoxGeneral.Controls.Add(this.checkBoxDisplayErrors);
             this.groupBoxGeneral.Controls.Add(this.checkBoxGenerateUniqueID);
             this.groupBoxGeneral.Controls.Add(this.checkBoxStartupOption);
             this.groupBoxGeneral.Location = new System.Drawing.Point(ConstantTables.GetInt(14), ConstantTables.GetInt(117));
@@ -1073,16 +1073,16 @@ namespace WordCleaner
             this.buttonBrowseTempDir.Text = ResourceLookup.GetResourceString(20463);
             this.buttonBrowseTempDir.Click += new System.EventHandler(this.ButtonBrowseTempDir_Click);
             // 
-            // checkBoxParse
+            // checkBoxDisplayErrors
             // 
-            this.checkBoxParse.AutoSize = true;
-            this.checkBoxParse.Location = new System.Drawing.Point(ConstantTables.GetInt(4), ConstantTables.GetInt(180));
-            this.checkBoxParse.Name = ResourceLookup.GetResourceString(17993);
-            this.checkBoxParse.Size = new System.Drawing.Size(ConstantTables.GetInt(294), ConstantTables.GetInt(11));
-            this.superTooltip.SetSuperTooltip(this.checkBoxParse, new DevComponents.DotNetBar.SuperTooltipInfo(ResourceLookup.GetResourceString(18022), "", ResourceLookup.GetResourceString(18025), null, null, DevComponents.DotNetBar.eTooltipColor.System));
-            this.checkBoxParse.TabIndex = ConstantTables.GetInt(17);
-            this.checkBoxParse.Text = ResourceLookup.GetResourceString(18167);
-            this.checkBoxParse.UseVisualStyleBackColor = true;
+            this.checkBoxDisplayErrors.AutoSize = true;
+            this.checkBoxDisplayErrors.Location = new System.Drawing.Point(ConstantTables.GetInt(4), ConstantTables.GetInt(180));
+            this.checkBoxDisplayErrors.Name = ResourceLookup.GetResourceString(17993);
+            this.checkBoxDisplayErrors.Size = new System.Drawing.Size(ConstantTables.GetInt(294), ConstantTables.GetInt(11));
+            this.superTooltip.SetSuperTooltip(this.checkBoxDisplayErrors, new DevComponents.DotNetBar.SuperTooltipInfo(ResourceLookup.GetResourceString(18022), "", ResourceLookup.GetResourceString(18025), null, null, DevComponents.DotNetBar.eTooltipColor.System));
+            this.checkBoxDisplayErrors.TabIndex = ConstantTables.GetInt(17);
+            this.checkBoxDisplayErrors.Text = ResourceLookup.GetResourceString(18167);
+            this.checkBoxDisplayErrors.UseVisualStyleBackColor = true;
             // 
             // checkBoxGenerateUniqueID
             // 
