@@ -155,7 +155,7 @@ public class InputBoxDialog : Office2007Form
 	/// Copies the fields into the controls at Load rather than in the constructor, so properties
 	/// set before ShowDialog still take effect; later changes are not shown.
 	/// </summary>
-	private void InputBoxDialog_Load(object c, EventArgs e)
+	private void InputBoxDialog_Load(object sender, EventArgs e)
 	{
 		txtInput.Text = defaultValue;
 		lblPrompt.Text = formPrompt;
@@ -166,13 +166,13 @@ public class InputBoxDialog : Office2007Form
 		txtInput.Focus();
 	}
 
-	private void btnOK_Click(object c, EventArgs e)
+	private void btnOK_Click(object sender, EventArgs e)
 	{
 		InputResponse = txtInput.Text;
 		Close();
 	}
 
-	private void btnCancel_Click(object c, EventArgs e)
+	private void btnCancel_Click(object sender, EventArgs e)
 	{
 		Close();
 	}
@@ -182,7 +182,7 @@ public class InputBoxDialog : Office2007Form
 		return InputResponse;
 	}
 
-	private void txtInput_KeyUp(object c, KeyEventArgs e)
+	private void txtInput_KeyUp(object sender, KeyEventArgs e)
 	{
 		if (e.KeyCode == Keys.Return)
 		{
