@@ -454,10 +454,10 @@ namespace WordCleaner
         
 			for (int i=0;i<assemblyReferences.Count; i++)
 			{
-				ReportErrorForm.AssemblyNode f2=(ReportErrorForm.AssemblyNode)assemblyReferences[i];
+				ReportErrorForm.AssemblyNode node=(ReportErrorForm.AssemblyNode)assemblyReferences[i];
 				// Two spaces of indent per depth level; "abc" at depth 2 becomes four spaces plus
 				// "abc".
-				result=result+f2.DisplayText.PadLeft(f2.DisplayText.Length+f2.Depth*2);
+				result=result+node.DisplayText.PadLeft(node.DisplayText.Length+node.Depth*2);
 				
 			}
 
@@ -512,9 +512,9 @@ namespace WordCleaner
 					if (referencedAssemblies.Contains(assemblyNames[i].ToString())==false)
 					{
 						referencedAssemblies.Add(assemblyNames[i].ToString());
-						ReportErrorForm.AssemblyNode f1 = new ReportErrorForm.AssemblyNode(assemblyNames[i].ToString(),indentLevelFactor);
+						ReportErrorForm.AssemblyNode referencedNode = new ReportErrorForm.AssemblyNode(assemblyNames[i].ToString(),indentLevelFactor);
 						
-						studyStack.Push(f1);
+						studyStack.Push(referencedNode);
 					}
 				}
 
@@ -596,13 +596,13 @@ namespace WordCleaner
 
 		private void txtEmailTo_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			Regex rg=new Regex(@"\w{1,}@[\w-]{1,}\.\w{1,}");
+			Regex emailPattern=new Regex(@"\w{1,}@[\w-]{1,}\.\w{1,}");
 
 			// Only text with an @ is checked as an email; a name alone passes, and the send handler
 			// rejects empty input.
 			if (this.txtEmailTo.Text.Contains("@"))
 			{
-				if (rg.IsMatch(txtEmailTo.Text)==false)
+				if (emailPattern.IsMatch(txtEmailTo.Text)==false)
 				{
                     MessageBox.Show("Invalid email format, must be of form : 'name@domain.suffix' ","Invalid Email Address   ",MessageBoxButtons.OK,MessageBoxIcon.Error);
 					this.txtEmailTo.SelectAll();
