@@ -30,7 +30,7 @@ namespace WordCleaner
         private DevComponents.DotNetBar.ButtonItem buttonItem15;
         private DevComponents.DotNetBar.ButtonItem buttonItem16;
         private DevComponents.DotNetBar.QatCustomizeItem qatCustomizeItem1;
-        private DevComponents.DotNetBar.ButtonItem buttonItem17;
+        private DevComponents.DotNetBar.ButtonItem copyButton;
         private DevComponents.DotNetBar.RibbonBar ribbonBar2;
         private DevComponents.DotNetBar.TextBoxItem codeInsertTextBox;
         private DevComponents.DotNetBar.PanelEx panelEx1;
@@ -66,7 +66,7 @@ namespace WordCleaner
             ribbonControl1 = new DevComponents.DotNetBar.RibbonControl();
             ribbonPanel1 = new DevComponents.DotNetBar.RibbonPanel();
             ribbonBar1 = new DevComponents.DotNetBar.RibbonBar();
-            buttonItem17 = new DevComponents.DotNetBar.ButtonItem();
+            copyButton = new DevComponents.DotNetBar.ButtonItem();
             ribbonPanel2 = new DevComponents.DotNetBar.RibbonPanel();
             ribbonBar2 = new DevComponents.DotNetBar.RibbonBar();
             codeInsertTextBox = new DevComponents.DotNetBar.TextBoxItem();
@@ -166,7 +166,7 @@ namespace WordCleaner
             ribbonBar1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             ribbonBar1.ContainerControlProcessDialogKey = true;
             ribbonBar1.Dock = System.Windows.Forms.DockStyle.Left;
-            ribbonBar1.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { buttonItem17 });
+            ribbonBar1.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { copyButton });
             ribbonBar1.LicenseKey = "F962CEC7-CD8F-4911-A9E9-CAB39962FC1F";
             ribbonBar1.Location = new System.Drawing.Point(3, 0);
             ribbonBar1.Name = "ribbonBar1";
@@ -177,12 +177,12 @@ namespace WordCleaner
             ribbonBar1.TitleStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             ribbonBar1.TitleStyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             // 
-            // buttonItem17
+            // copyButton
             // 
-            buttonItem17.Name = "copyButton";
-            buttonItem17.SubItemsExpandWidth = 70;
-            buttonItem17.Text = "copy";
-            buttonItem17.Click += new System.EventHandler(copyButton_Click);
+            copyButton.Name = "copyButton";
+            copyButton.SubItemsExpandWidth = 70;
+            copyButton.Text = "copy";
+            copyButton.Click += new System.EventHandler(copyButton_Click);
             // 
             // ribbonPanel2
             // 
