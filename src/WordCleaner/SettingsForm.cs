@@ -320,9 +320,8 @@ namespace WordCleaner
         {
             var identity = System.Security.Principal.WindowsIdentity.GetCurrent();
             var principal = new System.Security.Principal.WindowsPrincipal(identity);
-            var usr_grp = System.Security.Principal.WindowsBuiltInRole.Administrator;
 
-            return principal.IsInRole(usr_grp);
+            return principal.IsInRole(System.Security.Principal.WindowsBuiltInRole.Administrator);
         }
 
         /// <summary>
