@@ -24,11 +24,11 @@ namespace WordCleaner
             return instance;
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void dontAskAgainCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             // The stored setting is the inverse of the box, so checking it turns the warning off.
             // It is written on every toggle, whatever button is pressed afterwards.
-            AppSettings.SetBool(SettingKeys.ShowSaveTemplateWarning, !this.checkBox1.Checked);
+            AppSettings.SetBool(SettingKeys.ShowSaveTemplateWarning, !this.dontAskAgainCheckBox.Checked);
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -59,7 +59,7 @@ namespace WordCleaner
         private void InitializeComponent()
         {
             this.label1 = new Label();
-            this.checkBox1 = new CheckBox();
+            this.dontAskAgainCheckBox = new CheckBox();
             this.btnCancel = new Button();
             this.btnOK = new Button();
             this.SuspendLayout();
@@ -74,16 +74,16 @@ namespace WordCleaner
             this.label1.TabIndex = 0;
             this.label1.Text = "???\r\n???";
             // 
-            // checkBox1
+            // dontAskAgainCheckBox
             // 
-            this.checkBox1.AutoSize = true;
-            this.checkBox1.Location = new Point(12, 52);
-            this.checkBox1.Name = "checkBox1";
-            this.checkBox1.Size = new Size(247, 17);
-            this.checkBox1.TabIndex = 2;
-            this.checkBox1.Text = "Ne plus demander de confirmation à l\'enregistrement";
-            this.checkBox1.UseVisualStyleBackColor = true;
-            this.checkBox1.CheckedChanged += new EventHandler(this.checkBox1_CheckedChanged);
+            this.dontAskAgainCheckBox.AutoSize = true;
+            this.dontAskAgainCheckBox.Location = new Point(12, 52);
+            this.dontAskAgainCheckBox.Name = "dontAskAgainCheckBox";
+            this.dontAskAgainCheckBox.Size = new Size(247, 17);
+            this.dontAskAgainCheckBox.TabIndex = 2;
+            this.dontAskAgainCheckBox.Text = "Ne plus demander de confirmation à l\'enregistrement";
+            this.dontAskAgainCheckBox.UseVisualStyleBackColor = true;
+            this.dontAskAgainCheckBox.CheckedChanged += new EventHandler(this.dontAskAgainCheckBox_CheckedChanged);
             // 
             // btnCancel
             // 
@@ -112,7 +112,7 @@ namespace WordCleaner
             this.ClientSize = new Size(360, 113);
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.checkBox1);
+            this.Controls.Add(this.dontAskAgainCheckBox);
             this.Controls.Add(this.label1);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
@@ -127,7 +127,7 @@ namespace WordCleaner
 
         private IContainer components;
         private Label label1;
-        private CheckBox checkBox1;
+        private CheckBox dontAskAgainCheckBox;
         private Button btnCancel;
         private Button btnOK;
     }
