@@ -95,11 +95,7 @@ namespace WordCleaner {
                         }
                     }
                     if (!this.CheckFileOpen()) {
-                        this.Cursor = Cursors.Default;
                         FileGrid.Cursor = Cursors.Default;
-                        bool keepSourceOnExit = _converters.KeepSourceFiles;
-                        _converters = conv;
-                        _converters.KeepSourceFiles = keepSourceOnExit;
                         return false;
                     }
                     
@@ -413,14 +409,15 @@ namespace WordCleaner {
                 }
             }
             #endregion Exceptions
+            finally {
+                // This runs after normal completion, an early return and either outer handler.
+                Cursor = Cursors.Default;
 
-            // This runs after both normal completion and either outer handler.
-            Cursor = Cursors.Default;
-
-            bool keepSourceFiles = _converters.KeepSourceFiles;
-            // KeepSourceFiles is read before the clone is restored, then written onto it.
-            _converters = conv;
-            _converters.KeepSourceFiles = keepSourceFiles;
+                bool keepSourceFiles = _converters.KeepSourceFiles;
+                // KeepSourceFiles is read before the clone is restored, then written onto it.
+                _converters = conv;
+                _converters.KeepSourceFiles = keepSourceFiles;
+            }
             return HasConverted;
         }
 
