@@ -1947,7 +1947,7 @@ public class DocumentConverter3 : ICloneable
         {
             if (!Path.IsPathRooted(ImageFolder))
             {
-                imagesFolder = string.Concat(Path.GetDirectoryName(basePath), Path.DirectorySeparatorChar.ToString(), ImageFolder);
+                imagesFolder = Path.Combine(Path.GetDirectoryName(basePath), ImageFolder);
             }
             else
             {
@@ -2177,7 +2177,7 @@ public class DocumentConverter3 : ICloneable
         string imagePath = folder;
         if (ImageFolder != null)
         {
-            string imagesFolder = string.Concat(Path.GetDirectoryName(outputFile), Path.DirectorySeparatorChar.ToString(), ImageFolder, Path.DirectorySeparatorChar.ToString());
+            string imagesFolder = string.Concat(Path.Combine(Path.GetDirectoryName(outputFile), ImageFolder), Path.DirectorySeparatorChar.ToString());
             if (OutputFolder != null)
             {
                 imagesFolder = string.Concat(OutputFolder, Path.DirectorySeparatorChar.ToString(), ImageFolder, Path.DirectorySeparatorChar.ToString());
@@ -2229,7 +2229,7 @@ public class DocumentConverter3 : ICloneable
                 string encodedPath = HttpUtility.UrlPathEncode(imageFile);
                 page = string.Concat(page, ResourceLookup.GetResourceString(96443), encodedPath, ResourceLookup.GetResourceString(96598), Path.GetFileNameWithoutExtension(imageFile), ResourceLookup.GetResourceString(96606), Environment.NewLine);
                 page = page + ResourceLookup.GetResourceString(96613) + Environment.NewLine + ResourceLookup.GetResourceString(96621);
-                string pageFile = string.Concat(Path.GetDirectoryName(outputFile), Path.DirectorySeparatorChar.ToString(), baseName, ResourceLookup.GetResourceString(96629), number.ToString(), OutputExtension);
+                string pageFile = Path.Combine(Path.GetDirectoryName(outputFile), string.Concat(baseName, ResourceLookup.GetResourceString(96629), number.ToString(), OutputExtension));
                 UpdateDocumentInfo(page, inputFile, pageFile, ref settings);
             }
         }

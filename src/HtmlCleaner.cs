@@ -229,11 +229,14 @@ class HtmlCleaner
 
     public static string GetEncodingName(System.Text.Encoding encoding)
     {
-        // Encoding.Default maps to "iso2022" and ASCII maps to "raw". Every other encoding maps to
-        // "ascii".
+        // UTF-8 maps to "utf8", the Western Windows codepage (the usual Encoding.Default) to
+        // "win1252" and ASCII to "raw". Every other encoding maps to "ascii".
         var tidyEncoding = "ascii";
-        if (encoding == System.Text.Encoding.Default) {
-            tidyEncoding = "iso2022";
+        if (encoding.CodePage == System.Text.Encoding.UTF8.CodePage) {
+            tidyEncoding = "utf8";
+        };
+        if (encoding.CodePage == 1252) {
+            tidyEncoding = "win1252";
         };
         if (encoding == System.Text.Encoding.ASCII)
         {

@@ -102,8 +102,9 @@ internal class ImageConverter
             for (int num = 0; num < array.Length; num++)
             {
                 string text = array[num];
-                // Files that already have the GIF extension are neither converted nor deleted.
-                if (System.IO.Path.GetExtension(text).ToLower() != ResourceLookup.GetResourceString(84510))
+                // Files that already have the GIF extension, or are no image, are neither converted
+                // nor deleted.
+                if (IsSupportedImageFile(text) && System.IO.Path.GetExtension(text).ToLower() != ResourceLookup.GetResourceString(84510))
                 {
                     System.Drawing.Image image = System.Drawing.Image.FromFile(text);
                     string directoryName = System.IO.Path.GetDirectoryName(text);

@@ -131,8 +131,7 @@ internal sealed class Inflater
             {
                 if (storedRemaining > 0)
                 {
-                    int length = Math.Min(count, storedRemaining);
-                    input.ReadBytes(buffer, offset, length);
+                    int length = input.ReadBytes(buffer, offset, Math.Min(count, storedRemaining));
                     window.WriteBytes(buffer, offset, length);
                     storedRemaining -= length;
                     count -= length;
@@ -411,12 +410,14 @@ internal sealed class Inflater
 
         /// <summary>
         /// Reads straight from the stream, bypassing the bit buffer, so it only follows
-        /// AlignToByte. The counter advances by the bytes actually returned.
+        /// AlignToByte. The counter advances by the bytes actually returned, and that count,
+        /// which may be fewer than asked for, is the result.
         /// </summary>
-        internal void ReadBytes(byte[] buffer, int offset, int count)
+        internal int ReadBytes(byte[] buffer, int offset, int count)
         {
             int read = stream.Read(buffer, offset, count);
             totalBitsRead += read << 3;
+            return read;
         }
     }
 

@@ -166,11 +166,10 @@ internal class MessageCaptions
             xmlSerializer.Serialize(xmlTextWriter, c);
             result = DecodeUtf8(((MemoryStream)xmlTextWriter.BaseStream).ToArray());
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            // Any failure returns the exception message in place of XML, so callers cannot tell
-            // the two apart by type.
-            result = ex.Message;
+            // As in DeserializeFromXml, a failure reaches the caller instead of passing as XML.
+            throw;
         }
         return result;
     }

@@ -214,7 +214,7 @@ namespace WordCleaner
             btnSend.Size = new System.Drawing.Size(79, 24);
             btnSend.Style = DevComponents.DotNetBar.eDotNetBarStyle.Metro;
             btnSend.TabIndex = 9;
-            btnSend.Text = "Log file";
+            btnSend.Text = "Send";
             btnSend.Click += new System.EventHandler(BtnSend_Click);
             // 
             // lblEmailAddress

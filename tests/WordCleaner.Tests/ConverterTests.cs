@@ -95,6 +95,28 @@ namespace WordCleaner.Tests
         }
 
         [Fact]
+        public void PageImagesOfABareOutputNameGoToTheImageFolderBesideIt()
+        {
+            string input = PathIn("note.txt");
+            File.WriteAllText(input, "Hello pages");
+            DocumentConverter3 converter = new DocumentConverter3 { OutputExtension = ".html", ImageFolder = "imgs" };
+            AppSettings settings = new AppSettings();
+            settings.ThrowErrors = true;
+            settings.ShowMessages = false;
+            string directory = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = root;
+            try
+            {
+                converter.ExportFolderStructure(input, "note.html", ref settings);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = directory;
+            }
+            Assert.NotEmpty(Directory.GetFiles(PathIn("imgs")));
+        }
+
+        [Fact]
         public void MergeJoinsDocumentsIntoOnePdf()
         {
             string output = PathIn("merged.pdf");

@@ -175,6 +175,7 @@ namespace WordCleaner.Tests
             Assert.Contains("tester@example.org", report);
             Assert.Contains("Clicked convert", report);
             Assert.Contains("Report was sent to developer successfully", shown);
+            Assert.Equal("Send", Field<Button>(form, "btnSend").Text);
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -76,6 +77,19 @@ namespace WordCleaner.Tests
             MemoryStream output = new MemoryStream();
             Inflater.Inflate(new MemoryStream(input), output);
             Assert.Equal(text, output.ToArray());
+
+            // A stored block (type 13, length xor 40814) read from a stream that hands over one
+            // byte a call.
+            byte[] stored = new byte[] { 0x1B, (byte)(text.Length ^ 40814), (byte)((text.Length ^ 40814) >> 8) };
+            output = new MemoryStream();
+            Inflater.Inflate(new TrickleStream(stored.Concat(text).ToArray()), output);
+            Assert.Equal(text, output.ToArray());
+        }
+
+        private class TrickleStream : MemoryStream
+        {
+            public TrickleStream(byte[] data) : base(data) { }
+            public override int Read(byte[] buffer, int offset, int count) { return base.Read(buffer, offset, Math.Min(count, 1)); }
         }
 
         // A profile's compiled transform is called through its default member with the text.
@@ -96,6 +110,18 @@ namespace WordCleaner.Tests
         {
             Match match = Regex.Match("<!--[if vml]><img src=\"a.png\"><![endif]-->", "(.*)");
             Assert.Equal("<small><!--[if vml]> <img src=\"a.png\"> <![endif]--></small>", HtmlCleaner.RewriteImageTag(match));
+        }
+
+        [Fact]
+        public void TidyIsToldUtf8InputByItsName()
+        {
+            Assert.Equal("utf8", HtmlCleaner.GetEncodingName(Encoding.UTF8));
+        }
+
+        [Fact]
+        public void XmlOfAnUnserializableValueFailsInsteadOfReturningTheMessage()
+        {
+            Assert.ThrowsAny<Exception>(() => MessageCaptions.SerializeToXml(new System.Collections.Hashtable()));
         }
 
         [Fact]
